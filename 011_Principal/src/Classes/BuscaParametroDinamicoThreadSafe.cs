@@ -1,0 +1,75 @@
+using System.Data.SqlClient;
+using System.Windows.Forms;
+
+namespace Principal.Classes
+{
+    public class BuscaParametroDinamicoThreadSafe
+    {
+        public string buscaParametroDinamicoThreadSafe(string parametroDinamico, int codigoEmpresa, string grupo, string descricao, string valorPadrao)
+        {
+            ConexaoThread conThread = new ConexaoThread();
+            // --- 1ª consulta ---
+            string cs = @"
+        SELECT ISNULL(Valor, '') AS Parametro 
+        FROM ParametroDinamico
+        WHERE CodEmp = @cod 
+          AND Parametro = @param 
+          AND Grupo = @grupo";
+
+            using (var conn = conThread.Nova())
+            {
+                using (var cmd = new SqlCommand(cs, conn))
+                {
+                    cmd.Parameters.AddWithValue("@cod", codigoEmpresa);
+                    cmd.Parameters.AddWithValue("@param", parametroDinamico);
+                    cmd.Parameters.AddWithValue("@grupo", grupo);
+
+                    using (var dr = cmd.ExecuteReader())
+                    {
+                        if (dr.Read())
+                            return dr["Parametro"].ToString();
+                    }
+                }
+            }
+
+            // --- INSERT se não existir ---
+            string csInsert = @"
+        INSERT INTO ParametroDinamico
+        (CodEmp, Parametro, Grupo, Descricao, Valor, ValorPadrao, DataHoraUltimaGravacao, UsuarioUltimaGravacao)
+        VALUES (@cod, @param, @grupo, @descr, @valor, @valor, GETDATE(), 'MILAFEN')";
+
+            using (var conn = conThread.Nova())
+            {
+                using (var cmd = new SqlCommand(csInsert, conn))
+                {
+                    cmd.Parameters.AddWithValue("@cod", codigoEmpresa);
+                    cmd.Parameters.AddWithValue("@param", parametroDinamico);
+                    cmd.Parameters.AddWithValue("@grupo", grupo);
+                    cmd.Parameters.AddWithValue("@descr", descricao);
+                    cmd.Parameters.AddWithValue("@valor", valorPadrao);
+                    cmd.ExecuteNonQuery();
+                }
+            }
+
+            // --- 2ª consulta ---
+            using (var conn = conThread.Nova())
+            {
+                using (var cmd = new SqlCommand(cs, conn))
+                {
+                    cmd.Parameters.AddWithValue("@cod", codigoEmpresa);
+                    cmd.Parameters.AddWithValue("@param", parametroDinamico);
+                    cmd.Parameters.AddWithValue("@grupo", grupo);
+
+                    using (var dr = cmd.ExecuteReader())
+                    {
+                        if (dr.Read())
+                            return dr["Parametro"].ToString();
+                    }
+                }
+            }
+
+            return "";
+        }
+
+    }
+}

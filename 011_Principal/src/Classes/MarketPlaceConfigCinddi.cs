@@ -1,0 +1,12 @@
+using System;
+
+namespace Principal.Classes
+{
+    /// <summary>
+    /// Holds the marketplace access token. It is only a property holder.
+    /// </summary>
+    public class MarketPlaceConfigCinddi
+    {
+        public String Token { get; set; }
+    }
+}

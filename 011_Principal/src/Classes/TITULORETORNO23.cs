@@ -1,0 +1,169 @@
+namespace Principal.Classes
+{
+    /// <summary>
+    /// Plain record with no logic. Every member is a public get/set auto-property, so values are
+    /// stored exactly as given, with no range, format or cross-field checks.
+    /// </summary>
+    public class TITULORETORNO23
+    {
+        public int Aceite { get; set; }
+
+        public int CaracTitulo { get; set; }
+
+        public string Carteira { get; set; }
+
+        public int CarteiraEnvio { get; set; }
+
+        public string CodBarras { get; set; }
+
+        public string CodigoCanalTituloCobranca { get; set; }
+
+        public int CodigoDesconto { get; set; }
+
+        public string CodigoEstadoTituloCobranca { get; set; }
+
+        public string CodigoMora { get; set; }
+
+        public int CodigoMoraJuros { get; set; }
+
+        public int CodigoMulta { get; set; }
+
+        public int CodigoNegativacao { get; set; }
+
+        /// <summary>
+        /// Dates and the time of day are strings that are never parsed here. Unset ones are null,
+        /// and the caller decides the format.
+        /// </summary>
+        public string DataAbatimento { get; set; }
+
+        public string DataBaixa { get; set; }
+
+        public string DataCredito { get; set; }
+
+        public string DataDesconto { get; set; }
+
+        public string DataDesconto2 { get; set; }
+
+        public string DataDocumento { get; set; }
+
+        public string DataLimitePagto { get; set; }
+
+        public string DataMoraJuros { get; set; }
+
+        public string DataMovimento { get; set; }
+
+        public string DataMulta { get; set; }
+
+        public string DataProcessamento { get; set; }
+
+        public string DataProtesto { get; set; }
+
+        public int DiasDeProtesto { get; set; }
+
+        public string EspecieDoc { get; set; }
+
+        public string EspecieMod { get; set; }
+
+        public string EstadoTituloCobranca { get; set; }
+
+        public string HoraBaixa { get; set; }
+
+        /// <summary>
+        /// Informativo, Instrucoes and Mensagem are not created by this class and are null until
+        /// assigned.
+        /// </summary>
+        public Informativo Informativo { get; set; }
+
+        public string Instrucao1 { get; set; }
+
+        public string Instrucao2 { get; set; }
+
+        public string Instrucao3 { get; set; }
+
+        public Instrucoes Instrucoes { get; set; }
+
+        public string LinhaDig { get; set; }
+
+        public Mensagem Mensagem { get; set; }
+
+        public bool MultaValorFixo { get; set; }
+
+        public string NossoNumero { get; set; }
+
+        public string NossoNumeroCorrespondente { get; set; }
+
+        public string NumeroDocumento { get; set; }
+
+        public int Parcela { get; set; }
+
+        public int PercentualMaxPagamento { get; set; }
+
+        public int PercentualMinPagamento { get; set; }
+
+        /// <summary>
+        /// Percentages are ints, so fractional rates cannot be stored. MultaValorFixo is
+        /// independent of PercentualMulta here.
+        /// </summary>
+        public int PercentualMulta { get; set; }
+
+        public int QtdePagamentoParcial { get; set; }
+
+        public int QtdeParcelas { get; set; }
+
+        /// <summary>
+        /// Apart from the payer and guarantor members, whose type and name carry the layout number,
+        /// the members match the layout 20 and 21 classes.
+        /// </summary>
+        public Sacado23 Sacado23 { get; set; }
+
+        public SacadoAvalista23 SacadoAvalista23 { get; set; }
+
+        public string SeuNumero { get; set; }
+
+        public int TipoDiasProtesto { get; set; }
+
+        public int TipoPagamento { get; set; }
+
+        public string Tx_ID { get; set; }
+
+        public string URL { get; set; }
+
+        public string UsoBanco { get; set; }
+
+        /// <summary>
+        /// Amounts are ints, so they hold no fractional part and top out at 2,147,483,647. A
+        /// default 0 is indistinguishable from an amount actually set to zero.
+        /// </summary>
+        public int ValorAbatimento { get; set; }
+
+        public int ValorDesconto { get; set; }
+
+        public int ValorDesconto2 { get; set; }
+
+        public int ValorDespesaCobranca { get; set; }
+
+        public int ValorDocumento { get; set; }
+
+        public int ValorIOF { get; set; }
+
+        public int ValorMaxPagamento { get; set; }
+
+        public int ValorMinPagamento { get; set; }
+
+        public int ValorMoraJuros { get; set; }
+
+        public int ValorOutrasDespesas { get; set; }
+
+        public int ValorOutrosCreditos { get; set; }
+
+        public int ValorPago { get; set; }
+
+        public int ValorRecebido { get; set; }
+
+        public string Vencimento { get; set; }
+
+        public string emv { get; set; }
+
+        public string url_Pix { get; set; }
+    }
+}

@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Principal.Classes
+{
+    /// <summary>
+    /// Checks whether the update folder on the FTP server holds a setup file at least as new as the
+    /// database version.
+    /// </summary>
+    public class VerificaAtualizacaoVersao
+    {
+        public string verificaVersaoDisponivel(int versaobanco)
+        {
+            Conexao con = new Conexao();
+            BuscaParametroDinamico buscaParametro = new BuscaParametroDinamico();
+
+            // The parameter defaults to "S", so the check runs unless it is turned off.
+            if (buscaParametro.buscaParametroDinamico("VERIFICA_ATUALIZACAO_AUTOMATICA", 1, "GERAL", "VERIFICA SE TEM VERSÃO ATUAL PARA REALIZAR A ATUALIZAÇÃO AUTOMATICAMENTE. S=SIM N=NÃO, PADRÃO:S", "S") == "S")
+            {
+                if (con.IsConnected())
+                {
+                    try
+                    {
+                        List<string> files = BaixarArquivos("ftp://sistema.example/Versao/", "<USUARIO_FTP>", "<SENHA_FTP>");
+
+                        if (files.Count > 0)
+                        {
+                            // "SetupSistema 1.2.3.exe" becomes "123". Only the first listed file
+                            // is checked, so the listing order decides which version is compared.
+                            string nomeArquivo = files[0].Replace("SetupSistema ", "").Replace(".", "").Replace("exe", "");
+
+                            // The comparison uses >=, so an equal version also counts as
+                            // available.
+                            if (int.Parse(nomeArquivo) >= versaobanco)
+                            {
+
+                                string version = nomeArquivo;
+                                // The version is rebuilt from digit positions: "100203" becomes
+                                // "10.02.03". This needs at least five digits, otherwise the throw
+                                // is caught and "" is returned.
+                                version = version.Insert(2, ".");
+                                version = version.Insert(5, ".");
+
+                                return version;
+                            }
+                            else
+                            {
+                                return "";
+                            }
+                        }
+                        else
+                        {
+                            return "";
+                        }
+                        
+                    }
+                    catch 
+                    {
+                        // Any FTP or parse error counts as no update available.
+                        return "";
+                    }
+
+
+                }
+                else
+                    return "";
+            }
+            else
+                return "";
+        }
+
+        /// <summary>
+        /// Only lists file names in the folder, despite its name; nothing is downloaded.
+        /// </summary>
+        public static List<string> BaixarArquivos(string pasta, string usuario, string senha)
+        {
+            System.Net.FtpWebRequest request = (System.Net.FtpWebRequest)System.Net.WebRequest.Create(pasta);
+            request.Credentials = new System.Net.NetworkCredential(usuario, senha);
+            request.UsePassive = true;
+            request.UseBinary = true;
+            request.KeepAlive = true;
+            request.Method = System.Net.WebRequestMethods.Ftp.ListDirectory;
+            List<string> files = new List<string>();
+            using (System.Net.FtpWebResponse response = (System.Net.FtpWebResponse)request.GetResponse())
+            {
+                System.IO.Stream responseStream = response.GetResponseStream();
+                using (System.IO.StreamReader reader = new System.IO.StreamReader(responseStream))
+                {
+                    // Splits on both CR and LF and drops the empty entries, so CRLF and LF
+                    // listings give the same names.
+                    files = reader.ReadToEnd().Split(Environment.NewLine.ToCharArray()
+                    , StringSplitOptions.RemoveEmptyEntries).ToList();
+                }
+            }
+            return files;
+        }
+    }
+}
