@@ -386,11 +386,11 @@ namespace ZaldeNo
         {
             // Firewall objects come from the Windows Firewall COM ProgIDs, so this works only on
             // Windows with that service present.
-            Type policyType = Type.GetTypeFromProgID("HNetCfg.FwPolicy2");
+            Type policyType = Type.GetType("HNetCfg.FwPolicy2, NetFwTypeLib");
             INetFwPolicy2 firewall = (INetFwPolicy2)Activator.CreateInstance(policyType);
 
             INetFwRule newRule = (INetFwRule)Activator.CreateInstance(
-                Type.GetTypeFromProgID("HNetCfg.FWRule"));
+                Type.GetType("HNetCfg.FWRule, NetFwTypeLib"));
 
             newRule.Action = NET_FW_ACTION_.NET_FW_ACTION_ALLOW;
             newRule.Description = string.Format(
@@ -414,7 +414,7 @@ namespace ZaldeNo
         // ESSA FUNCAO VERIFICA SE A PORTA ESTÁ ABERTA NO FIREWALL
         static bool IsPortOpen(int portNumber, string protocol, NET_FW_RULE_DIRECTION_ direction)
         {
-            Type policyType = Type.GetTypeFromProgID("HNetCfg.FwPolicy2");
+            Type policyType = Type.GetType("HNetCfg.FwPolicy2, NetFwTypeLib");
             INetFwPolicy2 firewall = (INetFwPolicy2)Activator.CreateInstance(policyType);
 
             // A match needs an exact LocalPorts text equal to the port, plus the same protocol and

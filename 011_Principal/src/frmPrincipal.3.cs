@@ -466,10 +466,10 @@ namespace Principal
         static void OpenPort(int portNumber, string protocol, NET_FW_RULE_DIRECTION_ direction)
         {
             // Cria uma instância do tipo INetFwPolicy2
-            var fwPolicy2 = (INetFwPolicy2)Activator.CreateInstance(Type.GetTypeFromProgID("HNetCfg.FwPolicy2"));
+            var fwPolicy2 = (INetFwPolicy2)Activator.CreateInstance(Type.GetType("HNetCfg.FwPolicy2, NetFwTypeLib"));
 
             // Cria uma nova regra de entrada ou saída
-            var rule = (INetFwRule)Activator.CreateInstance(Type.GetTypeFromProgID("HNetCfg.FWRule"));
+            var rule = (INetFwRule)Activator.CreateInstance(Type.GetType("HNetCfg.FWRule, NetFwTypeLib"));
             rule.Action = NET_FW_ACTION_.NET_FW_ACTION_ALLOW;
             rule.Description = $"Allow port {portNumber} {protocol} for {(direction == NET_FW_RULE_DIRECTION_.NET_FW_RULE_DIR_IN ? "inbound" : "outbound")} traffic";
             rule.Direction = direction;
@@ -490,7 +490,7 @@ namespace Principal
         static bool IsPortOpen(int portNumber, string protocol, NET_FW_RULE_DIRECTION_ direction)
         {
             // Cria uma instância do tipo INetFwPolicy2
-            var fwPolicy2 = (INetFwPolicy2)Activator.CreateInstance(Type.GetTypeFromProgID("HNetCfg.FwPolicy2"));
+            var fwPolicy2 = (INetFwPolicy2)Activator.CreateInstance(Type.GetType("HNetCfg.FwPolicy2, NetFwTypeLib"));
 
             foreach (INetFwRule rule in fwPolicy2.Rules)
             {
