@@ -213,7 +213,7 @@ namespace Principal.Classes
 
                 // On error the user sees a message box and the table is returned as loaded so far,
                 // possibly empty. The caller carries on and pushes that table to the terminals.
-                System.Windows.MessageBox.Show("Erro ao buscar usuários: " + ex.Message);
+                System.Windows.Forms.MessageBox.Show("Erro ao buscar usuários: " + ex.Message);
             }
             finally
             {
