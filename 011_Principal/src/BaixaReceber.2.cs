@@ -1,5 +1,4 @@
 using Principal.Aplicacoes;
-using Principal.ExportarBackup;
 using Principal.Properties;
 using System;
 using System.Data.SqlClient;

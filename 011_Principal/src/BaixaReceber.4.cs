@@ -13,7 +13,6 @@ using ACBrLib.MDFe;
 using ACBrLib.NFe;
 using FoxLearn.License;
 using Principal.Classes;
-using Principal.Classes.Conexao;
 
 using System.Drawing.Imaging;
 using System.Drawing.Text;

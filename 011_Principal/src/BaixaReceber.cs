@@ -10,7 +10,6 @@ using System.Media;
 using ACBrLib.ETQ;
 using Principal.Classes;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement;
-using static System.Windows.Forms.VisualStyles.VisualStyleElement.DatePicker;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.Window;
 using System.Web.UI.HtmlControls;
 using iTextSharp.text.pdf;

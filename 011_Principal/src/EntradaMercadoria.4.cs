@@ -3,7 +3,6 @@ namespace Principal
     using Microsoft.Win32;
     using Newtonsoft.Json;
     using Principal.Aplicacoes;
-    using Principal.Aplicacoes.ADMCLOUD;
     using Principal.Classes;
     using Principal.Classes.EntradaMercadoriaXML;
     using System;

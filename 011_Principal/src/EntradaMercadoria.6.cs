@@ -1,6 +1,5 @@
 using Centralizador;
 using Principal.Aplicacoes;
-using Principal.Classes.Conexao;
 using Principal.Classes.Nfe;
 using System;
 using System.Data.SqlClient;

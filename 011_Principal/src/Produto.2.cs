@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.IO.Compression;
 using System.Drawing.Imaging;
 using System.Data;
-using Principal.Classes.DocumentosEletronicos;
 using Principal.Aplicacoes;
 using System.Net.Http;
 using System.Text.Json;

@@ -12,22 +12,10 @@ namespace Principal
 {
     public partial class Produto : Form
     {
-        Principal.Variaveis.Conexao conn = new Principal.Variaveis.Conexao();
-        Dados.EditaSQL edit = new Dados.EditaSQL();
-        Principal.Variaveis.Parametros parametros = new Principal.Variaveis.Parametros();
-        SqlCommand comando = new SqlCommand();
-        Principal.Variaveis.BuscaCampoTabela campo = new Principal.Variaveis.BuscaCampoTabela();
 
         private Principal.Etiquetas1_print impEtiq1 = null;
         private Principal.EtiquetasBalanca_Print impEtBal = null;
 
-        string cstPisCofinsAtual = "";
-        string ncmAtual = "";
-        string codTributacaoAtual = "";
-        string precopromocao = "";
-        string datainiciopromocao = "";
-        string datafimpromocao = "";
-        int codigoempresa = 0;
         int notificao = 0;
         
         /// <summary>

@@ -19,7 +19,6 @@ namespace Principal
 {
     public partial class Produto : Form
     {
-        private int linhaprodutofornecedor;
 
         private void txbNomeTributacao_KeyDown(object sender, KeyEventArgs e)
         {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using Principal.Parametros;
 using Principal.Classes;
 using Centralizador;
 using Validações.Classes;

@@ -9,33 +9,6 @@ namespace Principal
 {
     public partial class Troca : Form
     {
-        string CodigoCaixa;
-        private TextBox txbCodigo;
-        private txtData txbDataAtual;
-        private TextBox txbTerminal;
-        private TextBox txbCodFornecedor;
-        private TextBox txbFornecedor;
-        private DataGridViewTextBoxColumn Produto;
-        private DataGridView dgvProduto;
-        private TextBox txbNomeProduto;
-        private txtValor txbPrecoVendaTotal;
-        private txtValor txbPrecoVenda;
-        private txtQtd txbQuantidade;
-        private TextBox txbCodProduto;
-        private DataGridView dgvProdutoVenda;
-        private TextBox txbNomeProdutoVenda;
-        private txtValor txbPrecoTotalVenda;
-        private txtValor txbPrecoUnitarioVenda;
-        private txtQtd txbQuantidadeVenda;
-        private TextBox txbCodProdutoVenda;
-        private TextBox lblQuantidadeVenda;
-        private TextBox lblQntEntrada;
-        private TextBox lblResultado;
-        private TextBox lblValorTotalVenda;
-        private TextBox lblValorTotalDevolucao;
-        private DataGridViewTextBoxColumn Valor;
-        Conexao conn = new Conexao();
-        SqlCommand comando = new SqlCommand();
 
         /// <summary>
         /// Returns the balance of the given account, as credits minus debits, as a string with a
@@ -81,14 +54,7 @@ namespace Principal
 
         }
 
-        public int codigo;
-        Classes.VerificaComponentes componentes; 
-        Classes.VerificaCaixaAberto caixaaberto; 
 
-        decimal saldocaixa = 0;
-        int codigoempresa;
-        IniFile ini;
-        string usuario;
 
         /// <summary>
         /// Rebuilds saldocaixa for the register open on this terminal. It counts only cash: opening

@@ -26,7 +26,6 @@ using Unimake.Utils;
 using System.Globalization;
 using pix_payload_generator.net;
 using ACBrLib.ETQ;
-using static Principal.CTeFormDados;
 using static System.Net.Mime.MediaTypeNames;
 using Unimake.Business.DFe;
 

@@ -18,7 +18,6 @@ using NetFwTypeLib;
 using Principal.Aplicacoes;
 using Principal.Classes;
 using Principal.Telas_Atalho;
-using static Principal.Telas_de_Cadastro.frmCliente;
 
 namespace Principal
 {
@@ -87,7 +86,7 @@ namespace Principal
             fechamento_venda_separado = pd.buscaParametroDinamico("FECHAMENTO_VENDA_SEPARADO", parametros.CodEmpresa, "VENDA", "UTILIZA FECHAMENTO DE VENDAS SEPARADO (MÓDULO DE FECHAMENTO DE VENDA) AO FINALIZAR O PEDIDO A VENDA É REGISTRADA NO FECHAMENTO S=SIM, N=NÃO, PADRÃO=N", "N");
 
             if (parametros.usuario != "MILAFEN")
-                milafenTechToolStripMenuItem.Visible = false;
+                obvaNoToolStripMenuItem.Visible = false;
 
             //Verifica a quantidade de níveis principais para a seção do produto
             parametros.nivelSecao =
@@ -347,7 +346,7 @@ namespace Principal
                 // either direction opens the release notes.
                 if (parametros.versaoatual != int.Parse(versaoCliente))
                 {
-                    NovidadesVersao tela = new NovidadesVersao(parametros.codigoEmpresaMilafenTech);
+                    NovidadesVersao tela = new NovidadesVersao(parametros.codigoEmpresaObvaNo);
                     tela.ShowDialog();
                 } 
             }

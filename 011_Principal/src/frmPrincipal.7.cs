@@ -4,7 +4,6 @@ using CriaXMLGerenciamento;
 using MercadoPago;
 using Principal.Api.MilafenDelivery.Pedidos;
 using Principal.Configuracoes.ParametrosIntegracao.iFood;
-using Principal.Unimake;
 using System;
 using System.Data.SqlClient;
 using System.Linq;

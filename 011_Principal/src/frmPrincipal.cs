@@ -401,7 +401,6 @@ namespace Principal
         private ToolStripMenuItem acessoRemotoToolStripMenuItem;
         private ToolStripMenuItem mapaDeCalorToolStripMenuItem;
         private ToolStripMenuItem curvaABCToolStripMenuItem;
-        private System.ComponentModel.IContainer components = null;
         private ToolStripMenuItem solicitarSuporteToolStripMenuItem;
         private ToolStripMenuItem centralDeTicketsToolStripMenuItem;
         private ToolStripMenuItem obvaNoToolStripMenuItem;

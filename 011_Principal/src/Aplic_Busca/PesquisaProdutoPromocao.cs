@@ -1,5 +1,4 @@
 using Principal.Aplicacoes;
-using Principal.Aplicacoes.CadPromocao;
 using Principal.Classes;
 using System;
 using System.Collections.Generic;

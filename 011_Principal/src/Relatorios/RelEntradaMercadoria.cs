@@ -193,12 +193,12 @@ namespace Principal.Relatorios
                 pdfDoc.Open();
                 Font fontTitulo = new Font(fonteBase, 17, 0, BaseColor.Black);
                 Paragraph titulo = new Paragraph("Entrada de Mercadoria por Período", fontTitulo);
-                titulo.Alignment = Paragraph.ALIGN_LEFT;
+                titulo.Alignment = Element.ALIGN_LEFT;
                 titulo.SpacingAfter = 1f;
                 pdfDoc.Add(titulo);
                 Font font9 = new Font(fonteBase, 9, 0, BaseColor.Black);
                 Paragraph paragrafoFiltro = new Paragraph("Empresa: " + parametros.empresa + "\nPeríodo de " + dateInicio.Text + " até " + dateFim.Text, font9);
-                paragrafoFiltro.Alignment = Paragraph.ALIGN_LEFT;
+                paragrafoFiltro.Alignment = Element.ALIGN_LEFT;
                 paragrafoFiltro.SpacingAfter = 4f;
                 pdfDoc.Add(paragrafoFiltro);
 
@@ -305,7 +305,7 @@ namespace Principal.Relatorios
                             paragrafoFiltro = new Paragraph("\nFornecedor: " + fornecedores[i].nomeFornecedor + "-" + fornecedores[i].codigoFornecedor + "             Entrada: "
                                                             + fornecedores[i].codigoEntrada, font9);
 
-                            paragrafoFiltro.Alignment = Paragraph.ALIGN_LEFT;
+                            paragrafoFiltro.Alignment = Element.ALIGN_LEFT;
                             paragrafoFiltro.SpacingAfter = 4f;
                             pdfDoc.Add(paragrafoFiltro);
                         }
@@ -395,12 +395,12 @@ namespace Principal.Relatorios
                 pdfDoc.Open();
                 Font fontTitulo = new Font(fonteBase, 17, 0, BaseColor.Black);
                 Paragraph titulo = new Paragraph("Entrada de Mercadoria por Período", fontTitulo);
-                titulo.Alignment = Paragraph.ALIGN_LEFT;
+                titulo.Alignment = Element.ALIGN_LEFT;
                 titulo.SpacingAfter = 1f;
                 pdfDoc.Add(titulo);
                 Font font9 = new Font(fonteBase, 9, 0, BaseColor.Black);
                 Paragraph paragrafoFiltro = new Paragraph("Empresa: " + parametros.empresa + "\nPeríodo de " + dateInicio.Text + " até " + dateFim.Text, font9);
-                paragrafoFiltro.Alignment = Paragraph.ALIGN_LEFT;
+                paragrafoFiltro.Alignment = Element.ALIGN_LEFT;
                 paragrafoFiltro.SpacingAfter = 4f;
                 pdfDoc.Add(paragrafoFiltro);
 
