@@ -694,7 +694,7 @@ namespace Principal
                         }
                         else
                         {
-                            OrdemServico them = new OrdemServico(posPrinter);
+                            Aplicacoes.OrdemServico them = new Aplicacoes.OrdemServico(posPrinter);
                             them.Show();
                         }
 
@@ -705,7 +705,7 @@ namespace Principal
                         us_caixa.ShowDialog();
                         if (us_caixa.abriucaixa)
                         {
-                            OrdemServico them = new OrdemServico(posPrinter);
+                            Aplicacoes.OrdemServico them = new Aplicacoes.OrdemServico(posPrinter);
                             them.Show();
                         }
 
@@ -731,7 +731,7 @@ namespace Principal
 
                     if (qcaixa >= 1)
                     {
-                        OrdemServico vd = new OrdemServico(posPrinter);
+                        Aplicacoes.OrdemServico vd = new Aplicacoes.OrdemServico(posPrinter);
                         vd.Show();
                     }
                     else
@@ -740,7 +740,7 @@ namespace Principal
                         us_caixa.ShowDialog();
                         if (us_caixa.abriucaixa)
                         {
-                            OrdemServico ordserv = new OrdemServico(posPrinter);
+                            Aplicacoes.OrdemServico ordserv = new Aplicacoes.OrdemServico(posPrinter);
                             ordserv.Show();
                         }
                     }

@@ -910,7 +910,7 @@ namespace Principal
             }
             else
             {
-                Principal.Aplicacoes.ConferenciaCaixaCego OS = new Aplicacoes.ConferenciaCaixaCego(posPrinter);
+                Principal.Aplicacoes.CaixaCego OS = new Aplicacoes.CaixaCego(parametros.CodEmpresa, parametros.empresa, parametros.usuario, posPrinter);
                 OS.MdiParent = this;
                 OS.Show();
             }
