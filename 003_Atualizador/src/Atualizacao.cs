@@ -12,8 +12,9 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 namespace Atualizador {
     public partial class Atualizacao : Form {
-        private const string ServidorFtp =
-            "ftp://atualizacoes.example/Versao/";
+        private readonly string ServidorFtp =
+            System.Configuration.ConfigurationManager.AppSettings["ServidorFtp"]
+            ?? "ftp://atualizacoes.example/Versao/";
         private const string UsuarioFtp = "FTP_USUARIO";
         private const string SenhaFtp = "FTP_SENHA";
         private const string PastaSistema = @"C:\ObvaNo";
