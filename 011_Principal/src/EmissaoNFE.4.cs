@@ -16,7 +16,7 @@ using System.Globalization;
 using System.Net.Mail;
 using System.Data.SqlClient;
 using MetroFramework.Controls;
-using ACBrBAL;
+using ACBrLib.BAL;
 using RestSharp;
 using Principal.Variaveis;
 using Principal.Apagar;
