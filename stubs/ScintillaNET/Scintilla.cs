@@ -113,8 +113,11 @@ namespace ScintillaNET
             {
                 listaAutoC = new ListBox { Visible = false, IntegralHeight = false };
                 listaAutoC.DoubleClick += (s, e) => CompletarAutoC();
-                Controls.Add(listaAutoC);
             }
+            // The list sits on the form, over the editor, so that it can reach past the editor's edge.
+            Control dono = FindForm() ?? Parent ?? this;
+            if (listaAutoC.Parent != dono)
+                dono.Controls.Add(listaAutoC);
             tamanhoAutoC = lengthEntered;
             int inicioDigitado = Math.Max(0, CurrentPosition - lengthEntered);
             string digitado = Text.Substring(inicioDigitado, CurrentPosition - inicioDigitado);
@@ -129,7 +132,7 @@ namespace ScintillaNET
             listaAutoC.SelectedIndex = 0;
             for (int i = 0; i < listaAutoC.Items.Count; i++)
                 if (((string)listaAutoC.Items[i]).StartsWith(digitado, comparacao)) { listaAutoC.SelectedIndex = i; break; }
-            Point ponto = GetPositionFromCharIndex(inicioDigitado);
+            Point ponto = dono.PointToClient(PointToScreen(GetPositionFromCharIndex(inicioDigitado)));
             listaAutoC.Bounds = new Rectangle(ponto.X, ponto.Y + Font.Height + 2, 220,
                 Math.Min(listaAutoC.Items.Count, AutoCMaxHeight) * listaAutoC.ItemHeight + 4);
             listaAutoC.Visible = true;
