@@ -1,0 +1,1 @@
+-- Release 221003: no schema change of this release is known apart from what Versao220201.sql creates.

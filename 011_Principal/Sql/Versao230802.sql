@@ -1,0 +1,1 @@
+-- Release 230802: no schema change of this release is known apart from what Versao220201.sql creates.

@@ -1,0 +1,1 @@
+-- Release 240404: no schema change of this release is known apart from what Versao220201.sql creates.
