@@ -272,7 +272,7 @@ CREATE TABLE Cliente (
     CodCidade int NULL,
     CodConta int NULL,
     CodFornecedor int NULL,
-    CodPlanoContas int NULL,
+    CodPlanoContas varchar(20) NULL,
     CodTipoContribuinte int NULL,
     ComplementoEndereco varchar(255) NULL,
     ContribuinteICMS varchar(255) NULL,
@@ -466,7 +466,7 @@ CREATE TABLE ContaPagar (
     CodEmp varchar(255) NULL,
     CodFornecedor int NULL,
     CodigoEntradaC int NULL,
-    CodPlanoContas int NULL,
+    CodPlanoContas varchar(20) NULL,
     DataHoraUltimaGravacao datetime NULL,
     DataMovimento datetime NULL,
     DataPagamento datetime NULL,
@@ -576,7 +576,7 @@ CREATE TABLE ControleMensalista (
 );
 
 CREATE TABLE CotacaoC (
-    codigo int NULL,
+    codigo int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     CNPJ varchar(255) NULL,
     CodEmp varchar(255) NULL,
     DataHoraUltimaGravacao datetime NULL,
@@ -778,7 +778,7 @@ CREATE TABLE DevolucaoD (
 );
 
 CREATE TABLE EAN (
-    Codigo int NULL,
+    Codigo int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     CodProduto int NULL,
     EAN varchar(255) NULL
 );
@@ -1152,7 +1152,7 @@ CREATE TABLE Fornecedor (
     Cnpj varchar(255) NULL,
     CodCentroCustos int NULL,
     CodCidade int NULL,
-    CodPlanoContas int NULL,
+    CodPlanoContas varchar(20) NULL,
     CodTipoContribuinte int NULL,
     ContribuinteICMS varchar(255) NULL,
     Cpf varchar(255) NULL,
@@ -1340,7 +1340,7 @@ CREATE TABLE movimentacaobancaria (
     CodContaPagar int NULL,
     CodFornecedor int NULL,
     CodigoOperacao int NULL,
-    CodPlanoContas int NULL,
+    CodPlanoContas varchar(20) NULL,
     CodTipoConta int NULL,
     Compensado varchar(255) NULL,
     DataCompensacao datetime NULL,
@@ -1706,7 +1706,7 @@ CREATE TABLE PermissaoAplicacao (
 );
 
 CREATE TABLE PlanoContas (
-    Codigo int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    Codigo varchar(20) NULL,
     Descricao varchar(255) NULL
 );
 
@@ -1733,7 +1733,7 @@ CREATE TABLE PontoImpressaoD (
 );
 
 CREATE TABLE Produto (
-    Codigo int NULL,
+    Codigo int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     Ativo varchar(255) NULL,
     BotaoConsumer varchar(255) NULL,
     CEST varchar(255) NULL,
@@ -1820,7 +1820,7 @@ CREATE TABLE ProdutoFornecedor (
 );
 
 CREATE TABLE ProdutoPreco (
-    Codigo int NULL,
+    Codigo int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     CodEmp varchar(255) NULL,
     CodProduto int NULL,
     CodPromocaoC int NULL,
@@ -1896,7 +1896,7 @@ CREATE TABLE Scanntech (
 );
 
 CREATE TABLE Secao (
-    Codigo int NULL,
+    Codigo int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     AgregaProduto varchar(255) NULL,
     DataHoraUltimaGravacao datetime NULL,
     Descricao varchar(255) NULL,
