@@ -297,7 +297,7 @@ CREATE TABLE [Cliente] (
     [NomeTipoContribuinte] varchar(255) NULL,
     [NumeroEndereco] varchar(255) NULL,
     [Observacao] varchar(max) NULL,
-    [QuantidadeComputador] decimal(18,3) NULL,
+    [QuantidadeComputador] int NULL,
     [Rg] varchar(255) NULL,
     [Segmento] varchar(255) NULL,
     [TaxaCartao] decimal(18,2) NULL,
@@ -806,8 +806,8 @@ CREATE TABLE [Empresa] (
     [Email] varchar(255) NULL,
     [EmailDANFE] varchar(255) NULL,
     [EmiteNFCE] varchar(255) NULL,
-    [EmiteNFE] varchar(255) NULL,
-    [EmiteSAT] varchar(255) NULL,
+    [EmiteNFE] varchar(5) NULL,
+    [EmiteSAT] varchar(5) NULL,
     [Endereco] varchar(255) NULL,
     [Estado] varchar(255) NULL,
     [Fantasia] varchar(255) NULL,
@@ -815,6 +815,7 @@ CREATE TABLE [Empresa] (
     [IDTokenNFCE] int NULL,
     [Ie] varchar(255) NULL,
     [IEEmitenteSAT] varchar(255) NULL,
+    [ImpressaoNFCE] varchar(255) NULL,
     [Inativo] varchar(255) NULL,
     [Logo] varbinary(max) NULL,
     [MensagemEmail] varchar(max) NULL,
@@ -927,12 +928,12 @@ CREATE TABLE [Estoque] (
     [CodTrocaC] int NULL,
     [Data] datetime NULL,
     [DataHora] datetime NULL,
-    [Entrada] decimal(18,2) NULL,
+    [Entrada] int NULL,
     [Observacao] varchar(max) NULL,
     [Quantidade] decimal(18,3) NULL,
     [TipoMovimento] varchar(255) NULL,
     [Usuario] varchar(255) NULL,
-    [Venda] decimal(18,2) NULL
+    [Venda] int NULL
 );
 
 CREATE TABLE [EtiquetaC] (
@@ -1644,9 +1645,49 @@ ALTER TABLE [Parametros_tb] ADD [SistemaBloqueado] varchar(255) NULL;
 
 ALTER TABLE [Parametros_tb] ADD [DataUltimaAtualizacaoIBPTax] datetime NULL;
 
+ALTER TABLE [Parametros_tb] ADD [TodasEmpresasPainelComercial] varchar(255) NULL;
+
+ALTER TABLE [Parametros_tb] ADD [AlteraPrecoUnitario] varchar(5) NULL;
+
+ALTER TABLE [Parametros_tb] ADD [AlteraPrecoTotal] varchar(5) NULL;
+
+ALTER TABLE [Parametros_tb] ADD [PrecoPrazoVendas] varchar(5) NULL;
+
+ALTER TABLE [Parametros_tb] ADD [NomeConsumidorComanda] varchar(5) NULL;
+
+ALTER TABLE [Parametros_tb] ADD [BaixaCartaoAutomatico] varchar(5) NULL;
+
+ALTER TABLE [Parametros_tb] ADD [FechaVendaConsumer] varchar(5) NULL;
+
+ALTER TABLE [Parametros_tb] ADD [EstoqueNegativo] varchar(255) NULL;
+
+ALTER TABLE [Parametros_tb] ADD [MensagemPadraoPedidoWhats] varchar(max) NULL;
+
 ALTER TABLE [Parametros_tb] ADD [DescricaoPrecoVista] varchar(255) NULL;
 
 ALTER TABLE [Parametros_tb] ADD [DescricaoPrecoPrazo] varchar(255) NULL;
+
+ALTER TABLE [Parametros_tb] ADD [PercentualDescontoVenda] decimal(18,2) NULL;
+
+ALTER TABLE [Parametros_tb] ADD [CodTipoContribuinte] int NULL;
+
+ALTER TABLE [Parametros_tb] ADD [NomeTipoContribuinte] varchar(255) NULL;
+
+ALTER TABLE [Parametros_tb] ADD [EntradaXML] varchar(5) NULL;
+
+ALTER TABLE [Parametros_tb] ADD [AlterarPrecoEntrada] varchar(255) NULL;
+
+ALTER TABLE [Parametros_tb] ADD [EmiteNFEFinalizarVenda] varchar(5) NULL;
+
+ALTER TABLE [Parametros_tb] ADD [UtilizaPromocao] varchar(5) NULL;
+
+ALTER TABLE [Parametros_tb] ADD [UtilizaBalanca] varchar(5) NULL;
+
+ALTER TABLE [Parametros_tb] ADD [UtilizaGelado] varchar(5) NULL;
+
+ALTER TABLE [Parametros_tb] ADD [MensagemPadraoCobrancaWhats] varchar(max) NULL;
+
+ALTER TABLE [Parametros_tb] ADD [QuantidadeRegistrosProdutosBusca] int NULL;
 
 ALTER TABLE [Parametros_tb] ADD [DiasTrial] int NULL;
 
@@ -1655,12 +1696,6 @@ ALTER TABLE [Parametros_tb] ADD [ValidadeSistema] varchar(255) NULL;
 ALTER TABLE [Parametros_tb] ADD [Num1] int NULL;
 
 ALTER TABLE [Parametros_tb] ADD [Chave] varchar(255) NULL;
-
-ALTER TABLE [Parametros_tb] ADD [BaixaCartaoAutomatico] varchar(255) NULL;
-
-ALTER TABLE [Parametros_tb] ADD [FechaVendaConsumer] varchar(255) NULL;
-
-ALTER TABLE [Parametros_tb] ADD [EstoqueNegativo] varchar(255) NULL;
 
 CREATE TABLE [PDV] (
     [Servidor] varchar(255) NULL,
@@ -1937,10 +1972,10 @@ CREATE TABLE [TempEstoque] (
     [Codigo] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [CodEmp] int NULL,
     [CodProduto] int NULL,
-    [Entrada] decimal(18,2) NULL,
+    [Entrada] int NULL,
     [Quantidade] decimal(18,3) NULL,
     [TipoMovimento] varchar(255) NULL,
-    [Venda] decimal(18,2) NULL
+    [Venda] int NULL
 );
 
 CREATE TABLE [TicketC] (
@@ -2176,6 +2211,7 @@ CREATE TABLE [Usuario] (
     [Orcamento] varchar(5) NULL,
     [OrdemServico] varchar(5) NULL,
     [PDV] varchar(5) NULL,
+    [PercentualDescontoVenda] decimal(18,2) NULL,
     [Perdas] varchar(5) NULL,
     [PermAbrirFecharCaixa] varchar(5) NULL,
     [PermAcertarEstoque] varchar(5) NULL,
