@@ -1552,25 +1552,27 @@ CREATE TABLE [OrcamentoC] (
 CREATE TABLE [OrcamentoD] (
     [CodOrcamentoC] int NULL,
     [CodProduto] int NULL,
-    [Iten] int NULL,
     [NomeProduto] varchar(255) NULL,
-    [PrecoCustoUnitario] decimal(18,2) NULL,
-    [PrecoTotal] decimal(18,2) NULL,
-    [PrecoVenda] decimal(18,2) NULL,
     [Quantidade] decimal(18,3) NULL,
-    [Unidade] varchar(255) NULL
+    [PrecoVenda] decimal(18,2) NULL,
+    [Unidade] varchar(255) NULL,
+    [Iten] int NULL,
+    [CodEmp] int NULL,
+    [PrecoTotal] decimal(18,2) NULL,
+    [PrecoCustoUnitario] decimal(18,2) NULL
 );
 
 CREATE TABLE [OrcamentoServico] (
     [CodOrcamentoC] int NULL,
     [CodServico] int NULL,
-    [Iten] int NULL,
     [NomeServico] varchar(255) NULL,
-    [PrecoCustoUnitario] decimal(18,2) NULL,
-    [PrecoTotal] decimal(18,2) NULL,
-    [PrecoVenda] decimal(18,2) NULL,
     [Quantidade] decimal(18,3) NULL,
-    [Unidade] varchar(255) NULL
+    [PrecoVenda] decimal(18,2) NULL,
+    [Unidade] varchar(255) NULL,
+    [Iten] int NULL,
+    [CodEmp] int NULL,
+    [PrecoTotal] decimal(18,2) NULL,
+    [PrecoCustoUnitario] decimal(18,2) NULL
 );
 
 CREATE TABLE [OrdemServicoC] (
