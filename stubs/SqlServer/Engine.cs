@@ -1,0 +1,523 @@
+// Statement execution for the SQL Server stand-in (see Program.cs): one SQLite file per database
+// in the data folder; master's catalogue, CREATE DATABASE, BACKUP/RESTORE VERIFYONLY, DDL as
+// SQL Server takes it, and the other statements rewritten (Rewriter.cs) and run on SQLite.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Microsoft.Data.Sqlite;
+using Microsoft.SqlServer.TransactSql.ScriptDom;
+
+namespace SqlServerStandIn;
+
+public sealed class SqlError : Exception
+{
+    public readonly int Number;
+    public SqlError(int number, string msg) : base(msg) { Number = number; }
+}
+
+public sealed class Engine : IDisposable
+{
+    readonly string dir;
+    public string Db = "master";
+    SqliteConnection conn;
+    public bool InTransaction;
+    Dictionary<string, object> prms = new(StringComparer.OrdinalIgnoreCase);
+    TokenWriter w;
+    bool rpc;
+
+    public Engine(string dataDir) { dir = dataDir; }
+
+    string FileOf(string db) => Path.Combine(dir, db.ToLowerInvariant() + ".db");
+    public bool Exists(string db) => db.Equals("master", StringComparison.OrdinalIgnoreCase) || File.Exists(FileOf(db));
+
+    public void Use(string db)
+    {
+        if (!Exists(db)) throw new SqlError(911, "Database '" + db + "' does not exist. Make sure that the name is entered correctly.");
+        conn?.Dispose();
+        conn = new SqliteConnection("Data Source=" + FileOf(db) + ";Pooling=False");
+        conn.Open();
+        declared.Clear();
+        Conv.Register(conn);
+        Exec("PRAGMA journal_mode=WAL; PRAGMA busy_timeout=10000;");
+        Db = db;
+    }
+
+    public void Dispose() { conn?.Dispose(); }
+
+    int Exec(string sql)
+    {
+        using var c = conn.CreateCommand();
+        c.CommandText = sql;
+        foreach (var p in prms) c.Parameters.AddWithValue("@" + p.Key.TrimStart('@').ToLowerInvariant(), Conv.ToDb(p.Value) ?? DBNull.Value);
+        return c.ExecuteNonQuery();
+    }
+
+    string[] ColumnsOf(string sql)
+    {
+        using var c = conn.CreateCommand();
+        c.CommandText = sql;
+        foreach (var p in prms) c.Parameters.AddWithValue("@" + p.Key.TrimStart('@').ToLowerInvariant(), Conv.ToDb(p.Value) ?? DBNull.Value);
+        using var r = c.ExecuteReader();
+        return Enumerable.Range(0, r.FieldCount).Select(r.GetName).ToArray();
+    }
+
+    object Scalar(string sql)
+    {
+        using var c = conn.CreateCommand();
+        c.CommandText = sql;
+        foreach (var p in prms) c.Parameters.AddWithValue("@" + p.Key.TrimStart('@').ToLowerInvariant(), Conv.ToDb(p.Value) ?? DBNull.Value);
+        return c.ExecuteScalar();
+    }
+
+    string Sql(TSqlFragment f) => Rewriter.ToSqlite(f, ColumnsOf);
+
+    /// <summary>Runs a batch (or the statement of sp_executesql with its parameters) and writes the reply.</summary>
+    public void Run(string text, Dictionary<string, object> parameters, TokenWriter writer, bool isRpc)
+    {
+        w = writer; rpc = isRpc;
+        prms = parameters ?? new(StringComparer.OrdinalIgnoreCase);
+        var parser = new TSql160Parser(false);
+        var script = (TSqlScript)parser.Parse(new StringReader(text), out IList<ParseError> errors);
+        if (errors.Count > 0)
+        {
+            var e = errors[0];
+            w.Message(true, 102, "Incorrect syntax near line " + e.Line + ": " + e.Message);
+            w.Done(isRpc ? (byte)0xFF : (byte)0xFD, TokenWriter.Error, 0, 0);
+            if (!isRpc) w.EndBatch();
+            return;
+        }
+        var stmts = script.Batches.SelectMany(b => b.Statements).ToList();
+        foreach (var s in stmts) Statement(s);
+        if (!isRpc) w.EndBatch();
+    }
+
+    void Done(ushort status, long rows, bool count = true, ushort cmd = 0xC1) =>
+        w.Done(rpc ? (byte)0xFF : (byte)0xFD, (ushort)(status | TokenWriter.More | (count ? TokenWriter.Count : 0)), cmd, rows);
+
+    bool Statement(TSqlStatement s)
+    {
+        try
+        {
+            Execute(s);
+            return true;
+        }
+        catch (SqlError e) { w.Message(true, e.Number, e.Message); }
+        catch (SqliteException e) { var (n, m) = Translate(e.Message); w.Message(true, n, m); }
+        catch (Exception e) when (e is FormatException || e is ArgumentException || e is NotSupportedException || e is InvalidOperationException || e is OverflowException || e is IOException)
+        {
+            w.Message(true, e is FormatException ? 245 : 50000, e.Message);
+        }
+        Done(TokenWriter.Error, 0, false);
+        return false;
+    }
+
+    static (int, string) Translate(string m)
+    {
+        m = m.Replace("SQLite Error 1: ", "").TrimEnd('.').Trim('\'');
+        if (m.StartsWith("no such table: ")) return (208, "Invalid object name '" + m.Substring(15).Replace("temp.", "") + "'.");
+        if (m.StartsWith("no such column: ")) return (207, "Invalid column name '" + m.Substring(16) + "'.");
+        if (m.StartsWith("duplicate column name: ")) return (2705, "Column names in each table must be unique. Column name '" + m.Substring(23) + "' is specified more than once.");
+        if (m.Contains("already exists")) return (2714, "There is already an object named " + m);
+        if (m.Contains("UNIQUE constraint failed")) return (2627, "Violation of PRIMARY KEY or UNIQUE KEY constraint: " + m);
+        if (m.Contains("NOT NULL constraint failed")) return (515, "Cannot insert the value NULL into column: " + m);
+        return (50000, m);
+    }
+
+    void Execute(TSqlStatement s)
+    {
+        if (!(s is SelectStatement || s is InsertStatement || s is UpdateStatement || s is DeleteStatement)) declared.Clear();
+        switch (s)
+        {
+            case UseStatement u: { string old = Db; Use(u.DatabaseName.Value); w.EnvChange(1, Db, old); Done(0, 0, false); return; }
+            case CreateDatabaseStatement cd:
+                {
+                    string name = cd.DatabaseName.Value;
+                    if (Exists(name)) throw new SqlError(1801, "Database '" + name + "' already exists. Choose a different database name.");
+                    using (var c = new SqliteConnection("Data Source=" + FileOf(name) + ";Pooling=False")) { c.Open(); new SqliteCommand("PRAGMA user_version=1", c).ExecuteNonQuery(); }
+                    File.WriteAllText(FileOf(name) + ".name", name);
+                    Done(0, 0, false); return;
+                }
+            case DropDatabaseStatement dd:
+                foreach (var d in dd.Databases) { File.Delete(FileOf(d.Value)); File.Delete(FileOf(d.Value) + ".name"); }
+                Done(0, 0, false); return;
+            case BackupDatabaseStatement b: Backup(b); return;
+            case RestoreStatement r: Restore(r); return;
+            case PredicateSetStatement: case SetTransactionIsolationLevelStatement: case SetIdentityInsertStatement: case SetCommandStatement:
+                Done(0, 0, false); return;
+            case BeginTransactionStatement: if (!InTransaction) Exec("BEGIN"); InTransaction = true; Done(0, 0, false); return;
+            case CommitTransactionStatement: if (InTransaction) Exec("COMMIT"); InTransaction = false; Done(0, 0, false); return;
+            case RollbackTransactionStatement: if (InTransaction) Exec("ROLLBACK"); InTransaction = false; Done(0, 0, false); return;
+            case PrintStatement p: w.Message(false, 0, Conv.ToStr(Scalar("SELECT " + Sql(p.Expression)))); Done(0, 0, false); return;
+            case DeclareVariableStatement dv:
+                foreach (var d in dv.Declarations)
+                    prms[d.VariableName.Value] = d.Value == null ? null : Scalar("SELECT " + Sql(d.Value));
+                Done(0, 0, false); return;
+            case SetVariableStatement sv:
+                prms[sv.Variable.Name] = Scalar("SELECT " + Sql(sv.Expression)); Done(0, 0, false); return;
+            case IfStatement ifs:
+                {
+                    bool yes = Conv.ToLong(Scalar("SELECT CASE WHEN " + Sql(ifs.Predicate) + " THEN 1 ELSE 0 END")) == 1;
+                    var next = yes ? ifs.ThenStatement : ifs.ElseStatement;
+                    if (next != null) Execute(next);
+                    return;
+                }
+            case BeginEndBlockStatement be: foreach (var x in be.StatementList.Statements) if (!Statement(x)) break; return;
+            case CreateTableStatement ct: CreateTable(ct); Done(0, 0, false); return;
+            case AlterTableAddTableElementStatement at: AlterAdd(at); Done(0, 0, false); return;
+            case AlterTableAlterColumnStatement ac: AlterColumn(ac); Done(0, 0, false); return;
+            case AlterTableDropTableElementStatement ad:
+                foreach (var e in ad.AlterTableDropTableElements)
+                    if (e.TableElementType == TableElementType.Column || e.TableElementType == TableElementType.NotSpecified)
+                    {
+                        string t = Rewriter.TableName(ad.SchemaObjectName);
+                        foreach (var ix in Rows("SELECT name FROM sqlite_master WHERE type='index' AND tbl_name=" + Lit(ad.SchemaObjectName.BaseIdentifier.Value) + " AND sql LIKE " + Lit("%" + e.Name.Value + "%")))
+                            Exec("DROP INDEX \"" + ix[0] + "\"");
+                        Exec("ALTER TABLE " + t + " DROP COLUMN \"" + e.Name.Value + "\"");
+                    }
+                Done(0, 0, false); return;
+            case CreateIndexStatement ci:
+                Exec("CREATE " + (ci.Unique ? "UNIQUE " : "") + "INDEX IF NOT EXISTS \"" + ci.Name.Value + "\" ON " + Rewriter.TableName(ci.OnName) + " ("
+                    + string.Join(", ", ci.Columns.Select(c => "\"" + c.Column.MultiPartIdentifier.Identifiers.Last().Value + "\"" + (c.SortOrder == SortOrder.Descending ? " DESC" : ""))) + ")");
+                Done(0, 0, false); return;
+            case DropIndexStatement di:
+                foreach (var c in di.DropIndexClauses.OfType<DropIndexClause>()) Exec("DROP INDEX IF EXISTS \"" + c.Index.Value + "\"");
+                Done(0, 0, false); return;
+            case DropTableStatement dt:
+                foreach (var o in dt.Objects)
+                {
+                    if (!dt.IsIfExists && TableExists(o.BaseIdentifier.Value) == null) throw new SqlError(3701, "Cannot drop the table '" + o.BaseIdentifier.Value + "', because it does not exist or you do not have permission.");
+                    Exec("DROP TABLE IF EXISTS " + Rewriter.TableName(o));
+                }
+                Done(0, 0, false); return;
+            case TruncateTableStatement tt:
+                Exec("DELETE FROM " + Rewriter.TableName(tt.TableName));
+                Exec("DELETE FROM sqlite_sequence WHERE name = " + Lit(tt.TableName.BaseIdentifier.Value)); Done(0, 0, false); return;
+            case ExecuteStatement ex: Execute(ex); return;
+            case SelectStatement sel when sel.Into != null: SelectInto(sel); return;
+            case SelectStatement: case InsertStatement: case UpdateStatement: case DeleteStatement:
+                Query(s); return;
+            default:
+                throw new SqlError(40000, "The SQL Server stand-in does not run " + s.GetType().Name + " statements.");
+        }
+    }
+
+    static string Lit(string s) => "'" + s.Replace("'", "''") + "'";
+
+    List<object[]> Rows(string sql)
+    {
+        using var c = conn.CreateCommand(); c.CommandText = sql;
+        using var r = c.ExecuteReader();
+        var l = new List<object[]>();
+        while (r.Read()) { var row = new object[r.FieldCount]; r.GetValues(row); l.Add(row); }
+        return l;
+    }
+
+    string TableExists(string name) => Rows("SELECT name FROM sqlite_master WHERE type='table' AND name = " + Lit(name) + " COLLATE NOCASE").FirstOrDefault()?[0] as string;
+
+    void Query(TSqlStatement s)
+    {
+        RefreshCatalog(s);
+        string sql = Sql(s);
+        using var c = conn.CreateCommand();
+        c.CommandText = sql;
+        foreach (var p in prms) c.Parameters.AddWithValue("@" + p.Key.TrimStart('@').ToLowerInvariant(), Conv.ToDb(p.Value) ?? DBNull.Value);
+        using var r = c.ExecuteReader();
+        if (r.FieldCount == 0) { Done(0, r.RecordsAffected, true, s is InsertStatement ? (ushort)0xC3 : s is DeleteStatement ? (ushort)0xC4 : (ushort)0xC5); return; }
+        var rows = new List<object[]>();
+        var decl = new string[r.FieldCount];
+        var schema = r.GetSchemaTable();
+        for (int i = 0; i < decl.Length; i++)
+            if (schema.Rows[i]["BaseTableName"] is string t && schema.Rows[i]["BaseColumnName"] is string bc)
+                decl[i] = DeclaredType(t, bc);
+        while (r.Read())
+        {
+            var row = new object[r.FieldCount];
+            r.GetValues(row);
+            for (int i = 0; i < row.Length; i++) if (row[i] is DBNull) row[i] = null;
+            rows.Add(row);
+        }
+        var cols = Enumerable.Range(0, r.FieldCount).Select(i => Describe(r.GetName(i), decl[i], rows, i)).ToList();
+        w.ColMetadata(cols);
+        foreach (var row in rows) w.Row(cols, row);
+        Done(0, rows.Count);
+    }
+
+    readonly Dictionary<string, Dictionary<string, string>> declared = new(StringComparer.OrdinalIgnoreCase);
+    string DeclaredType(string table, string col)
+    {
+        if (!declared.TryGetValue(table, out var d))
+            declared[table] = d = Rows("SELECT name, type FROM pragma_table_info(" + Lit(table) + ")").ToDictionary(x => (string)x[0], x => ((string)x[1]).ToLowerInvariant(), StringComparer.OrdinalIgnoreCase);
+        return d.TryGetValue(col, out var type) ? type : null;
+    }
+
+    /// <summary>The TDS type of a result column: from the declared type of the table column, else from the values.</summary>
+    static Col Describe(string name, string decl, List<object[]> rows, int i)
+    {
+        var c = new Col { Name = name.StartsWith("tsql_") || name.Contains('(') ? "" : name };
+        if (decl != null)
+        {
+            string bt = Conv.BaseType(decl, out int len, out int scale);
+            switch (bt)
+            {
+                case "int": case "integer": c.Kind = 'I'; c.Len = 4; return c;
+                case "bigint": c.Kind = 'I'; c.Len = 8; return c;
+                case "smallint": c.Kind = 'I'; c.Len = 2; return c;
+                case "tinyint": c.Kind = 'I'; c.Len = 1; return c;
+                case "bit": c.Kind = 'B'; return c;
+                case "decimal": case "numeric": c.Kind = 'D'; c.Prec = (byte)(len > 0 ? len : 18); c.Scale = (byte)(scale > 0 ? scale : 0); return c;
+                case "money": c.Kind = 'D'; c.Prec = 19; c.Scale = 4; return c;
+                case "smallmoney": c.Kind = 'D'; c.Prec = 10; c.Scale = 4; return c;
+                case "float": case "real": c.Kind = 'F'; return c;
+                case "datetime": case "date": case "smalldatetime": case "datetime2": c.Kind = 'T'; return c;
+                case "varbinary": case "binary": case "image": c.Kind = 'X'; c.Max = true; return c;
+                default: c.Kind = 'S'; c.Max = rows.Any(r => r[i] is string s && s.Length > 4000); return c;
+            }
+        }
+        var vals = rows.Select(r => r[i]).Where(v => v != null).ToList();
+        if (vals.Any(v => v is string))
+        {
+            if (vals.All(Conv.LooksLikeDate)) { c.Kind = 'T'; return c; }
+            c.Kind = 'S'; c.Max = vals.Any(v => v is string s && s.Length > 4000); return c;
+        }
+        if (vals.Any(v => v is byte[])) { c.Kind = 'X'; c.Max = true; return c; }
+        if (vals.Any(v => v is double))
+        {
+            int scale = 2;
+            foreach (double d in vals.Select(v => Convert.ToDouble(v, CultureInfo.InvariantCulture)))
+                while (scale < 6 && Math.Abs(Math.Round(d, scale) - d) > 1e-9 * Math.Max(1, Math.Abs(d))) scale++;
+            c.Kind = 'D'; c.Prec = 38; c.Scale = (byte)scale; return c;
+        }
+        c.Kind = 'I'; c.Len = vals.All(v => v is long l && l >= int.MinValue && l <= int.MaxValue) ? 4 : 8;
+        return c;
+    }
+
+    // ---- catalogue (master's sys.databases, INFORMATION_SCHEMA) ----
+    void RefreshCatalog(TSqlFragment s)
+    {
+        string text = string.Concat(s.ScriptTokenStream.Skip(s.FirstTokenIndex).Take(s.LastTokenIndex - s.FirstTokenIndex + 1).Select(t => t.Text)).ToLowerInvariant();
+        if (text.Contains("sys.databases"))
+        {
+            Exec("CREATE TEMP TABLE IF NOT EXISTS sys_databases (name text COLLATE CI, database_id int, create_date datetime, state_desc text)");
+            Exec("DELETE FROM temp.sys_databases");
+            var names = new List<(string, DateTime)> { ("master", new DateTime(2003, 4, 8)) };
+            foreach (var f in Directory.GetFiles(dir, "*.db.name")) names.Add((File.ReadAllText(f).Trim(), File.GetCreationTime(f)));
+            int id = 1;
+            foreach (var (n, d) in names)
+                Exec("INSERT INTO temp.sys_databases VALUES (" + Lit(n) + ", " + (id++) + ", " + Lit(Conv.Fmt(d)) + ", 'ONLINE')");
+        }
+        if (text.Contains("information_schema.") || text.Contains("sys.tables") || text.Contains("sys.columns"))
+        {
+            Exec("CREATE TEMP TABLE IF NOT EXISTS information_schema_tables (TABLE_CATALOG text, TABLE_SCHEMA text, TABLE_NAME text COLLATE CI, TABLE_TYPE text)");
+            Exec("CREATE TEMP TABLE IF NOT EXISTS information_schema_columns (TABLE_CATALOG text, TABLE_SCHEMA text, TABLE_NAME text COLLATE CI, COLUMN_NAME text COLLATE CI, ORDINAL_POSITION int, COLUMN_DEFAULT text, IS_NULLABLE text, DATA_TYPE text, CHARACTER_MAXIMUM_LENGTH int, NUMERIC_PRECISION tinyint, NUMERIC_SCALE int)");
+            Exec("CREATE TEMP TABLE IF NOT EXISTS sys_tables (name text COLLATE CI, object_id int, type text)");
+            Exec("CREATE TEMP TABLE IF NOT EXISTS sys_columns (name text COLLATE CI, object_id int, column_id int)");
+            Exec("DELETE FROM temp.information_schema_tables; DELETE FROM temp.information_schema_columns; DELETE FROM temp.sys_tables; DELETE FROM temp.sys_columns;");
+            Exec("INSERT INTO temp.information_schema_tables SELECT " + Lit(Db) + ", 'dbo', name, 'BASE TABLE' FROM main.sqlite_master WHERE type='table' AND name NOT LIKE 'sqlite%'");
+            Exec("INSERT INTO temp.sys_tables SELECT name, rowid, 'U' FROM main.sqlite_master WHERE type='table' AND name NOT LIKE 'sqlite%'");
+            foreach (var t in Rows("SELECT name, rowid FROM main.sqlite_master WHERE type='table' AND name NOT LIKE 'sqlite%'"))
+                foreach (var col in Rows("SELECT cid, name, type, \"notnull\", dflt_value FROM pragma_table_info(" + Lit((string)t[0]) + ")"))
+                {
+                    string bt = Conv.BaseType((string)col[2], out int len, out int scale);
+                    if (bt == "integer") bt = "int";
+                    Exec("INSERT INTO temp.information_schema_columns VALUES (" + Lit(Db) + ", 'dbo', " + Lit((string)t[0]) + ", " + Lit((string)col[1]) + ", " + ((long)col[0] + 1) + ", "
+                        + (col[4] == null || col[4] is DBNull ? "NULL" : Lit(col[4].ToString())) + ", " + ((long)col[3] == 1 ? "'NO'" : "'YES'") + ", " + Lit(bt) + ", "
+                        + (bt.Contains("char") || bt.Contains("binary") ? len.ToString(CultureInfo.InvariantCulture) : "NULL") + ", " + (bt is "decimal" or "numeric" ? len.ToString(CultureInfo.InvariantCulture) : "NULL") + ", "
+                        + (bt is "decimal" or "numeric" ? Math.Max(scale, 0).ToString(CultureInfo.InvariantCulture) : "NULL") + ")");
+                    Exec("INSERT INTO temp.sys_columns VALUES (" + Lit((string)col[1]) + ", " + t[1] + ", " + ((long)col[0] + 1) + ")");
+                }
+        }
+    }
+
+    // ---- DDL ----
+    /// <summary>A column declaration in SQLite, keeping the T-SQL type as the declared type.</summary>
+    string ColumnSql(ColumnDefinition c, bool pkIdentity)
+    {
+        string type = c.DataType == null ? "text" : TypeSql(c.DataType);
+        var sb = new StringBuilder("\"" + c.ColumnIdentifier.Value + "\" ");
+        if (c.IdentityOptions != null) return sb.Append("integer PRIMARY KEY AUTOINCREMENT").ToString();
+        sb.Append(type);
+        if (c.Constraints.OfType<NullableConstraintDefinition>().Any(n => !n.Nullable)) sb.Append(" NOT NULL");
+        if (c.Constraints.OfType<UniqueConstraintDefinition>().Any(u => u.IsPrimaryKey) && !pkIdentity) sb.Append(" PRIMARY KEY");
+        else if (c.Constraints.OfType<UniqueConstraintDefinition>().Any(u => !u.IsPrimaryKey)) sb.Append(" UNIQUE");
+        if (c.DefaultConstraint != null) sb.Append(" DEFAULT (" + Sql(c.DefaultConstraint.Expression) + ")");
+        if (IsText(type)) sb.Append(" COLLATE CI");
+        return sb.ToString();
+    }
+
+    static bool IsText(string type) => Conv.BaseType(type, out _, out _) is "varchar" or "nvarchar" or "char" or "nchar" or "text" or "ntext" or "uniqueidentifier" or "xml" or "sysname";
+    static bool IsDate(string type) => Conv.BaseType(type ?? "", out _, out _) is "datetime" or "date" or "smalldatetime" or "datetime2";
+
+    /// <summary>The declared type: the T-SQL name in lower case, with (max) dropped; decimals get REAL affinity.</summary>
+    static string TypeSql(DataTypeReference d)
+    {
+        string name = d.Name.BaseIdentifier.Value.ToLowerInvariant();
+        var args = (d as ParameterizedDataTypeReference)?.Parameters.Select(p => p.Value).ToList() ?? new List<string>();
+        if (args.Any(a => a.Equals("max", StringComparison.OrdinalIgnoreCase))) args.Clear();
+        if (name is "decimal" or "numeric" or "money" or "smallmoney") name += " real";
+        if (name is "uniqueidentifier") name = "uniqueidentifier text";
+        return name + (args.Count > 0 ? "(" + string.Join(",", args) + ")" : "");
+    }
+
+    void CreateTable(CreateTableStatement ct)
+    {
+        string table = ct.SchemaObjectName.BaseIdentifier.Value;
+        if (TableExists(table) != null) throw new SqlError(2714, "There is already an object named '" + table + "' in the database.");
+        var cols = ct.Definition.ColumnDefinitions;
+        bool identity = cols.Any(c => c.IdentityOptions != null);
+        var parts = cols.Select(c => ColumnSql(c, identity)).ToList();
+        foreach (var u in ct.Definition.TableConstraints.OfType<UniqueConstraintDefinition>())
+        {
+            var names = u.Columns.Select(x => "\"" + x.Column.MultiPartIdentifier.Identifiers.Last().Value + "\"").ToList();
+            bool isIdentityPk = names.Count == 1 && cols.Any(c => c.IdentityOptions != null && ("\"" + c.ColumnIdentifier.Value + "\"").Equals(names[0], StringComparison.OrdinalIgnoreCase));
+            if (isIdentityPk) continue;
+            parts.Add((u.IsPrimaryKey && !identity ? "PRIMARY KEY (" : "UNIQUE (") + string.Join(", ", names) + ")");
+        }
+        Exec("CREATE TABLE \"" + table + "\" (" + string.Join(", ", parts) + ")");
+        DateTriggers(table);
+    }
+
+    /// <summary>Datetime columns keep one text form: '' becomes 1900-01-01, 'dd/MM/yyyy' and others become 'yyyy-MM-dd[ HH:mm:ss.fff]'.</summary>
+    void DateTriggers(string table)
+    {
+        foreach (var t in Rows("SELECT name FROM sqlite_master WHERE type='trigger' AND tbl_name = " + Lit(table) + " COLLATE NOCASE"))
+            Exec("DROP TRIGGER \"" + t[0] + "\"");
+        var dates = Rows("SELECT name, type FROM pragma_table_info(" + Lit(table) + ")").Where(r => IsDate(r[1] as string)).Select(r => "\"" + r[0] + "\"").ToList();
+        if (dates.Count == 0) return;
+        string set = string.Join(", ", dates.Select(d => d + " = tsql_norm_date(" + d + ")"));
+        string where = string.Join(" OR ", dates.Select(d => "(NEW." + d + " IS NOT tsql_norm_date(NEW." + d + "))"));
+        foreach (var (suffix, ev) in new[] { ("i", "INSERT"), ("u", "UPDATE") })
+            Exec("CREATE TRIGGER \"" + table + "_dates_" + suffix + "\" AFTER " + ev + " ON \"" + table + "\" WHEN " + where
+                + " BEGIN UPDATE \"" + table + "\" SET " + set + " WHERE rowid = NEW.rowid; END");
+    }
+
+    void AlterAdd(AlterTableAddTableElementStatement at)
+    {
+        string table = TableExists(at.SchemaObjectName.BaseIdentifier.Value) ?? throw new SqlError(4902, "Cannot find the object \"" + at.SchemaObjectName.BaseIdentifier.Value + "\" because it does not exist or you do not have permissions.");
+        foreach (var c in at.Definition.ColumnDefinitions)
+        {
+            string sql = ColumnSql(c, true);
+            if (c.IdentityOptions != null) throw new SqlError(40000, "The SQL Server stand-in cannot add an IDENTITY column to an existing table.");
+            // SQLite needs a default for NOT NULL on existing rows; SQL Server would refuse without one too.
+            Exec("ALTER TABLE \"" + table + "\" ADD COLUMN " + sql);
+        }
+        foreach (var u in at.Definition.TableConstraints.OfType<UniqueConstraintDefinition>())
+            Exec("CREATE UNIQUE INDEX IF NOT EXISTS \"" + (u.ConstraintIdentifier?.Value ?? table + "_uq") + "\" ON \"" + table + "\" (" + string.Join(", ", u.Columns.Select(x => "\"" + x.Column.MultiPartIdentifier.Identifiers.Last().Value + "\"")) + ")");
+        DateTriggers(table);
+    }
+
+    /// <summary>ALTER COLUMN: SQLite can't change a column's type, so the table is built again with the new declaration.</summary>
+    void AlterColumn(AlterTableAlterColumnStatement ac)
+    {
+        string table = TableExists(ac.SchemaObjectName.BaseIdentifier.Value) ?? throw new SqlError(4902, "Cannot find the object \"" + ac.SchemaObjectName.BaseIdentifier.Value + "\".");
+        string col = ac.ColumnIdentifier.Value;
+        if (ac.DataType == null) return;
+        string create = (string)Rows("SELECT sql FROM sqlite_master WHERE type='table' AND name=" + Lit(table))[0][0];
+        var info = Rows("SELECT name, type, \"notnull\", dflt_value, pk FROM pragma_table_info(" + Lit(table) + ")");
+        if (!info.Any(r => ((string)r[0]).Equals(col, StringComparison.OrdinalIgnoreCase))) throw new SqlError(4924, "ALTER TABLE ALTER COLUMN failed because column '" + col + "' does not exist in table '" + table + "'.");
+        bool autoinc = create.Contains("AUTOINCREMENT", StringComparison.OrdinalIgnoreCase);
+        var defs = info.Select(r =>
+        {
+            string name = (string)r[0], type = (string)r[1];
+            bool target = name.Equals(col, StringComparison.OrdinalIgnoreCase);
+            if (target) type = TypeSql(ac.DataType);
+            if ((long)r[4] == 1 && autoinc) return "\"" + name + "\" integer PRIMARY KEY AUTOINCREMENT";
+            bool notNull = target ? ac.Collation == null && ac.AlterTableAlterColumnOption == AlterTableAlterColumnOption.NoOptionDefined && false : (long)r[2] == 1;
+            return "\"" + name + "\" " + type + (notNull ? " NOT NULL" : "") + ((long)r[4] > 0 && !autoinc && info.Count(x => (long)x[4] > 0) == 1 ? " PRIMARY KEY" : "")
+                + (r[3] is string d ? " DEFAULT " + d : "") + (IsText(type) ? " COLLATE CI" : "");
+        }).ToList();
+        var indexes = Rows("SELECT sql FROM sqlite_master WHERE type='index' AND tbl_name=" + Lit(table) + " AND sql IS NOT NULL").Select(r => (string)r[0]).ToList();
+        string names = string.Join(", ", info.Select(r => "\"" + r[0] + "\""));
+        string cast = string.Join(", ", info.Select(r => ((string)r[0]).Equals(col, StringComparison.OrdinalIgnoreCase) ? "tsql_convert(" + Lit(Emit(ac.DataType)) + ", \"" + r[0] + "\")" : "\"" + r[0] + "\""));
+        Exec("CREATE TABLE \"__new_" + table + "\" (" + string.Join(", ", defs) + ")");
+        Exec("INSERT INTO \"__new_" + table + "\" (" + names + ") SELECT " + cast + " FROM \"" + table + "\"");
+        Exec("DROP TABLE \"" + table + "\"");
+        Exec("ALTER TABLE \"__new_" + table + "\" RENAME TO \"" + table + "\"");
+        foreach (var i in indexes) Exec(i);
+        DateTriggers(table);
+    }
+
+    static string Emit(TSqlFragment f) => string.Concat(f.ScriptTokenStream.Skip(f.FirstTokenIndex).Take(f.LastTokenIndex - f.FirstTokenIndex + 1).Select(t => t.Text));
+
+    void SelectInto(SelectStatement sel)
+    {
+        string target = sel.Into.BaseIdentifier.Value;
+        var q = sel.QueryExpression;
+        string sql = Sql(sel);
+        throw new SqlError(40000, "The SQL Server stand-in does not run SELECT ... INTO " + target + ".");
+    }
+
+    void Execute(ExecuteStatement ex)
+    {
+        var spec = ex.ExecuteSpecification;
+        var proc = (spec.ExecutableEntity as ExecutableProcedureReference)?.ProcedureReference?.ProcedureReference?.Name?.BaseIdentifier?.Value?.ToLowerInvariant();
+        var args = spec.ExecutableEntity.Parameters.Select(p => Conv.ToStr(Scalar("SELECT " + Sql(p.ParameterValue)))).ToList();
+        if (proc == "sp_rename" && args.Count >= 2)
+        {
+            var parts = args[0].Replace("[", "").Replace("]", "").Split('.');
+            if (args.Count > 2 && args[2].Equals("COLUMN", StringComparison.OrdinalIgnoreCase) || parts.Length >= 2 && args.Count > 2 && args[2] != "OBJECT")
+                Exec("ALTER TABLE \"" + parts[^2] + "\" RENAME COLUMN \"" + parts[^1] + "\" TO \"" + args[1] + "\"");
+            else if (args.Count > 2 && args[2].Equals("INDEX", StringComparison.OrdinalIgnoreCase))
+                throw new SqlError(40000, "The SQL Server stand-in cannot rename an index.");
+            else Exec("ALTER TABLE \"" + parts[^1] + "\" RENAME TO \"" + args[1] + "\"");
+            w.Message(false, 15477, "Caution: Changing any part of an object name could break scripts and stored procedures.", 10);
+            Done(0, 0, false);
+            return;
+        }
+        if (proc == "sp_executesql" && args.Count >= 1)
+        {
+            var inner = new Dictionary<string, object>(prms, StringComparer.OrdinalIgnoreCase);
+            var saved = prms; Run(args[0], inner, w, rpc); prms = saved; return;
+        }
+        throw new SqlError(2812, "Could not find stored procedure '" + proc + "'.");
+    }
+
+    // ---- BACKUP / RESTORE ----
+    string DiskPath(string p)
+    {
+        string path = p.Replace('\\', '/');
+        if (path.Length > 1 && path[1] == ':') { Directory.CreateDirectory(Path.Combine(dir, "backup")); return Path.Combine(dir, "backup", Path.GetFileName(path)); }
+        return Path.IsPathRooted(path) ? path : Path.Combine(dir, path);
+    }
+
+    string Value(ScalarExpression e) => Conv.ToStr(Scalar("SELECT " + Sql(e)));
+    string Value(IdentifierOrValueExpression e) => e.ValueExpression != null ? Value(e.ValueExpression) : e.Identifier.Value;
+
+    void Backup(BackupDatabaseStatement b)
+    {
+        string db = Value(b.DatabaseName);
+        if (!Exists(db) || db.Equals("master", StringComparison.OrdinalIgnoreCase)) throw new SqlError(911, "Database '" + db + "' does not exist.");
+        string target = DiskPath(Value(b.Devices[0].PhysicalDevice));
+        using (var src = new SqliteConnection("Data Source=" + FileOf(db) + ";Pooling=False"))
+        {
+            src.Open();
+            if (File.Exists(target)) File.Delete(target);
+            new SqliteCommand("VACUUM INTO " + Lit(target), src).ExecuteNonQuery();
+        }
+        foreach (int pct in new[] { 10, 50, 100 }) w.Message(false, 3211, pct + " percent processed.", 10);
+        w.Message(false, 3014, "BACKUP DATABASE successfully processed (" + new FileInfo(target).Length / 8192 + " pages).", 10);
+        Done(0, 0, false);
+    }
+
+    void Restore(RestoreStatement r)
+    {
+        if (r.Kind != RestoreStatementKind.VerifyOnly) throw new SqlError(40000, "The SQL Server stand-in runs RESTORE VERIFYONLY only.");
+        string path = DiskPath(Value(r.Devices[0].PhysicalDevice));
+        if (!File.Exists(path)) throw new SqlError(3201, "Cannot open backup device '" + path + "'. Operating system error 2(The system cannot find the file specified.).");
+        using (var c = new SqliteConnection("Data Source=" + path + ";Mode=ReadOnly;Pooling=False"))
+        {
+            c.Open();
+            string ok = Conv.ToStr(new SqliteCommand("PRAGMA integrity_check", c).ExecuteScalar());
+            if (ok != "ok") throw new SqlError(3013, "VERIFY DATABASE is terminating abnormally: " + ok);
+        }
+        w.Message(false, 3262, "The backup set on file 1 is valid.", 10);
+        Done(0, 0, false);
+    }
+
+    // ---- transactions from the transaction manager requests ----
+    public void Begin() { if (!InTransaction) Exec("BEGIN"); InTransaction = true; }
+    public void Commit() { if (InTransaction) Exec("COMMIT"); InTransaction = false; }
+    public void Rollback() { if (InTransaction) Exec("ROLLBACK"); InTransaction = false; }
+}

@@ -1,0 +1,196 @@
+// T-SQL to SQLite rewriting for the SQL Server stand-in (see Program.cs). The statement is parsed
+// by ScriptDom; its tokens are written out again, and the nodes SQLite reads otherwise (TOP, +,
+// CONVERT/CAST, T-SQL-only functions, brackets, dbo., table hints, alias = expr, PIVOT) are
+// replaced by their SQLite form.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using Microsoft.SqlServer.TransactSql.ScriptDom;
+
+namespace SqlServerStandIn;
+
+public sealed class Rewriter : TSqlFragmentVisitor
+{
+    readonly IList<TSqlParserToken> toks;
+    readonly Dictionary<int, List<(int end, TSqlFragment f, Func<string> gen)>> map = new();
+    readonly Func<string, string[]> columnsOf;
+
+    Rewriter(IList<TSqlParserToken> t, Func<string, string[]> cols) { toks = t; columnsOf = cols; }
+
+    /// <summary>The SQLite text of a T-SQL fragment (statement, expression or predicate).</summary>
+    public static string ToSqlite(TSqlFragment f, Func<string, string[]> columnsOf)
+    {
+        var r = new Rewriter(f.ScriptTokenStream, columnsOf);
+        f.Accept(r);
+        return r.Emit(f);
+    }
+
+    void Add(TSqlFragment f, Func<string> gen)
+    {
+        if (f == null || f.FirstTokenIndex < 0) return;
+        if (!map.TryGetValue(f.FirstTokenIndex, out var l)) map[f.FirstTokenIndex] = l = new();
+        l.Add((f.LastTokenIndex, f, gen));
+    }
+
+    public string Emit(TSqlFragment f)
+    {
+        if (f == null) return "";
+        if (map.TryGetValue(f.FirstTokenIndex, out var l) && l.FirstOrDefault(e => e.f == f).f is TSqlFragment) return " " + l.First(e => e.f == f).gen() + " ";
+        return Range(f.FirstTokenIndex, f.LastTokenIndex, null);
+    }
+
+    /// <summary>A fragment's own tokens, with the rewrites of the nodes inside it but not its own.</summary>
+    string Own(TSqlFragment f) => Range(f.FirstTokenIndex, f.LastTokenIndex, f);
+
+    string Range(int a, int b, TSqlFragment self)
+    {
+        var sb = new StringBuilder();
+        for (int k = a; k <= b; k++)
+        {
+            if (map.TryGetValue(k, out var l))
+            {
+                var best = l.Where(e => e.end <= b && e.f != self).OrderByDescending(e => e.end).FirstOrDefault();
+                if (best.f != null) { sb.Append(' ').Append(best.gen()).Append(' '); k = best.end; continue; }
+            }
+            sb.Append(Token(toks[k]));
+        }
+        return sb.ToString();
+    }
+
+    static string Quote(string name) => "\"" + name.Replace("\"", "\"\"") + "\"";
+
+    static string Token(TSqlParserToken t)
+    {
+        string s = t.Text;
+        switch (t.TokenType)
+        {
+            case TSqlTokenType.QuotedIdentifier:
+                return s.StartsWith("[") ? Quote(s.Substring(1, s.Length - 2).Replace("]]", "]")) : s;
+            case TSqlTokenType.Variable:
+                if (s.StartsWith("@@"))
+                    return s.ToLowerInvariant() switch { "@@identity" => "last_insert_rowid()", "@@rowcount" => "changes()", "@@version" => "'Microsoft SQL Server (stand-in)'", _ => s };
+                return s.ToLowerInvariant();
+            case TSqlTokenType.UnicodeStringLiteral: return s.Substring(1);
+            case TSqlTokenType.SingleLineComment: case TSqlTokenType.MultilineComment: return " ";
+            default: return s;
+        }
+    }
+
+    /// <summary>The SQLite name of a table: its last part, or a catalogue table kept in temp.</summary>
+    public static string TableName(SchemaObjectName n)
+    {
+        string schema = n.SchemaIdentifier?.Value?.ToLowerInvariant(), name = n.BaseIdentifier.Value;
+        if (schema == "sys") return "temp.sys_" + name.ToLowerInvariant();
+        if (schema == "information_schema") return "temp.information_schema_" + name.ToLowerInvariant();
+        return Quote(name);
+    }
+
+    public override void ExplicitVisit(NamedTableReference n)
+    {
+        Add(n, () => TableName(n.SchemaObject) + (n.Alias != null ? " AS " + Quote(n.Alias.Value) : ""));
+        base.ExplicitVisit(n);
+    }
+
+    public override void ExplicitVisit(SelectScalarExpression n)
+    {
+        if (n.ColumnName != null)
+            Add(n, () => Emit(n.Expression) + " AS " + Quote(n.ColumnName.Value ?? n.ColumnName.Identifier?.Value));
+        base.ExplicitVisit(n);
+    }
+
+    public override void ExplicitVisit(QuerySpecification n)
+    {
+        if (n.TopRowFilter != null)
+        {
+            Add(n.TopRowFilter, () => "");
+            Add(n, () => Own(n) + " LIMIT " + Emit(n.TopRowFilter.Expression));
+        }
+        base.ExplicitVisit(n);
+    }
+
+    public override void ExplicitVisit(BinaryExpression n)
+    {
+        if (n.BinaryExpressionType == BinaryExpressionType.Add || n.BinaryExpressionType == BinaryExpressionType.Subtract)
+        {
+            bool add = n.BinaryExpressionType == BinaryExpressionType.Add;
+            bool text(ScalarExpression e) => e is StringLiteral s && !double.TryParse(s.Value, out _) && !Conv.LooksLikeDate(s.Value);
+            if (add && (text(n.FirstExpression) || text(n.SecondExpression)))
+                Add(n, () => "(" + Emit(n.FirstExpression) + " || " + Emit(n.SecondExpression) + ")");
+            else if (!(n.FirstExpression is IntegerLiteral || n.FirstExpression is NumericLiteral) || !(n.SecondExpression is IntegerLiteral || n.SecondExpression is NumericLiteral))
+                Add(n, () => (add ? "tsql_add(" : "tsql_sub(") + Emit(n.FirstExpression) + ", " + Emit(n.SecondExpression) + ")");
+        }
+        base.ExplicitVisit(n);
+    }
+
+    public override void ExplicitVisit(ConvertCall n)
+    {
+        Add(n, () => "tsql_convert('" + Emit(n.DataType).Trim() + "', " + Emit(n.Parameter) + (n.Style != null ? ", " + Emit(n.Style) : "") + ")");
+        base.ExplicitVisit(n);
+    }
+
+    public override void ExplicitVisit(TryConvertCall n)
+    {
+        Add(n, () => "tsql_convert('" + Emit(n.DataType).Trim() + "', " + Emit(n.Parameter) + (n.Style != null ? ", " + Emit(n.Style) : "") + ")");
+        base.ExplicitVisit(n);
+    }
+
+    public override void ExplicitVisit(CastCall n)
+    {
+        Add(n, () => "tsql_convert('" + Emit(n.DataType).Trim() + "', " + Emit(n.Parameter) + ")");
+        base.ExplicitVisit(n);
+    }
+
+    public override void ExplicitVisit(TryCastCall n)
+    {
+        Add(n, () => "tsql_convert('" + Emit(n.DataType).Trim() + "', " + Emit(n.Parameter) + ")");
+        base.ExplicitVisit(n);
+    }
+
+    public override void ExplicitVisit(ParameterlessCall n)
+    {
+        if (n.ParameterlessCallType == ParameterlessCallType.CurrentTimestamp) Add(n, () => "getdate()");
+        base.ExplicitVisit(n);
+    }
+
+    public override void ExplicitVisit(FunctionCall n)
+    {
+        string name = n.FunctionName.Value.ToLowerInvariant();
+        string args() => string.Join(", ", n.Parameters.Select(Emit));
+        string mapped = name switch
+        {
+            "isnull" => "ifnull", "substring" => "substr", "scope_identity" => "last_insert_rowid", "ident_current" => null,
+            "left" => "tsql_left", "right" => "tsql_right", "sysdatetime" => "getdate", "isdate" => "tsql_isdate",
+            "isnumeric" => "tsql_isnumeric", "datalength" => "length", "ceiling" => "ceil", "square" => null, _ => name
+        };
+        if (name is "dateadd" or "datediff" or "datepart" or "datename")
+            Add(n, () => name + "('" + n.Parameters[0].ScriptTokenStream[n.Parameters[0].FirstTokenIndex].Text + "', " + string.Join(", ", n.Parameters.Skip(1).Select(Emit)) + ")");
+        else if (name == "scope_identity") Add(n, () => "last_insert_rowid()");
+        else if (name == "db_name") Add(n, () => "(SELECT file FROM pragma_database_list WHERE name = 'main')");
+        else if (mapped != name && mapped != null && n.CallTarget == null && n.OverClause == null) Add(n, () => mapped + "(" + args() + ")");
+        base.ExplicitVisit(n);
+    }
+
+    public override void ExplicitVisit(BooleanComparisonExpression n)
+    {
+        // '' where a date is expected: a comparison of a datetime function result with a string literal.
+        base.ExplicitVisit(n);
+    }
+
+    public override void ExplicitVisit(PivotedTableReference n)
+    {
+        Add(n, () =>
+        {
+            string src = Emit(n.TableReference);
+            string inner = n.TableReference is QueryDerivedTable q ? "(" + Emit(q.QueryExpression) + ")" : src;
+            string pivotCol = n.PivotColumn.MultiPartIdentifier.Identifiers.Last().Value;
+            string valueCol = n.ValueColumns[0].MultiPartIdentifier.Identifiers.Last().Value;
+            var keep = columnsOf("SELECT * FROM " + inner + " AS __p LIMIT 0")
+                .Where(c => !c.Equals(pivotCol, StringComparison.OrdinalIgnoreCase) && !c.Equals(valueCol, StringComparison.OrdinalIgnoreCase)).Select(Quote).ToList();
+            string agg = n.AggregateFunctionIdentifier.Identifiers.Last().Value;
+            var cols = n.InColumns.Select(c => agg + "(CASE WHEN CAST(" + Quote(pivotCol) + " AS TEXT) = '" + c.Value.Replace("'", "''") + "' THEN " + Quote(valueCol) + " END) AS " + Quote(c.Value));
+            return "(SELECT " + string.Join(", ", keep.Concat(cols)) + " FROM " + inner + " AS __p" + (keep.Count > 0 ? " GROUP BY " + string.Join(", ", keep) : "") + ") AS " + Quote(n.Alias?.Value ?? "pvt");
+        });
+        base.ExplicitVisit(n);
+    }
+}
