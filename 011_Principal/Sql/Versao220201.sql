@@ -2030,7 +2030,8 @@ CREATE TABLE [TicketD] (
 
 CREATE TABLE [TipoContaPagar] (
     [Codigo] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
-    [TipoConta] varchar(255) NULL
+    [TipoConta] varchar(255) NULL,
+    [TipoContaPagar] varchar(255) NULL
 );
 
 CREATE TABLE [TipoContribuinte] (
@@ -2255,6 +2256,7 @@ CREATE TABLE [Usuario] (
     [Tributacao] varchar(5) NULL,
     [Troca] varchar(5) NULL,
     [usu] varchar(5) NULL,
+    [Usuario] varchar(255) NULL,
     [ValidadeProduto] varchar(5) NULL,
     [Vasilhame] varchar(5) NULL,
     [Vendas] varchar(5) NULL,
