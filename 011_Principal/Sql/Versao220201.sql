@@ -994,20 +994,20 @@ CREATE TABLE [EtiquetaModelo] (
 CREATE TABLE [EtiquetaModeloItem] (
     [Alinhamento] varchar(255) NULL,
     [Altura] int NULL,
-    [Borda] varchar(255) NULL,
+    [Borda] bit NULL,
     [CampoOrigem] varchar(255) NULL,
     [CodEtiquetaModelo] int NULL,
-    [Italico] varchar(255) NULL,
+    [Italico] bit NULL,
     [Largura] int NULL,
-    [Negrito] varchar(255) NULL,
+    [Negrito] bit NULL,
     [NomeFonte] varchar(255) NULL,
     [Ordem] int NULL,
     [PosX] int NULL,
     [PosY] int NULL,
-    [TamanhoFonte] int NULL,
+    [TamanhoFonte] decimal(18,2) NULL,
     [TextoFixo] varchar(max) NULL,
     [TipoItem] varchar(255) NULL,
-    [Visivel] varchar(255) NULL
+    [Visivel] bit NULL
 );
 
 CREATE TABLE [Familia] (
