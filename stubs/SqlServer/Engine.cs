@@ -101,6 +101,7 @@ public sealed class Engine : IDisposable
     {
         try
         {
+            RefreshCatalog(s);
             Execute(s);
             return true;
         }
@@ -219,7 +220,6 @@ public sealed class Engine : IDisposable
 
     void Query(TSqlStatement s)
     {
-        RefreshCatalog(s);
         string sql = Sql(s);
         using var c = conn.CreateCommand();
         c.CommandText = sql;
@@ -239,6 +239,8 @@ public sealed class Engine : IDisposable
             for (int i = 0; i < row.Length; i++) if (row[i] is DBNull) row[i] = null;
             rows.Add(row);
         }
+        var hints = Hints(s, r.FieldCount);
+        for (int i = 0; i < decl.Length; i++) decl[i] ??= hints?[i];
         var cols = Enumerable.Range(0, r.FieldCount).Select(i => Describe(r.GetName(i), decl[i], rows, i)).ToList();
         w.ColMetadata(cols);
         foreach (var row in rows) w.Row(cols, row);
@@ -251,6 +253,78 @@ public sealed class Engine : IDisposable
         if (!declared.TryGetValue(table, out var d))
             declared[table] = d = Rows("SELECT name, type FROM pragma_table_info(" + Lit(table) + ")").ToDictionary(x => (string)x[0], x => ((string)x[1]).ToLowerInvariant(), StringComparer.OrdinalIgnoreCase);
         return d.TryGetValue(col, out var type) ? type : null;
+    }
+
+    /// <summary>The T-SQL types of a SELECT's expressions (ISNULL(x, 0) has the type of x, SUM of a decimal is a decimal...).</summary>
+    string[] Hints(TSqlStatement s, int count)
+    {
+        if (!(s is SelectStatement sel) || !(sel.QueryExpression is QuerySpecification q) || q.SelectElements.Count != count || !q.SelectElements.All(e => e is SelectScalarExpression)) return null;
+        var tables = new List<NamedTableReference>();
+        void Collect(TableReference t)
+        {
+            if (t is NamedTableReference n) tables.Add(n);
+            else if (t is JoinTableReference j) { Collect(j.FirstTableReference); Collect(j.SecondTableReference); }
+            else if (t is JoinParenthesisTableReference p) Collect(p.Join);
+        }
+        foreach (var t in q.FromClause?.TableReferences ?? new List<TableReference>()) Collect(t);
+        string Column(ColumnReferenceExpression c)
+        {
+            var ids = c.MultiPartIdentifier?.Identifiers;
+            if (ids == null || ids.Count == 0) return null;
+            string col = ids.Last().Value, qual = ids.Count > 1 ? ids[ids.Count - 2].Value : null;
+            foreach (var t in tables)
+            {
+                if (qual != null && !qual.Equals(t.Alias?.Value ?? t.SchemaObject.BaseIdentifier.Value, StringComparison.OrdinalIgnoreCase)) continue;
+                try { var d = DeclaredType(t.SchemaObject.BaseIdentifier.Value, col); if (d != null) return d; } catch (SqliteException) { }
+            }
+            return null;
+        }
+        string Of(ScalarExpression e)
+        {
+            switch (e)
+            {
+                case ColumnReferenceExpression c: return Column(c);
+                case ParenthesisExpression p: return Of(p.Expression);
+                case IntegerLiteral: return "int";
+                case NumericLiteral n: return "decimal(38," + (n.Value.Contains('.') ? n.Value.Length - n.Value.IndexOf('.') - 1 : 0) + ")";
+                case CastCall c: return Rewriter.ToSqlite(c.DataType, null).Trim().Trim('"');
+                case ConvertCall c: return Rewriter.ToSqlite(c.DataType, null).Trim().Trim('"');
+                case SearchedCaseExpression c: return c.WhenClauses.Select(w => Of(w.ThenExpression)).FirstOrDefault(x => x != null) ?? Of(c.ElseExpression);
+                case SimpleCaseExpression c: return c.WhenClauses.Select(w => Of(w.ThenExpression)).FirstOrDefault(x => x != null) ?? Of(c.ElseExpression);
+                case CoalesceExpression c: return c.Expressions.Select(Of).FirstOrDefault(x => x != null);
+                case BinaryExpression b:
+                    {
+                        string x = Of(b.FirstExpression), y = Of(b.SecondExpression);
+                        if (x == null || y == null) return null;
+                        string bx = Conv.BaseType(x, out _, out _), by = Conv.BaseType(y, out _, out _);
+                        if (IsDate(x) || IsDate(y)) return "datetime";
+                        if (bx is "decimal" or "numeric" or "money") return x;
+                        if (by is "decimal" or "numeric" or "money") return y;
+                        return bx == "int" && by == "int" ? "int" : null;
+                    }
+                case FunctionCall f:
+                    switch (f.FunctionName.Value.ToLowerInvariant())
+                    {
+                        case "count": return "int";
+                        case "isnull": case "coalesce": case "max": case "min": case "abs": case "round": case "sum":
+                            {
+                                string t = f.Parameters.Count > 0 ? Of(f.Parameters[0]) : null;
+                                if (t != null && f.FunctionName.Value.Equals("sum", StringComparison.OrdinalIgnoreCase) && Conv.BaseType(t, out _, out int sc) is "decimal" or "numeric") return "decimal(38," + Math.Max(sc, 0) + ")";
+                                return t ?? (f.Parameters.Count > 1 ? Of(f.Parameters[1]) : null);
+                            }
+                        case "avg":
+                            {
+                                string t = f.Parameters.Count > 0 ? Of(f.Parameters[0]) : null;
+                                return t != null && Conv.BaseType(t, out _, out _) is "decimal" or "numeric" or "money" ? "decimal(38,6)" : t;
+                            }
+                        case "getdate": case "dateadd": case "sysdatetime": return "datetime";
+                        case "datediff": case "year": case "month": case "day": case "datepart": case "len": case "charindex": return "int";
+                    }
+                    return null;
+            }
+            return null;
+        }
+        return q.SelectElements.Cast<SelectScalarExpression>().Select(e => Of(e.Expression)).ToArray();
     }
 
     /// <summary>The TDS type of a result column: from the declared type of the table column, else from the values.</summary>
