@@ -117,7 +117,7 @@ public sealed class Engine : IDisposable
 
     static (int, string) Translate(string m)
     {
-        m = m.Replace("SQLite Error 1: ", "").TrimEnd('.').Trim('\'');
+        m = System.Text.RegularExpressions.Regex.Replace(m, @"^SQLite Error \d+: '?", "").TrimEnd('.').TrimEnd('\'');
         if (m.StartsWith("no such table: ")) return (208, "Invalid object name '" + m.Substring(15).Replace("temp.", "") + "'.");
         if (m.StartsWith("no such column: ")) return (207, "Invalid column name '" + m.Substring(16) + "'.");
         if (m.StartsWith("duplicate column name: ")) return (2705, "Column names in each table must be unique. Column name '" + m.Substring(23) + "' is specified more than once.");
@@ -242,6 +242,12 @@ public sealed class Engine : IDisposable
         var hints = Hints(s, r.FieldCount);
         for (int i = 0; i < decl.Length; i++) decl[i] ??= hints?[i];
         var cols = Enumerable.Range(0, r.FieldCount).Select(i => Describe(r.GetName(i), decl[i], rows, i)).ToList();
+        if (s is SelectStatement { QueryExpression: QuerySpecification q } && q.SelectElements.Count == cols.Count && q.SelectElements.All(e => e is SelectScalarExpression))
+            for (int i = 0; i < cols.Count; i++)
+            {
+                var e = (SelectScalarExpression)q.SelectElements[i];
+                cols[i].Name = e.ColumnName?.Value ?? (e.Expression is ColumnReferenceExpression cr && cr.MultiPartIdentifier != null ? cr.MultiPartIdentifier.Identifiers.Last().Value : "");
+            }
         w.ColMetadata(cols);
         foreach (var row in rows) w.Row(cols, row);
         Done(0, rows.Count);
@@ -330,7 +336,7 @@ public sealed class Engine : IDisposable
     /// <summary>The TDS type of a result column: from the declared type of the table column, else from the values.</summary>
     static Col Describe(string name, string decl, List<object[]> rows, int i)
     {
-        var c = new Col { Name = name.StartsWith("tsql_") || name.Contains('(') ? "" : name };
+        var c = new Col { Name = name };
         if (decl != null)
         {
             string bt = Conv.BaseType(decl, out int len, out int scale);
@@ -567,6 +573,7 @@ public sealed class Engine : IDisposable
         using (var src = new SqliteConnection("Data Source=" + FileOf(db) + ";Pooling=False"))
         {
             src.Open();
+            Conv.Register(src);
             if (File.Exists(target)) File.Delete(target);
             new SqliteCommand("VACUUM INTO " + Lit(target), src).ExecuteNonQuery();
         }
@@ -583,6 +590,7 @@ public sealed class Engine : IDisposable
         using (var c = new SqliteConnection("Data Source=" + path + ";Mode=ReadOnly;Pooling=False"))
         {
             c.Open();
+            Conv.Register(c);
             string ok = Conv.ToStr(new SqliteCommand("PRAGMA integrity_check", c).ExecuteScalar());
             if (ok != "ok") throw new SqlError(3013, "VERIFY DATABASE is terminating abnormally: " + ok);
         }

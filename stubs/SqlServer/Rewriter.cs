@@ -33,6 +33,18 @@ public sealed class Rewriter : TSqlFragmentVisitor
         l.Add((f.LastTokenIndex, f, gen));
     }
 
+    /// <summary>Wraps a fragment's text (after its own rewrite, if it has one) in more text.</summary>
+    void Wrap(TSqlFragment f, Func<string, string> wrap)
+    {
+        Func<string> self = null;
+        self = () =>
+        {
+            var other = map[f.FirstTokenIndex].FirstOrDefault(e => e.f == f && e.gen != self);
+            return wrap(other.f != null ? other.gen() : Own(f));
+        };
+        Add(f, self);
+    }
+
     public string Emit(TSqlFragment f)
     {
         if (f == null) return "";
@@ -99,8 +111,63 @@ public sealed class Rewriter : TSqlFragmentVisitor
         base.ExplicitVisit(n);
     }
 
+    string groupBy;                          // the GROUP BY of the grouping set being written
+    HashSet<string> nulls = new();           // grouping expressions that this grouping set leaves out
+
+    static string Norm(TSqlFragment f) => string.Concat(f.ScriptTokenStream.Skip(f.FirstTokenIndex).Take(f.LastTokenIndex - f.FirstTokenIndex + 1)
+        .Where(t => t.TokenType != TSqlTokenType.WhiteSpace).Select(t => t.Text.ToLowerInvariant()));
+
+    /// <summary>GROUP BY GROUPING SETS ((a, b), ()): one SELECT per set, joined by UNION ALL; what a set leaves out is NULL.</summary>
+    void GroupingSets(QuerySpecification n)
+    {
+        var gs = n.GroupByClause?.GroupingSpecifications.OfType<GroupingSetsGroupingSpecification>().FirstOrDefault();
+        if (gs == null) return;
+        var plain = n.GroupByClause.GroupingSpecifications.Where(g => g != gs).ToList();
+        List<TSqlFragment> Items(GroupingSpecification g) => g switch
+        {
+            CompositeGroupingSpecification c => c.Items.SelectMany(Items).ToList(),
+            ExpressionGroupingSpecification e => new List<TSqlFragment> { e.Expression },
+            GrandTotalGroupingSpecification => new List<TSqlFragment>(),
+            _ => new List<TSqlFragment> { g }
+        };
+        var sets = gs.Sets.Select(Items).ToList();
+        var all = sets.SelectMany(x => x).Select(Norm).ToHashSet();
+        Add(n.GroupByClause, () => groupBy);
+        if (n.OrderByClause != null) Add(n.OrderByClause, () => "");
+        Add(n, () =>
+        {
+            var exprs = new List<ScalarExpression>();
+            foreach (var e in n.SelectElements.OfType<SelectScalarExpression>()) e.Accept(new Collector(exprs));
+            foreach (var e in exprs.Where(e => all.Contains(Norm(e))))
+            {
+                if (!map.TryGetValue(e.FirstTokenIndex, out var l)) map[e.FirstTokenIndex] = l = new();
+                var old = l.FirstOrDefault(x => x.f == e);
+                var key = Norm(e);
+                l.Insert(0, (e.LastTokenIndex, e, () => nulls.Contains(key) ? "NULL" : old.f != null ? old.gen() : Own(e)));
+            }
+            var parts = new List<string>();
+            foreach (var set in sets)
+            {
+                var keys = set.Concat(plain.SelectMany(Items)).ToList();
+                nulls = all.Except(set.Select(Norm)).ToHashSet();
+                groupBy = keys.Count == 0 ? "" : "GROUP BY " + string.Join(", ", keys.Select(Emit));
+                parts.Add(Own(n));
+            }
+            nulls = new(); groupBy = null;
+            return string.Join(" UNION ALL ", parts) + (n.OrderByClause != null ? " " + Range(n.OrderByClause.FirstTokenIndex, n.OrderByClause.LastTokenIndex, n.OrderByClause) : "");
+        });
+    }
+
+    sealed class Collector : TSqlFragmentVisitor
+    {
+        readonly List<ScalarExpression> l;
+        public Collector(List<ScalarExpression> list) { l = list; }
+        public override void Visit(ScalarExpression node) { l.Add(node); }
+    }
+
     public override void ExplicitVisit(QuerySpecification n)
     {
+        GroupingSets(n);
         if (n.TopRowFilter != null)
         {
             Add(n.TopRowFilter, () => "");
@@ -171,9 +238,29 @@ public sealed class Rewriter : TSqlFragmentVisitor
         base.ExplicitVisit(n);
     }
 
+    static readonly HashSet<string> NumericFunctions = new(StringComparer.OrdinalIgnoreCase)
+        { "year", "month", "day", "datepart", "datediff", "len", "count", "sum", "charindex", "abs", "round", "floor", "ceiling" };
+    static bool Numeric(ScalarExpression e) => e is IntegerLiteral || e is NumericLiteral
+        || e is FunctionCall f && NumericFunctions.Contains(f.FunctionName.Value) || e is ParenthesisExpression p && Numeric(p.Expression);
+    static bool Loose(ScalarExpression e) => e is VariableReference || e is StringLiteral
+        || e is FunctionCall f && f.FunctionName.Value.ToLowerInvariant() is "substring" or "left" or "right" or "ltrim" or "rtrim" or "replace";
+
+    /// <summary>A number compared with text: SQL Server converts the text to the number.</summary>
+    void NumberVersusText(ScalarExpression a, ScalarExpression b)
+    {
+        if (Numeric(a) && Loose(b)) Wrap(b, x => "tsql_num(" + x + ")");
+    }
+
     public override void ExplicitVisit(BooleanComparisonExpression n)
     {
-        // '' where a date is expected: a comparison of a datetime function result with a string literal.
+        NumberVersusText(n.FirstExpression, n.SecondExpression);
+        NumberVersusText(n.SecondExpression, n.FirstExpression);
+        base.ExplicitVisit(n);
+    }
+
+    public override void ExplicitVisit(InPredicate n)
+    {
+        foreach (var v in n.Values) { NumberVersusText(n.Expression, v); NumberVersusText(v, n.Expression); }
         base.ExplicitVisit(n);
     }
 
