@@ -72,7 +72,7 @@ public sealed class Engine : IDisposable
         return c.ExecuteScalar();
     }
 
-    string Sql(TSqlFragment f) => Rewriter.ToSqlite(f, ColumnsOf);
+    string Sql(TSqlFragment f) => Rewriter.ToSqlite(f, ColumnsOf, (t, c) => { try { return DeclaredType(t, c); } catch (SqliteException) { return null; } });
 
     /// <summary>Runs a batch (or the statement of sp_executesql with its parameters) and writes the reply.</summary>
     public void Run(string text, Dictionary<string, object> parameters, TokenWriter writer, bool isRpc)
@@ -301,9 +301,11 @@ public sealed class Engine : IDisposable
                 case BinaryExpression b:
                     {
                         string x = Of(b.FirstExpression), y = Of(b.SecondExpression);
-                        if (x == null || y == null) return null;
+                        if (x == null && y == null) return null;
+                        x ??= y; y ??= x;
                         string bx = Conv.BaseType(x, out _, out _), by = Conv.BaseType(y, out _, out _);
                         if (IsDate(x) || IsDate(y)) return "datetime";
+                        if (bx.Contains("char") || by.Contains("char")) return "varchar";
                         if (bx is "decimal" or "numeric" or "money") return x;
                         if (by is "decimal" or "numeric" or "money") return y;
                         return bx == "int" && by == "int" ? "int" : null;

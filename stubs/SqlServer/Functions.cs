@@ -212,7 +212,9 @@ public static class Conv
         throw new FormatException("Conversion failed when converting the varchar value '" + (TryNumber(a, out _) ? b : a) + "' to data type int.");
     }
 
-    static Regex LikeRegex(string p)
+    static readonly System.Collections.Concurrent.ConcurrentDictionary<string, Regex> likes = new();
+    static Regex LikeRegex(string p) => likes.Count > 5000 ? MakeLike(p) : likes.GetOrAdd(p, MakeLike);
+    static Regex MakeLike(string p)
     {
         var sb = new System.Text.StringBuilder("^");
         for (int i = 0; i < p.Length; i++)
@@ -236,7 +238,7 @@ public static class Conv
     /// <summary>Registers the T-SQL functions and the case-insensitive collation on a connection.</summary>
     public static void Register(SqliteConnection c)
     {
-        c.CreateCollation("CI", (x, y) => string.Compare(x?.TrimEnd(), y?.TrimEnd(), CultureInfo.InvariantCulture, CompareOptions.IgnoreCase));
+        c.CreateCollation("CI", (x, y) => string.Compare(x?.TrimEnd(' '), y?.TrimEnd(' '), StringComparison.OrdinalIgnoreCase));
         c.CreateFunction("getdate", () => Fmt(DateTime.Now), false);
         c.CreateFunction("getutcdate", () => Fmt(DateTime.UtcNow), false);
         c.CreateFunction("tsql_convert", (object[] a) => Convert_(ToStr(a[0]), a[1], a.Length > 2 && !IsNull(a[2]) ? ToLong(a[2]) : null), true);
@@ -258,9 +260,10 @@ public static class Conv
         c.CreateFunction("replace", (object s, object f, object r) => IsNull(s) || IsNull(f) || IsNull(r) ? null
             : ToStr(f) == "" ? ToStr(s) : ToStr(s).Replace(ToStr(f), ToStr(r), StringComparison.OrdinalIgnoreCase), true);
         c.CreateFunction("newid", () => Guid.NewGuid().ToString().ToUpperInvariant(), false);
-        c.CreateFunction("like", (string p, object s) => !IsNull(s) && LikeRegex(p).IsMatch(ToStr(s)), true);
+        c.CreateFunction("like", (object p, object s) => IsNull(s) || IsNull(p) ? null : (object)(LikeRegex(ToStr(p)).IsMatch(ToStr(s)) ? 1L : 0L), true);
         c.CreateFunction("tsql_isdate", (object s) => { try { return ToDate(s) != null && !(s is string t && t.Trim() == "") ? 1L : 0L; } catch (FormatException) { return 0L; } }, true);
         c.CreateFunction("tsql_isnumeric", (object s) => !IsNull(s) && !(s is string t && t.Trim() == "") && TryNumber(s, out _) ? 1L : 0L, true);
+        c.CreateFunction("tsql_dec_text", (object v, long scale) => v is double || v is long ? ToDouble(v).ToString("F" + scale, Inv) : v, true);
         c.CreateFunction("tsql_num", (object v) => v is string t && TryNumber(t, out double d) ? Num(d) : v, true);
         c.CreateFunction("tsql_norm_date", (object v) => IsNull(v) ? null : Fmt(ToDate(v).Value), true);
     }

@@ -16,12 +16,16 @@ public sealed class Rewriter : TSqlFragmentVisitor
     readonly Dictionary<int, List<(int end, TSqlFragment f, Func<string> gen)>> map = new();
     readonly Func<string, string[]> columnsOf;
 
-    Rewriter(IList<TSqlParserToken> t, Func<string, string[]> cols) { toks = t; columnsOf = cols; }
+    readonly Func<string, string, string> declaredType;
+    readonly List<string> tables = new();
+
+    Rewriter(IList<TSqlParserToken> t, Func<string, string[]> cols, Func<string, string, string> decl) { toks = t; columnsOf = cols; declaredType = decl; }
 
     /// <summary>The SQLite text of a T-SQL fragment (statement, expression or predicate).</summary>
-    public static string ToSqlite(TSqlFragment f, Func<string, string[]> columnsOf)
+    public static string ToSqlite(TSqlFragment f, Func<string, string[]> columnsOf, Func<string, string, string> declaredType = null)
     {
-        var r = new Rewriter(f.ScriptTokenStream, columnsOf);
+        var r = new Rewriter(f.ScriptTokenStream, columnsOf, declaredType);
+        f.Accept(new TableCollector(r.tables));
         f.Accept(r);
         return r.Emit(f);
     }
@@ -33,16 +37,19 @@ public sealed class Rewriter : TSqlFragmentVisitor
         l.Add((f.LastTokenIndex, f, gen));
     }
 
-    /// <summary>Wraps a fragment's text (after its own rewrite, if it has one) in more text.</summary>
+    /// <summary>Wraps a fragment's text (after its own rewrite and earlier wraps, if any) in more text.</summary>
     void Wrap(TSqlFragment f, Func<string, string> wrap)
     {
+        if (f == null || f.FirstTokenIndex < 0) return;
+        if (!map.TryGetValue(f.FirstTokenIndex, out var l)) map[f.FirstTokenIndex] = l = new();
         Func<string> self = null;
         self = () =>
         {
-            var other = map[f.FirstTokenIndex].FirstOrDefault(e => e.f == f && e.gen != self);
-            return wrap(other.f != null ? other.gen() : Own(f));
+            int at = l.FindIndex(e => e.gen == self);
+            var inner = l.Skip(at + 1).FirstOrDefault(e => e.f == f);
+            return wrap(inner.f != null ? inner.gen() : Own(f));
         };
-        Add(f, self);
+        l.Insert(0, (f.LastTokenIndex, f, self));
     }
 
     public string Emit(TSqlFragment f)
@@ -158,6 +165,34 @@ public sealed class Rewriter : TSqlFragmentVisitor
         });
     }
 
+    sealed class TableCollector : TSqlFragmentVisitor
+    {
+        readonly List<string> l;
+        public TableCollector(List<string> list) { l = list; }
+        public override void Visit(NamedTableReference node) { l.Add(node.SchemaObject.BaseIdentifier.Value); }
+    }
+
+    /// <summary>The declared scale of a decimal column, or -1: a decimal turned into text keeps its scale ('12.50').</summary>
+    int DecimalScale(ScalarExpression e)
+    {
+        if (declaredType == null || !(e is ColumnReferenceExpression c) || c.MultiPartIdentifier == null) return -1;
+        string col = c.MultiPartIdentifier.Identifiers.Last().Value;
+        foreach (var t in tables)
+        {
+            string d = declaredType(t, col);
+            if (d == null) continue;
+            string bt = Conv.BaseType(d, out _, out int scale);
+            return bt is "decimal" or "numeric" ? Math.Max(scale, 0) : bt is "money" or "smallmoney" ? 4 : -1;
+        }
+        return -1;
+    }
+
+    void DecimalAsText(ScalarExpression e)
+    {
+        int scale = DecimalScale(e);
+        if (scale >= 0) Wrap(e, x => "tsql_dec_text(" + x + ", " + scale + ")");
+    }
+
     sealed class Collector : TSqlFragmentVisitor
     {
         readonly List<ScalarExpression> l;
@@ -192,6 +227,7 @@ public sealed class Rewriter : TSqlFragmentVisitor
 
     public override void ExplicitVisit(ConvertCall n)
     {
+        if (Conv.BaseType(Token(toks[n.DataType.FirstTokenIndex]).Trim('"'), out _, out _).Contains("char")) DecimalAsText(n.Parameter);
         Add(n, () => "tsql_convert('" + Emit(n.DataType).Trim() + "', " + Emit(n.Parameter) + (n.Style != null ? ", " + Emit(n.Style) : "") + ")");
         base.ExplicitVisit(n);
     }
@@ -204,6 +240,7 @@ public sealed class Rewriter : TSqlFragmentVisitor
 
     public override void ExplicitVisit(CastCall n)
     {
+        if (Conv.BaseType(Token(toks[n.DataType.FirstTokenIndex]).Trim('"'), out _, out _).Contains("char")) DecimalAsText(n.Parameter);
         Add(n, () => "tsql_convert('" + Emit(n.DataType).Trim() + "', " + Emit(n.Parameter) + ")");
         base.ExplicitVisit(n);
     }
@@ -223,6 +260,7 @@ public sealed class Rewriter : TSqlFragmentVisitor
     public override void ExplicitVisit(FunctionCall n)
     {
         string name = n.FunctionName.Value.ToLowerInvariant();
+        if (name == "replace" && n.Parameters.Count == 3) DecimalAsText(n.Parameters[0]);
         string args() => string.Join(", ", n.Parameters.Select(Emit));
         string mapped = name switch
         {
@@ -255,12 +293,14 @@ public sealed class Rewriter : TSqlFragmentVisitor
     {
         NumberVersusText(n.FirstExpression, n.SecondExpression);
         NumberVersusText(n.SecondExpression, n.FirstExpression);
+        if (!(n.SecondExpression is IntegerLiteral || n.SecondExpression is NumericLiteral)) Wrap(n.SecondExpression, x => x + " COLLATE CI");
         base.ExplicitVisit(n);
     }
 
     public override void ExplicitVisit(InPredicate n)
     {
         foreach (var v in n.Values) { NumberVersusText(n.Expression, v); NumberVersusText(v, n.Expression); }
+        if (n.Subquery == null) Wrap(n.Expression, x => x + " COLLATE CI");
         base.ExplicitVisit(n);
     }
 
