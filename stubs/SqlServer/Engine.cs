@@ -107,9 +107,11 @@ public sealed class Engine : IDisposable
         }
         catch (SqlError e) { w.Message(true, e.Number, e.Message); }
         catch (SqliteException e) { var (n, m) = Translate(e.Message); w.Message(true, n, m); }
-        catch (Exception e) when (e is FormatException || e is ArgumentException || e is NotSupportedException || e is InvalidOperationException || e is OverflowException || e is IOException)
+        catch (Exception e)
         {
-            w.Message(true, e is FormatException ? 245 : 50000, e.Message);
+            bool expected = e is FormatException || e is ArgumentException || e is NotSupportedException || e is InvalidOperationException || e is OverflowException || e is IOException;
+            if (!expected) Console.Error.WriteLine(e);
+            w.Message(true, e is FormatException ? 245 : 50000, (expected ? "" : "The SQL Server stand-in failed on this statement: ") + e.Message);
         }
         Done(TokenWriter.Error, 0, false);
         return false;
@@ -485,6 +487,8 @@ public sealed class Engine : IDisposable
             // SQLite needs a default for NOT NULL on existing rows; SQL Server would refuse without one too.
             Exec("ALTER TABLE \"" + table + "\" ADD COLUMN " + sql);
         }
+        foreach (var d in at.Definition.TableConstraints.OfType<DefaultConstraintDefinition>())
+            Rebuild(table, d.Column.Value, null, Sql(d.Expression), false);
         foreach (var u in at.Definition.TableConstraints.OfType<UniqueConstraintDefinition>())
             Exec("CREATE UNIQUE INDEX IF NOT EXISTS \"" + (u.ConstraintIdentifier?.Value ?? table + "_uq") + "\" ON \"" + table + "\" (" + string.Join(", ", u.Columns.Select(x => "\"" + x.Column.MultiPartIdentifier.Identifiers.Last().Value + "\"")) + ")");
         DateTriggers(table);
@@ -493,32 +497,41 @@ public sealed class Engine : IDisposable
     /// <summary>ALTER COLUMN: SQLite can't change a column's type, so the table is built again with the new declaration.</summary>
     void AlterColumn(AlterTableAlterColumnStatement ac)
     {
-        string table = TableExists(ac.SchemaObjectName.BaseIdentifier.Value) ?? throw new SqlError(4902, "Cannot find the object \"" + ac.SchemaObjectName.BaseIdentifier.Value + "\".");
-        string col = ac.ColumnIdentifier.Value;
-        if (ac.DataType == null) return;
+        if (ac.DataType == null) throw new SqlError(40000, "The SQL Server stand-in runs ALTER COLUMN with a data type only.");
+        Rebuild(ac.SchemaObjectName.BaseIdentifier.Value, ac.ColumnIdentifier.Value, ac.DataType, null, ac.AlterTableAlterColumnOption == AlterTableAlterColumnOption.NotNull);
+    }
+
+    /// <summary>Builds a table again with one column changed (type and nullability, or default), keeping rows and indexes.</summary>
+    void Rebuild(string tableName, string col, DataTypeReference newType, string newDefault, bool notNull)
+    {
+        string table = TableExists(tableName) ?? throw new SqlError(4902, "Cannot find the object \"" + tableName + "\" because it does not exist or you do not have permissions.");
         string create = (string)Rows("SELECT sql FROM sqlite_master WHERE type='table' AND name=" + Lit(table))[0][0];
         var info = Rows("SELECT name, type, \"notnull\", dflt_value, pk FROM pragma_table_info(" + Lit(table) + ")");
         if (!info.Any(r => ((string)r[0]).Equals(col, StringComparison.OrdinalIgnoreCase))) throw new SqlError(4924, "ALTER TABLE ALTER COLUMN failed because column '" + col + "' does not exist in table '" + table + "'.");
         bool autoinc = create.Contains("AUTOINCREMENT", StringComparison.OrdinalIgnoreCase);
+        var pks = info.Where(r => (long)r[4] > 0).OrderBy(r => (long)r[4]).Select(r => "\"" + r[0] + "\"").ToList();
         var defs = info.Select(r =>
         {
-            string name = (string)r[0], type = (string)r[1];
-            bool target = name.Equals(col, StringComparison.OrdinalIgnoreCase);
-            if (target) type = TypeSql(ac.DataType);
+            string name = (string)r[0], type = (string)r[1], dflt = r[3] as string;
+            bool target = name.Equals(col, StringComparison.OrdinalIgnoreCase), nn = (long)r[2] == 1;
             if ((long)r[4] == 1 && autoinc) return "\"" + name + "\" integer PRIMARY KEY AUTOINCREMENT";
-            bool notNull = target ? ac.Collation == null && ac.AlterTableAlterColumnOption == AlterTableAlterColumnOption.NoOptionDefined && false : (long)r[2] == 1;
-            return "\"" + name + "\" " + type + (notNull ? " NOT NULL" : "") + ((long)r[4] > 0 && !autoinc && info.Count(x => (long)x[4] > 0) == 1 ? " PRIMARY KEY" : "")
-                + (r[3] is string d ? " DEFAULT " + d : "") + (IsText(type) ? " COLLATE CI" : "");
+            if (target && newType != null) { type = TypeSql(newType); nn = notNull; }
+            if (target && newDefault != null) dflt = "(" + newDefault + ")";
+            return "\"" + name + "\" " + type + (nn ? " NOT NULL" : "") + (dflt != null ? " DEFAULT " + dflt : "") + (IsText(type) ? " COLLATE CI" : "");
         }).ToList();
+        if (pks.Count > 0 && !autoinc) defs.Add("PRIMARY KEY (" + string.Join(", ", pks) + ")");
         var indexes = Rows("SELECT sql FROM sqlite_master WHERE type='index' AND tbl_name=" + Lit(table) + " AND sql IS NOT NULL").Select(r => (string)r[0]).ToList();
         string names = string.Join(", ", info.Select(r => "\"" + r[0] + "\""));
-        string cast = string.Join(", ", info.Select(r => ((string)r[0]).Equals(col, StringComparison.OrdinalIgnoreCase) ? "tsql_convert(" + Lit(Emit(ac.DataType)) + ", \"" + r[0] + "\")" : "\"" + r[0] + "\""));
+        string cast = string.Join(", ", info.Select(r => ((string)r[0]).Equals(col, StringComparison.OrdinalIgnoreCase) && newType != null ? "tsql_convert(" + Lit(Emit(newType)) + ", \"" + r[0] + "\")" : "\"" + r[0] + "\""));
+        object seq = autoinc ? Scalar("SELECT seq FROM sqlite_sequence WHERE name = " + Lit(table)) : null;
         Exec("CREATE TABLE \"__new_" + table + "\" (" + string.Join(", ", defs) + ")");
         Exec("INSERT INTO \"__new_" + table + "\" (" + names + ") SELECT " + cast + " FROM \"" + table + "\"");
         Exec("DROP TABLE \"" + table + "\"");
         Exec("ALTER TABLE \"__new_" + table + "\" RENAME TO \"" + table + "\"");
         foreach (var i in indexes) Exec(i);
+        if (seq is long n) Exec("UPDATE sqlite_sequence SET seq = " + n + " WHERE name = " + Lit(table));
         DateTriggers(table);
+        declared.Clear();
     }
 
     static string Emit(TSqlFragment f) => string.Concat(f.ScriptTokenStream.Skip(f.FirstTokenIndex).Take(f.LastTokenIndex - f.FirstTokenIndex + 1).Select(t => t.Text));
