@@ -148,6 +148,7 @@ public sealed class Engine : IDisposable
                 Done(0, 0, false); return;
             case BackupDatabaseStatement b: Backup(b); return;
             case RestoreStatement r: Restore(r); return;
+            case AlterTableConstraintModificationStatement: // CHECK/NOCHECK CONSTRAINT: SQLite keeps no such constraints
             case PredicateSetStatement: case SetTransactionIsolationLevelStatement: case SetIdentityInsertStatement: case SetCommandStatement:
                 Done(0, 0, false); return;
             case BeginTransactionStatement: if (!InTransaction) Exec("BEGIN"); InTransaction = true; Done(0, 0, false); return;
@@ -392,8 +393,13 @@ public sealed class Engine : IDisposable
             foreach (var (n, d) in names)
                 Exec("INSERT INTO temp.sys_databases VALUES (" + Lit(n) + ", " + (id++) + ", " + Lit(Conv.Fmt(d)) + ", 'ONLINE')");
         }
-        if (text.Contains("information_schema.") || text.Contains("sys.tables") || text.Contains("sys.columns"))
+        if (text.Contains("information_schema.") || text.Contains("sys."))
         {
+            Exec("CREATE TEMP TABLE IF NOT EXISTS sys_objects (name text COLLATE CI, object_id int, type text, type_desc text)");
+            Exec("CREATE TEMP TABLE IF NOT EXISTS sys_indexes (name text COLLATE CI, object_id int, is_unique bit)");
+            Exec("DELETE FROM temp.sys_objects; DELETE FROM temp.sys_indexes;");
+            Exec("INSERT INTO temp.sys_objects SELECT name, rowid, CASE type WHEN 'table' THEN 'U' WHEN 'view' THEN 'V' ELSE 'TR' END, CASE type WHEN 'table' THEN 'USER_TABLE' WHEN 'view' THEN 'VIEW' ELSE 'SQL_TRIGGER' END FROM main.sqlite_master WHERE type IN ('table', 'view', 'trigger') AND name NOT LIKE 'sqlite%'");
+            Exec("INSERT INTO temp.sys_indexes SELECT i.name, t.rowid, 0 FROM main.sqlite_master i JOIN main.sqlite_master t ON t.type = 'table' AND t.name = i.tbl_name WHERE i.type = 'index'");
             Exec("CREATE TEMP TABLE IF NOT EXISTS information_schema_tables (TABLE_CATALOG text, TABLE_SCHEMA text, TABLE_NAME text COLLATE CI, TABLE_TYPE text)");
             Exec("CREATE TEMP TABLE IF NOT EXISTS information_schema_columns (TABLE_CATALOG text, TABLE_SCHEMA text, TABLE_NAME text COLLATE CI, COLUMN_NAME text COLLATE CI, ORDINAL_POSITION int, COLUMN_DEFAULT text, IS_NULLABLE text, DATA_TYPE text, CHARACTER_MAXIMUM_LENGTH int, NUMERIC_PRECISION tinyint, NUMERIC_SCALE int)");
             Exec("CREATE TEMP TABLE IF NOT EXISTS sys_tables (name text COLLATE CI, object_id int, type text)");

@@ -264,6 +264,7 @@ public static class Conv
         c.CreateFunction("tsql_isdate", (object s) => { try { return ToDate(s) != null && !(s is string t && t.Trim() == "") ? 1L : 0L; } catch (FormatException) { return 0L; } }, true);
         c.CreateFunction("tsql_isnumeric", (object s) => !IsNull(s) && !(s is string t && t.Trim() == "") && TryNumber(s, out _) ? 1L : 0L, true);
         c.CreateFunction("tsql_dec_text", (object v, long scale) => v is double || v is long ? ToDouble(v).ToString("F" + scale, Inv) : v, true);
+        c.CreateFunction("tsql_object_name", (object v) => IsNull(v) ? null : ToStr(v).Split('.')[^1].Trim('[', ']', '"'), true);
         c.CreateFunction("tsql_num", (object v) => v is string t && TryNumber(t, out double d) ? Num(d) : v, true);
         c.CreateFunction("tsql_norm_date", (object v) => IsNull(v) ? null : Fmt(ToDate(v).Value), true);
     }

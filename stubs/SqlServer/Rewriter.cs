@@ -111,6 +111,17 @@ public sealed class Rewriter : TSqlFragmentVisitor
         base.ExplicitVisit(n);
     }
 
+    /// <summary>INSERT [INTO] t, DELETE [FROM] t: SQLite needs the INTO and the FROM.</summary>
+    void Keyword(TableReference target, TSqlTokenType before, string keyword)
+    {
+        int k = target.FirstTokenIndex - 1;
+        while (k >= 0 && (toks[k].TokenType == TSqlTokenType.WhiteSpace || toks[k].TokenType == TSqlTokenType.MultilineComment || toks[k].TokenType == TSqlTokenType.SingleLineComment)) k--;
+        if (k >= 0 && toks[k].TokenType == before) Wrap(target, x => keyword + " " + x);
+    }
+
+    public override void ExplicitVisit(InsertSpecification n) { Keyword(n.Target, TSqlTokenType.Insert, "INTO"); base.ExplicitVisit(n); }
+    public override void ExplicitVisit(DeleteSpecification n) { Keyword(n.Target, TSqlTokenType.Delete, "FROM"); base.ExplicitVisit(n); }
+
     public override void ExplicitVisit(SelectScalarExpression n)
     {
         if (n.ColumnName != null)
@@ -268,7 +279,11 @@ public sealed class Rewriter : TSqlFragmentVisitor
             "left" => "tsql_left", "right" => "tsql_right", "sysdatetime" => "getdate", "isdate" => "tsql_isdate",
             "isnumeric" => "tsql_isnumeric", "datalength" => "length", "ceiling" => "ceil", "square" => null, _ => name
         };
-        if (name is "dateadd" or "datediff" or "datepart" or "datename")
+        if (name is "object_id" && n.Parameters.Count >= 1)
+            Add(n, () => "(SELECT rowid FROM main.sqlite_master WHERE type IN ('table', 'view', 'index') AND name = " + ObjectName(n.Parameters[0]) + " COLLATE NOCASE)");
+        else if (name is "col_length" && n.Parameters.Count == 2)
+            Add(n, () => "(SELECT 1 FROM pragma_table_info(" + ObjectName(n.Parameters[0]) + ") WHERE name = " + Emit(n.Parameters[1]) + " COLLATE NOCASE)");
+        else if (name is "dateadd" or "datediff" or "datepart" or "datename")
             Add(n, () => name + "('" + n.Parameters[0].ScriptTokenStream[n.Parameters[0].FirstTokenIndex].Text + "', " + string.Join(", ", n.Parameters.Skip(1).Select(Emit)) + ")");
         else if (name == "scope_identity") Add(n, () => "last_insert_rowid()");
         else if (name == "db_name") Add(n, () => "(SELECT file FROM pragma_database_list WHERE name = 'main')");
@@ -288,6 +303,10 @@ public sealed class Rewriter : TSqlFragmentVisitor
     {
         if (Numeric(a) && Loose(b)) Wrap(b, x => "tsql_num(" + x + ")");
     }
+
+    /// <summary>An object name given as text ('[dbo].[Produto]'): its last part.</summary>
+    string ObjectName(ScalarExpression e) =>
+        e is StringLiteral l ? "'" + l.Value.Split('.').Last().Trim('[', ']', '"').Replace("'", "''") + "'" : "tsql_object_name(" + Emit(e) + ")";
 
     public override void ExplicitVisit(BooleanComparisonExpression n)
     {
