@@ -72,7 +72,7 @@ public sealed class Engine : IDisposable
         return c.ExecuteScalar();
     }
 
-    string Sql(TSqlFragment f) => Rewriter.ToSqlite(f, ColumnsOf);
+    string Sql(TSqlFragment f) => Rewriter.ToSqlite(f, ColumnsOf, (t, c) => { try { return DeclaredType(t, c); } catch (SqliteException) { return null; } });
 
     /// <summary>Runs a batch (or the statement of sp_executesql with its parameters) and writes the reply.</summary>
     public void Run(string text, Dictionary<string, object> parameters, TokenWriter writer, bool isRpc)
@@ -101,14 +101,17 @@ public sealed class Engine : IDisposable
     {
         try
         {
+            RefreshCatalog(s);
             Execute(s);
             return true;
         }
         catch (SqlError e) { w.Message(true, e.Number, e.Message); }
         catch (SqliteException e) { var (n, m) = Translate(e.Message); w.Message(true, n, m); }
-        catch (Exception e) when (e is FormatException || e is ArgumentException || e is NotSupportedException || e is InvalidOperationException || e is OverflowException || e is IOException)
+        catch (Exception e)
         {
-            w.Message(true, e is FormatException ? 245 : 50000, e.Message);
+            bool expected = e is FormatException || e is ArgumentException || e is NotSupportedException || e is InvalidOperationException || e is OverflowException || e is IOException;
+            if (!expected) Console.Error.WriteLine(e);
+            w.Message(true, e is FormatException ? 245 : 50000, (expected ? "" : "The SQL Server stand-in failed on this statement: ") + e.Message);
         }
         Done(TokenWriter.Error, 0, false);
         return false;
@@ -116,7 +119,7 @@ public sealed class Engine : IDisposable
 
     static (int, string) Translate(string m)
     {
-        m = m.Replace("SQLite Error 1: ", "").TrimEnd('.').Trim('\'');
+        m = System.Text.RegularExpressions.Regex.Replace(m, @"^SQLite Error \d+: '?", "").TrimEnd('.').TrimEnd('\'');
         if (m.StartsWith("no such table: ")) return (208, "Invalid object name '" + m.Substring(15).Replace("temp.", "") + "'.");
         if (m.StartsWith("no such column: ")) return (207, "Invalid column name '" + m.Substring(16) + "'.");
         if (m.StartsWith("duplicate column name: ")) return (2705, "Column names in each table must be unique. Column name '" + m.Substring(23) + "' is specified more than once.");
@@ -145,6 +148,7 @@ public sealed class Engine : IDisposable
                 Done(0, 0, false); return;
             case BackupDatabaseStatement b: Backup(b); return;
             case RestoreStatement r: Restore(r); return;
+            case AlterTableConstraintModificationStatement: // CHECK/NOCHECK CONSTRAINT: SQLite keeps no such constraints
             case PredicateSetStatement: case SetTransactionIsolationLevelStatement: case SetIdentityInsertStatement: case SetCommandStatement:
                 Done(0, 0, false); return;
             case BeginTransactionStatement: if (!InTransaction) Exec("BEGIN"); InTransaction = true; Done(0, 0, false); return;
@@ -219,7 +223,6 @@ public sealed class Engine : IDisposable
 
     void Query(TSqlStatement s)
     {
-        RefreshCatalog(s);
         string sql = Sql(s);
         using var c = conn.CreateCommand();
         c.CommandText = sql;
@@ -239,7 +242,15 @@ public sealed class Engine : IDisposable
             for (int i = 0; i < row.Length; i++) if (row[i] is DBNull) row[i] = null;
             rows.Add(row);
         }
+        var hints = Hints(s, r.FieldCount);
+        for (int i = 0; i < decl.Length; i++) decl[i] ??= hints?[i];
         var cols = Enumerable.Range(0, r.FieldCount).Select(i => Describe(r.GetName(i), decl[i], rows, i)).ToList();
+        if (s is SelectStatement { QueryExpression: QuerySpecification q } && q.SelectElements.Count == cols.Count && q.SelectElements.All(e => e is SelectScalarExpression))
+            for (int i = 0; i < cols.Count; i++)
+            {
+                var e = (SelectScalarExpression)q.SelectElements[i];
+                cols[i].Name = e.ColumnName?.Value ?? (e.Expression is ColumnReferenceExpression cr && cr.MultiPartIdentifier != null ? cr.MultiPartIdentifier.Identifiers.Last().Value : "");
+            }
         w.ColMetadata(cols);
         foreach (var row in rows) w.Row(cols, row);
         Done(0, rows.Count);
@@ -253,10 +264,84 @@ public sealed class Engine : IDisposable
         return d.TryGetValue(col, out var type) ? type : null;
     }
 
+    /// <summary>The T-SQL types of a SELECT's expressions (ISNULL(x, 0) has the type of x, SUM of a decimal is a decimal...).</summary>
+    string[] Hints(TSqlStatement s, int count)
+    {
+        if (!(s is SelectStatement sel) || !(sel.QueryExpression is QuerySpecification q) || q.SelectElements.Count != count || !q.SelectElements.All(e => e is SelectScalarExpression)) return null;
+        var tables = new List<NamedTableReference>();
+        void Collect(TableReference t)
+        {
+            if (t is NamedTableReference n) tables.Add(n);
+            else if (t is JoinTableReference j) { Collect(j.FirstTableReference); Collect(j.SecondTableReference); }
+            else if (t is JoinParenthesisTableReference p) Collect(p.Join);
+        }
+        foreach (var t in q.FromClause?.TableReferences ?? new List<TableReference>()) Collect(t);
+        string Column(ColumnReferenceExpression c)
+        {
+            var ids = c.MultiPartIdentifier?.Identifiers;
+            if (ids == null || ids.Count == 0) return null;
+            string col = ids.Last().Value, qual = ids.Count > 1 ? ids[ids.Count - 2].Value : null;
+            foreach (var t in tables)
+            {
+                if (qual != null && !qual.Equals(t.Alias?.Value ?? t.SchemaObject.BaseIdentifier.Value, StringComparison.OrdinalIgnoreCase)) continue;
+                try { var d = DeclaredType(t.SchemaObject.BaseIdentifier.Value, col); if (d != null) return d; } catch (SqliteException) { }
+            }
+            return null;
+        }
+        string Of(ScalarExpression e)
+        {
+            switch (e)
+            {
+                case ColumnReferenceExpression c: return Column(c);
+                case ParenthesisExpression p: return Of(p.Expression);
+                case IntegerLiteral: return "int";
+                case NumericLiteral n: return "decimal(38," + (n.Value.Contains('.') ? n.Value.Length - n.Value.IndexOf('.') - 1 : 0) + ")";
+                case CastCall c: return Rewriter.ToSqlite(c.DataType, null).Trim().Trim('"');
+                case ConvertCall c: return Rewriter.ToSqlite(c.DataType, null).Trim().Trim('"');
+                case SearchedCaseExpression c: return c.WhenClauses.Select(w => Of(w.ThenExpression)).FirstOrDefault(x => x != null) ?? Of(c.ElseExpression);
+                case SimpleCaseExpression c: return c.WhenClauses.Select(w => Of(w.ThenExpression)).FirstOrDefault(x => x != null) ?? Of(c.ElseExpression);
+                case CoalesceExpression c: return c.Expressions.Select(Of).FirstOrDefault(x => x != null);
+                case BinaryExpression b:
+                    {
+                        string x = Of(b.FirstExpression), y = Of(b.SecondExpression);
+                        if (x == null && y == null) return null;
+                        x ??= y; y ??= x;
+                        string bx = Conv.BaseType(x, out _, out _), by = Conv.BaseType(y, out _, out _);
+                        if (IsDate(x) || IsDate(y)) return "datetime";
+                        if (bx.Contains("char") || by.Contains("char")) return "varchar";
+                        if (bx is "decimal" or "numeric" or "money") return x;
+                        if (by is "decimal" or "numeric" or "money") return y;
+                        return bx == "int" && by == "int" ? "int" : null;
+                    }
+                case FunctionCall f:
+                    switch (f.FunctionName.Value.ToLowerInvariant())
+                    {
+                        case "count": return "int";
+                        case "isnull": case "coalesce": case "max": case "min": case "abs": case "round": case "sum":
+                            {
+                                string t = f.Parameters.Count > 0 ? Of(f.Parameters[0]) : null;
+                                if (t != null && f.FunctionName.Value.Equals("sum", StringComparison.OrdinalIgnoreCase) && Conv.BaseType(t, out _, out int sc) is "decimal" or "numeric") return "decimal(38," + Math.Max(sc, 0) + ")";
+                                return t ?? (f.Parameters.Count > 1 ? Of(f.Parameters[1]) : null);
+                            }
+                        case "avg":
+                            {
+                                string t = f.Parameters.Count > 0 ? Of(f.Parameters[0]) : null;
+                                return t != null && Conv.BaseType(t, out _, out _) is "decimal" or "numeric" or "money" ? "decimal(38,6)" : t;
+                            }
+                        case "getdate": case "dateadd": case "sysdatetime": return "datetime";
+                        case "datediff": case "year": case "month": case "day": case "datepart": case "len": case "charindex": return "int";
+                    }
+                    return null;
+            }
+            return null;
+        }
+        return q.SelectElements.Cast<SelectScalarExpression>().Select(e => Of(e.Expression)).ToArray();
+    }
+
     /// <summary>The TDS type of a result column: from the declared type of the table column, else from the values.</summary>
     static Col Describe(string name, string decl, List<object[]> rows, int i)
     {
-        var c = new Col { Name = name.StartsWith("tsql_") || name.Contains('(') ? "" : name };
+        var c = new Col { Name = name };
         if (decl != null)
         {
             string bt = Conv.BaseType(decl, out int len, out int scale);
@@ -308,8 +393,13 @@ public sealed class Engine : IDisposable
             foreach (var (n, d) in names)
                 Exec("INSERT INTO temp.sys_databases VALUES (" + Lit(n) + ", " + (id++) + ", " + Lit(Conv.Fmt(d)) + ", 'ONLINE')");
         }
-        if (text.Contains("information_schema.") || text.Contains("sys.tables") || text.Contains("sys.columns"))
+        if (text.Contains("information_schema.") || text.Contains("sys."))
         {
+            Exec("CREATE TEMP TABLE IF NOT EXISTS sys_objects (name text COLLATE CI, object_id int, type text, type_desc text)");
+            Exec("CREATE TEMP TABLE IF NOT EXISTS sys_indexes (name text COLLATE CI, object_id int, is_unique bit)");
+            Exec("DELETE FROM temp.sys_objects; DELETE FROM temp.sys_indexes;");
+            Exec("INSERT INTO temp.sys_objects SELECT name, rowid, CASE type WHEN 'table' THEN 'U' WHEN 'view' THEN 'V' ELSE 'TR' END, CASE type WHEN 'table' THEN 'USER_TABLE' WHEN 'view' THEN 'VIEW' ELSE 'SQL_TRIGGER' END FROM main.sqlite_master WHERE type IN ('table', 'view', 'trigger') AND name NOT LIKE 'sqlite%'");
+            Exec("INSERT INTO temp.sys_indexes SELECT i.name, t.rowid, 0 FROM main.sqlite_master i JOIN main.sqlite_master t ON t.type = 'table' AND t.name = i.tbl_name WHERE i.type = 'index'");
             Exec("CREATE TEMP TABLE IF NOT EXISTS information_schema_tables (TABLE_CATALOG text, TABLE_SCHEMA text, TABLE_NAME text COLLATE CI, TABLE_TYPE text)");
             Exec("CREATE TEMP TABLE IF NOT EXISTS information_schema_columns (TABLE_CATALOG text, TABLE_SCHEMA text, TABLE_NAME text COLLATE CI, COLUMN_NAME text COLLATE CI, ORDINAL_POSITION int, COLUMN_DEFAULT text, IS_NULLABLE text, DATA_TYPE text, CHARACTER_MAXIMUM_LENGTH int, NUMERIC_PRECISION tinyint, NUMERIC_SCALE int)");
             Exec("CREATE TEMP TABLE IF NOT EXISTS sys_tables (name text COLLATE CI, object_id int, type text)");
@@ -403,6 +493,8 @@ public sealed class Engine : IDisposable
             // SQLite needs a default for NOT NULL on existing rows; SQL Server would refuse without one too.
             Exec("ALTER TABLE \"" + table + "\" ADD COLUMN " + sql);
         }
+        foreach (var d in at.Definition.TableConstraints.OfType<DefaultConstraintDefinition>())
+            Rebuild(table, d.Column.Value, null, Sql(d.Expression), false);
         foreach (var u in at.Definition.TableConstraints.OfType<UniqueConstraintDefinition>())
             Exec("CREATE UNIQUE INDEX IF NOT EXISTS \"" + (u.ConstraintIdentifier?.Value ?? table + "_uq") + "\" ON \"" + table + "\" (" + string.Join(", ", u.Columns.Select(x => "\"" + x.Column.MultiPartIdentifier.Identifiers.Last().Value + "\"")) + ")");
         DateTriggers(table);
@@ -411,32 +503,41 @@ public sealed class Engine : IDisposable
     /// <summary>ALTER COLUMN: SQLite can't change a column's type, so the table is built again with the new declaration.</summary>
     void AlterColumn(AlterTableAlterColumnStatement ac)
     {
-        string table = TableExists(ac.SchemaObjectName.BaseIdentifier.Value) ?? throw new SqlError(4902, "Cannot find the object \"" + ac.SchemaObjectName.BaseIdentifier.Value + "\".");
-        string col = ac.ColumnIdentifier.Value;
-        if (ac.DataType == null) return;
+        if (ac.DataType == null) throw new SqlError(40000, "The SQL Server stand-in runs ALTER COLUMN with a data type only.");
+        Rebuild(ac.SchemaObjectName.BaseIdentifier.Value, ac.ColumnIdentifier.Value, ac.DataType, null, ac.AlterTableAlterColumnOption == AlterTableAlterColumnOption.NotNull);
+    }
+
+    /// <summary>Builds a table again with one column changed (type and nullability, or default), keeping rows and indexes.</summary>
+    void Rebuild(string tableName, string col, DataTypeReference newType, string newDefault, bool notNull)
+    {
+        string table = TableExists(tableName) ?? throw new SqlError(4902, "Cannot find the object \"" + tableName + "\" because it does not exist or you do not have permissions.");
         string create = (string)Rows("SELECT sql FROM sqlite_master WHERE type='table' AND name=" + Lit(table))[0][0];
         var info = Rows("SELECT name, type, \"notnull\", dflt_value, pk FROM pragma_table_info(" + Lit(table) + ")");
         if (!info.Any(r => ((string)r[0]).Equals(col, StringComparison.OrdinalIgnoreCase))) throw new SqlError(4924, "ALTER TABLE ALTER COLUMN failed because column '" + col + "' does not exist in table '" + table + "'.");
         bool autoinc = create.Contains("AUTOINCREMENT", StringComparison.OrdinalIgnoreCase);
+        var pks = info.Where(r => (long)r[4] > 0).OrderBy(r => (long)r[4]).Select(r => "\"" + r[0] + "\"").ToList();
         var defs = info.Select(r =>
         {
-            string name = (string)r[0], type = (string)r[1];
-            bool target = name.Equals(col, StringComparison.OrdinalIgnoreCase);
-            if (target) type = TypeSql(ac.DataType);
+            string name = (string)r[0], type = (string)r[1], dflt = r[3] as string;
+            bool target = name.Equals(col, StringComparison.OrdinalIgnoreCase), nn = (long)r[2] == 1;
             if ((long)r[4] == 1 && autoinc) return "\"" + name + "\" integer PRIMARY KEY AUTOINCREMENT";
-            bool notNull = target ? ac.Collation == null && ac.AlterTableAlterColumnOption == AlterTableAlterColumnOption.NoOptionDefined && false : (long)r[2] == 1;
-            return "\"" + name + "\" " + type + (notNull ? " NOT NULL" : "") + ((long)r[4] > 0 && !autoinc && info.Count(x => (long)x[4] > 0) == 1 ? " PRIMARY KEY" : "")
-                + (r[3] is string d ? " DEFAULT " + d : "") + (IsText(type) ? " COLLATE CI" : "");
+            if (target && newType != null) { type = TypeSql(newType); nn = notNull; }
+            if (target && newDefault != null) dflt = "(" + newDefault + ")";
+            return "\"" + name + "\" " + type + (nn ? " NOT NULL" : "") + (dflt != null ? " DEFAULT " + dflt : "") + (IsText(type) ? " COLLATE CI" : "");
         }).ToList();
+        if (pks.Count > 0 && !autoinc) defs.Add("PRIMARY KEY (" + string.Join(", ", pks) + ")");
         var indexes = Rows("SELECT sql FROM sqlite_master WHERE type='index' AND tbl_name=" + Lit(table) + " AND sql IS NOT NULL").Select(r => (string)r[0]).ToList();
         string names = string.Join(", ", info.Select(r => "\"" + r[0] + "\""));
-        string cast = string.Join(", ", info.Select(r => ((string)r[0]).Equals(col, StringComparison.OrdinalIgnoreCase) ? "tsql_convert(" + Lit(Emit(ac.DataType)) + ", \"" + r[0] + "\")" : "\"" + r[0] + "\""));
+        string cast = string.Join(", ", info.Select(r => ((string)r[0]).Equals(col, StringComparison.OrdinalIgnoreCase) && newType != null ? "tsql_convert(" + Lit(Emit(newType)) + ", \"" + r[0] + "\")" : "\"" + r[0] + "\""));
+        object seq = autoinc ? Scalar("SELECT seq FROM sqlite_sequence WHERE name = " + Lit(table)) : null;
         Exec("CREATE TABLE \"__new_" + table + "\" (" + string.Join(", ", defs) + ")");
         Exec("INSERT INTO \"__new_" + table + "\" (" + names + ") SELECT " + cast + " FROM \"" + table + "\"");
         Exec("DROP TABLE \"" + table + "\"");
         Exec("ALTER TABLE \"__new_" + table + "\" RENAME TO \"" + table + "\"");
         foreach (var i in indexes) Exec(i);
+        if (seq is long n) Exec("UPDATE sqlite_sequence SET seq = " + n + " WHERE name = " + Lit(table));
         DateTriggers(table);
+        declared.Clear();
     }
 
     static string Emit(TSqlFragment f) => string.Concat(f.ScriptTokenStream.Skip(f.FirstTokenIndex).Take(f.LastTokenIndex - f.FirstTokenIndex + 1).Select(t => t.Text));
@@ -493,6 +594,7 @@ public sealed class Engine : IDisposable
         using (var src = new SqliteConnection("Data Source=" + FileOf(db) + ";Pooling=False"))
         {
             src.Open();
+            Conv.Register(src);
             if (File.Exists(target)) File.Delete(target);
             new SqliteCommand("VACUUM INTO " + Lit(target), src).ExecuteNonQuery();
         }
@@ -509,6 +611,7 @@ public sealed class Engine : IDisposable
         using (var c = new SqliteConnection("Data Source=" + path + ";Mode=ReadOnly;Pooling=False"))
         {
             c.Open();
+            Conv.Register(c);
             string ok = Conv.ToStr(new SqliteCommand("PRAGMA integrity_check", c).ExecuteScalar());
             if (ok != "ok") throw new SqlError(3013, "VERIFY DATABASE is terminating abnormally: " + ok);
         }

@@ -16,12 +16,16 @@ public sealed class Rewriter : TSqlFragmentVisitor
     readonly Dictionary<int, List<(int end, TSqlFragment f, Func<string> gen)>> map = new();
     readonly Func<string, string[]> columnsOf;
 
-    Rewriter(IList<TSqlParserToken> t, Func<string, string[]> cols) { toks = t; columnsOf = cols; }
+    readonly Func<string, string, string> declaredType;
+    readonly List<string> tables = new();
+
+    Rewriter(IList<TSqlParserToken> t, Func<string, string[]> cols, Func<string, string, string> decl) { toks = t; columnsOf = cols; declaredType = decl; }
 
     /// <summary>The SQLite text of a T-SQL fragment (statement, expression or predicate).</summary>
-    public static string ToSqlite(TSqlFragment f, Func<string, string[]> columnsOf)
+    public static string ToSqlite(TSqlFragment f, Func<string, string[]> columnsOf, Func<string, string, string> declaredType = null)
     {
-        var r = new Rewriter(f.ScriptTokenStream, columnsOf);
+        var r = new Rewriter(f.ScriptTokenStream, columnsOf, declaredType);
+        f.Accept(new TableCollector(r.tables));
         f.Accept(r);
         return r.Emit(f);
     }
@@ -31,6 +35,21 @@ public sealed class Rewriter : TSqlFragmentVisitor
         if (f == null || f.FirstTokenIndex < 0) return;
         if (!map.TryGetValue(f.FirstTokenIndex, out var l)) map[f.FirstTokenIndex] = l = new();
         l.Add((f.LastTokenIndex, f, gen));
+    }
+
+    /// <summary>Wraps a fragment's text (after its own rewrite and earlier wraps, if any) in more text.</summary>
+    void Wrap(TSqlFragment f, Func<string, string> wrap)
+    {
+        if (f == null || f.FirstTokenIndex < 0) return;
+        if (!map.TryGetValue(f.FirstTokenIndex, out var l)) map[f.FirstTokenIndex] = l = new();
+        Func<string> self = null;
+        self = () =>
+        {
+            int at = l.FindIndex(e => e.gen == self);
+            var inner = l.Skip(at + 1).FirstOrDefault(e => e.f == f);
+            return wrap(inner.f != null ? inner.gen() : Own(f));
+        };
+        l.Insert(0, (f.LastTokenIndex, f, self));
     }
 
     public string Emit(TSqlFragment f)
@@ -92,6 +111,17 @@ public sealed class Rewriter : TSqlFragmentVisitor
         base.ExplicitVisit(n);
     }
 
+    /// <summary>INSERT [INTO] t, DELETE [FROM] t: SQLite needs the INTO and the FROM.</summary>
+    void Keyword(TableReference target, TSqlTokenType before, string keyword)
+    {
+        int k = target.FirstTokenIndex - 1;
+        while (k >= 0 && (toks[k].TokenType == TSqlTokenType.WhiteSpace || toks[k].TokenType == TSqlTokenType.MultilineComment || toks[k].TokenType == TSqlTokenType.SingleLineComment)) k--;
+        if (k >= 0 && toks[k].TokenType == before) Wrap(target, x => keyword + " " + x);
+    }
+
+    public override void ExplicitVisit(InsertSpecification n) { Keyword(n.Target, TSqlTokenType.Insert, "INTO"); base.ExplicitVisit(n); }
+    public override void ExplicitVisit(DeleteSpecification n) { Keyword(n.Target, TSqlTokenType.Delete, "FROM"); base.ExplicitVisit(n); }
+
     public override void ExplicitVisit(SelectScalarExpression n)
     {
         if (n.ColumnName != null)
@@ -99,8 +129,91 @@ public sealed class Rewriter : TSqlFragmentVisitor
         base.ExplicitVisit(n);
     }
 
+    string groupBy;                          // the GROUP BY of the grouping set being written
+    HashSet<string> nulls = new();           // grouping expressions that this grouping set leaves out
+
+    static string Norm(TSqlFragment f) => string.Concat(f.ScriptTokenStream.Skip(f.FirstTokenIndex).Take(f.LastTokenIndex - f.FirstTokenIndex + 1)
+        .Where(t => t.TokenType != TSqlTokenType.WhiteSpace).Select(t => t.Text.ToLowerInvariant()));
+
+    /// <summary>GROUP BY GROUPING SETS ((a, b), ()): one SELECT per set, joined by UNION ALL; what a set leaves out is NULL.</summary>
+    void GroupingSets(QuerySpecification n)
+    {
+        var gs = n.GroupByClause?.GroupingSpecifications.OfType<GroupingSetsGroupingSpecification>().FirstOrDefault();
+        if (gs == null) return;
+        var plain = n.GroupByClause.GroupingSpecifications.Where(g => g != gs).ToList();
+        List<TSqlFragment> Items(GroupingSpecification g) => g switch
+        {
+            CompositeGroupingSpecification c => c.Items.SelectMany(Items).ToList(),
+            ExpressionGroupingSpecification e => new List<TSqlFragment> { e.Expression },
+            GrandTotalGroupingSpecification => new List<TSqlFragment>(),
+            _ => new List<TSqlFragment> { g }
+        };
+        var sets = gs.Sets.Select(Items).ToList();
+        var all = sets.SelectMany(x => x).Select(Norm).ToHashSet();
+        Add(n.GroupByClause, () => groupBy);
+        if (n.OrderByClause != null) Add(n.OrderByClause, () => "");
+        Add(n, () =>
+        {
+            var exprs = new List<ScalarExpression>();
+            foreach (var e in n.SelectElements.OfType<SelectScalarExpression>()) e.Accept(new Collector(exprs));
+            foreach (var e in exprs.Where(e => all.Contains(Norm(e))))
+            {
+                if (!map.TryGetValue(e.FirstTokenIndex, out var l)) map[e.FirstTokenIndex] = l = new();
+                var old = l.FirstOrDefault(x => x.f == e);
+                var key = Norm(e);
+                l.Insert(0, (e.LastTokenIndex, e, () => nulls.Contains(key) ? "NULL" : old.f != null ? old.gen() : Own(e)));
+            }
+            var parts = new List<string>();
+            foreach (var set in sets)
+            {
+                var keys = set.Concat(plain.SelectMany(Items)).ToList();
+                nulls = all.Except(set.Select(Norm)).ToHashSet();
+                groupBy = keys.Count == 0 ? "" : "GROUP BY " + string.Join(", ", keys.Select(Emit));
+                parts.Add(Own(n));
+            }
+            nulls = new(); groupBy = null;
+            return string.Join(" UNION ALL ", parts) + (n.OrderByClause != null ? " " + Range(n.OrderByClause.FirstTokenIndex, n.OrderByClause.LastTokenIndex, n.OrderByClause) : "");
+        });
+    }
+
+    sealed class TableCollector : TSqlFragmentVisitor
+    {
+        readonly List<string> l;
+        public TableCollector(List<string> list) { l = list; }
+        public override void Visit(NamedTableReference node) { l.Add(node.SchemaObject.BaseIdentifier.Value); }
+    }
+
+    /// <summary>The declared scale of a decimal column, or -1: a decimal turned into text keeps its scale ('12.50').</summary>
+    int DecimalScale(ScalarExpression e)
+    {
+        if (declaredType == null || !(e is ColumnReferenceExpression c) || c.MultiPartIdentifier == null) return -1;
+        string col = c.MultiPartIdentifier.Identifiers.Last().Value;
+        foreach (var t in tables)
+        {
+            string d = declaredType(t, col);
+            if (d == null) continue;
+            string bt = Conv.BaseType(d, out _, out int scale);
+            return bt is "decimal" or "numeric" ? Math.Max(scale, 0) : bt is "money" or "smallmoney" ? 4 : -1;
+        }
+        return -1;
+    }
+
+    void DecimalAsText(ScalarExpression e)
+    {
+        int scale = DecimalScale(e);
+        if (scale >= 0) Wrap(e, x => "tsql_dec_text(" + x + ", " + scale + ")");
+    }
+
+    sealed class Collector : TSqlFragmentVisitor
+    {
+        readonly List<ScalarExpression> l;
+        public Collector(List<ScalarExpression> list) { l = list; }
+        public override void Visit(ScalarExpression node) { l.Add(node); }
+    }
+
     public override void ExplicitVisit(QuerySpecification n)
     {
+        GroupingSets(n);
         if (n.TopRowFilter != null)
         {
             Add(n.TopRowFilter, () => "");
@@ -125,6 +238,7 @@ public sealed class Rewriter : TSqlFragmentVisitor
 
     public override void ExplicitVisit(ConvertCall n)
     {
+        if (Conv.BaseType(Token(toks[n.DataType.FirstTokenIndex]).Trim('"'), out _, out _).Contains("char")) DecimalAsText(n.Parameter);
         Add(n, () => "tsql_convert('" + Emit(n.DataType).Trim() + "', " + Emit(n.Parameter) + (n.Style != null ? ", " + Emit(n.Style) : "") + ")");
         base.ExplicitVisit(n);
     }
@@ -137,6 +251,7 @@ public sealed class Rewriter : TSqlFragmentVisitor
 
     public override void ExplicitVisit(CastCall n)
     {
+        if (Conv.BaseType(Token(toks[n.DataType.FirstTokenIndex]).Trim('"'), out _, out _).Contains("char")) DecimalAsText(n.Parameter);
         Add(n, () => "tsql_convert('" + Emit(n.DataType).Trim() + "', " + Emit(n.Parameter) + ")");
         base.ExplicitVisit(n);
     }
@@ -156,6 +271,7 @@ public sealed class Rewriter : TSqlFragmentVisitor
     public override void ExplicitVisit(FunctionCall n)
     {
         string name = n.FunctionName.Value.ToLowerInvariant();
+        if (name == "replace" && n.Parameters.Count == 3) DecimalAsText(n.Parameters[0]);
         string args() => string.Join(", ", n.Parameters.Select(Emit));
         string mapped = name switch
         {
@@ -163,7 +279,11 @@ public sealed class Rewriter : TSqlFragmentVisitor
             "left" => "tsql_left", "right" => "tsql_right", "sysdatetime" => "getdate", "isdate" => "tsql_isdate",
             "isnumeric" => "tsql_isnumeric", "datalength" => "length", "ceiling" => "ceil", "square" => null, _ => name
         };
-        if (name is "dateadd" or "datediff" or "datepart" or "datename")
+        if (name is "object_id" && n.Parameters.Count >= 1)
+            Add(n, () => "(SELECT rowid FROM main.sqlite_master WHERE type IN ('table', 'view', 'index') AND name = " + ObjectName(n.Parameters[0]) + " COLLATE NOCASE)");
+        else if (name is "col_length" && n.Parameters.Count == 2)
+            Add(n, () => "(SELECT 1 FROM pragma_table_info(" + ObjectName(n.Parameters[0]) + ") WHERE name = " + Emit(n.Parameters[1]) + " COLLATE NOCASE)");
+        else if (name is "dateadd" or "datediff" or "datepart" or "datename")
             Add(n, () => name + "('" + n.Parameters[0].ScriptTokenStream[n.Parameters[0].FirstTokenIndex].Text + "', " + string.Join(", ", n.Parameters.Skip(1).Select(Emit)) + ")");
         else if (name == "scope_identity") Add(n, () => "last_insert_rowid()");
         else if (name == "db_name") Add(n, () => "(SELECT file FROM pragma_database_list WHERE name = 'main')");
@@ -171,9 +291,35 @@ public sealed class Rewriter : TSqlFragmentVisitor
         base.ExplicitVisit(n);
     }
 
+    static readonly HashSet<string> NumericFunctions = new(StringComparer.OrdinalIgnoreCase)
+        { "year", "month", "day", "datepart", "datediff", "len", "count", "sum", "charindex", "abs", "round", "floor", "ceiling" };
+    static bool Numeric(ScalarExpression e) => e is IntegerLiteral || e is NumericLiteral
+        || e is FunctionCall f && NumericFunctions.Contains(f.FunctionName.Value) || e is ParenthesisExpression p && Numeric(p.Expression);
+    static bool Loose(ScalarExpression e) => e is VariableReference || e is StringLiteral
+        || e is FunctionCall f && f.FunctionName.Value.ToLowerInvariant() is "substring" or "left" or "right" or "ltrim" or "rtrim" or "replace";
+
+    /// <summary>A number compared with text: SQL Server converts the text to the number.</summary>
+    void NumberVersusText(ScalarExpression a, ScalarExpression b)
+    {
+        if (Numeric(a) && Loose(b)) Wrap(b, x => "tsql_num(" + x + ")");
+    }
+
+    /// <summary>An object name given as text ('[dbo].[Produto]'): its last part.</summary>
+    string ObjectName(ScalarExpression e) =>
+        e is StringLiteral l ? "'" + l.Value.Split('.').Last().Trim('[', ']', '"').Replace("'", "''") + "'" : "tsql_object_name(" + Emit(e) + ")";
+
     public override void ExplicitVisit(BooleanComparisonExpression n)
     {
-        // '' where a date is expected: a comparison of a datetime function result with a string literal.
+        NumberVersusText(n.FirstExpression, n.SecondExpression);
+        NumberVersusText(n.SecondExpression, n.FirstExpression);
+        if (!(n.SecondExpression is IntegerLiteral || n.SecondExpression is NumericLiteral)) Wrap(n.SecondExpression, x => x + " COLLATE CI");
+        base.ExplicitVisit(n);
+    }
+
+    public override void ExplicitVisit(InPredicate n)
+    {
+        foreach (var v in n.Values) { NumberVersusText(n.Expression, v); NumberVersusText(v, n.Expression); }
+        if (n.Subquery == null) Wrap(n.Expression, x => x + " COLLATE CI");
         base.ExplicitVisit(n);
     }
 
