@@ -476,7 +476,7 @@ CREATE TABLE [ContaPagar] (
     [NomeFornecedor] varchar(255) NULL,
     [Observacao] varchar(max) NULL,
     [Parcela] int NULL,
-    [TotalParcela] decimal(18,2) NULL,
+    [TotalParcela] int NULL,
     [UsuarioUltimaGravacao] varchar(255) NULL,
     [Valor] decimal(18,2) NULL,
     [ValorPago] decimal(18,2) NULL
@@ -519,7 +519,7 @@ CREATE TABLE [ContaReceber] (
     [ObservacaoAgendamento] varchar(max) NULL,
     [Parcela] int NULL,
     [TipoPagamento] varchar(255) NULL,
-    [TotalParcela] decimal(18,2) NULL,
+    [TotalParcela] int NULL,
     [Troco] decimal(18,2) NULL,
     [UsuarioUltimaGravacao] varchar(255) NULL,
     [Valor] decimal(18,2) NULL,
@@ -1044,7 +1044,7 @@ CREATE TABLE [FaturamentoReceberOriginal] (
     [Observacao] varchar(max) NULL,
     [Parcela] int NULL,
     [TipoPagamento] varchar(255) NULL,
-    [TotalParcela] decimal(18,2) NULL,
+    [TotalParcela] int NULL,
     [Valor] decimal(18,2) NULL
 );
 
