@@ -128,7 +128,7 @@ namespace Ponto
                         conn.desconectar();
                         parametros.codigo = 0;
                         parametros.pesquisa = txbNomeColaborador.Text;
-                        new PesquisaColaborador().ShowDialog();
+                        new BuscaColaborador().ShowDialog();
                         if (parametros.codigo != 0)
                         {
                             txbNomeColaborador.Text = parametros.pesquisa;

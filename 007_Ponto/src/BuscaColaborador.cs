@@ -98,6 +98,7 @@ namespace Ponto
             // The chosen code goes into parametros.codigo, which the caller reads after the form
             // closes; the public codigo field is never written here.
             parametros.codigo = Convert.ToInt32(this.dgvCliente.SelectedRows[0].Cells[0].Value.ToString());
+            parametros.pesquisa = this.dgvCliente.SelectedRows[0].Cells[1].Value.ToString();
             this.Close();
         }
 
@@ -129,6 +130,7 @@ namespace Ponto
             if (this.dgvCliente.Rows.Count <= 0)
                 return;
             parametros.codigo = Convert.ToInt32(this.dgvCliente.SelectedRows[0].Cells[0].Value.ToString());
+            parametros.pesquisa = this.dgvCliente.SelectedRows[0].Cells[1].Value.ToString();
             this.Close();
         }
 

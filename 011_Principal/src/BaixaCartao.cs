@@ -975,7 +975,7 @@ namespace Principal
                     {
                         conn.desconectar();
                         Principal.Classes.parametros.inativo = "S";
-                        Principal.Aplicacoes.PesquisaCartao pc = new PesquisaCartao(txbNomeCliente.Text);
+                        PesquisaCartao pc = new PesquisaCartao(txbNomeCliente.Text);
                         pc.ShowDialog();
                         // An empty codigoCart means the dialog closed without a choice, and focus
                         // returns to the name box.

@@ -1630,7 +1630,7 @@ namespace Principal.Aplicacoes
                         conn.desconectar();
                         parametros.codigo = 0;
                         parametros.pesquisa = txbNomeCliente.Text;
-                        Principal.Aplicacoes.PesquisaCliente abrirpesquisa = new PesquisaCliente(true);
+                        PesquisaCliente abrirpesquisa = new PesquisaCliente(true);
                         abrirpesquisa.ShowDialog();
                         if (parametros.codigo != 0)
                         {
@@ -1726,7 +1726,7 @@ namespace Principal.Aplicacoes
                             conn.desconectar();
                             parametros.codigo = 0;
                             parametros.pesquisa = txbNomeCliente.Text;
-                            Principal.Aplicacoes.PesquisaCliente abrirpesquisa = new PesquisaCliente(true);
+                            PesquisaCliente abrirpesquisa = new PesquisaCliente(true);
                             abrirpesquisa.ShowDialog();
                             if (parametros.codigo != 0)
                             {

@@ -588,7 +588,7 @@ namespace Principal.Relatorios
                         parametros.codigoplanocontas = "";
                         parametros.pesquisa = txbDescricaoPlanoContas.Text;
 
-                        Pesquisas.PesquisaPlanoContas pesquisa = new Pesquisas.PesquisaPlanoContas();
+                        PesquisaPlanoContas pesquisa = new PesquisaPlanoContas();
                         pesquisa.ShowDialog();
                         if (parametros.codigoplanocontas != "")
                         {
