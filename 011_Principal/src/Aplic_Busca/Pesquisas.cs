@@ -58,6 +58,8 @@ namespace Principal
         }
     }
 
+    /// <summary>Active customers of type NORMAL by name or nickname; crediario keeps out those
+    /// blocked for credit sales, todos lists every Cliente row.</summary>
     public class PesquisaCliente : PesquisaPadrao
     {
         public PesquisaCliente(bool crediario) : this(crediario, false)
@@ -66,7 +68,9 @@ namespace Principal
 
         public PesquisaCliente(bool crediario, bool todos)
             : base("Pesquisa Cliente", "SELECT Codigo, Nome, Apelido, Cpf, Endereco, NumeroEndereco, Bairro, Cidade FROM Cliente " +
-                   "WHERE (Nome LIKE '%' + @pesquisa + '%' or Apelido LIKE '%' + @pesquisa + '%') and Inativo = 'N' and TipoCliente = 'NORMAL' ORDER BY Nome", parametros.pesquisa)
+                   "WHERE (Nome LIKE '%' + @pesquisa + '%' or Apelido LIKE '%' + @pesquisa + '%')" +
+                   (todos ? "" : " and Inativo = 'N' and TipoCliente = 'NORMAL'") +
+                   (crediario ? " and BloqueiaVendaCrediario = 'N'" : "") + " ORDER BY Nome", parametros.pesquisa)
         {
         }
 
