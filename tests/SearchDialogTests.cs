@@ -33,9 +33,11 @@ public class SearchDialogTests : IClassFixture<SqlServerFixture>
     {
         string port = fx.Port.ToString();
         Executar("master", port, "CREATE DATABASE BuscaTeste");
-        Executar("BuscaTeste", port, "CREATE TABLE Cliente (Codigo int, Nome varchar(100), Apelido varchar(100), Cpf varchar(20), Endereco varchar(100), NumeroEndereco varchar(10), Bairro varchar(50), Cidade varchar(50), Inativo varchar(1), TipoCliente varchar(10))");
-        Executar("BuscaTeste", port, "INSERT INTO Cliente VALUES (1, 'JOAO SILVA', '', '111', 'RUA A', '1', 'CENTRO', 'SANTOS', 'N', 'NORMAL'), " +
-                                     "(2, 'MARIA SOUZA', '', '222', 'RUA B', '2', 'CENTRO', 'SANTOS', 'N', 'NORMAL'), (3, 'MARIANA', '', '', '', '', '', '', 'S', 'NORMAL')");
+        Executar("BuscaTeste", port, "CREATE TABLE Cliente (Codigo int, Nome varchar(100), Apelido varchar(100), CPF varchar(20), RG varchar(20), Endereco varchar(100), NumeroEndereco varchar(10), " +
+                                     "Bairro varchar(50), NomeCidade varchar(50), UF varchar(2), CEP varchar(10), Email varchar(100), ContribuinteICMS varchar(1), CodTipoContribuinte int, " +
+                                     "NomeTipoContribuinte varchar(50), Inativo varchar(1), TipoCliente varchar(10), BloqueiaVendaCrediario varchar(1))");
+        Executar("BuscaTeste", port, "INSERT INTO Cliente (Codigo, Nome, CPF, CodTipoContribuinte, Inativo, TipoCliente, BloqueiaVendaCrediario) VALUES " +
+                                     "(1, 'JOAO SILVA', '111', 9, 'N', 'NORMAL', 'N'), (2, 'MARIA SOUZA', '222', 9, 'N', 'NORMAL', 'N'), (3, 'MARIANA', '333', 9, 'S', 'NORMAL', 'N')");
         File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CONEXAO]\r\nServidor=127.0.0.1," + port + "\r\nBanco=BuscaTeste\r\n");
 
         parametros.codigo = 0;

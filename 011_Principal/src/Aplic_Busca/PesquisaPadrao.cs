@@ -48,6 +48,29 @@ namespace Principal
             parametros.pesquisa = linha.Cells[1].Value.ToString();
         }
 
+        protected static string Campo(DataGridViewRow linha, string coluna)
+        {
+            return linha.Cells[coluna].Value?.ToString() ?? "";
+        }
+
+        /// <summary>The addressee's data an invoice screen reads after choosing a customer or supplier.</summary>
+        protected static void DadosNota(DataGridViewRow linha, string colunaNumero)
+        {
+            parametros.cpfcliente = Campo(linha, "CPF");
+            parametros.rgcliente = Campo(linha, "RG");
+            parametros.enderecocliente = Campo(linha, "Endereco");
+            parametros.numeroenderecocliente = Campo(linha, colunaNumero);
+            parametros.bairrocliente = Campo(linha, "Bairro");
+            parametros.cidadecliente = Campo(linha, "NomeCidade");
+            parametros.estadocliente = Campo(linha, "UF");
+            parametros.cependerecocliente = Campo(linha, "CEP");
+            parametros.emailcliente = Campo(linha, "Email");
+            parametros.contribuinteicmscliente = Campo(linha, "ContribuinteICMS");
+            int.TryParse(Campo(linha, "CodTipoContribuinte"), out int codtipo);
+            parametros.codtipocontribuintenotafiscal = codtipo;
+            parametros.nometipocontribuintenotafiscal = Campo(linha, "NomeTipoContribuinte");
+        }
+
         protected void buscaRegistro(string textobusca)
         {
             dgvPesquisa.Rows.Clear();
@@ -66,6 +89,7 @@ namespace Principal
             }
             dr.Close();
             conn.desconectar();
+            dgvPesquisa.AutoResizeColumns();
             dgvPesquisa.Focus();
         }
 

@@ -14,7 +14,7 @@ namespace Principal
 
         /// <param name="fabricante">true searches the manufacturer's code instead of the description.</param>
         public PesquisaProduto(int codEmp, bool fabricante)
-            : base("Pesquisa Produto", "SELECT prd.Codigo, prd.Descricao, pre.PrecoVenda, pre.PrecoCusto FROM Produto as prd inner join ProdutoPreco as pre on pre.CodProduto = prd.Codigo " +
+            : base("Pesquisa Produto", "SELECT prd.Codigo, prd.Descricao, pre.PrecoVenda, pre.PrecoCusto, prd.NCM, prd.CSTPisCofins FROM Produto as prd inner join ProdutoPreco as pre on pre.CodProduto = prd.Codigo " +
                    (fabricante ? "WHERE prd.CodFabricante = @pesquisa" : "WHERE prd.Descricao LIKE '%' + @pesquisa + '%'") +
                    " and prd.Ativo = 'S' and pre.CodEmp = @codEmp ORDER BY prd.Descricao", parametros.pesquisa)
         {
@@ -31,6 +31,8 @@ namespace Principal
             base.Escolher(linha);
             parametros.precovendanota = Convert.ToDecimal(linha.Cells[2].Value).ToString("N2");
             parametros.precocusto = Convert.ToDecimal(linha.Cells[3].Value).ToString("N2");
+            parametros.ncm = Campo(linha, "NCM");
+            parametros.cstpiscofins = Campo(linha, "CSTPisCofins");
         }
     }
 
@@ -67,7 +69,7 @@ namespace Principal
         }
 
         public PesquisaCliente(bool crediario, bool todos)
-            : base("Pesquisa Cliente", "SELECT Codigo, Nome, Apelido, Cpf, Endereco, NumeroEndereco, Bairro, Cidade FROM Cliente " +
+            : base("Pesquisa Cliente", "SELECT Codigo, Nome, Apelido, CPF, RG, Endereco, NumeroEndereco, Bairro, NomeCidade, UF, CEP, Email, ContribuinteICMS, CodTipoContribuinte, NomeTipoContribuinte FROM Cliente " +
                    "WHERE (Nome LIKE '%' + @pesquisa + '%' or Apelido LIKE '%' + @pesquisa + '%')" +
                    (todos ? "" : " and Inativo = 'N' and TipoCliente = 'NORMAL'") +
                    (crediario ? " and BloqueiaVendaCrediario = 'N'" : "") + " ORDER BY Nome", parametros.pesquisa)
@@ -77,11 +79,7 @@ namespace Principal
         protected override void Escolher(DataGridViewRow linha)
         {
             base.Escolher(linha);
-            parametros.cpfcliente = linha.Cells[3].Value.ToString();
-            parametros.enderecocliente = linha.Cells[4].Value.ToString();
-            parametros.numeroenderecocliente = linha.Cells[5].Value.ToString();
-            parametros.bairrocliente = linha.Cells[6].Value.ToString();
-            parametros.cidadecliente = linha.Cells[7].Value.ToString();
+            DadosNota(linha, "NumeroEndereco");
         }
     }
 
@@ -96,14 +94,15 @@ namespace Principal
     public class PesquisaFornecedor : PesquisaPadrao
     {
         public PesquisaFornecedor()
-            : base("Pesquisa Fornecedor", "SELECT Codigo, Nome, Cpf FROM Fornecedor WHERE Inativo = 'N' and Nome LIKE '%' + @pesquisa + '%' ORDER BY Nome", parametros.pesquisa)
+            : base("Pesquisa Fornecedor", "SELECT Codigo, Nome, CPF, RG, Endereco, Numero, Bairro, NomeCidade, UF, CEP, Email, ContribuinteICMS, CodTipoContribuinte, NomeTipoContribuinte FROM Fornecedor " +
+                   "WHERE Inativo = 'N' and (Nome LIKE '%' + @pesquisa + '%' or Apelido LIKE '%' + @pesquisa + '%') ORDER BY Nome", parametros.pesquisa)
         {
         }
 
         protected override void Escolher(DataGridViewRow linha)
         {
             base.Escolher(linha);
-            parametros.cpfcliente = linha.Cells[2].Value.ToString();
+            DadosNota(linha, "Numero");
         }
     }
 
