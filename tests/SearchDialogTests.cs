@@ -7,18 +7,18 @@ using Xunit;
 
 namespace Tests;
 
-public class SearchDialogTests : IClassFixture<SqlServerFixture>
+public class SearchDialogTests : IClassFixture<SqlServerStandIn>
 {
-    private readonly SqlServerFixture fx;
+    private readonly SqlServerStandIn db;
 
-    public SearchDialogTests(SqlServerFixture fx)
+    public SearchDialogTests(SqlServerStandIn db)
     {
-        this.fx = fx;
+        this.db = db;
     }
 
-    private static void Executar(string banco, string port, string sql)
+    private void Executar(string sql)
     {
-        using var con = new SqlConnection("Data Source=127.0.0.1," + port + ";Initial Catalog=" + banco + ";User ID=sa;Password=x");
+        using var con = new SqlConnection(db.ConnectionString("BuscaTeste"));
         con.Open();
         new SqlCommand(sql, con).ExecuteNonQuery();
     }
@@ -31,14 +31,13 @@ public class SearchDialogTests : IClassFixture<SqlServerFixture>
     [Fact]
     public void PesquisaClienteFiltraPeloTextoEDevolveOCodigoEONomeEscolhidos()
     {
-        string port = fx.Port.ToString();
-        Executar("master", port, "CREATE DATABASE BuscaTeste");
-        Executar("BuscaTeste", port, "CREATE TABLE Cliente (Codigo int, Nome varchar(100), Apelido varchar(100), CPF varchar(20), RG varchar(20), Endereco varchar(100), NumeroEndereco varchar(10), " +
-                                     "Bairro varchar(50), NomeCidade varchar(50), UF varchar(2), CEP varchar(10), Email varchar(100), ContribuinteICMS varchar(1), CodTipoContribuinte int, " +
-                                     "NomeTipoContribuinte varchar(50), Inativo varchar(1), TipoCliente varchar(10), BloqueiaVendaCrediario varchar(1))");
-        Executar("BuscaTeste", port, "INSERT INTO Cliente (Codigo, Nome, CPF, CodTipoContribuinte, Inativo, TipoCliente, BloqueiaVendaCrediario) VALUES " +
-                                     "(1, 'JOAO SILVA', '111', 9, 'N', 'NORMAL', 'N'), (2, 'MARIA SOUZA', '222', 9, 'N', 'NORMAL', 'N'), (3, 'MARIANA', '333', 9, 'S', 'NORMAL', 'N')");
-        File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CONEXAO]\r\nServidor=127.0.0.1," + port + "\r\nBanco=BuscaTeste\r\n");
+        db.CreateDatabase("BuscaTeste");
+        Executar("CREATE TABLE Cliente (Codigo int, Nome varchar(100), Apelido varchar(100), CPF varchar(20), RG varchar(20), Endereco varchar(100), NumeroEndereco varchar(10), " +
+                 "Bairro varchar(50), NomeCidade varchar(50), UF varchar(2), CEP varchar(10), Email varchar(100), ContribuinteICMS varchar(1), CodTipoContribuinte int, " +
+                 "NomeTipoContribuinte varchar(50), Inativo varchar(1), TipoCliente varchar(10), BloqueiaVendaCrediario varchar(1))");
+        Executar("INSERT INTO Cliente (Codigo, Nome, CPF, CodTipoContribuinte, Inativo, TipoCliente, BloqueiaVendaCrediario) VALUES " +
+                 "(1, 'JOAO SILVA', '111', 9, 'N', 'NORMAL', 'N'), (2, 'MARIA SOUZA', '222', 9, 'N', 'NORMAL', 'N'), (3, 'MARIANA', '333', 9, 'S', 'NORMAL', 'N')");
+        File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CONEXAO]\r\nServidor=127.0.0.1," + db.Port + "\r\nBanco=BuscaTeste\r\n");
 
         parametros.codigo = 0;
         parametros.pesquisa = "mari";
