@@ -9,7 +9,8 @@ using System.Data.SqlClient;
 namespace Ponto
 {
     /// <summary>
-    /// Lookup form that returns the picked employee code through parametros.codigo.
+    /// Lookup form that returns the picked employee code and name through parametros.codigo and
+    /// parametros.pesquisa.
     /// </summary>
     public class BuscaColaborador : Form
     {
