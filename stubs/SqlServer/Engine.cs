@@ -41,7 +41,7 @@ public sealed class Engine : IDisposable
         conn.Open();
         declared.Clear();
         Conv.Register(conn);
-        Exec("PRAGMA journal_mode=WAL; PRAGMA busy_timeout=10000;");
+        Exec("PRAGMA journal_mode=WAL; PRAGMA synchronous=NORMAL; PRAGMA busy_timeout=10000;");
         Db = db;
     }
 

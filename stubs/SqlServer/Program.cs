@@ -41,7 +41,7 @@ sealed class Session
     int packetSize = 4096;
     long txId;
 
-    public Session(TcpClient c, string dir) { tcp = c; s = c.GetStream(); eng = new Engine(dir); }
+    public Session(TcpClient c, string dir) { tcp = c; c.NoDelay = true; s = c.GetStream(); eng = new Engine(dir); }
 
     void ReadExactly(byte[] b, int n)
     {
@@ -65,13 +65,14 @@ sealed class Session
     void Send(byte type, byte[] data)
     {
         int max = packetSize - 8, o = 0; byte id = 1;
+        var all = new MemoryStream();
         do
         {
             int n = Math.Min(max, data.Length - o);
-            var h = new byte[] { type, (byte)(o + n >= data.Length ? 1 : 0), (byte)((n + 8) >> 8), (byte)(n + 8), 0, 0, id++, 0 };
-            s.Write(h); s.Write(data, o, n); o += n;
+            all.Write(new byte[] { type, (byte)(o + n >= data.Length ? 1 : 0), (byte)((n + 8) >> 8), (byte)(n + 8), 0, 0, id++, 0 });
+            all.Write(data, o, n); o += n;
         } while (o < data.Length);
-        s.Flush();
+        s.Write(all.GetBuffer(), 0, (int)all.Length);
     }
 
     public void Run()
