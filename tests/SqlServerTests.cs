@@ -32,6 +32,31 @@ public class SqlServerTests : IClassFixture<SqlServerStandIn>
     }
 
     [Fact]
+    public void BancoNovoComoVerificaExisteBancoCria()
+    {
+        server.CreateDatabase("Loja");
+        using (var m = new SqlConnection(server.ConnectionString("Master")))
+        {
+            m.Open();
+            var nomes = new System.Collections.Generic.List<string>();
+            using (var dr = new SqlCommand("SELECT name, database_id, create_date  FROM sys.databases", m).ExecuteReader())
+                while (dr.Read()) nomes.Add(dr["name"].ToString());
+            Assert.Contains("Loja", nomes);
+        }
+        using (var c = new SqlConnection(server.ConnectionString("Loja")))
+        {
+            c.Open();
+            new SqlCommand("CREATE TABLE [dbo].[Parametros_tb]([ExibirPainelTelaInicial] [varchar](2) NULL,	[ExibirAtalhoTelaInicial] [varchar](2) NULL) ON [PRIMARY]", c).ExecuteNonQuery();
+            new SqlCommand("ALTER TABLE Parametros_tb ADD Versao int", c).ExecuteNonQuery();
+            new SqlCommand("ALTER TABLE Parametros_tb ADD Codigo int", c).ExecuteNonQuery();
+            new SqlCommand("insert into Parametros_tb (ExibirPainelTelaInicial, ExibirAtalhoTelaInicial, Codigo, Versao) values ('S', 'S', 1, 0)", c).ExecuteNonQuery();
+            Assert.Equal(1, new SqlCommand("update Parametros_tb set Versao = 220201", c).ExecuteNonQuery());
+            Assert.Equal(220201, (int)new SqlCommand("SELECT Versao FROM Parametros_tb", c).ExecuteScalar());
+            Assert.Throws<SqlException>(() => new SqlCommand("CREATE TABLE [dbo].[Parametros_tb]([X] [int] NULL)", c).ExecuteNonQuery());
+        }
+    }
+
+    [Fact]
     public void ParametrosVoltamComOTipoDaColuna()
     {
         using (var c = Open("RoundTrip"))

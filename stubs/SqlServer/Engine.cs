@@ -251,8 +251,10 @@ public sealed class Engine : IDisposable
                 var e = (SelectScalarExpression)q.SelectElements[i];
                 cols[i].Name = e.ColumnName?.Value ?? (e.Expression is ColumnReferenceExpression cr && cr.MultiPartIdentifier != null ? cr.MultiPartIdentifier.Identifiers.Last().Value : "");
             }
-        w.ColMetadata(cols);
-        foreach (var row in rows) w.Row(cols, row);
+        var set = new TokenWriter();
+        set.ColMetadata(cols);
+        foreach (var row in rows) set.Row(cols, row);
+        w.Append(set);
         Done(0, rows.Count);
     }
 

@@ -73,6 +73,8 @@ public sealed class TokenWriter
         if (lastDone < 0) { Done(0xFD, 0, 0, 0); return; }
         var b = Ms.GetBuffer(); b[lastDone + 1] &= unchecked((byte)~More);
     }
+    /// <summary>Adds the tokens another writer collected (a result set, written whole or not at all).</summary>
+    public void Append(TokenWriter o) { w.Flush(); o.w.Flush(); o.Ms.WriteTo(Ms); }
     public void ReturnStatus(int v) { w.Write((byte)0x79); w.Write(v); }
 
     public void ColMetadata(IList<Col> cols)
