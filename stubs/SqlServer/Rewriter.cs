@@ -186,16 +186,25 @@ public sealed class Rewriter : TSqlFragmentVisitor
     /// <summary>The declared scale of a decimal column, or -1: a decimal turned into text keeps its scale ('12.50').</summary>
     int DecimalScale(ScalarExpression e)
     {
-        if (declaredType == null || !(e is ColumnReferenceExpression c) || c.MultiPartIdentifier == null) return -1;
+        string d = ColumnType(e);
+        if (d == null) return -1;
+        string bt = Conv.BaseType(d, out _, out int scale);
+        return bt is "decimal" or "numeric" ? Math.Max(scale, 0) : bt is "money" or "smallmoney" ? 4 : -1;
+    }
+
+    /// <summary>The declared type of a column reference (looked up in the statement's tables), or null.</summary>
+    string ColumnType(ScalarExpression e)
+    {
+        if (declaredType == null || !(e is ColumnReferenceExpression c) || c.MultiPartIdentifier == null) return null;
         string col = c.MultiPartIdentifier.Identifiers.Last().Value;
-        foreach (var t in tables)
-        {
-            string d = declaredType(t, col);
-            if (d == null) continue;
-            string bt = Conv.BaseType(d, out _, out int scale);
-            return bt is "decimal" or "numeric" ? Math.Max(scale, 0) : bt is "money" or "smallmoney" ? 4 : -1;
-        }
-        return -1;
+        foreach (var t in tables) { string d = declaredType(t, col); if (d != null) return d; }
+        return null;
+    }
+
+    bool NotText(ScalarExpression e)
+    {
+        string d = ColumnType(e);
+        return d != null && !(Conv.BaseType(d, out _, out _) is "varchar" or "nvarchar" or "char" or "nchar" or "text" or "ntext");
     }
 
     void DecimalAsText(ScalarExpression e)
@@ -312,14 +321,15 @@ public sealed class Rewriter : TSqlFragmentVisitor
     {
         NumberVersusText(n.FirstExpression, n.SecondExpression);
         NumberVersusText(n.SecondExpression, n.FirstExpression);
-        if (!(n.SecondExpression is IntegerLiteral || n.SecondExpression is NumericLiteral)) Wrap(n.SecondExpression, x => x + " COLLATE CI");
+        if (!(n.SecondExpression is IntegerLiteral || n.SecondExpression is NumericLiteral || NotText(n.FirstExpression) || NotText(n.SecondExpression)))
+            Wrap(n.SecondExpression, x => x + " COLLATE CI");
         base.ExplicitVisit(n);
     }
 
     public override void ExplicitVisit(InPredicate n)
     {
         foreach (var v in n.Values) { NumberVersusText(n.Expression, v); NumberVersusText(v, n.Expression); }
-        if (n.Subquery == null) Wrap(n.Expression, x => x + " COLLATE CI");
+        if (n.Subquery == null && !NotText(n.Expression)) Wrap(n.Expression, x => x + " COLLATE CI");
         base.ExplicitVisit(n);
     }
 
