@@ -138,6 +138,7 @@ public sealed class Engine : IDisposable
             case CreateDatabaseStatement cd:
                 {
                     string name = cd.DatabaseName.Value;
+                    if (cd.AttachMode != AttachMode.None) throw new SqlError(40000, "The SQL Server stand-in cannot attach database files (.mdf); it keeps its databases in " + dir + ".");
                     if (Exists(name)) throw new SqlError(1801, "Database '" + name + "' already exists. Choose a different database name.");
                     using (var c = new SqliteConnection("Data Source=" + FileOf(name) + ";Pooling=False")) { c.Open(); new SqliteCommand("PRAGMA user_version=1", c).ExecuteNonQuery(); }
                     File.WriteAllText(FileOf(name) + ".name", name);

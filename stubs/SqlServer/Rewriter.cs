@@ -90,7 +90,13 @@ public sealed class Rewriter : TSqlFragmentVisitor
                 if (s.StartsWith("@@"))
                     return s.ToLowerInvariant() switch { "@@identity" => "last_insert_rowid()", "@@rowcount" => "changes()", "@@version" => "'Microsoft SQL Server (stand-in)'", _ => s };
                 return s.ToLowerInvariant();
-            case TSqlTokenType.UnicodeStringLiteral: return s.Substring(1);
+            case TSqlTokenType.UnicodeStringLiteral: return Token(new TSqlParserToken(TSqlTokenType.AsciiStringLiteral, s.Substring(1)));
+            case TSqlTokenType.AsciiStringLiteral:
+                {
+                    // A datetime literal takes the stored form, so that it compares with stored datetimes.
+                    string v = s.Substring(1, s.Length - 2);
+                    return v.Length > 10 && Conv.LooksLikeDate(v) ? "'" + Conv.Fmt(Conv.ToDate(v).Value) + "'" : s;
+                }
             case TSqlTokenType.SingleLineComment: case TSqlTokenType.MultilineComment: return " ";
             default: return s;
         }
