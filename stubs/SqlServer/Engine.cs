@@ -201,7 +201,7 @@ public sealed class Engine : IDisposable
                 Exec("DELETE FROM " + Rewriter.TableName(tt.TableName));
                 Exec("DELETE FROM sqlite_sequence WHERE name = " + Lit(tt.TableName.BaseIdentifier.Value)); Done(0, 0, false); return;
             case ExecuteStatement ex: Execute(ex); return;
-            case SelectStatement sel when sel.Into != null: SelectInto(sel); return;
+            case SelectStatement sel when sel.Into != null: throw new SqlError(40000, "The SQL Server stand-in does not run SELECT ... INTO.");
             case SelectStatement: case InsertStatement: case UpdateStatement: case DeleteStatement:
                 Query(s); return;
             default:
@@ -296,6 +296,12 @@ public sealed class Engine : IDisposable
             switch (e)
             {
                 case ColumnReferenceExpression c: return Column(c);
+                case VariableReference v when prms.TryGetValue(v.Name, out var pv):
+                    return pv switch
+                    {
+                        bool => "bit", byte => "tinyint", short => "smallint", int => "int", long => "bigint", double or float => "float",
+                        decimal m => "decimal(38," + ((decimal.GetBits(m)[3] >> 16) & 0xFF) + ")", DateTime => "datetime", byte[] => "varbinary", string => "nvarchar", _ => null
+                    };
                 case ParenthesisExpression p: return Of(p.Expression);
                 case IntegerLiteral: return "int";
                 case NumericLiteral n: return "decimal(38," + (n.Value.Contains('.') ? n.Value.Length - n.Value.IndexOf('.') - 1 : 0) + ")";
@@ -342,7 +348,7 @@ public sealed class Engine : IDisposable
     }
 
     /// <summary>The TDS type of a result column: from the declared type of the table column, else from the values.</summary>
-    static Col Describe(string name, string decl, List<object[]> rows, int i)
+    public static Col Describe(string name, string decl, List<object[]> rows, int i)
     {
         var c = new Col { Name = name };
         if (decl != null)
@@ -544,14 +550,6 @@ public sealed class Engine : IDisposable
     }
 
     static string Emit(TSqlFragment f) => string.Concat(f.ScriptTokenStream.Skip(f.FirstTokenIndex).Take(f.LastTokenIndex - f.FirstTokenIndex + 1).Select(t => t.Text));
-
-    void SelectInto(SelectStatement sel)
-    {
-        string target = sel.Into.BaseIdentifier.Value;
-        var q = sel.QueryExpression;
-        string sql = Sql(sel);
-        throw new SqlError(40000, "The SQL Server stand-in does not run SELECT ... INTO " + target + ".");
-    }
 
     void Execute(ExecuteStatement ex)
     {

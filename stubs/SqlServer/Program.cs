@@ -144,7 +144,7 @@ sealed class Session
 
     void Rpc(byte[] data, TokenWriter w)
     {
-        string proc; List<(string name, object value)> args;
+        string proc; List<(string name, object value, bool output)> args;
         try { (proc, args) = TdsRead.Rpc(data); }
         catch (NotSupportedException e) { w.Message(true, 8016, e.Message); w.Done(0xFE, TokenWriter.Error, 0, 0); return; }
         if (!proc.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase) || args.Count == 0)
@@ -156,6 +156,13 @@ sealed class Session
         var prms = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
         for (int i = 2; i < args.Count; i++) prms[args[i].name] = args[i].value;
         eng.Run(Convert.ToString(args[0].value), prms, w, true);
+        for (int i = 2; i < args.Count; i++)
+            if (args[i].output)
+            {
+                object v = prms[args[i].name];
+                var c = Engine.Describe(args[i].name, null, new List<object[]> { new[] { Conv.ToDb(v) } }, 0);
+                w.ReturnValue(i, args[i].name, c, Conv.ToDb(v));
+            }
         w.ReturnStatus(0);
         w.Done(0xFE, 0, 0, 0);
     }

@@ -83,18 +83,30 @@ public sealed class TokenWriter
         foreach (var c in cols)
         {
             w.Write(0u); w.Write((ushort)0x0009); // user type, flags: nullable | updateable unknown
-            switch (c.Kind)
-            {
-                case 'I': w.Write((byte)0x26); w.Write((byte)c.Len); break;
-                case 'B': w.Write((byte)0x68); w.Write((byte)1); break;
-                case 'D': w.Write((byte)0x6A); w.Write((byte)17); w.Write(c.Prec); w.Write(c.Scale); break;
-                case 'F': w.Write((byte)0x6D); w.Write((byte)8); break;
-                case 'T': w.Write((byte)0x6F); w.Write((byte)8); break;
-                case 'X': w.Write((byte)0xA5); w.Write(c.Max ? (ushort)0xFFFF : (ushort)8000); break;
-                default: w.Write((byte)0xE7); w.Write(c.Max ? (ushort)0xFFFF : (ushort)8000); w.Write(Collation); break;
-            }
+            TypeInfo(c);
             BVarChar(c.Name ?? "");
         }
+    }
+
+    void TypeInfo(Col c)
+    {
+        switch (c.Kind)
+        {
+            case 'I': w.Write((byte)0x26); w.Write((byte)c.Len); break;
+            case 'B': w.Write((byte)0x68); w.Write((byte)1); break;
+            case 'D': w.Write((byte)0x6A); w.Write((byte)17); w.Write(c.Prec); w.Write(c.Scale); break;
+            case 'F': w.Write((byte)0x6D); w.Write((byte)8); break;
+            case 'T': w.Write((byte)0x6F); w.Write((byte)8); break;
+            case 'X': w.Write((byte)0xA5); w.Write(c.Max ? (ushort)0xFFFF : (ushort)8000); break;
+            default: w.Write((byte)0xE7); w.Write(c.Max ? (ushort)0xFFFF : (ushort)8000); w.Write(Collation); break;
+        }
+    }
+
+    /// <summary>The value of an OUTPUT parameter after the statement ran.</summary>
+    public void ReturnValue(int ordinal, string name, Col c, object v)
+    {
+        w.Write((byte)0xAC); w.Write((ushort)ordinal); BVarChar(name); w.Write((byte)1); w.Write(0u); w.Write((ushort)0x0009);
+        TypeInfo(c); Value(c, v);
     }
 
     public void Row(IList<Col> cols, object[] row)
@@ -178,18 +190,18 @@ public static class TdsRead
     }
 
     /// <summary>An RPC request: the procedure (name or id) and its parameters in order.</summary>
-    public static (string proc, List<(string name, object value)> args) Rpc(byte[] data)
+    public static (string proc, List<(string name, object value, bool output)> args) Rpc(byte[] data)
     {
         var r = SkipHeaders(data);
         ushort n = r.ReadUInt16();
         string proc = n == 0xFFFF ? "#" + r.ReadUInt16() : Chars(r, n);
         r.ReadUInt16();
-        var args = new List<(string, object)>();
+        var args = new List<(string, object, bool)>();
         while (r.BaseStream.Position < r.BaseStream.Length)
         {
             string name = Chars(r, r.ReadByte());
-            r.ReadByte();
-            args.Add((name, ReadValue(r)));
+            bool output = (r.ReadByte() & 1) != 0;
+            args.Add((name, ReadValue(r), output));
         }
         if (proc == "#10") proc = "sp_executesql";
         return (proc, args);
