@@ -7,6 +7,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using Microsoft.Data.Sqlite;
 using Microsoft.SqlServer.TransactSql.ScriptDom;
 
@@ -103,6 +104,7 @@ public sealed class Engine : IDisposable
         {
             RefreshCatalog(s);
             Execute(s);
+            if (!(s is SelectStatement || s is InsertStatement || s is UpdateStatement || s is DeleteStatement)) Interlocked.Increment(ref schemaChanges);
             return true;
         }
         catch (SqlError e) { w.Message(true, e.Number, e.Message); }
@@ -131,7 +133,8 @@ public sealed class Engine : IDisposable
 
     void Execute(TSqlStatement s)
     {
-        if (!(s is SelectStatement || s is InsertStatement || s is UpdateStatement || s is DeleteStatement)) declared.Clear();
+        if (!(s is SelectStatement || s is InsertStatement || s is UpdateStatement || s is DeleteStatement)) Interlocked.Increment(ref schemaChanges);
+        if (seenChanges != schemaChanges) { declared.Clear(); seenChanges = schemaChanges; }
         switch (s)
         {
             case UseStatement u: { string old = Db; Use(u.DatabaseName.Value); w.EnvChange(1, Db, old); Done(0, 0, false); return; }
@@ -260,6 +263,8 @@ public sealed class Engine : IDisposable
     }
 
     readonly Dictionary<string, Dictionary<string, string>> declared = new(StringComparer.OrdinalIgnoreCase);
+    static int schemaChanges;                 // DDL run by any session makes every session read the declared types again
+    int seenChanges;
     string DeclaredType(string table, string col)
     {
         if (!declared.TryGetValue(table, out var d))
