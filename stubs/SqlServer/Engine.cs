@@ -28,6 +28,7 @@ public sealed class Engine : IDisposable
     Dictionary<string, object> prms = new(StringComparer.OrdinalIgnoreCase);
     TokenWriter w;
     bool rpc;
+    int depth;                                // sp_executesql run from a batch: the batch ends once
 
     public Engine(string dataDir) { dir = dataDir; }
 
@@ -87,12 +88,14 @@ public sealed class Engine : IDisposable
             var e = errors[0];
             w.Message(true, 102, "Incorrect syntax near line " + e.Line + ": " + e.Message);
             w.Done(isRpc ? (byte)0xFF : (byte)0xFD, TokenWriter.Error, 0, 0);
-            if (!isRpc) w.EndBatch();
+            if (!isRpc && depth == 0) w.EndBatch();
             return;
         }
         var stmts = script.Batches.SelectMany(b => b.Statements).ToList();
-        foreach (var s in stmts) Statement(s);
-        if (!isRpc) w.EndBatch();
+        depth++;
+        try { foreach (var s in stmts) Statement(s); }
+        finally { depth--; }
+        if (!isRpc && depth == 0) w.EndBatch();
     }
 
     void Done(ushort status, long rows, bool count = true, ushort cmd = 0xC1) =>
