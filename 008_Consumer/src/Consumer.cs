@@ -3,6 +3,7 @@ using System.IO;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using MetroFramework.Controls;
+using Principal;
 using Principal.Classes;
 using System.Threading.Tasks;
 using System.Data.SqlClient;

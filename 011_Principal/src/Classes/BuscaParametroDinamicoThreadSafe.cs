@@ -72,4 +72,16 @@ namespace Principal.Classes
         }
 
     }
+
+    /// <summary>
+    /// The dynamic parameter lookup under the name the forms use: the stored value of the
+    /// parameter for the company and group, created with its default when missing.
+    /// </summary>
+    public class BuscaParametroDinamico : BuscaParametroDinamicoThreadSafe
+    {
+        public string buscaParametroDinamico(string parametroDinamico, int codigoEmpresa, string grupo, string descricao, string valorPadrao)
+        {
+            return buscaParametroDinamicoThreadSafe(parametroDinamico, codigoEmpresa, grupo, descricao, valorPadrao);
+        }
+    }
 }

@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 using System.Text;
 
-namespace Painel
+namespace Principal
 {
     //FUNÇÕES PARA UTILIZAR ARQUIVOS INI
     public class IniFile   
