@@ -1,3 +1,4 @@
+using Principal;
 namespace Financeiro.Aplicacoes
 {
     partial class LancamentoAutomatico
