@@ -41,7 +41,7 @@ sealed class Session
     int packetSize = 4096;
     long txId;
 
-    public Session(TcpClient c, string dir) { tcp = c; s = c.GetStream(); eng = new Engine(dir); }
+    public Session(TcpClient c, string dir) { tcp = c; c.NoDelay = true; s = c.GetStream(); eng = new Engine(dir); }
 
     void ReadExactly(byte[] b, int n)
     {
@@ -65,13 +65,14 @@ sealed class Session
     void Send(byte type, byte[] data)
     {
         int max = packetSize - 8, o = 0; byte id = 1;
+        var all = new MemoryStream();
         do
         {
             int n = Math.Min(max, data.Length - o);
-            var h = new byte[] { type, (byte)(o + n >= data.Length ? 1 : 0), (byte)((n + 8) >> 8), (byte)(n + 8), 0, 0, id++, 0 };
-            s.Write(h); s.Write(data, o, n); o += n;
+            all.Write(new byte[] { type, (byte)(o + n >= data.Length ? 1 : 0), (byte)((n + 8) >> 8), (byte)(n + 8), 0, 0, id++, 0 });
+            all.Write(data, o, n); o += n;
         } while (o < data.Length);
-        s.Flush();
+        s.Write(all.GetBuffer(), 0, (int)all.Length);
     }
 
     public void Run()
@@ -143,7 +144,7 @@ sealed class Session
 
     void Rpc(byte[] data, TokenWriter w)
     {
-        string proc; List<(string name, object value)> args;
+        string proc; List<(string name, object value, bool output)> args;
         try { (proc, args) = TdsRead.Rpc(data); }
         catch (NotSupportedException e) { w.Message(true, 8016, e.Message); w.Done(0xFE, TokenWriter.Error, 0, 0); return; }
         if (!proc.Equals("sp_executesql", StringComparison.OrdinalIgnoreCase) || args.Count == 0)
@@ -155,6 +156,13 @@ sealed class Session
         var prms = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
         for (int i = 2; i < args.Count; i++) prms[args[i].name] = args[i].value;
         eng.Run(Convert.ToString(args[0].value), prms, w, true);
+        for (int i = 2; i < args.Count; i++)
+            if (args[i].output)
+            {
+                object v = prms[args[i].name];
+                var c = Engine.Describe(args[i].name, null, new List<object[]> { new[] { Conv.ToDb(v) } }, 0);
+                w.ReturnValue(i, args[i].name, c, Conv.ToDb(v));
+            }
         w.ReturnStatus(0);
         w.Done(0xFE, 0, 0, 0);
     }
