@@ -1,10 +1,10 @@
 using Principal;
 using System;
+using Consumer.Classes;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
-using static Principal.Apps;
 using System.Data.SqlTypes;
 using System.Drawing.Printing;
 using Consumer.Aplicacoes;

@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
-using static Consumer.FinalizacaoVenda;
 
 namespace Consumer
 {

@@ -1,4 +1,5 @@
 using System;
+using Consumer.Classes;
 using System.Windows.Forms;
 using System.Globalization;
 using System.Data.SqlClient;
