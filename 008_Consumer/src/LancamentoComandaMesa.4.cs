@@ -995,7 +995,7 @@ namespace Consumer
                     // The NFC-e asks for the buyer's CPF before it is issued.
                     Principal.CPFClientePDV cpf = new Principal.CPFClientePDV("");
                     cpf.ShowDialog();
-                    doc.emitirNFCE(parametros.CodEmpresaConsumer, codigovenda.ToString(), parametros.usuarioConsumer, cpf.cpfCliente, false, false, ref retornoSat);
+                    doc.emitirNFCE(parametros.CodEmpresaConsumer, codigovenda.ToString(), parametros.usuarioConsumer, cpf.cpfCliente, false, false, out retornoSat);
                     try
                     {
                         if (retornoSat != "OK")
