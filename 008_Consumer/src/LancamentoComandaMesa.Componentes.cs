@@ -125,7 +125,8 @@ namespace Consumer
             // 
             // panel11
             // 
-            this.panel11.Dock = System.Windows.Forms.DockStyle.Top;
+            this.panel11.Location = new System.Drawing.Point(0, 24);
+            this.panel11.Size = new System.Drawing.Size(1276, 58);
             this.panel11.Name = "panel11";
             this.panel11.BackColor = System.Drawing.Color.FromArgb(21, 52, 92);
             // 
