@@ -374,7 +374,7 @@ namespace ZaldeNo
             {
                 string mensagem = "";
                 DocumentosEletronicos d = new DocumentosEletronicos();
-                d.enviaNFCEContigencia(parametros.CodEmpresa, ref mensagem);
+                d.enviaNFCEContigencia(parametros.CodEmpresa, out mensagem);
                 // 3,600,000 ms is one hour. The first send happens right away, before the first
                 // wait.
                 Thread.Sleep(3600000);

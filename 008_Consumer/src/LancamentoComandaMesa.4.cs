@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
-using static Consumer.FinalizacaoVenda;
 
 namespace Consumer
 {
@@ -996,7 +995,7 @@ namespace Consumer
                     // The NFC-e asks for the buyer's CPF before it is issued.
                     Principal.CPFClientePDV cpf = new Principal.CPFClientePDV("");
                     cpf.ShowDialog();
-                    doc.emitirNFCE(parametros.CodEmpresaConsumer, codigovenda.ToString(), parametros.usuarioConsumer, cpf.cpfCliente, false, false, ref retornoSat);
+                    doc.emitirNFCE(parametros.CodEmpresaConsumer, codigovenda.ToString(), parametros.usuarioConsumer, cpf.cpfCliente, false, false, out retornoSat);
                     try
                     {
                         if (retornoSat != "OK")
