@@ -42,7 +42,7 @@ namespace Principal
         {
             
             conn.desconectar();
-            String selectProximo = "select isnull(count(Codigo),0) Codigo  fRom VendaC where Status = 'A' and Terminal = @Terminal and CodEmp = " + this.parametros.CodEmpresa + "";
+            String selectProximo = "select isnull(count(Codigo),0) Codigo  fRom VendaC where Status = 'A' and Terminal = @Terminal and CodEmp = " + parametros.CodEmpresa + "";
             this.conn.desconectar();
             SqlCommand buscaproximodocumentoelectronico = new SqlCommand(selectProximo, this.conn.conectar());
             buscaproximodocumentoelectronico.Parameters.AddWithValue("@Terminal", this.txbTerminal.Text);
@@ -98,7 +98,7 @@ namespace Principal
 
             string codigoVenda = "";
             conn.desconectar();
-            string selectTerminal = "select Codigo, CodCliente, NomeCliente, CodVendaIntegracaoC from VendaC where Terminal = @Terminal "+ condicao + " and CodEmp = '" + this.parametros.CodEmpresa.ToString() + "'";
+            string selectTerminal = "select Codigo, CodCliente, NomeCliente, CodVendaIntegracaoC from VendaC where Terminal = @Terminal "+ condicao + " and CodEmp = '" + parametros.CodEmpresa.ToString() + "'";
             SqlCommand buscaterminal = new SqlCommand(selectTerminal, this.conn.conectar());
             buscaterminal.Parameters.AddWithValue("@Terminal", this.txbTerminal.Text);
             if (codigoVendaC != "")
@@ -514,7 +514,7 @@ namespace Principal
             int tamanhovalor = Int32.Parse(valoritenbalanca);
             string insereponto = tamanhovalor.ToString().Insert(tamanhovalor.ToString().Length - 2, ",");
             conn.desconectar();
-            string produtobalanca = "SELECT prd.Codigo, prd.Descricao, prd.Unidade, pre.PrecoVenda, pre.PrecoCusto, isnull(prd.TipoBalanca,'P') TipoBalanca FROM Produto as prd inner join ProdutoPreco as pre on pre.CodProduto = prd.Codigo where codigobalanca = '" + Int32.Parse(codigobalanca).ToString() + "' and Ativo = 'S' and ProdutoBal = 'S' and pre.CodEmp = '" + this.parametros.CodEmpresa.ToString() + "'";
+            string produtobalanca = "SELECT prd.Codigo, prd.Descricao, prd.Unidade, pre.PrecoVenda, pre.PrecoCusto, isnull(prd.TipoBalanca,'P') TipoBalanca FROM Produto as prd inner join ProdutoPreco as pre on pre.CodProduto = prd.Codigo where codigobalanca = '" + Int32.Parse(codigobalanca).ToString() + "' and Ativo = 'S' and ProdutoBal = 'S' and pre.CodEmp = '" + parametros.CodEmpresa.ToString() + "'";
             SqlCommand buscabalanca = new SqlCommand(produtobalanca, this.conn.conectar());
             this.conn.conectar();
             SqlDataReader leiturabalanca = buscabalanca.ExecuteReader();
@@ -621,7 +621,7 @@ namespace Principal
             novocodigocomanda = Convert.ToInt32(mesacomanda.Remove(0, 1));
             this.conn.desconectar();
             string consultacomandaid = "SELECT Iten, CodProduto, NomeProduto, Unidade, PrecoVenda, Quantidade, Taxa, PrecoTotal, CONVERT(VARCHAR(10), DataHoraUltimaGravacao, 103) + ' '  + convert(VARCHAR(8), DataHoraUltimaGravacao, 14) as DataHoraUltimaGravacao" +
-                ", UsuarioUltimaGravacao, Promocao, PrecoCusto  FROM ComandaD as D inner join ComandaC as C on d.CodComandaC = c.codigo WHERE c.numerocomanda  = '" + novocodigocomanda.ToString() + "' and c.Situacao = 'O' and c.CodEmp = '" + this.parametros.CodEmpresa.ToString() + "'";
+                ", UsuarioUltimaGravacao, Promocao, PrecoCusto  FROM ComandaD as D inner join ComandaC as C on d.CodComandaC = c.codigo WHERE c.numerocomanda  = '" + novocodigocomanda.ToString() + "' and c.Situacao = 'O' and c.CodEmp = '" + parametros.CodEmpresa.ToString() + "'";
             SqlCommand buscacomanda = new SqlCommand(consultacomandaid, this.conn.conectar());
             this.conn.conectar();
             SqlDataReader leiturabancomandaid = buscacomanda.ExecuteReader();
@@ -638,7 +638,7 @@ namespace Principal
             {
                 string codcli = "1";
                 if (txbCodClienteInicioVendas.Text != "") codcli = txbCodClienteInicioVendas.Text;
-                string codvenda = this.vendas.insereVendaC(codcli, txbNomeClienteInivioVendas.Text, "DIN", "0", "0", "0", this.parametros.CodEmpresa.ToString(), this.parametros.usuario, "", "0", "", "A", txbTerminal.Text, "", "");
+                string codvenda = this.vendas.insereVendaC(codcli, txbNomeClienteInivioVendas.Text, "DIN", "0", "0", "0", parametros.CodEmpresa.ToString(), parametros.usuario, "", "0", "", "A", txbTerminal.Text, "", "");
 
                 txbVenda.Text = codvenda;
                 // insereVendaC returns "0" on failure. The sale number is written to the screen

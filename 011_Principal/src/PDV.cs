@@ -132,7 +132,7 @@ namespace Principal
         string pdValorAlertaCaixa = "";
         string tipomensagemgelado = "";
         decimal verificaprecovenda;
-        Vendas vendas = new Vendas();
+        Classes.Vendas vendas = new Classes.Vendas();
         Vasilhame vasilhame = new Vasilhame();
 
         ACBrBAL bal;

@@ -402,7 +402,7 @@ namespace Principal
         /// </summary>
         private void impressaoretirada()
         {
-            Aplicacoes.Imprimir imprimir = new Imprimir();
+            Aplicacoes.Imprimir imprimir = new Aplicacoes.Imprimir();
             imprimir.ShowDialog();
             if (imprimir.imprimiu) 
             {               

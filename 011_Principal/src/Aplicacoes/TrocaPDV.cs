@@ -37,7 +37,7 @@ namespace Principal.Aplicacoes
         private int altura;
         private Font fonte;
         private SolidBrush cor;
-        Vendas vendas = new Vendas();
+        Classes.Vendas vendas = new Classes.Vendas();
         Vasilhame vasilhame = new Vasilhame();
         BuscaParametros parametro = new BuscaParametros();
         private int novocodigocomanda = 0;
