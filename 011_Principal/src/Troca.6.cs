@@ -36,6 +36,7 @@ using Microsoft.ReportingServices.ReportProcessing.ReportObjectModel;
 using ACBrLib.CEP;
 using Principal.Aplicacoes;
 using DevolucaoProdutos;
+using produtosDevolucao = Principal.DevolucaoProdutos.produtosDevolucao;
 
 namespace Principal
 {

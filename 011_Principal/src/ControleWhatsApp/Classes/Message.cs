@@ -1,0 +1,9 @@
+namespace Principal.ControleWhatsApp.Classes
+{
+    /// <summary>
+    /// A WhatsApp message. The sales window names it (as an alias) but reads nothing from it.
+    /// </summary>
+    public class Message
+    {
+    }
+}
