@@ -348,6 +348,7 @@ namespace Consumer
             this.txbCodProduto.ReadOnly = true;
             this.txbCodProduto.TabStop = false;
             this.txbCodProduto.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold);
+            this.txbCodProduto.Enabled = false;
             // 
             // label2
             // 
@@ -364,6 +365,7 @@ namespace Consumer
             this.txbNomeProduto.ReadOnly = true;
             this.txbNomeProduto.TabStop = false;
             this.txbNomeProduto.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold);
+            this.txbNomeProduto.Enabled = false;
             this.txbNomeProduto.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txbNomeProduto_KeyDown);
             this.txbNomeProduto.Leave += new System.EventHandler(this.txbNomeProduto_Leave);
             // 
@@ -818,6 +820,7 @@ namespace Consumer
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.panelCliente);
             this.Controls.Add(this.panel11);
+            this.ActiveControl = this.txbBuscaProduto;
             this.MainMenuStrip = this.menuStrip1;
             this.KeyPreview = true;
             this.Name = "LancamentoComandaMesa";
