@@ -24,7 +24,7 @@ namespace Principal.Classes
         /// </summary>
         public int buscaProdutoEAN(string ean)
         {
-            bool teste =conn.desconectar();
+            conn.desconectar();
             string strEan = "SELECT CodProduto from EAN where EAN = @ean";
             SqlCommand cmdEAN = new SqlCommand(strEan, conn.conectar());
             cmdEAN.Parameters.AddWithValue("@ean", ean ?? "");
@@ -52,7 +52,7 @@ namespace Principal.Classes
             if (codigoProduto != "")
                 utilizadoOutroProduto = "and CodProduto != @codigoProduto";
 
-            bool teste = conn.desconectar();
+            conn.desconectar();
             string strEan = "SELECT CodProduto from EAN where EAN = @EAN "+ utilizadoOutroProduto+" ";
             SqlCommand cmdEAN = new SqlCommand(strEan, conn.conectar());
             cmdEAN.Parameters.AddWithValue("@EAN", EAN ?? "");
