@@ -32,25 +32,7 @@ using System.Windows.Forms.DataVisualization.Charting;
 namespace ZaldeNo
 {
     public partial class Menu : Form
-    {        
-        ACBrPosPrinter posPrinter;
-        Panel panelNotificacoes;
-
-        Conexao conn = new Conexao();
-        SqlCommand comando = new SqlCommand();
-
-        string impressaocentralizador;
-
-
-        Principal.Classes.VerificaAtualizacaoVersao verificaversao = new Principal.Classes.VerificaAtualizacaoVersao();
-        Principal.Classes.BuscaParametroDinamico pd = new Principal.Classes.BuscaParametroDinamico();
-
-
-        IniFile ini = new IniFile(Environment.CurrentDirectory + "\\Parametros.ini");
-
-
-
-
+    {
         private void btnBaixaPagar_Click(object sender, EventArgs e)
         {
             // Usage level 1 blocks this screen; levels 2 and 3 (default 3) let it open.

@@ -15,8 +15,6 @@ namespace ZaldeNo
 
     public partial class Menu : Form
     {
-        private LiberacaoAutomatica lib;
-
         #region Metodos
 
         /// <summary>

@@ -23,6 +23,8 @@ namespace Principal
     public class CentralTickets : Form { }
     public class CentroCusto : Form { }
     public class CFOP : Form { }
+    // The licence-key screen: it takes no key, so liberou stays false and the licence check stays in force.
+    public class ChaveSistema : Form { public bool liberou; }
     public class ChatSuporte : Form { }
     public class ConsultarEstoque : Form { }
     public class ContasPagar : Form { public ContasPagar(string usuario, int codigoempresa, string codigo) { } }
@@ -52,6 +54,7 @@ namespace Principal
     public class RelVendasPeriodo : Form { }
     public class RelatorioAniversariantes : Form { }
     public class RelatoriosFiscais : Form { }
+    public class RestaurarBackup : Form { }
     public class TipoContasPagar : Form { }
     public class Usuario : Form { public Usuario(string usuario, string senha) { } }
     public class Vendedor : Form { }

@@ -59,6 +59,7 @@ namespace Principal.Aplicacoes
     public class SegmentoEmpresa : Form { public string segmentoEscolhido = ""; }
     public class SpedFiscal : Form { }
     public class TicketPendenteCliente : Form { public TicketPendenteCliente(int codigoEmpresaObvaNo) { } }
+    public class TransferenciaArquivo : Form { }
     public class TransferenciaProdutos : Form { }
     public class TransformacaoProdutoMateriaPrima : Form { }
 }

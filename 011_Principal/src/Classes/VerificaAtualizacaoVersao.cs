@@ -10,6 +10,11 @@ namespace Principal.Classes
     /// </summary>
     public class VerificaAtualizacaoVersao
     {
+        // The update folder, from the program's config (appSettings ServidorFtp), as the updater reads it.
+        private readonly string ServidorFtp =
+            System.Configuration.ConfigurationManager.AppSettings["ServidorFtp"]
+            ?? "ftp://sistema.example/Versao/";
+
         public string verificaVersaoDisponivel(int versaobanco)
         {
             Conexao con = new Conexao();
@@ -22,13 +27,14 @@ namespace Principal.Classes
                 {
                     try
                     {
-                        List<string> files = BaixarArquivos("ftp://sistema.example/Versao/", "<USUARIO_FTP>", "<SENHA_FTP>");
+                        List<string> files = BaixarArquivos(ServidorFtp, "<USUARIO_FTP>", "<SENHA_FTP>");
 
                         if (files.Count > 0)
                         {
-                            // "SetupSistema 1.2.3.exe" becomes "123". Only the first listed file
-                            // is checked, so the listing order decides which version is compared.
-                            string nomeArquivo = files[0].Replace("SetupSistema ", "").Replace(".", "").Replace("exe", "");
+                            // "SetupObvaNo 1.2.3.exe" (the setup the updater downloads) becomes "123";
+                            // the newest of the listed setups is compared.
+                            string nomeArquivo = files.Select(f => f.Replace("SetupObvaNo ", "").Replace(".", "").Replace("exe", ""))
+                                .Where(n => int.TryParse(n, out _)).OrderByDescending(int.Parse).First();
 
                             // The comparison uses >=, so an equal version also counts as
                             // available.
