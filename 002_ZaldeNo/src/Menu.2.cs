@@ -144,7 +144,7 @@ namespace ZaldeNo
             {
                 int codigoExiste = 0;
 
-                Classes.ConexaoNuvem conexaoNuvem = new Classes.ConexaoNuvem();                
+                Principal.Classes.ConexaoNuvem conexaoNuvem = new Principal.Classes.ConexaoNuvem();                
                 conexaoNuvem.desconectar();
                
                 string sql = @"
@@ -284,7 +284,7 @@ namespace ZaldeNo
                 bool temPendente = false;
                 try
                 {
-                    using (SqlConnection conn = Classes.ConexaoNuvemNova.CriarConexao())
+                    using (SqlConnection conn = Principal.Classes.ConexaoNuvemNova.CriarConexao())
                     {
                         conn.Open();
 

@@ -471,7 +471,7 @@ namespace ZaldeNo
             }
             else
             {
-                BaixaReceber frm = new BaixaReceber(parametros.CodEmpresa, posPrinter, false);
+                BaixaReceber frm = new BaixaReceber(parametros.CodEmpresa, posPrinter);
                 frm.MdiParent = this;
                 frm.Show();
             }

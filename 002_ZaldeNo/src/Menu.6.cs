@@ -8,6 +8,7 @@ using Microsoft.Toolkit.Uwp.Notifications;
 using ModernFormDesigner;
 using Newtonsoft.Json;
 using Principal;
+using Vendas = Principal.Vendas;
 using Principal.Classes;
 using Conexao = Principal.Conexao;
 

@@ -25,7 +25,6 @@ namespace Principal
     public class CFOP : Form { }
     // The licence-key screen: it takes no key, so liberou stays false and the licence check stays in force.
     public class ChaveSistema : Form { public bool liberou; }
-    public class ChatSuporte : Form { }
     public class ConsultarEstoque : Form { }
     public class ContasPagar : Form { public ContasPagar(string usuario, int codigoempresa, string codigo) { } }
     public class ControleMensalista : Form { }

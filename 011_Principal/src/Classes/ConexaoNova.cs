@@ -9,7 +9,7 @@ namespace Principal.Classes
     /// Builds its connection string once from Parametros.ini in the current working directory, so
     /// the working directory decides which file is read.
     /// </summary>
-    internal class ConexaoNova
+    public class ConexaoNova
     {
         private readonly string _connectionString;
         private readonly bool _bancoNuvem;
