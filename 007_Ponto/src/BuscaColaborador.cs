@@ -9,7 +9,8 @@ using System.Data.SqlClient;
 namespace Ponto
 {
     /// <summary>
-    /// Lookup form that returns the picked employee code through parametros.codigo.
+    /// Lookup form that returns the picked employee code and name through parametros.codigo and
+    /// parametros.pesquisa.
     /// </summary>
     public class BuscaColaborador : Form
     {
@@ -98,6 +99,7 @@ namespace Ponto
             // The chosen code goes into parametros.codigo, which the caller reads after the form
             // closes; the public codigo field is never written here.
             parametros.codigo = Convert.ToInt32(this.dgvCliente.SelectedRows[0].Cells[0].Value.ToString());
+            parametros.pesquisa = this.dgvCliente.SelectedRows[0].Cells[1].Value.ToString();
             this.Close();
         }
 
@@ -129,6 +131,7 @@ namespace Ponto
             if (this.dgvCliente.Rows.Count <= 0)
                 return;
             parametros.codigo = Convert.ToInt32(this.dgvCliente.SelectedRows[0].Cells[0].Value.ToString());
+            parametros.pesquisa = this.dgvCliente.SelectedRows[0].Cells[1].Value.ToString();
             this.Close();
         }
 
