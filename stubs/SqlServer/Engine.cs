@@ -7,6 +7,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 using Microsoft.Data.Sqlite;
 using Microsoft.SqlServer.TransactSql.ScriptDom;
 
@@ -27,6 +28,7 @@ public sealed class Engine : IDisposable
     Dictionary<string, object> prms = new(StringComparer.OrdinalIgnoreCase);
     TokenWriter w;
     bool rpc;
+    int depth;                                // sp_executesql run from a batch: the batch ends once
 
     public Engine(string dataDir) { dir = dataDir; }
 
@@ -41,7 +43,7 @@ public sealed class Engine : IDisposable
         conn.Open();
         declared.Clear();
         Conv.Register(conn);
-        Exec("PRAGMA journal_mode=WAL; PRAGMA busy_timeout=10000;");
+        Exec("PRAGMA journal_mode=WAL; PRAGMA synchronous=NORMAL; PRAGMA busy_timeout=10000;");
         Db = db;
     }
 
@@ -86,12 +88,14 @@ public sealed class Engine : IDisposable
             var e = errors[0];
             w.Message(true, 102, "Incorrect syntax near line " + e.Line + ": " + e.Message);
             w.Done(isRpc ? (byte)0xFF : (byte)0xFD, TokenWriter.Error, 0, 0);
-            if (!isRpc) w.EndBatch();
+            if (!isRpc && depth == 0) w.EndBatch();
             return;
         }
         var stmts = script.Batches.SelectMany(b => b.Statements).ToList();
-        foreach (var s in stmts) Statement(s);
-        if (!isRpc) w.EndBatch();
+        depth++;
+        try { foreach (var s in stmts) Statement(s); }
+        finally { depth--; }
+        if (!isRpc && depth == 0) w.EndBatch();
     }
 
     void Done(ushort status, long rows, bool count = true, ushort cmd = 0xC1) =>
@@ -103,6 +107,7 @@ public sealed class Engine : IDisposable
         {
             RefreshCatalog(s);
             Execute(s);
+            if (!(s is SelectStatement || s is InsertStatement || s is UpdateStatement || s is DeleteStatement)) Interlocked.Increment(ref schemaChanges);
             return true;
         }
         catch (SqlError e) { w.Message(true, e.Number, e.Message); }
@@ -131,13 +136,15 @@ public sealed class Engine : IDisposable
 
     void Execute(TSqlStatement s)
     {
-        if (!(s is SelectStatement || s is InsertStatement || s is UpdateStatement || s is DeleteStatement)) declared.Clear();
+        if (!(s is SelectStatement || s is InsertStatement || s is UpdateStatement || s is DeleteStatement)) Interlocked.Increment(ref schemaChanges);
+        if (seenChanges != schemaChanges) { declared.Clear(); seenChanges = schemaChanges; }
         switch (s)
         {
             case UseStatement u: { string old = Db; Use(u.DatabaseName.Value); w.EnvChange(1, Db, old); Done(0, 0, false); return; }
             case CreateDatabaseStatement cd:
                 {
                     string name = cd.DatabaseName.Value;
+                    if (cd.AttachMode != AttachMode.None) throw new SqlError(40000, "The SQL Server stand-in cannot attach database files (.mdf); it keeps its databases in " + dir + ".");
                     if (Exists(name)) throw new SqlError(1801, "Database '" + name + "' already exists. Choose a different database name.");
                     using (var c = new SqliteConnection("Data Source=" + FileOf(name) + ";Pooling=False")) { c.Open(); new SqliteCommand("PRAGMA user_version=1", c).ExecuteNonQuery(); }
                     File.WriteAllText(FileOf(name) + ".name", name);
@@ -200,7 +207,7 @@ public sealed class Engine : IDisposable
                 Exec("DELETE FROM " + Rewriter.TableName(tt.TableName));
                 Exec("DELETE FROM sqlite_sequence WHERE name = " + Lit(tt.TableName.BaseIdentifier.Value)); Done(0, 0, false); return;
             case ExecuteStatement ex: Execute(ex); return;
-            case SelectStatement sel when sel.Into != null: SelectInto(sel); return;
+            case SelectStatement sel when sel.Into != null: throw new SqlError(40000, "The SQL Server stand-in does not run SELECT ... INTO.");
             case SelectStatement: case InsertStatement: case UpdateStatement: case DeleteStatement:
                 Query(s); return;
             default:
@@ -251,12 +258,16 @@ public sealed class Engine : IDisposable
                 var e = (SelectScalarExpression)q.SelectElements[i];
                 cols[i].Name = e.ColumnName?.Value ?? (e.Expression is ColumnReferenceExpression cr && cr.MultiPartIdentifier != null ? cr.MultiPartIdentifier.Identifiers.Last().Value : "");
             }
-        w.ColMetadata(cols);
-        foreach (var row in rows) w.Row(cols, row);
+        var set = new TokenWriter();
+        set.ColMetadata(cols);
+        foreach (var row in rows) set.Row(cols, row);
+        w.Append(set);
         Done(0, rows.Count);
     }
 
     readonly Dictionary<string, Dictionary<string, string>> declared = new(StringComparer.OrdinalIgnoreCase);
+    static int schemaChanges;                 // DDL run by any session makes every session read the declared types again
+    int seenChanges;
     string DeclaredType(string table, string col)
     {
         if (!declared.TryGetValue(table, out var d))
@@ -293,6 +304,12 @@ public sealed class Engine : IDisposable
             switch (e)
             {
                 case ColumnReferenceExpression c: return Column(c);
+                case VariableReference v when prms.TryGetValue(v.Name, out var pv):
+                    return pv switch
+                    {
+                        bool => "bit", byte => "tinyint", short => "smallint", int => "int", long => "bigint", double or float => "float",
+                        decimal m => "decimal(38," + ((decimal.GetBits(m)[3] >> 16) & 0xFF) + ")", DateTime => "datetime", byte[] => "varbinary", string => "nvarchar", _ => null
+                    };
                 case ParenthesisExpression p: return Of(p.Expression);
                 case IntegerLiteral: return "int";
                 case NumericLiteral n: return "decimal(38," + (n.Value.Contains('.') ? n.Value.Length - n.Value.IndexOf('.') - 1 : 0) + ")";
@@ -339,7 +356,7 @@ public sealed class Engine : IDisposable
     }
 
     /// <summary>The TDS type of a result column: from the declared type of the table column, else from the values.</summary>
-    static Col Describe(string name, string decl, List<object[]> rows, int i)
+    public static Col Describe(string name, string decl, List<object[]> rows, int i)
     {
         var c = new Col { Name = name };
         if (decl != null)
@@ -541,14 +558,6 @@ public sealed class Engine : IDisposable
     }
 
     static string Emit(TSqlFragment f) => string.Concat(f.ScriptTokenStream.Skip(f.FirstTokenIndex).Take(f.LastTokenIndex - f.FirstTokenIndex + 1).Select(t => t.Text));
-
-    void SelectInto(SelectStatement sel)
-    {
-        string target = sel.Into.BaseIdentifier.Value;
-        var q = sel.QueryExpression;
-        string sql = Sql(sel);
-        throw new SqlError(40000, "The SQL Server stand-in does not run SELECT ... INTO " + target + ".");
-    }
 
     void Execute(ExecuteStatement ex)
     {
