@@ -11,7 +11,6 @@ namespace ZaldeNo
     using System.Drawing.Printing;
     using System.Net.Http;
     using System.Threading.Tasks;
-    using static Principal.Classes.ClassPedidos;
 
     public partial class Menu : Form
     {

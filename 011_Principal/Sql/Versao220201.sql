@@ -1637,8 +1637,8 @@ CREATE TABLE [ParametroDinamico] (
     [Grupo] varchar(255) NULL,
     [Parametro] varchar(255) NULL,
     [UsuarioUltimaGravacao] varchar(255) NULL,
-    [Valor] decimal(18,2) NULL,
-    [ValorPadrao] decimal(18,2) NULL
+    [Valor] varchar(255) NULL,
+    [ValorPadrao] varchar(255) NULL
 );
 
 ALTER TABLE [Parametros_tb] ADD [SistemaBloqueado] varchar(255) NULL;

@@ -23,6 +23,7 @@ namespace Principal.Aplicacoes
     public class CadVeiculo : Form { public CadVeiculo(string placa, string renavam, string tara, string capacidadeKG, string capacidadeM3, string tipoRodado, string tipoCarroceria, string uf, string rntrc) { } }
     public class ClientesAniversariantes : Form { }
     public class Componentes : Form { }
+    public class ComprasFornecedor : Form { public ComprasFornecedor(string codigoProduto) { } }
     public class ComprasSugestao : Form { }
     public class ConfiguracaoScanntech : Form { }
     public class Configuracoes : Form { }

@@ -95,7 +95,7 @@ namespace Principal.Classes
                 {
                     // Splits on both CR and LF and drops the empty entries, so CRLF and LF
                     // listings give the same names.
-                    files = reader.ReadToEnd().Split(Environment.NewLine.ToCharArray()
+                    files = reader.ReadToEnd().Split(new[] { '\r', '\n' }
                     , StringSplitOptions.RemoveEmptyEntries).ToList();
                 }
             }
