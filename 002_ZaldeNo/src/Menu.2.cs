@@ -298,7 +298,7 @@ namespace ZaldeNo
                         using (SqlCommand cmd = new SqlCommand(sql, conn))
                         {
                             cmd.CommandTimeout = 5; // 5 segundos de timeout na query
-                            cmd.Parameters.AddWithValue("@CodCliente", Principal.parametros.codigoEmpresaMilafenTech);
+                            cmd.Parameters.AddWithValue("@CodCliente", Principal.parametros.codigoEmpresaObvaNo);
                             cmd.Parameters.AddWithValue("@UsuarioAbertura", Principal.parametros.usuario);
                             object resultado = cmd.ExecuteScalar();
                             temPendente = resultado != null;
@@ -358,7 +358,7 @@ namespace ZaldeNo
                     return;
                 }
 
-                int codigoCliente = Principal.parametros.codigoEmpresaMilafenTech;
+                int codigoCliente = Principal.parametros.codigoEmpresaObvaNo;
 
                 Principal.Aplicacoes.TicketPendenteCliente telaTicket =
                     new Principal.Aplicacoes.TicketPendenteCliente(codigoCliente);

@@ -334,7 +334,7 @@ namespace ZaldeNo
                 // running version. versaonovidade must be numeric text for Int32.Parse.
                 if (parametros.versaoatual != Int32.Parse(versaonovidade))
                 {
-                    NovidadesVersao n = new NovidadesVersao(parametros.codigoEmpresaMilafenTech);
+                    NovidadesVersao n = new NovidadesVersao(parametros.codigoEmpresaObvaNo);
                     n.ShowDialog();
                 }
             }

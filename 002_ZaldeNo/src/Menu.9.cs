@@ -66,5 +66,30 @@ namespace ZaldeNo
         }
 
         #endregion
+
+        // Menu items the designer wires that have nothing to do yet.
+        private void exportarDadosToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void validadeDoProdutoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void pagarPorPeriodoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void receberPorPeríodoPorEmpresaToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void receberPorClienteComBoletoToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
+
+        private void spedContribuiçõesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+        }
     }
 }

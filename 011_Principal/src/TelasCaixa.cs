@@ -12,5 +12,5 @@ namespace Principal
 
 namespace Principal.Aplicacoes
 {
-    public class OrdemServico : Form { public OrdemServico(ACBrPosPrinter posPrinter) { } }
+    public class OrdemServico : Form { public OrdemServico(ACBrPosPrinter posPrinter) { } public OrdemServico(ACBrPosPrinter posPrinter, string codigo) { } }
 }

@@ -36,11 +36,5 @@ namespace Principal
             // Modal, so the main window stays blocked until the dialog closes.
             frm.ShowDialog();
         }
-
-        private void configuraçõesToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            Aplicacoes.Configuracoes frm = new Aplicacoes.Configuracoes();
-            frm.ShowDialog();
-        }
     }
 }

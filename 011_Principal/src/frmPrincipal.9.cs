@@ -126,23 +126,6 @@ namespace Principal
             obj.Show();
         }
 
-        private void solicitarSuporteToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            string site = "https://wa.me/5500000000000?text=Solicito%20suporte!";
-
-            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo
-            {
-                FileName = site,
-                UseShellExecute = true
-            });
-        }
-
-        private void centralDeTicketsToolStripMenuItem_Click(object sender, EventArgs e)
-        {
-            CentralTickets obj = new CentralTickets();
-            obj.Show();
-        }
-
         private void importarProdutosToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Principal.Aplicacoes.ImportarExcel obj = new Principal.Aplicacoes.ImportarExcel();

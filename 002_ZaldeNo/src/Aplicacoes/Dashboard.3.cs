@@ -664,7 +664,7 @@ namespace ZaldeNo.Aplicacoes
             {
                 if (dgvOrdemAberto.Rows.Count > 0)
                 {                   
-                    Principal.OrdemServico ordemServico = new Principal.OrdemServico(posPrinter, dgvOrdemAberto.SelectedRows[0].Cells[0].Value.ToString());
+                    Principal.Aplicacoes.OrdemServico ordemServico = new Principal.Aplicacoes.OrdemServico(posPrinter, dgvOrdemAberto.SelectedRows[0].Cells[0].Value.ToString());
                     ordemServico.ShowDialog();
                     buscaOrdemAberto();
                 }

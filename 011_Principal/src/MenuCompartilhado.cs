@@ -6,8 +6,9 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 
-// The support chat dock of the main windows: frmPrincipal and part 002's Menu (built there with
-// MENU_ZALDENO) both keep the dock's fields and hours and take these methods from this one file.
+// What the main windows share: frmPrincipal and part 002's Menu (built there with MENU_ZALDENO) both
+// keep the support chat dock's fields and hours and take the dock's methods and the support and
+// settings menu handlers from this one file.
 #if MENU_ZALDENO
 namespace ZaldeNo
 {
@@ -596,6 +597,29 @@ WHERE CodTicketChamadoC = @CodTicket
             };
 
             _chat.ShowDialog(this);
+        }
+
+        private void solicitarSuporteToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            string site = "https://wa.me/5500000000000?text=Solicito%20suporte!";
+
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo
+            {
+                FileName = site,
+                UseShellExecute = true
+            });
+        }
+
+        private void centralDeTicketsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            CentralTickets obj = new CentralTickets();
+            obj.Show();
+        }
+
+        private void configuraçõesToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            Principal.Aplicacoes.Configuracoes frm = new Principal.Aplicacoes.Configuracoes();
+            frm.ShowDialog();
         }
     }
 }
