@@ -199,6 +199,12 @@ VALUES (
             }
         }
 
+        // Cuts a text to the column's length; null stays null so the caller binds DBNull.
+        private static string Trunc(string valor, int tamanho)
+        {
+            return valor == null || valor.Length <= tamanho ? valor : valor.Substring(0, tamanho);
+        }
+
         private void queryToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Query q = new Query();

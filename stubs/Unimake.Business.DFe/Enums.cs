@@ -48,7 +48,8 @@ namespace Unimake.Business.DFe.Utility { internal static class NamespaceMarker {
 namespace Unimake.Business.DFe.Xml { internal static class NamespaceMarker { } }
 namespace Unimake.Business.DFe.Servicos.MDFe { internal static class NamespaceMarker { } }
 namespace Unimake.Business.DFe.Servicos.NF3e { internal static class NamespaceMarker { } }
-namespace Unimake.Business.Security { internal static class NamespaceMarker { } }
+namespace Unimake.Business.Security { /// <summary>The certificate lookup as the DFe package offers it under this namespace.</summary>
+    public class CertificadoDigital : Unimake.Security.Platform.CertificadoDigital { } }
 namespace Unimake.DFe.Utility { internal static class NamespaceMarker { } }
 namespace Unimake.Utils { internal static class NamespaceMarker { } }
 namespace Unimake.Dfe.Utility { public static class Extension { } }
