@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
+using Principal.Relatorios;
 
 namespace Principal
 {
