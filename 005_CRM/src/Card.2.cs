@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using Principal;
-using Tulpep.NotificationWindow;
 
 namespace CRM
 {
@@ -320,8 +319,9 @@ namespace CRM
                     if (cmbStatus.Text == "PERDIDO")
                     {
                         Principal.parametros.motivoperdidocrm = "";
-                        CRM.MotivoPerdido perdido = new MotivoPerdido();
+                        Principal.Motivo_Perdido perdido = new Principal.Motivo_Perdido();
                         perdido.ShowDialog();
+                        Principal.parametros.motivoperdidocrm = perdido.motivo;
 
                         // @MotivoPerdido is always added below, even when this clause is absent.
                         // An unused parameter is harmless to SQL Server.

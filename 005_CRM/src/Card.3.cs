@@ -3,7 +3,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data.SqlClient;
-using Tulpep.NotificationWindow;
 using System.Diagnostics;
 using Principal;
 using System.Linq;

@@ -3,7 +3,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using Principal;
 using Principal.Classes;
-using Tulpep.NotificationWindow;
 
 namespace CRM
 {

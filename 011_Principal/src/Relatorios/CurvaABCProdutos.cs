@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 
-namespace Painel
+namespace Principal.Relatorios
 {
     public partial class CurvaABCProdutos : Form
     {

@@ -1,4 +1,4 @@
-namespace Painel
+namespace Principal.Relatorios
 {
     partial class CurvaABCProdutos
     {
