@@ -675,6 +675,7 @@ CREATE TABLE [CRMC] (
     [EmailCliente] varchar(255) NULL,
     [Funil] varchar(255) NULL,
     [Ligacao] varchar(255) NULL,
+    [MotivoPerdido] varchar(max) NULL,
     [NomeCliente] varchar(255) NULL,
     [Status] varchar(255) NULL,
     [Telefone] varchar(255) NULL,
@@ -1637,8 +1638,8 @@ CREATE TABLE [ParametroDinamico] (
     [Grupo] varchar(255) NULL,
     [Parametro] varchar(255) NULL,
     [UsuarioUltimaGravacao] varchar(255) NULL,
-    [Valor] decimal(18,2) NULL,
-    [ValorPadrao] decimal(18,2) NULL
+    [Valor] varchar(255) NULL,
+    [ValorPadrao] varchar(255) NULL
 );
 
 ALTER TABLE [Parametros_tb] ADD [SistemaBloqueado] varchar(255) NULL;
