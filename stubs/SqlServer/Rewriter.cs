@@ -132,8 +132,12 @@ public sealed class Rewriter : TSqlFragmentVisitor
     string groupBy;                          // the GROUP BY of the grouping set being written
     HashSet<string> nulls = new();           // grouping expressions that this grouping set leaves out
 
-    static string Norm(TSqlFragment f) => string.Concat(f.ScriptTokenStream.Skip(f.FirstTokenIndex).Take(f.LastTokenIndex - f.FirstTokenIndex + 1)
-        .Where(t => t.TokenType != TSqlTokenType.WhiteSpace).Select(t => t.Text.ToLowerInvariant()));
+    // A table qualifier is left out: MONTH(c.DataMovimento) and MONTH(DataMovimento) group by the same column.
+    static string Norm(TSqlFragment f)
+    {
+        var t = f.ScriptTokenStream.Skip(f.FirstTokenIndex).Take(f.LastTokenIndex - f.FirstTokenIndex + 1).Where(t => t.TokenType != TSqlTokenType.WhiteSpace).ToList();
+        return string.Concat(t.Where((x, i) => x.TokenType != TSqlTokenType.Dot && !(i + 1 < t.Count && t[i + 1].TokenType == TSqlTokenType.Dot)).Select(x => x.Text.ToLowerInvariant()));
+    }
 
     /// <summary>GROUP BY GROUPING SETS ((a, b), ()): one SELECT per set, joined by UNION ALL; what a set leaves out is NULL.</summary>
     void GroupingSets(QuerySpecification n)
