@@ -7,7 +7,8 @@ namespace Painel
     static class Program
     {
         /// <summary>
-        /// Sets the company the panels filter on, as the login does, and offers the ten panels.
+        /// Offers the ten panels. No login window exists: the company that every panel filters on
+        /// is set here, the way the finance program's start sets its own.
         /// </summary>
         [STAThread]
         static void Main()
