@@ -1,0 +1,54 @@
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Principal;
+using Xunit;
+
+namespace Tests;
+
+/// <summary>The sales panels, through their own search code, on the stand-in with the base schema.</summary>
+public class PainelTests : IClassFixture<SqlServerStandIn>
+{
+    readonly SqlServerStandIn db;
+
+    public PainelTests(SqlServerStandIn db)
+    {
+        this.db = db;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+        BancoLoja.Cria(db, "Painel");
+        BancoLoja.Executa(db, "Painel", "delete from VendaC; delete from VendaD; " +
+            "insert into VendaC (Codigo, CodEmp, DataMovimento, TotalVenda, NomeCliente) values (1, 1, '2025-01-15', 500, 'MARIA'), (2, 1, '2025-01-20', 300, 'JOAO'), (3, 1, '2025-02-10', 200, 'MARIA'), (4, 2, '2025-01-15', 900, 'OUTRA EMPRESA'); " +
+            "insert into VendaD (CodigoVendaC, NomeProduto, PrecoTotal, PrecoCusto) values (1, 'PRODUTO A', 500, 310), (2, 'PRODUTO B', 300, 190), (3, 'PRODUTO C', 200, 120), (4, 'PRODUTO D', 900, 100)");
+        parametros.CodEmpresaPainel = 1;
+    }
+
+    static void Busca(Form painel, int ano)
+    {
+        CheckedListBox anos = Forms.Campo<CheckedListBox>(painel, "chkbAno");
+        anos.SetItemChecked(anos.Items.IndexOf(ano.ToString()), true);
+        Forms.Evento(painel, "btnBuscar_Click");
+    }
+
+    [Fact]
+    public void CurvaABCDosProdutosPelaParticipacaoAcumulada()
+    {
+        using var painel = new Principal.Relatorios.CurvaABCProdutos();
+        Busca(painel, 2025);
+
+        var linhas = Forms.Campo<DataGridView>(painel, "dgvReceber").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " " + r.Cells[14].Value + " " + r.Cells[15].Value).ToArray();
+        Assert.Equal(new[] { "PRODUTO A 50,00 A", "PRODUTO B 80,00 B", "PRODUTO C 100,00 C", "TOTAL >>> >>>" }, linhas);
+    }
+
+    [Fact]
+    public void ResumoMensalDaMargemSobreOCustoDasMercadorias()
+    {
+        using var painel = new Painel.VendasMensaisResumida();
+        Busca(painel, 2025);
+
+        var margem = Forms.Campo<DataGridView>(painel, "dgvVendas").Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "Margem %");
+        Assert.Equal("37,50", margem.Cells[1].Value);
+        Assert.Equal("40,00", margem.Cells[2].Value);
+        Assert.Equal("38,00", margem.Cells[13].Value);
+    }
+}
