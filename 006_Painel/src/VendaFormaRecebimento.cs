@@ -128,7 +128,7 @@ namespace Painel
                                      .Sum(i => Convert.ToDecimal(i.Cells[6].Value ?? 0)).ToString("N2");
 
                 // colocar totais na última linha
-                dgvReceber.Rows.Add("TOTAL", Mes, Cliente, CHP, CRC, CRD, PIX, "<<<");
+                dgvReceber.Rows.Add("TOTAL", Mes, Cliente, CHP, CRC, CRD, PIX);
 
                 // limpar seleção no grid
                 dgvReceber.ClearSelection();

@@ -219,9 +219,7 @@ namespace Painel
             sql += " where CodEmp = @CodEmp and YEAR(DataMovimento) in (" + anoselecionado + ")";
             sql += " group by";
             sql += " GROUPING sets(";
-            sql += " (NomeCliente, MONTH(DataMovimento)),";
             sql += " (MONTH(DataMovimento)),";
-            sql += " (NomeCliente),";
             sql += " ()";
             sql += " )";
             sql += " ) em_linhas pivot (";
@@ -312,9 +310,7 @@ namespace Painel
             sql += " where DataPagamento is not null and ValorPago is not null and CodEmp = @CodEmp and YEAR(DataPagamento) in (" + anoselecionado + ")";
             sql += " group by";
             sql += " GROUPING sets(";
-            sql += " (NomeCliente, MONTH(DataPagamento)),";
             sql += " (MONTH(DataPagamento)),";
-            sql += " (NomeCliente),";
             sql += " ()";
             sql += " )";
             sql += " ) em_linhas pivot (";
