@@ -158,7 +158,6 @@ namespace ZaldeNo.Aplicacoes
             ((System.ComponentModel.ISupportInitialize)(this.dgvVendas)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvVendasMes)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvPagar)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.graficoVendas)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvSaldoCaixas)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvBancos)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvResultadoFinanceiro)).BeginInit();
@@ -758,7 +757,6 @@ namespace ZaldeNo.Aplicacoes
             // 
             this.graficoVendas.Name = "graficoVendas";
             this.graficoVendas.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.graficoVendas.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("ChartArea1"));
             // 
             // panelPersonalizado18
             // 
@@ -1558,7 +1556,6 @@ namespace ZaldeNo.Aplicacoes
             ((System.ComponentModel.ISupportInitialize)(this.dgvVendas)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvVendasMes)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvPagar)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.graficoVendas)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvSaldoCaixas)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvBancos)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.dgvResultadoFinanceiro)).EndInit();
