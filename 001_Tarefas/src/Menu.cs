@@ -18,6 +18,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using static System.Windows.Forms.VisualStyles.VisualStyleElement.ToolTip;
+using Vendas = Principal.Classes.Vendas;
 
 namespace Tarefas
 {
@@ -26,6 +27,8 @@ namespace Tarefas
         SqlCommand comando = new SqlCommand();
 
         SqlCommand comandoBKP = new SqlCommand();
+
+        static readonly string ApiObvaNo = System.Configuration.ConfigurationManager.AppSettings["ApiObvaNo"] ?? "http://api.erp-sync.example";
 
         BuscaCampoTabela campo;
 
@@ -172,7 +175,7 @@ namespace Tarefas
 
                     using (HttpClient client = new HttpClient())
                     {
-                        string url = "http://api.erp-sync.example/api/cliente/buscar/" + listEmpresas[0].cnpj;
+                        string url = ApiObvaNo + "/api/cliente/buscar/" + listEmpresas[0].cnpj;
 
                         HttpResponseMessage response = client.GetAsync(url).Result;
 
@@ -1125,7 +1128,7 @@ WITH CHECKSUM";
                     "FTP"
                 );
 
-                ftp.Uploud("203.0.113.10:2121/BackupClientes", "ftpuser", "FTP_PASSWORD",
+                ftp.Uploud(System.Configuration.ConfigurationManager.AppSettings["ServidorFtpBackup"] ?? "203.0.113.10:2121/BackupClientes", "ftpuser", "FTP_PASSWORD",
                     arquivoValidado, mensagem => AdicionarLog(mensagem, "FTP"));
 
                 AdicionarLog("FTP retornou sucesso. Registrando sincronização no banco local...", "FTP");
@@ -2061,7 +2064,7 @@ WITH CHECKSUM";
                 using (HttpClient client = new HttpClient())
                 {
                     string url =
-                        "http://api.erp-sync.example/api/sync/afv/vendas/" +
+                        ApiObvaNo + "/api/sync/afv/vendas/" +
                         Uri.EscapeDataString(cnpj.Trim()) +
                         "/" +
                         Uri.EscapeDataString(codigoVenda.Trim());
@@ -2107,7 +2110,7 @@ WITH CHECKSUM";
 
                 using (var client = new HttpClient())
                 {
-                    string url = "http://api.erp-sync.example/api/sync/produtos/upsert";
+                    string url = ApiObvaNo + "/api/sync/produtos/upsert";
 
                     var listaRequest = lista.Select(p => new ProdutoRequest
                     {
@@ -2149,7 +2152,7 @@ WITH CHECKSUM";
 
                 using (var client = new HttpClient())
                 {
-                    string url = "http://api.erp-sync.example/api/sync/clientes/upsert";
+                    string url = ApiObvaNo + "/api/sync/clientes/upsert";
 
                     var listaRequest = lista.Select(c => new ClienteRequest
                     {
@@ -2189,7 +2192,7 @@ WITH CHECKSUM";
 
                 using (var client = new HttpClient())
                 {
-                    string url = "http://api.erp-sync.example/api/sync/contasReceber";
+                    string url = ApiObvaNo + "/api/sync/contasReceber";
                     string json = Newtonsoft.Json.JsonConvert.SerializeObject(contas);
 
                     var content = new StringContent(json, Encoding.UTF8, "application/json");
@@ -2221,7 +2224,7 @@ WITH CHECKSUM";
 
                 using (var client = new HttpClient())
                 {
-                    string url = "http://api.erp-sync.example/api/sync/vendas/itens";
+                    string url = ApiObvaNo + "/api/sync/vendas/itens";
                     string json = Newtonsoft.Json.JsonConvert.SerializeObject(itens);
 
                     var content = new StringContent(json, Encoding.UTF8, "application/json");
@@ -2253,7 +2256,7 @@ WITH CHECKSUM";
 
                 using (var client = new HttpClient())
                 {
-                    string url = "http://api.erp-sync.example/api/sync/vendas";
+                    string url = ApiObvaNo + "/api/sync/vendas";
                     string json = Newtonsoft.Json.JsonConvert.SerializeObject(
                         new List<VendaCRequest> { venda }
                     );
@@ -2298,7 +2301,7 @@ WITH CHECKSUM";
 
                 using (var client = new HttpClient())
                 {
-                    string url = "http://api.erp-sync.example/api/sync/afv/vendas/proxima/" + Uri.EscapeDataString(cnpj);
+                    string url = ApiObvaNo + "/api/sync/afv/vendas/proxima/" + Uri.EscapeDataString(cnpj);
 
                     HttpResponseMessage response = client.GetAsync(url).Result;
 
@@ -2882,7 +2885,7 @@ WITH CHECKSUM";
 
                 using (var client = new HttpClient())
                 {
-                    string url = $"http://api.erp-sync.example/api/sync/afv/vendas/{codigoVenda}/status";
+                    string url = ApiObvaNo + $"/api/sync/afv/vendas/{codigoVenda}/status";
 
                     var statusRequest = new AtualizaStatusRequest { Status = "I" };
 
@@ -2919,7 +2922,7 @@ WITH CHECKSUM";
 
                 using (var client = new HttpClient())
                 {
-                    string url = $"http://api.erp-sync.example/api/sync/afv/vendas/{codigoVenda}/receber/{Uri.EscapeDataString(cnpj)}";
+                    string url = ApiObvaNo + $"/api/sync/afv/vendas/{codigoVenda}/receber/{Uri.EscapeDataString(cnpj)}";
                     HttpResponseMessage response = client.GetAsync(url).Result;
 
                     if (!response.IsSuccessStatusCode)
@@ -2951,7 +2954,7 @@ WITH CHECKSUM";
 
                 using (var client = new HttpClient())
                 {
-                    string url = $"http://api.erp-sync.example/api/sync/afv/vendas/{codigoVenda}/itens/{Uri.EscapeDataString(cnpj)}";
+                    string url = ApiObvaNo + $"/api/sync/afv/vendas/{codigoVenda}/itens/{Uri.EscapeDataString(cnpj)}";
                     HttpResponseMessage response = client.GetAsync(url).Result;
 
                     if (!response.IsSuccessStatusCode)
@@ -3268,7 +3271,7 @@ WHERE Codigo = 1", con))
                     VersaoSistema = Principal.Variaveis.Versao.versao.ToString()
                 };
 
-                string url = "http://api.erp-sync.example/api/Cliente/registrar-backup";
+                string url = ApiObvaNo + "/api/Cliente/registrar-backup";
                 string json = JsonConvert.SerializeObject(request);
 
                 using (HttpClient client = new HttpClient())
