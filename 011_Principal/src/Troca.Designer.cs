@@ -155,7 +155,6 @@ namespace Principal
             this.txbTroca.Size = new System.Drawing.Size(140, 20);
             this.txbCodigo.Name = "txbCodigo";
             this.txbCodigo.Size = new System.Drawing.Size(140, 20);
-            this.txbCodigo.Text = "0,00";
             this.label27.Name = "label27";
             this.label27.Text = "label27";
             this.label27.AutoSize = true;
@@ -172,7 +171,6 @@ namespace Principal
             this.toolLimpar.Text = "toolLimpar";
             this.txbDataAtual.Name = "txbDataAtual";
             this.txbDataAtual.Size = new System.Drawing.Size(140, 20);
-            this.txbDataAtual.Text = "0,00";
             this.label3.Name = "label3";
             this.label3.Text = "label3";
             this.label3.AutoSize = true;
@@ -186,7 +184,6 @@ namespace Principal
             this.txbNomeVendedor.Size = new System.Drawing.Size(140, 20);
             this.txbCodFornecedor.Name = "txbCodFornecedor";
             this.txbCodFornecedor.Size = new System.Drawing.Size(140, 20);
-            this.txbCodFornecedor.Text = "0,00";
             this.CodProd.Name = "CodProd";
             this.CodProd.HeaderText = "CodProd";
             this.PrecoUnit.Name = "PrecoUnit";
@@ -251,10 +248,8 @@ namespace Principal
             this.btnInserir.AutoSize = true;
             this.txbPrecoVendaTotal.Name = "txbPrecoVendaTotal";
             this.txbPrecoVendaTotal.Size = new System.Drawing.Size(140, 20);
-            this.txbPrecoVendaTotal.Text = "0,00";
             this.txbPrecoVenda.Name = "txbPrecoVenda";
             this.txbPrecoVenda.Size = new System.Drawing.Size(140, 20);
-            this.txbPrecoVenda.Text = "0,00";
             this.label9.Name = "label9";
             this.label9.Text = "label9";
             this.label9.AutoSize = true;
@@ -268,7 +263,6 @@ namespace Principal
             this.menuStrip1.Name = "menuStrip1";
             this.txbQuantidade.Name = "txbQuantidade";
             this.txbQuantidade.Size = new System.Drawing.Size(140, 20);
-            this.txbQuantidade.Text = "0,00";
             this.label2.Name = "label2";
             this.label2.Text = "label2";
             this.label2.AutoSize = true;
@@ -290,8 +284,10 @@ namespace Principal
             this.lblProdutoAlterando.AutoSize = true;
             this.panelAlterandoItem.Name = "panelAlterandoItem";
             this.panelAlterandoItem.Size = new System.Drawing.Size(10, 10);
+            this.panelAlterandoItem.Visible = false;
             this.panelAletandoItemVenda.Name = "panelAletandoItemVenda";
             this.panelAletandoItemVenda.Size = new System.Drawing.Size(10, 10);
+            this.panelAletandoItemVenda.Visible = false;
             this.lblProdutoAlterandoVenda.Name = "lblProdutoAlterandoVenda";
             this.lblProdutoAlterandoVenda.Text = "ProdutoAlterandoVenda";
             this.lblProdutoAlterandoVenda.AutoSize = true;
@@ -376,10 +372,8 @@ namespace Principal
             this.btnInserirVenda.AutoSize = true;
             this.txbPrecoTotalVenda.Name = "txbPrecoTotalVenda";
             this.txbPrecoTotalVenda.Size = new System.Drawing.Size(140, 20);
-            this.txbPrecoTotalVenda.Text = "0,00";
             this.txbPrecoUnitarioVenda.Name = "txbPrecoUnitarioVenda";
             this.txbPrecoUnitarioVenda.Size = new System.Drawing.Size(140, 20);
-            this.txbPrecoUnitarioVenda.Text = "0,00";
             this.label6.Name = "label6";
             this.label6.Text = "label6";
             this.label6.AutoSize = true;
@@ -388,7 +382,6 @@ namespace Principal
             this.label10.AutoSize = true;
             this.txbQuantidadeVenda.Name = "txbQuantidadeVenda";
             this.txbQuantidadeVenda.Size = new System.Drawing.Size(140, 20);
-            this.txbQuantidadeVenda.Text = "0,00";
             this.label11.Name = "label11";
             this.label11.Text = "label11";
             this.label11.AutoSize = true;
@@ -401,10 +394,8 @@ namespace Principal
             this.panel4.Size = new System.Drawing.Size(10, 10);
             this.txbBuscaProdutoDevolucao.Name = "txbBuscaProdutoDevolucao";
             this.txbBuscaProdutoDevolucao.Size = new System.Drawing.Size(140, 20);
-            this.txbBuscaProdutoDevolucao.Text = "0,00";
             this.txbBuscaProdutoVenda.Name = "txbBuscaProdutoVenda";
             this.txbBuscaProdutoVenda.Size = new System.Drawing.Size(140, 20);
-            this.txbBuscaProdutoVenda.Text = "0,00";
             this.toolStripStatusLabel8.Name = "toolStripStatusLabel8";
             this.toolStripStatusLabel8.Text = "StatusLabel8";
             this.toolStripStatusLabel7.Name = "toolStripStatusLabel7";

@@ -295,7 +295,7 @@ namespace Principal
             this.label8.Text = "label8";
             this.label8.AutoSize = true;
             this.txbValorTotalVenda.Name = "txbValorTotalVenda";
-            this.txbValorTotalVenda.Text = "0,00";
+            this.txbValorTotalVenda.Text = "txbValorTotalVenda";
             this.txbValorTotalVenda.AutoSize = true;
             this.label36.Name = "label36";
             this.label36.Text = "label36";
@@ -322,10 +322,8 @@ namespace Principal
             this.btnInserir.AutoSize = true;
             this.txbPrecoVendaTotal.Name = "txbPrecoVendaTotal";
             this.txbPrecoVendaTotal.Size = new System.Drawing.Size(140, 20);
-            this.txbPrecoVendaTotal.Text = "0,00";
             this.txbPrecoVenda.Name = "txbPrecoVenda";
             this.txbPrecoVenda.Size = new System.Drawing.Size(140, 20);
-            this.txbPrecoVenda.Text = "0,00";
             this.label9.Name = "label9";
             this.label9.Text = "label9";
             this.label9.AutoSize = true;
@@ -334,7 +332,6 @@ namespace Principal
             this.label4.AutoSize = true;
             this.txbQuantidade.Name = "txbQuantidade";
             this.txbQuantidade.Size = new System.Drawing.Size(140, 20);
-            this.txbQuantidade.Text = "0,00";
             this.label2.Name = "label2";
             this.label2.Text = "label2";
             this.label2.AutoSize = true;
@@ -347,10 +344,8 @@ namespace Principal
             this.txbNomeProduto.Size = new System.Drawing.Size(140, 20);
             this.txbCodigo.Name = "txbCodigo";
             this.txbCodigo.Size = new System.Drawing.Size(140, 20);
-            this.txbCodigo.Text = "0,00";
             this.txbCodFornecedor.Name = "txbCodFornecedor";
             this.txbCodFornecedor.Size = new System.Drawing.Size(140, 20);
-            this.txbCodFornecedor.Text = "0,00";
             this.lblCodigoVenda.Name = "lblCodigoVenda";
             this.lblCodigoVenda.Text = "CodigoVenda";
             this.lblCodigoVenda.AutoSize = true;
@@ -424,13 +419,11 @@ namespace Principal
             this.label30.AutoSize = true;
             this.txbParcela.Name = "txbParcela";
             this.txbParcela.Size = new System.Drawing.Size(140, 20);
-            this.txbParcela.Text = "0,00";
             this.label31.Name = "label31";
             this.label31.Text = "label31";
             this.label31.AutoSize = true;
             this.txbValorTotalCrediario.Name = "txbValorTotalCrediario";
             this.txbValorTotalCrediario.Size = new System.Drawing.Size(140, 20);
-            this.txbValorTotalCrediario.Text = "0,00";
             this.txbVencimentoCrediario.Name = "txbVencimentoCrediario";
             this.txbVencimentoCrediario.Size = new System.Drawing.Size(140, 20);
             this.formaCartao.Name = "formaCartao";
@@ -544,7 +537,6 @@ namespace Principal
             this.txbTotalVenda.Size = new System.Drawing.Size(140, 20);
             this.txbValorPago.Name = "txbValorPago";
             this.txbValorPago.Size = new System.Drawing.Size(140, 20);
-            this.txbValorPago.Text = "0,00";
             this.formaAtalhos.Name = "formaAtalhos";
             this.formaAtalhos.Text = "Atalhos";
             this.button14.Name = "button14";
@@ -682,6 +674,7 @@ namespace Principal
             this.trocaDeProdutosToolStripMenuItem.Text = "trocaDeProdutos";
             this.panelAlterandoItem.Name = "panelAlterandoItem";
             this.panelAlterandoItem.Size = new System.Drawing.Size(10, 10);
+            this.panelAlterandoItem.Visible = false;
             this.lblProdutoAlterando.Name = "lblProdutoAlterando";
             this.lblProdutoAlterando.Text = "ProdutoAlterando";
             this.lblProdutoAlterando.AutoSize = true;
@@ -803,6 +796,7 @@ namespace Principal
             this.enviarCargaToolStripMenuItem.Text = "enviarCarga";
             this.panelFiscal.Name = "panelFiscal";
             this.panelFiscal.Size = new System.Drawing.Size(10, 10);
+            this.panelFiscal.Visible = false;
             this.lblBaseICMS.Name = "lblBaseICMS";
             this.lblBaseICMS.Size = new System.Drawing.Size(140, 20);
             this.label75.Name = "label75";
@@ -894,6 +888,7 @@ namespace Principal
             this.lblEmpresa.AutoSize = true;
             this.panelImagemProduto.Name = "panelImagemProduto";
             this.panelImagemProduto.Size = new System.Drawing.Size(10, 10);
+            this.panelImagemProduto.Visible = false;
             this.menuStrip1.Items.AddRange(new ToolStripItem[] { this.menuToolStripMenuItem, this.excluirToolStripMenuItem, this.sairToolStripMenuItem, this.dinheiroToolStripMenuItem, this.caixaToolStripMenuItem, this.fecharCaixaToolStripMenuItem, this.acréscimoNoCaixaToolStripMenuItem, this.retiradaDoCaixaToolStripMenuItem, this.buscarVendaToolStripMenuItem, this.condicionalToolStripMenuItem, this.criarCondicionalToolStripMenuItem, this.importarCondicionalToolStripMenuItem, this.orçamentoToolStripMenuItem, this.criarOrçamentoToolStripMenuItem, this.importarOrçamentoToolStripMenuItem, this.devoluçãoDeProdutosToolStripMenuItem, this.trocaDeProdutosToolStripMenuItem, this.aFVToolStripMenuItem, this.vendasPendentesToolStripMenuItem, this.enviarCargaToolStripMenuItem, this.produtosPorClienteToolStripMenuItem, this.históricoDoClienteToolStripMenuItem, this.consultarLimiteDoClienteToolStripMenuItem });
             this.toolStrip1.Items.AddRange(new ToolStripItem[] { this.toolStripSeparator1, this.toolStripSeparator3, this.toolGravar, this.toolBuscar, this.toolExcluir, this.toolLimpar });
             this.statusStrip1.Items.AddRange(new ToolStripItem[] { this.toolStripStatusLabel2, this.toolStripStatusLabel3, this.toolStripStatusLabel4, this.toolStripStatusLabel6, this.toolStripStatusLabel7, this.toolStripStatusLabel8, this.toolStripStatusLabel9, this.toolStripStatusLabel10, this.toolStripStatusLabel5, this.toolStripStatusLabel12, this.toolStripStatusLabel13, this.toolStripStatusLabel14, this.toolUsuarioData });
