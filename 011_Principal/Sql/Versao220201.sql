@@ -2281,7 +2281,7 @@ CREATE TABLE [UsuarioPermissao] (
     [Permissao] varchar(255) NULL,
     [Tipo] varchar(255) NULL,
     [UsuarioUltimaGravacao] varchar(255) NULL,
-    [Valor] decimal(18,2) NULL
+    [Valor] varchar(255) NULL
 );
 
 CREATE TABLE [ValidadeProduto] (
