@@ -23,6 +23,7 @@ namespace Principal.Aplicacoes
     public class CadVeiculo : Form { public CadVeiculo(string placa, string renavam, string tara, string capacidadeKG, string capacidadeM3, string tipoRodado, string tipoCarroceria, string uf, string rntrc) { } }
     public class ClientesAniversariantes : Form { }
     public class Componentes : Form { }
+    public class ComprasFornecedor : Form { public ComprasFornecedor(string codigoProduto) { } }
     public class ComprasSugestao : Form { }
     public class ConfiguracaoScanntech : Form { }
     public class Configuracoes : Form { }
@@ -59,6 +60,7 @@ namespace Principal.Aplicacoes
     public class SegmentoEmpresa : Form { public string segmentoEscolhido = ""; }
     public class SpedFiscal : Form { }
     public class TicketPendenteCliente : Form { public TicketPendenteCliente(int codigoEmpresaObvaNo) { } }
+    public class TransferenciaArquivo : Form { }
     public class TransferenciaProdutos : Form { }
     public class TransformacaoProdutoMateriaPrima : Form { }
 }
