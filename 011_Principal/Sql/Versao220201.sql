@@ -675,6 +675,7 @@ CREATE TABLE [CRMC] (
     [EmailCliente] varchar(255) NULL,
     [Funil] varchar(255) NULL,
     [Ligacao] varchar(255) NULL,
+    [MotivoPerdido] varchar(max) NULL,
     [NomeCliente] varchar(255) NULL,
     [Status] varchar(255) NULL,
     [Telefone] varchar(255) NULL,

@@ -4,6 +4,7 @@ using DalsaRa.Principal.Venda;
 using Microsoft.Toolkit.Uwp.Notifications;
 using Principal.Classes;
 using Principal.Venda;
+using static Principal.Classes.DocumentosEletronicos;
 using RestSharp;
 using System;
 using System.Data;
