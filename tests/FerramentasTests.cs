@@ -8,6 +8,8 @@ using Xunit;
 
 namespace Tests;
 
+// Tests that point the working folder's Parametros.ini at their own database run one at a time.
+[Collection("Parametros.ini")]
 public class FerramentasTests : IClassFixture<SqlServerStandIn>
 {
     private readonly SqlServerStandIn db;

@@ -7,6 +7,7 @@ using Xunit;
 
 namespace Tests;
 
+[Collection("Parametros.ini")]
 public class SearchDialogTests : IClassFixture<SqlServerStandIn>
 {
     private readonly SqlServerStandIn db;

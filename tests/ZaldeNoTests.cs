@@ -12,6 +12,7 @@ using Dashboard = ZaldeNo.Aplicacoes.Dashboard;
 
 namespace Tests;
 
+[Collection("Parametros.ini")]
 public class ZaldeNoTests : IClassFixture<SqlServerStandIn>
 {
     private readonly SqlServerStandIn db;
