@@ -6,16 +6,13 @@ namespace Comercial
     /// <summary>A ComboBox listing the values of an enum, set and read back as that enum.</summary>
     public static class ComboBoxExtensions
     {
-        public static void EnumDataSource<T>(this ComboBox cmb, T? valorPadrao = null) where T : struct
+        public static void EnumDataSource<T>(this ComboBox cmb, T valorPadrao) where T : struct
         {
             cmb.DropDownStyle = ComboBoxStyle.DropDownList;
             cmb.Items.Clear();
             foreach (object valor in Enum.GetValues(typeof(T)))
                 cmb.Items.Add(valor);
-            if (valorPadrao.HasValue)
-                cmb.SelectedItem = valorPadrao.Value;
-            else if (cmb.Items.Count > 0)
-                cmb.SelectedIndex = 0;
+            cmb.SelectedItem = valorPadrao;
         }
 
         public static void SetSelectedValue<T>(this ComboBox cmb, T valor) where T : struct
