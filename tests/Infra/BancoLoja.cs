@@ -15,13 +15,16 @@ namespace Tests;
 /// </summary>
 public static class BancoLoja
 {
+    static readonly HashSet<string> criados = new HashSet<string>();
+
     public static void Cria(SqlServerStandIn db, string banco)
     {
         File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CONEXAO]\r\nServidor=127.0.0.1," + db.Port + "\r\nBanco=" + banco + "\r\n");
         Conexao conn = new Conexao();
         conn.conectar();
         conn.desconectar();
-        Executa(db, banco, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "Versao220201.sql")));
+        if (criados.Add(db.Port + banco))
+            Executa(db, banco, File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "Versao220201.sql")));
     }
 
     public static void Executa(SqlServerStandIn db, string banco, string sql)
