@@ -1,0 +1,89 @@
+using System;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using Principal;
+using Principal.Classes;
+using Xunit;
+
+namespace Tests;
+
+/// <summary>The register and the fiscal document of a PDV sale, over the base schema in the SQL Server stand-in.</summary>
+public class PdvTests : IClassFixture<SqlServerStandIn>
+{
+    readonly SqlServerStandIn db;
+
+    public PdvTests(SqlServerStandIn db)
+    {
+        this.db = db;
+    }
+
+    string Banco(string nome)
+    {
+        db.CreateDatabase(nome);
+        string dir = AppDomain.CurrentDomain.BaseDirectory;
+        while (!File.Exists(Path.Combine(dir, "Suite.sln"))) dir = Path.GetDirectoryName(dir);
+        Executar(nome, "CREATE TABLE Parametros_tb (Codigo int IDENTITY(1,1) PRIMARY KEY, Versao int)");
+        Executar(nome, File.ReadAllText(Path.Combine(dir, "011_Principal", "Sql", "Versao220201.sql")));
+        File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CONEXAO]\r\nServidor=127.0.0.1," + db.Port + "\r\nBanco=" + nome + "\r\n[CAIXA]\r\nTerminal=3\r\n");
+        return nome;
+    }
+
+    object Executar(string banco, string sql)
+    {
+        using var con = new SqlConnection(db.ConnectionString(banco));
+        con.Open();
+        return new SqlCommand(sql, con).ExecuteScalar();
+    }
+
+    [Fact]
+    public void CaixaAbertoSomaOsMovimentosPorTipoEFechaComODinheiroEsperado()
+    {
+        string banco = Banco("CaixaPdv");
+        string codigo = new AberturaCaixa(1, null).abreCaixa("3", 100m, "OPERADOR");
+        Assert.Equal(codigo, Caixa.caixaAberto(1, "3"));
+        Assert.Throws<InvalidOperationException>(() => new AberturaCaixa(1, null).abreCaixa("3", 50m, "OPERADOR"));
+        Executar(banco, "INSERT INTO CAIXAD (CodCaixaC, Tipo, DIN, Terminal, CodVenda) VALUES (" + codigo + ", 'VENDA', 80, 3, 1);" +
+                        "INSERT INTO CAIXAD (CodCaixaC, Tipo, CRC, Terminal, CodVenda) VALUES (" + codigo + ", 'VENDA', 45.5, 3, 1);" +
+                        "INSERT INTO CAIXAD (CodCaixaC, Tipo, DIN, Terminal) VALUES (" + codigo + ", 'RETIRADA', 30, 3);" +
+                        "INSERT INTO CAIXAD (CodCaixaC, Tipo, DIN, Terminal) VALUES (" + codigo + ", 'ACRESCIMO', 10, 3);");
+
+        var totais = Caixa.totaisCaixa(codigo);
+        Assert.Equal(80m, totais["VENDA"]["DIN"]);
+        Assert.Equal(45.5m, totais["VENDA"]["CRC"]);
+        Assert.Equal(160m, Caixa.saldoDinheiro(totais));
+
+        Caixa.fechaCaixa(codigo, "GERENTE");
+        Assert.Equal("", Caixa.caixaAberto(1, "3"));
+        Assert.Equal("F", Executar(banco, "SELECT Status FROM CaixaC WHERE Codigo = " + codigo));
+    }
+
+    [Fact]
+    public void NFCeDaVendaTemChaveValidaItensDescontoEPagamentosEFicaGuardada()
+    {
+        string banco = Banco("NfcePdv");
+        Executar(banco, "INSERT INTO Empresa (Razao, Fantasia, Cnpj, Ie, IBGE, Estado, SerieNFCE, AmbienteNFCE) VALUES ('LOJA LTDA', 'LOJA', '11.222.333/0001-81', '123', '3550308', 'SP', '1', '2');" +
+                        "INSERT INTO Produto (Descricao, NCM, CFOP) VALUES ('ARROZ', '10063021', '5102');" +
+                        "INSERT INTO VendaC (CodEmp, Desconto, Acrescimo, Status, TotalVenda) VALUES (1, 2, 0, 'F', 28);" +
+                        "INSERT INTO VendaD (CodigoVendaC, CodProduto, NomeProduto, CodigoBarras, Unidade, Quantidade, PrecoVenda, PrecoTotal, Iten) VALUES (1, 1, 'ARROZ', '7891234567895', 'UN', 2, 10, 20, 1);" +
+                        "INSERT INTO VendaD (CodigoVendaC, CodProduto, NomeProduto, CodigoBarras, Unidade, Quantidade, PrecoVenda, PrecoTotal, Iten) VALUES (1, 1, 'ARROZ', '', 'KG', 1.25, 8, 10, 2);" +
+                        "INSERT INTO CAIXAD (Tipo, DIN, CodVenda) VALUES ('VENDA', 20, 1);" +
+                        "INSERT INTO CAIXAD (Tipo, CRD, CodVenda) VALUES ('VENDA', 8, 1);");
+
+        new DocumentosEletronicos().emitirNFCE(1, "1", "OPERADOR", "", false, true, out string retorno);
+
+        Assert.Equal("OK", retorno);
+        string chave = (string)Executar(banco, "SELECT Chave FROM NotaFiscalC WHERE CodVendaC = 1");
+        Assert.Equal(44, chave.Length);
+        Assert.Equal(DocumentosEletronicos.DigitoChave(chave.Substring(0, 43)), chave[43] - '0');
+        Assert.Equal("CONTINGENCIA", Executar(banco, "SELECT Status FROM NotaFiscalC WHERE CodVendaC = 1"));
+        string xml = (string)Executar(banco, "SELECT XMLNFE FROM NotaFiscalC WHERE CodVendaC = 1");
+        Assert.Contains("<vProd>30.00</vProd><vDesc>2.00</vDesc><vOutro>0.00</vOutro><vNF>28.00</vNF>", xml);
+        Assert.Contains("<tPag>01</tPag><vPag>20.00</vPag>", xml);
+        Assert.Contains("<tPag>04</tPag><vPag>8.00</vPag>", xml);
+        Assert.True(File.Exists(Path.Combine(Environment.CurrentDirectory, "ACBr", "DANFE", chave + ".txt")));
+
+        new DocumentosEletronicos().enviaNFCEContigencia(1, out string mensagem);
+        Assert.Equal("AUTORIZADA", Executar(banco, "SELECT Status FROM NotaFiscalC WHERE CodVendaC = 1"));
+    }
+}
