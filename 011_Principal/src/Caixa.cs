@@ -158,3 +158,21 @@ namespace Principal
         }
     }
 }
+
+namespace Principal.Classes.Caixa
+{
+    /// <summary>The register closing under the name the main window's menu gives it.</summary>
+    public class Caixa : Principal.Caixa
+    {
+        public Caixa(int codigoEmpresa, string empresa, string usuario, ACBrPosPrinter posPrinter) : base(codigoEmpresa, empresa, usuario, posPrinter) { }
+    }
+}
+
+namespace Principal.Controles
+{
+    /// <summary>The register closing under the name the sales window gives it.</summary>
+    public class Caixa : Principal.Caixa
+    {
+        public Caixa(int codigoEmpresa, string empresa, string usuario, ACBrPosPrinter posPrinter) : base(codigoEmpresa, empresa, usuario, posPrinter) { }
+    }
+}
