@@ -1,7 +1,7 @@
+using Principal;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Financeiro.Properties;
 
 namespace Financeiro
 {

@@ -252,7 +252,7 @@ namespace Principal
             }
             else
             {
-                Principal.Classes.MovimentacaoBancaria movbanc = new MovimentacaoBancaria();
+                Principal.Classes.MovimentacaoBancaria movbanc = new Principal.Classes.MovimentacaoBancaria();
                 // The settlement date must fall inside the period allowed for bank movements;
                 // otherwise nothing is written.
                 bool parmt = movbanc.verificaMovimentacaoDentroPrazo("", "", parametros.CodEmpresa, "", "", txbDataBaixa.Text);
@@ -552,11 +552,11 @@ namespace Principal
                 txbNomeCliente.Text = "";
                 // Reset so that a dialog closed without a choice leaves 0 and the code box is not
                 // changed.
-                Principal.Classes.parametros.codigo = 0;
-                Principal.Aplicacoes.buscaCliente bcli = new Principal.Aplicacoes.buscaCliente();
+                Principal.parametros.codigo = 0;
+                PesquisaCliente bcli = new PesquisaCliente(false);
                 bcli.ShowDialog();
-                if (Principal.Classes.parametros.codigo != 0)
-                    txbCodCliente.Text = Principal.Classes.parametros.codigo.ToString();
+                if (Principal.parametros.codigo != 0)
+                    txbCodCliente.Text = Principal.parametros.codigo.ToString();
             }
             else
             {
@@ -974,7 +974,7 @@ namespace Principal
                     if (numrow != 1)
                     {
                         conn.desconectar();
-                        Principal.Classes.parametros.inativo = "S";
+                        Principal.parametros.inativo = "S";
                         PesquisaCartao pc = new PesquisaCartao(txbNomeCliente.Text);
                         pc.ShowDialog();
                         // An empty codigoCart means the dialog closed without a choice, and focus
@@ -1129,10 +1129,10 @@ namespace Principal
                         parametros.pesquisa = txbNomeConta.Text;
                         PesquisaContaBancaria bcli = new PesquisaContaBancaria();
                         bcli.ShowDialog();
-                        if (Principal.Classes.parametros.codigo != 0)
+                        if (Principal.parametros.codigo != 0)
                         {
-                            txbNomeConta.Text = Principal.Classes.parametros.pesquisa;
-                            this.txbCodConta.Text = Principal.Classes.parametros.codigo.ToString();
+                            txbNomeConta.Text = Principal.parametros.pesquisa;
+                            this.txbCodConta.Text = Principal.parametros.codigo.ToString();
                         }
                         else
                             txbNomeConta.Focus();

@@ -47,7 +47,7 @@ namespace Principal
         SqlCommand comando = new SqlCommand();
         BuscaParametros parametro = new BuscaParametros();
         BuscaParametroDinamico pd = new BuscaParametroDinamico();
-        MovimentacaoBancaria movimentacaobancaria = new MovimentacaoBancaria();
+        Classes.MovimentacaoBancaria movimentacaobancaria = new Classes.MovimentacaoBancaria();
         BuscaProdutoCadastro buscaProd = new BuscaProdutoCadastro();
         VerificaComponentes componentes = new VerificaComponentes();
         public int codigo = 0;

@@ -52,7 +52,6 @@ namespace Principal
     public class RelVendasPeriodo : Form { }
     public class RelatorioAniversariantes : Form { }
     public class RelatoriosFiscais : Form { }
-    public class TipoContasPagar : Form { }
     public class Usuario : Form { public Usuario(string usuario, string senha) { } }
     public class Vendedor : Form { }
     public class cadUsuario : Form { }

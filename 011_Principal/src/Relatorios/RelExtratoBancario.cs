@@ -23,7 +23,7 @@ namespace Principal.Relatorios
 
         Conexao conn = new Conexao();
         SqlCommand comando = new SqlCommand();
-        MovimentacaoBancaria movimentacao = new MovimentacaoBancaria();
+        Classes.MovimentacaoBancaria movimentacao = new Classes.MovimentacaoBancaria();
 
         public RelExtratoBancario()
         {

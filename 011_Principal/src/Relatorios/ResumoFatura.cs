@@ -11,6 +11,7 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using System.IO;
 using iTextSharp.text.pdf.draw;
+using Font = iTextSharp.text.Font;
 
 namespace Principal.Relatorios
 {
