@@ -8,6 +8,8 @@ using Microsoft.Toolkit.Uwp.Notifications;
 using ModernFormDesigner;
 using Newtonsoft.Json;
 using Principal;
+using Vendas = Principal.Vendas;
+using PlanoContas = Principal.PlanoContas;
 using Principal.Classes;
 using Conexao = Principal.Conexao;
 
