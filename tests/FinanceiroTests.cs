@@ -143,7 +143,7 @@ public class FinanceiroTests : IClassFixture<SqlServerStandIn>
         ComDialogos("N", () => Chamar(form, "GerarRecibosTodosClientesPeriodo"));
 
         var leitor = new iTextSharp.text.pdf.PdfReader(pdf);
-        string texto = string.Concat(Enumerable.Range(1, leitor.NumberOfPages).Select(p => iTextSharp.text.pdf.parser.PdfTextExtractor.GetTextFromPage(leitor, p)));
+        string texto = string.Concat(Enumerable.Range(1, leitor.NumberOfPages).Select(p => System.Text.Encoding.GetEncoding(1252).GetString(leitor.GetPageContent(p))));
         Assert.Contains("CLIENTE UM", texto);
         Assert.Contains("CLIENTE DOIS", texto);
         Assert.Contains("HONORARIOS MENSAIS", texto);
