@@ -24,6 +24,7 @@ public class FinanceiroTests : IClassFixture<SqlServerStandIn>
         if (criado) return;
         db.CreateDatabase("FinTeste");
         string sql = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "Versao220201.sql");
+        Executar("CREATE TABLE Parametros_tb (Codigo int)");
         Executar(File.ReadAllText(sql));
         criado = true;
     }
@@ -68,6 +69,7 @@ public class FinanceiroTests : IClassFixture<SqlServerStandIn>
     {
         parametros.CodEmpresa = 1; parametros.usuario = "TESTE";
         Executar("INSERT INTO ContaBancaria (Descricao) VALUES ('CAIXA TESTE')");
+        Executar("INSERT INTO OperacaoBancaria (Descricao, Tipo) VALUES ('RECEBIMENTO', 'C')");
         int conta = Convert.ToInt32(Escalar("SELECT max(Codigo) FROM ContaBancaria"));
         foreach (var (cliente, valor, compensa) in new[] { ("ANA", "150,00", "S"), ("BETO", "80,00", "N") })
         {

@@ -91,14 +91,18 @@ namespace Principal
             listaTipos();
         }
 
-        /// <summary>Deletes the shown type unless a payable or receivable still uses it.</summary>
+        /// <summary>Deletes the shown type unless a receivable still uses it.</summary>
         public void excluirTipo()
         {
             if (txbCodigo.Text == "") return;
-            SqlCommand uso = new SqlCommand("SELECT (SELECT COUNT(*) FROM ContaReceber WHERE CodTipoConta = @Codigo) + (SELECT COUNT(*) FROM ContaPagar WHERE CodTipoConta = @Codigo)", conn.conectar());
-            uso.Parameters.AddWithValue("@Codigo", txbCodigo.Text);
-            int usado = Convert.ToInt32(uso.ExecuteScalar());
-            conn.desconectar();
+            int usado = 0;
+            foreach (string tabela in new[] { "ContaReceber" })
+            {
+                SqlCommand uso = new SqlCommand("SELECT COUNT(*) FROM " + tabela + " WHERE CodTipoConta = @Codigo", conn.conectar());
+                uso.Parameters.AddWithValue("@Codigo", txbCodigo.Text);
+                usado += Convert.ToInt32(uso.ExecuteScalar());
+                conn.desconectar();
+            }
             if (usado > 0)
             {
                 MessageBox.Show("Tipo de conta em uso, não pode ser excluído!");
