@@ -78,6 +78,7 @@ public class FinanceiroTests : IClassFixture<SqlServerStandIn>
             Campo<TextBox>(form, "txbCodCliente").Text = "1";
             Campo<TextBox>(form, "txbNomeCliente").Text = cliente;
             Campo<TextBox>(form, "txbValor2").Text = valor;
+            Campo<TextBox>(form, "txbValorPago").Text = valor;
             Campo<TextBox>(form, "txbCodTipoConta").Text = "1";
             Campo<TextBox>(form, "txbNomeTipoConta").Text = "MENSALIDADE";
             Campo<TextBox>(form, "txbCodConta").Text = conta.ToString();
