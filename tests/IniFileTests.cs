@@ -11,7 +11,7 @@ public class IniFileTests
     {
         string pasta = Path.Combine(Path.GetTempPath(), "ini-" + Path.GetRandomFileName());
         Directory.CreateDirectory(pasta);
-        var ini = new Painel.IniFile(Path.Combine(pasta, "Parametros.ini"));
+        var ini = new Principal.IniFile(Path.Combine(pasta, "Parametros.ini"));
 
         Assert.Equal("", ini.IniReadValue("CONEXAO", "Servidor"));
 

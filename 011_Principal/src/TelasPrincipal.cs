@@ -33,6 +33,8 @@ namespace Principal
     public class CriarNFeVendas : Form { }
     public class Empresa : Form { }
     public class ExcluirFechamentoPedidoCliente : Form { }
+    public class FechamentoPedidoClienteExcluidos : Form { }
+    public class PermissaoAplicacao : Form { public PermissaoAplicacao(int codigoAplicacao) { } }
     public class ExportarXML : Form { public ExportarXML(string caminho, string dataInicial, string dataFinal, string tipo, int codigoempresa) { } }
     public class FrmInte_Mercado_pago : Form { }
     public class Impressoras : Form { }

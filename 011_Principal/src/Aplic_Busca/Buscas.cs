@@ -179,3 +179,16 @@ namespace Principal
         }
     }
 }
+
+namespace Principal.Aplic_Busca
+{
+    /// <summary>Order closings that are not being deleted, by order number or customer.</summary>
+    public class BuscaFechamentoPedido : PesquisaPadrao
+    {
+        public BuscaFechamentoPedido()
+            : base("Busca Fechamento de Pedido", "SELECT f.Codigo, f.Pedido, c.Nome, f.Status, f.DataFechamento FROM FechamentoPedidoC as f left join Cliente as c on c.Codigo = f.CodCliente " +
+                   "WHERE (isnull(f.Pedido, '') LIKE '%' + @pesquisa + '%' or isnull(c.Nome, '') LIKE '%' + @pesquisa + '%') and isnull(f.Status, '') NOT IN ('EXCLUINDO', 'EXCLUIDO') ORDER BY f.Codigo desc", "")
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+#!/bin/bash
+# Starts the SQL Server stand-in on 127.0.0.1:1433 (data in data/ at the repository root) when
+# nothing listens there yet, then Principal under Mono from its output folder.
+# A display is needed: run it under `xvfb-run -a` where there is none.
+root="$(cd "$(dirname "$0")/.." && pwd)"
+if ! (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null; then
+    mkdir -p "$root/data"
+    dotnet "$root/stubs/SqlServer/bin/Debug/SqlServer.dll" 1433 "$root/data" >"$root/data/SqlServer.log" 2>&1 &
+    for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 0.2; done
+fi
+cd "$root/011_Principal/bin/Debug" && MONO_IOMAP=all exec mono Principal.exe "$@"

@@ -1,0 +1,65 @@
+using System;
+using System.Data.SqlClient;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Principal;
+using Xunit;
+
+namespace Tests;
+
+public class PrincipalStartTests : IClassFixture<SqlServerStandIn>
+{
+    private readonly SqlServerStandIn db;
+
+    public PrincipalStartTests(SqlServerStandIn db)
+    {
+        this.db = db;
+    }
+
+    private object Versao(string banco)
+    {
+        using var con = new SqlConnection(db.ConnectionString(banco));
+        con.Open();
+        return new SqlCommand("SELECT Versao FROM Parametros_tb", con).ExecuteScalar();
+    }
+
+    [Fact]
+    public void PrimeiraConexaoCriaOBancoEAAtualizacaoLevaOAVersaoDoPrograma()
+    {
+        File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CONEXAO]\r\nServidor=127.0.0.1," + db.Port + "\r\nBanco=LojaNova\r\n");
+        parametros.versaoatual = Principal.Variaveis.Versao.versao;
+
+        // The start's first connection creates the missing database with its parameters table.
+        new Conexao().conectar();
+        parametros.versaobanco = 0;
+        new AtualizacaoVersao().ShowDialog();
+
+        Assert.Equal(Principal.Variaveis.Versao.versao.ToString(), Versao("LojaNova").ToString());
+    }
+
+    [Fact(Skip = "frmPrincipal's designer and menu pieces stay out of the build until the PDV, sales and other windows they open compile")]
+    public void ProgramaAbreAJanelaPrincipalNumBancoNovo()
+    {
+        File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CONEXAO]\r\nServidor=127.0.0.1," + db.Port + "\r\nBanco=LojaInicio\r\n");
+        Type programa = typeof(parametros).Assembly.GetType("Principal.Program");
+        Assert.NotNull(programa);
+
+        Form principal = null;
+        Application.Idle += Fechar;
+        void Fechar(object s, EventArgs e)
+        {
+            principal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "frmPrincipal" && f.Visible);
+            if (principal == null) return;
+            Application.Idle -= Fechar;
+            principal.GetType().GetField("fechar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)?.SetValue(principal, true);
+            principal.Close();
+        }
+        programa.GetMethod("Main", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
+
+        Assert.NotNull(principal);
+        Assert.True(principal.IsMdiContainer && principal.MainMenuStrip != null, "frmPrincipal opened without its designer's menu");
+        Assert.Equal(Principal.Variaveis.Versao.versao.ToString(), Versao("LojaInicio").ToString());
+    }
+}
