@@ -675,6 +675,7 @@ CREATE TABLE [CRMC] (
     [EmailCliente] varchar(255) NULL,
     [Funil] varchar(255) NULL,
     [Ligacao] varchar(255) NULL,
+    [MotivoPerdido] varchar(max) NULL,
     [NomeCliente] varchar(255) NULL,
     [Status] varchar(255) NULL,
     [Telefone] varchar(255) NULL,
@@ -2281,7 +2282,7 @@ CREATE TABLE [UsuarioPermissao] (
     [Permissao] varchar(255) NULL,
     [Tipo] varchar(255) NULL,
     [UsuarioUltimaGravacao] varchar(255) NULL,
-    [Valor] decimal(18,2) NULL
+    [Valor] varchar(255) NULL
 );
 
 CREATE TABLE [ValidadeProduto] (
