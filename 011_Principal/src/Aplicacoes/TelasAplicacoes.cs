@@ -11,7 +11,6 @@ namespace Principal.Aplicacoes
     public class CadCriticaVenda : Form { public CadCriticaVenda(string codigoempresa) { } }
     public class CadDesmembramento : Form { }
     public class CadEnvioRelatorio : Form { }
-    public class DivergenciaVersao : Form { public DivergenciaVersao(string versaoBanco, string versaoAplicacao) { } }
     public class CadFamilia : Form { public CadFamilia(int codigo) { } }
     public class CadFeriado : Form { }
     public class CadIncentivo : Form { }
