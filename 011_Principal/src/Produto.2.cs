@@ -13,6 +13,7 @@ using System.Text.Json;
 using Newtonsoft.Json;
 using CriptografiaZalnono;
 using System.Linq;
+using static Principal.Classes.DocumentosEletronicos;
 
 namespace Principal
 {
