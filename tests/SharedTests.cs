@@ -50,3 +50,20 @@ public class SharedTests
         }
     }
 }
+
+public class ParametroDinamicoTests : IClassFixture<SqlServerStandIn>
+{
+    readonly SqlServerStandIn db;
+    public ParametroDinamicoTests(SqlServerStandIn db) => this.db = db;
+
+    [Fact]
+    public void DevolveOValorGravadoECriaOQueFaltaComSeuPadrao()
+    {
+        BancoLoja.Cria(db, "Parametros");
+        BancoLoja.Executa(db, "Parametros", "insert into ParametroDinamico (CodEmp, Parametro, Grupo, Descricao, Valor, ValorPadrao) values (1, 'UTILIZA_CAIXA_CEGO', 'PDV', 'x', 'S', 'N')");
+        var pd = new Principal.Classes.BuscaParametroDinamico();
+        Assert.Equal("S", pd.buscaParametroDinamico("UTILIZA_CAIXA_CEGO", 1, "PDV", "x", "N"));
+        Assert.Equal("30", pd.buscaParametroDinamico("DIAS_ALERTA_VENCIMENTO", 1, "GERAL", "dias", "30"));
+        Assert.Equal("30", BancoLoja.Valor(db, "Parametros", "select Valor from ParametroDinamico where Parametro = 'DIAS_ALERTA_VENCIMENTO' and CodEmp = 1"));
+    }
+}

@@ -870,7 +870,7 @@ namespace Consumer
             }
             else
             {
-                Principal.RetiradaCaixa acrescimo = new Principal.RetiradaCaixa(usuario, Principal.parametros.CodEmpresaConsumer, posPrinter, Principal.parametros.usuarioConsumer);
+                Principal.RetiradaCaixa acrescimo = new Principal.RetiradaCaixa(usuario, Principal.parametros.CodEmpresaConsumer, posPrinter);
                 acrescimo.Show();
             }
         }
