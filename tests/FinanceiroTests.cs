@@ -22,6 +22,11 @@ public class FinanceiroTests : IClassFixture<SqlServerStandIn>
         // The program is written for a Brazilian install: amounts are typed and stored as 1.234,56.
         System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
         if (criado) return;
+        // Receipts go to C:\ObvaNo: Mono creates that folder under its literal name but opens files
+        // through the mapped path C:/ObvaNo, so both spellings name one folder here.
+        Directory.CreateDirectory("C:/ObvaNo");
+        if (!Directory.Exists("C:\\ObvaNo"))
+            System.Diagnostics.Process.Start("ln", "-s \"$PWD/C:/ObvaNo\" 'C:\\ObvaNo'".Replace("$PWD", Environment.CurrentDirectory)).WaitForExit();
         db.CreateDatabase("FinTeste");
         string sql = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "Versao220201.sql");
         Executar("CREATE TABLE Parametros_tb (Codigo int)");
