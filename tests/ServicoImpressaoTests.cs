@@ -28,6 +28,7 @@ public class ServicoImpressaoTests : IClassFixture<SqlServerStandIn>
     [Fact]
     public void UmaConsultaDaFilaImprimeCadaTipoEMarcaOuApagaAsLinhas()
     {
+        Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
         db.CreateDatabase("ImpressaoTeste");
         Consultar("CREATE TABLE Parametros_tb (ExibirPainelTelaInicial varchar(2), ExibirAtalhoTelaInicial varchar(2), Versao int, Codigo int)");
         Consultar(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "Versao220201.sql")));
