@@ -1,32 +1,8 @@
-using System;
-using System.Drawing;
-using System.Windows.Forms;
-
 namespace Principal.Integracoes
 {
-    /// <summary>
-    /// Asks: Deseja enviar o pedido para a produção? Yes sets opcao to true; No or closing leaves it false.
-    /// </summary>
-    public class EnviarProducao : Form
+    /// <summary>Asks: Deseja enviar o pedido para a produção? Yes sets opcao to true; No or closing leaves it false.</summary>
+    public class EnviarProducao : PerguntaSimNao
     {
-        public bool opcao { get; set; }
-
-        public EnviarProducao()
-        {
-            Button btnSim = new Button { Text = "Sim", Location = new Point(60, 70), Size = new Size(90, 27) };
-            Button btnNao = new Button { Text = "Não", Location = new Point(170, 70), Size = new Size(90, 27) };
-            btnSim.Click += (s, e) => { opcao = true; Close(); };
-            btnNao.Click += (s, e) => Close();
-            this.Controls.AddRange(new Control[] { new Label { Text = "Deseja enviar o pedido para a produção?", Location = new Point(12, 12), Size = new Size(300, 20) }, btnSim, btnNao });
-
-            this.AcceptButton = btnSim;
-            this.CancelButton = btnNao;
-            this.ClientSize = new Size(320, 110);
-            this.FormBorderStyle = FormBorderStyle.FixedDialog;
-            this.MaximizeBox = false;
-            this.MinimizeBox = false;
-            this.StartPosition = FormStartPosition.CenterScreen;
-            this.Text = "Produção";
-        }
+        public EnviarProducao() : base("Produção", "Deseja enviar o pedido para a produção?") { }
     }
 }
