@@ -83,6 +83,14 @@ namespace Principal
         }
     }
 
+    /// <summary>The customer lookup under the name the write-off and NF-e windows open it by.</summary>
+    public class buscaCliente : PesquisaCliente
+    {
+        public buscaCliente() : base(false)
+        {
+        }
+    }
+
     public class PesquisaVendedor : PesquisaPadrao
     {
         public PesquisaVendedor()
