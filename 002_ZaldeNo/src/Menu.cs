@@ -3,6 +3,7 @@ using Principal;
 using Principal.Aplicacoes;
 using Principal.Classes;
 using Principal.Properties;
+using Variaveis = Principal.Variaveis;
 using System;
 using System.Drawing;
 using System.Linq;

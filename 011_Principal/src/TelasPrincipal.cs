@@ -6,7 +6,6 @@ namespace Principal
     public class ABCVendas : Form { }
     public class AcertoEstoque : Form { public AcertoEstoque(string codigo, string descricao, string usuario) { } }
     public class AgendarPost : Form { public AgendarPost(int codigo) { } }
-    public class AlertaVencimentoFechamentoPedidoCliente : Form { }
     public class Backup : Form { }
     public class BaixaPagar : Form { }
     public class CadAgenteVendedor : Form { }
@@ -32,7 +31,6 @@ namespace Principal
     public class CriarAnuncioMarketingDigital : Form { }
     public class CriarNFeVendas : Form { }
     public class Empresa : Form { }
-    public class ExcluirFechamentoPedidoCliente : Form { }
     public class FechamentoPedidoClienteExcluidos : Form { }
     public class PermissaoAplicacao : Form { public PermissaoAplicacao(int codigoAplicacao) { } }
     public class ExportarXML : Form { public ExportarXML(string caminho, string dataInicial, string dataFinal, string tipo, int codigoempresa) { } }
@@ -64,4 +62,10 @@ namespace Principal
     // Label printers that Produto keeps a field for and never uses.
     public class Etiquetas1_print { }
     public class EtiquetasBalanca_Print { }
+}
+
+namespace Principal.Aplicacoes
+{
+    public class AlertaVencimentoFechamentoPedidoCliente : Form { }
+    public class ExcluirFechamentoPedidoCliente : Form { }
 }
