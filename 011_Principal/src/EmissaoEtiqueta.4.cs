@@ -191,11 +191,11 @@ namespace Principal
             string preco = "";
             // If tipodepreco matches none of the three values, preco stays empty and an empty
             // price is printed.
-            if (Configuracoes.tipodepreco == "VENDA")
+            if (Etiquetas.Configuracoes.tipodepreco == "VENDA")
                 preco = "R$ " + dgvProduto.Rows[itemAtual].Cells[5].Value.ToString();
-            else if (Configuracoes.tipodepreco == "PROMOCAO")
+            else if (Etiquetas.Configuracoes.tipodepreco == "PROMOCAO")
                 preco = "R$ " + dgvProduto.Rows[itemAtual].Cells[6].Value.ToString();
-            else if (Configuracoes.tipodepreco == "GELADO")
+            else if (Etiquetas.Configuracoes.tipodepreco == "GELADO")
                 preco = "R$ " + dgvProduto.Rows[itemAtual].Cells[7].Value.ToString();
 
             r.Y += 30; r.X = 15;
@@ -344,9 +344,9 @@ namespace Principal
             // ======= 3) Captura dos dados do DataGrid =======
             string nomeProduto = Convert.ToString(dgvProduto.Rows[idx].Cells[2].Value) ?? "";
             string preco;
-            if (Configuracoes.tipodepreco == "VENDA")
+            if (Etiquetas.Configuracoes.tipodepreco == "VENDA")
                 preco = "R$ " + (Convert.ToString(dgvProduto.Rows[idx].Cells[5].Value) ?? "0,00");
-            else if (Configuracoes.tipodepreco == "PROMOCAO")
+            else if (Etiquetas.Configuracoes.tipodepreco == "PROMOCAO")
                 preco = "R$ " + (Convert.ToString(dgvProduto.Rows[idx].Cells[6].Value) ?? "0,00");
             else
                 preco = "R$ " + (Convert.ToString(dgvProduto.Rows[idx].Cells[7].Value) ?? "0,00");
@@ -518,11 +518,11 @@ namespace Principal
             ev.Graphics.DrawString(dgvProduto.Rows[itemAtual].Cells[2].Value.ToString(), printFontPreco, blackBrush, r, formatLeft);
 
             string preco = "";
-            if (Configuracoes.tipodepreco == "VENDA")
+            if (Etiquetas.Configuracoes.tipodepreco == "VENDA")
                 preco = "R$ " + dgvProduto.Rows[itemAtual].Cells[5].Value.ToString();
-            else if (Configuracoes.tipodepreco == "PROMOCAO")
+            else if (Etiquetas.Configuracoes.tipodepreco == "PROMOCAO")
                 preco = "R$ " + dgvProduto.Rows[itemAtual].Cells[6].Value.ToString();
-            else if (Configuracoes.tipodepreco == "GELADO")
+            else if (Etiquetas.Configuracoes.tipodepreco == "GELADO")
                 preco = "R$ " + dgvProduto.Rows[itemAtual].Cells[7].Value.ToString();
 
             string desc1 = "";
@@ -764,16 +764,16 @@ namespace Principal
                     codigo = "*" + codigo + "*";
 
                 string preco = "";
-                if (Configuracoes.tipodepreco == "VENDA")
+                if (Etiquetas.Configuracoes.tipodepreco == "VENDA")
                     preco = "R$ " + row.Cells[5].Value.ToString();
-                else if (Configuracoes.tipodepreco == "PROMOCAO")
+                else if (Etiquetas.Configuracoes.tipodepreco == "PROMOCAO")
                     preco = "R$ " + row.Cells[6].Value.ToString();
-                else if (Configuracoes.tipodepreco == "GELADO")
+                else if (Etiquetas.Configuracoes.tipodepreco == "GELADO")
                     preco = "R$ " + row.Cells[7].Value.ToString();
 
                 // Column 3 is used for nomeproduto here, while the printed labels use column 2 for
                 // the name.
-                dtProdutos.Rows.Add(codigo, row.Cells[3].Value.ToString(), preco, nomeempresa, Configuracoes.peso, Configuracoes.datafabricacao, Configuracoes.datavalidade, cnpjempresa);
+                dtProdutos.Rows.Add(codigo, row.Cells[3].Value.ToString(), preco, nomeempresa, Etiquetas.Configuracoes.peso, Etiquetas.Configuracoes.datafabricacao, Etiquetas.Configuracoes.datavalidade, cnpjempresa);
             }
 
             return dtProdutos;
