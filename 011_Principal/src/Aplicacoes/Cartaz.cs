@@ -49,6 +49,9 @@ namespace Principal.Aplicacoes
         {
             try
             {
+                // The preview leaves its own controller on the document under Mono; printing
+                // goes through the standard one.
+                Documento.PrintController = new PrintControllerWithStatusDialog(new StandardPrintController());
                 Documento.Print();
             }
             catch (Exception ex)

@@ -116,9 +116,11 @@ namespace Principal.Etiquetas
             barras.BarHeight = alturaBarras;
             barras.X = 0.7f;
             barras.Size = 6;
-            iTextSharp.text.Image imagem = barras.CreateImageWithBarcode(cb, null, null);
-            imagem.Alignment = Element.ALIGN_CENTER;
-            cell.AddElement(imagem);
+            // Inside a paragraph: an image added to the cell by itself ends the cell's text there.
+            Paragraph p = new Paragraph();
+            p.Alignment = Element.ALIGN_CENTER;
+            p.Add(new Chunk(barras.CreateImageWithBarcode(cb, null, null), 0, 0, true));
+            cell.AddElement(p);
         }
 
         private void AbrirPDF()
