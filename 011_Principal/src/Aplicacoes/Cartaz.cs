@@ -62,28 +62,30 @@ namespace Principal.Aplicacoes
 
         private void DesenhaPagina(object sender, PrintPageEventArgs e)
         {
-            Rectangle folha = e.PageBounds;
-            int altura = folha.Height / cartazesPorFolha;
+            // Drawn in points: under Mono text and shapes agree only in this unit.
+            e.Graphics.PageUnit = GraphicsUnit.Point;
+            RectangleF folha = new RectangleF(0, 0, e.PageBounds.Width * 0.72f, e.PageBounds.Height * 0.72f);
+            float altura = folha.Height / cartazesPorFolha;
             for (int i = 0; i < cartazesPorFolha && proximo < produtos.Count; i++, proximo++)
-                DesenhaCartaz(e.Graphics, new Rectangle(folha.X, folha.Y + i * altura, folha.Width, altura), produtos[proximo]);
+                DesenhaCartaz(e.Graphics, new RectangleF(folha.X, folha.Y + i * altura, folha.Width, altura), produtos[proximo]);
             e.HasMorePages = proximo < produtos.Count;
         }
 
-        private void DesenhaCartaz(Graphics g, Rectangle area, baixaReceber.produtosCartaz produto)
+        private void DesenhaCartaz(Graphics g, RectangleF area, baixaReceber.produtosCartaz produto)
         {
             // Sizes follow the full sheet and shrink with the area for the half sheet.
-            float escala = area.Height / 1169f;
+            float escala = area.Height / 842f;
             Color vermelho = Color.FromArgb(200, 0, 0);
             StringFormat centro = new StringFormat { Alignment = StringAlignment.Center, LineAlignment = StringAlignment.Center };
 
-            Rectangle faixa = new Rectangle(area.X, area.Y, area.Width, (int)(210 * escala));
+            RectangleF faixa = new RectangleF(area.X, area.Y, area.Width, 150 * escala);
             g.FillRectangle(new SolidBrush(vermelho), faixa);
             using (Font f = new Font("Arial", 90 * escala, FontStyle.Bold, GraphicsUnit.Point))
                 g.DrawString("OFERTA", f, Brushes.White, faixa, centro);
 
             string nome = (produto.Descricao ?? "").Trim().ToUpper();
             float tamanhoNome = nome.Length <= 12 ? 60 : nome.Length <= 18 ? 55 : nome.Length <= 26 ? 48 : 42;
-            RectangleF areaNome = new RectangleF(area.X + 40, area.Y + 240 * escala, area.Width - 80, 260 * escala);
+            RectangleF areaNome = new RectangleF(area.X + 40, area.Y + 175 * escala, area.Width - 80, 185 * escala);
             using (Font f = new Font("Arial", tamanhoNome * escala, FontStyle.Bold, GraphicsUnit.Point))
                 g.DrawString(nome, f, Brushes.Black, areaNome, centro);
 
@@ -91,7 +93,7 @@ namespace Principal.Aplicacoes
             decimal.TryParse(produto.Preco, out preco);
             int reais = (int)preco;
             string centavos = "," + ((int)((preco - reais) * 100)).ToString("00");
-            RectangleF areaPreco = new RectangleF(area.X + 40, area.Y + 520 * escala, area.Width - 80, 420 * escala);
+            RectangleF areaPreco = new RectangleF(area.X + 40, area.Y + 375 * escala, area.Width - 80, 300 * escala);
             using (Font rs = new Font("Arial", 60 * escala, FontStyle.Bold, GraphicsUnit.Point))
             using (Font valor = new Font("Arial", 160 * escala, FontStyle.Bold, GraphicsUnit.Point))
             using (Font cent = new Font("Arial", 75 * escala, FontStyle.Bold, GraphicsUnit.Point))
@@ -107,7 +109,7 @@ namespace Principal.Aplicacoes
                 g.DrawString(centavos, cent, pincel, x + tRs.Width + tValor.Width, baseY);
             }
 
-            RectangleF areaUnidade = new RectangleF(area.X + 40, area.Y + 960 * escala, area.Width - 80, 150 * escala);
+            RectangleF areaUnidade = new RectangleF(area.X + 40, area.Y + 690 * escala, area.Width - 80, 110 * escala);
             using (Font f = new Font("Arial", 55 * escala, FontStyle.Bold, GraphicsUnit.Point))
                 g.DrawString((produto.Unidade ?? "").ToUpper(), f, Brushes.Black, areaUnidade, new StringFormat { Alignment = StringAlignment.Far, LineAlignment = StringAlignment.Center });
             g.DrawRectangle(Pens.Gray, area.X, area.Y, area.Width - 1, area.Height - 1);
