@@ -94,9 +94,11 @@ namespace Principal.Aplicacoes
             int reais = (int)preco;
             string centavos = "," + ((int)((preco - reais) * 100)).ToString("00");
             RectangleF areaPreco = new RectangleF(area.X + 40, area.Y + 375 * escala, area.Width - 80, 300 * escala);
-            using (Font rs = new Font("Arial", 60 * escala, FontStyle.Bold, GraphicsUnit.Point))
-            using (Font valor = new Font("Arial", 160 * escala, FontStyle.Bold, GraphicsUnit.Point))
-            using (Font cent = new Font("Arial", 75 * escala, FontStyle.Bold, GraphicsUnit.Point))
+            // Prices of four digits or more get smaller figures so that they stay on the sheet.
+            float fPreco = escala * Math.Min(1f, 3f / reais.ToString().Length);
+            using (Font rs = new Font("Arial", 60 * fPreco, FontStyle.Bold, GraphicsUnit.Point))
+            using (Font valor = new Font("Arial", 160 * fPreco, FontStyle.Bold, GraphicsUnit.Point))
+            using (Font cent = new Font("Arial", 75 * fPreco, FontStyle.Bold, GraphicsUnit.Point))
             {
                 Brush pincel = new SolidBrush(vermelho);
                 SizeF tRs = g.MeasureString("R$ ", rs);
