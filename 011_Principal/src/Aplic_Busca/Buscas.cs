@@ -110,27 +110,6 @@ namespace Principal
         }
     }
 
-    /// <summary>The entries a product came in on, opened from the product screen.</summary>
-    public class BuscaEntradaProdutos : PesquisaPadrao
-    {
-        private string codEmp;
-        private string codProduto;
-
-        public BuscaEntradaProdutos(string codEmp, string codProduto, string descricao)
-            : base("Entradas do Produto", "SELECT c.Codigo, d.NomeProduto, c.NomeFornecedor, c.NumeroNota, c.DataEntrada, d.Quantidade, d.PrecoCusto FROM EntradaD as d inner join EntradaC as c on c.Codigo = d.CodigoEntradaC " +
-                   "WHERE c.CodEmp = @codEmp and (@codProduto = '' or d.CodProduto = @codProduto) and d.NomeProduto LIKE '%' + @pesquisa + '%' ORDER BY c.DataEntrada desc", codProduto == "" ? descricao : "")
-        {
-            this.codEmp = codEmp;
-            this.codProduto = codProduto;
-        }
-
-        protected override void Parametros(SqlCommand cmd)
-        {
-            cmd.Parameters.AddWithValue("@codEmp", codEmp);
-            cmd.Parameters.AddWithValue("@codProduto", codProduto ?? "");
-        }
-    }
-
     public class BuscaTroca : PesquisaPadrao
     {
         public BuscaTroca()
@@ -182,6 +161,27 @@ namespace Principal
 
 namespace Principal.Aplic_Busca
 {
+    /// <summary>The entries a product came in on, opened from the product screen.</summary>
+    public class BuscaEntradaProdutos : PesquisaPadrao
+    {
+        private string codEmp;
+        private string codProduto;
+
+        public BuscaEntradaProdutos(string codEmp, string codProduto, string descricao)
+            : base("Entradas do Produto", "SELECT c.Codigo, d.NomeProduto, c.NomeFornecedor, c.NumeroNota, c.DataEntrada, d.Quantidade, d.PrecoCusto FROM EntradaD as d inner join EntradaC as c on c.Codigo = d.CodigoEntradaC " +
+                   "WHERE c.CodEmp = @codEmp and (@codProduto = '' or d.CodProduto = @codProduto) and d.NomeProduto LIKE '%' + @pesquisa + '%' ORDER BY c.DataEntrada desc", codProduto == "" ? descricao : "")
+        {
+            this.codEmp = codEmp;
+            this.codProduto = codProduto;
+        }
+
+        protected override void Parametros(SqlCommand cmd)
+        {
+            cmd.Parameters.AddWithValue("@codEmp", codEmp);
+            cmd.Parameters.AddWithValue("@codProduto", codProduto ?? "");
+        }
+    }
+
     /// <summary>Order closings that are not being deleted, by order number or customer.</summary>
     public class BuscaFechamentoPedido : PesquisaPadrao
     {
