@@ -1840,7 +1840,7 @@ CREATE TABLE [ProdutoEstoque] (
     [CodEmp] int NULL,
     [CodProduto] int NULL,
     [EstoqueAtual] decimal(18,3) NULL,
-    [EstoqueCongelado] decimal(18,3) NULL,
+    [EstoqueCongelado] varchar(255) NULL,
     [EstoqueMaximo] decimal(18,3) NULL,
     [EstoqueMinimo] decimal(18,3) NULL,
     [MediaVendas] decimal(18,3) NULL

@@ -1,0 +1,51 @@
+using System.Globalization;
+using System.Threading;
+using System.Windows.Forms;
+using Principal;
+using Xunit;
+
+namespace Tests;
+
+/// <summary>The product register window, through its own handlers, on the stand-in with the base schema.</summary>
+public class ProdutoTests : IClassFixture<SqlServerStandIn>
+{
+    readonly SqlServerStandIn db;
+
+    public ProdutoTests(SqlServerStandIn db)
+    {
+        this.db = db;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+        BancoLoja.Cria(db, "Produto");
+        BancoLoja.Executa(db, "Produto", "insert into Empresa (Razao, Fantasia, Estado) values ('LOJA LTDA', 'LOJA', 'SP'); insert into Secao (Descricao) values ('BEBIDAS')");
+        parametros.CodEmpresa = 1;
+    }
+
+    [Fact]
+    public void CadastraProdutoComPrecoEReabre()
+    {
+        using var mensagens = new Mensagens();
+        using (var form = new Produto(null, null, null, null, 0, null, 1, false))
+        {
+            form.Show();
+            Forms.Campo<TextBox>(form, "txbDescricao").Text = "REFRIGERANTE COLA 2L";
+            Forms.Campo<TextBox>(form, "txbCodSecao").Text = "1";
+            Forms.Campo<TextBox>(form, "txbSecao").Text = "BEBIDAS";
+            Forms.Campo<TextBox>(form, "txbPrecoCusto").Text = "5,00";
+            Forms.Campo<TextBox>(form, "txbPrecoVenda").Text = "8,50";
+            Forms.Evento(form, "salvarToolStripMenuItem_Click");
+            Assert.Empty(mensagens.Textos);
+        }
+        Assert.Equal(8.50m, BancoLoja.Valor(db, "Produto", "select p.PrecoVenda from ProdutoPreco p inner join Produto d on d.Codigo = p.CodProduto where d.Descricao = 'REFRIGERANTE COLA 2L' and p.CodEmp = 1"));
+
+        using (var form = new Produto(null, null, null, null, 0, null, 1, false))
+        {
+            form.Show();
+            Forms.Campo<TextBox>(form, "txbCodigo").Text = "1";
+            Forms.Evento(form, "txbCodigo_Leave");
+            Assert.Equal("REFRIGERANTE COLA 2L", Forms.Campo<TextBox>(form, "txbDescricao").Text);
+            Assert.Equal("5,00", Forms.Campo<TextBox>(form, "txbPrecoCusto").Text);
+            Assert.Equal("8,50", Forms.Campo<TextBox>(form, "txbPrecoVenda").Text);
+        }
+        Assert.Empty(mensagens.Textos);
+    }
+}
