@@ -21,7 +21,7 @@ public class ProdutoTests : IClassFixture<SqlServerStandIn>
     }
 
     [Fact]
-    public void CadastraProdutoComPrecoEReabre()
+    public void CadastraProdutoComPrecoReabreEAlteraOPreco()
     {
         using var mensagens = new Mensagens();
         using (var form = new Produto(null, null, null, null, 0, null, 1, false))
@@ -45,7 +45,10 @@ public class ProdutoTests : IClassFixture<SqlServerStandIn>
             Assert.Equal("REFRIGERANTE COLA 2L", Forms.Campo<TextBox>(form, "txbDescricao").Text);
             Assert.Equal("5,00", Forms.Campo<TextBox>(form, "txbPrecoCusto").Text);
             Assert.Equal("8,50", Forms.Campo<TextBox>(form, "txbPrecoVenda").Text);
+            Forms.Campo<TextBox>(form, "txbPrecoVenda").Text = "9,00";
+            Forms.Evento(form, "salvarToolStripMenuItem_Click");
         }
+        Assert.Equal(9.00m, BancoLoja.Valor(db, "Produto", "select PrecoVenda from ProdutoPreco where CodProduto = 1 and CodEmp = 1"));
         Assert.Empty(mensagens.Textos);
     }
 }

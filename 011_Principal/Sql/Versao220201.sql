@@ -1863,7 +1863,7 @@ CREATE TABLE [ProdutoPreco] (
     [DataFimPromocao] datetime NULL,
     [DataInicioPromocao] datetime NULL,
     [DiferencaGelado] decimal(18,2) NULL,
-    [Multiplo] decimal(18,2) NULL,
+    [Multiplo] int NULL,
     [PrecoCusto] decimal(18,2) NULL,
     [PrecoPromocao] decimal(18,2) NULL,
     [PrecoVenda] decimal(18,2) NULL,
