@@ -30,7 +30,7 @@ namespace Principal
     public class ControleMensalista : Form { }
     public class ControleTrasporte : Form { }
     public class CriarAnuncioMarketingDigital : Form { }
-    public class CriarNFeVendas : Form { }
+    public partial class CriarNFeVendas : Form { }
     public class Empresa : Form { }
     public class ExcluirFechamentoPedidoCliente : Form { }
     public class FechamentoPedidoClienteExcluidos : Form { }
