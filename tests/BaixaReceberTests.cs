@@ -1,0 +1,102 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Principal;
+using Principal.Aplicacoes;
+using Xunit;
+
+namespace Tests;
+
+/// <summary>The receivables write-off window (BaixaReceber) through its own handlers.</summary>
+public class BaixaReceberTests : IClassFixture<SqlServerStandIn>
+{
+    private readonly SqlServerStandIn db;
+    private const string Banco = "BaixaTeste";
+
+    public BaixaReceberTests(SqlServerStandIn db)
+    {
+        this.db = db;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
+        BancoLoja.Cria(db, Banco);
+        File.AppendAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CAIXA]\r\nTerminal=1\r\n");
+        parametros.CodEmpresa = 1; parametros.usuario = "TESTE";
+    }
+
+    private object Valor(string sql) => BancoLoja.Valor(db, Banco, sql);
+
+    /// <summary>Answers the windows the write-off opens: the payment dialog with the amount paid,
+    /// the print choice closed (no print), message boxes with OK.</summary>
+    private static void ComDialogos(string pago, string conta, Action act)
+    {
+        var abertos = Application.OpenForms.Cast<Form>().ToList();
+        var timer = new Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (abertos.Contains(f) || !f.Modal) continue;
+                if (f is FormaPagamentoBaixaReceber fp)
+                {
+                    if (conta != null) fp.cmbConta.SelectedIndex = fp.cmbConta.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == conta);
+                    fp.txbValorPago.Text = pago;
+                    fp.Confirmar();
+                }
+                else if (f is MensagemCompensarBanco m) { m.opcao = "S"; f.Close(); }
+                else f.Close();
+            }
+        };
+        timer.Start();
+        try { act(); } finally { timer.Stop(); }
+    }
+
+    [Fact]
+    public void BaixaEmDinheiroDeParteDoTituloPagaOPagoEAbreORestante()
+    {
+        int cliente = Convert.ToInt32(Valor("INSERT INTO Cliente (Nome, TipoCliente) VALUES ('CLIENTE BAIXA', 'NORMAL'); SELECT max(Codigo) FROM Cliente"));
+        BancoLoja.Executa(db, Banco, "INSERT INTO CaixaC (CodEmp, Terminal, Status, data) VALUES (1, 1, 'A', getdate())");
+        BancoLoja.Executa(db, Banco, $"INSERT INTO ContaReceber (CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, TipoPagamento, CodEmp) VALUES (1, 'VENDA', getdate(), dateadd(day, 10, getdate()), {cliente}, 'CLIENTE BAIXA', 100, 1, 2, 'CRD', 1), (1, 'VENDA', getdate(), dateadd(day, 40, getdate()), {cliente}, 'CLIENTE BAIXA', 50, 2, 2, 'CRD', 1)");
+
+        using var form = new BaixaReceber(1, null);
+        Forms.Evento(form, "BaixaReceber_Load");
+        Forms.Campo<TextBox>(form, "txbCodCliente").Text = cliente.ToString();
+        Forms.Campo<TextBox>(form, "txbNomeCliente").Text = "CLIENTE BAIXA";
+        Forms.Evento(form, "button1_Click");
+        var grid = Forms.Campo<DataGridView>(form, "dgvCliente");
+        Assert.Equal(2, grid.Rows.Count);
+        Assert.Equal("150,00", Forms.Campo<TextBox>(form, "lblTotal").Text);
+
+        grid.Rows[0].Cells[0].Value = true;
+        Forms.Chama(form, "dgvCliente_CellContentClick", grid, new DataGridViewCellEventArgs(0, 0));
+        ComDialogos("30,00", null, () => Forms.Evento(form, "dinheiroToolStripMenuItem_Click"));
+
+        Assert.Equal(30m, Convert.ToDecimal(Valor("SELECT ValorPago FROM ContaReceber WHERE Valor = 30 and DataPagamento is not null")));
+        Assert.Equal(70m, Convert.ToDecimal(Valor("SELECT Valor FROM ContaReceber WHERE Observacao like 'RESTANTE DO T%' and ValorPago is null")));
+        Assert.Equal(30m, Convert.ToDecimal(Valor("SELECT DIN FROM CaixaD WHERE Tipo = 'RECEBIMENTO'")));
+        Assert.Equal(30m, Convert.ToDecimal(Valor("SELECT ValorBaixa FROM BaixaReceber")));
+        Assert.Equal(2, grid.Rows.Count);
+    }
+
+    [Fact]
+    public void BaixaEmDinheiroNoBancoPagandoAMaisLancaSoODevidoEDaTroco()
+    {
+        int cliente = Convert.ToInt32(Valor("INSERT INTO Cliente (Nome, TipoCliente) VALUES ('CLIENTE BANCO', 'NORMAL'); SELECT max(Codigo) FROM Cliente"));
+        int conta = Convert.ToInt32(Valor("INSERT INTO ContaBancaria (Descricao) VALUES ('BANCO BAIXA'); SELECT max(Codigo) FROM ContaBancaria"));
+        BancoLoja.Executa(db, Banco, $"INSERT INTO ContaReceber (CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, TipoPagamento, CodEmp) VALUES (1, 'VENDA', getdate(), getdate(), {cliente}, 'CLIENTE BANCO', 80, 1, 1, 'CRD', 1)");
+
+        using var form = new BaixaReceber(1, null);
+        Forms.Evento(form, "BaixaReceber_Load");
+        Forms.Campo<TextBox>(form, "txbCodCliente").Text = cliente.ToString();
+        Forms.Campo<TextBox>(form, "txbNomeCliente").Text = "CLIENTE BANCO";
+        Forms.Evento(form, "button1_Click");
+        var grid = Forms.Campo<DataGridView>(form, "dgvCliente");
+        grid.Rows[0].Cells[0].Value = true;
+        Forms.Chama(form, "dgvCliente_CellContentClick", grid, new DataGridViewCellEventArgs(0, 0));
+        ComDialogos("100,00", "BANCO BAIXA", () => Forms.Evento(form, "dinheiroToolStripMenuItem_Click"));
+
+        Assert.Equal(80m, Convert.ToDecimal(Valor($"SELECT ValorPago FROM ContaReceber WHERE CodCliente = {cliente}")));
+        Assert.Equal(80m, Convert.ToDecimal(Valor($"SELECT ValorBaixa FROM BaixaReceber WHERE CodContaBancaria = {conta}")));
+        Assert.Equal(80f, new Principal.Classes.MovimentacaoBancaria().SaldoConciliado(conta, ""), 2);
+        Assert.Equal(0, grid.Rows.Count);
+    }
+}
