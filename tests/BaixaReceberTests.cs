@@ -99,4 +99,22 @@ public class BaixaReceberTests : IClassFixture<SqlServerStandIn>
         Assert.Equal(80f, new Principal.Classes.MovimentacaoBancaria().SaldoConciliado(conta, ""), 2);
         Assert.Equal(0, grid.Rows.Count);
     }
+
+    [Fact]
+    public void ContaReceberPagaNumaContaSemValorPagoDigitadoLancaOValorDoTituloNoBanco()
+    {
+        int conta = Convert.ToInt32(Valor("INSERT INTO ContaBancaria (Descricao) VALUES ('BANCO RECEBER'); SELECT max(Codigo) FROM ContaBancaria"));
+        BancoLoja.Executa(db, Banco, "INSERT INTO OperacaoBancaria (Descricao, Tipo) VALUES ('RECEBIMENTO', 'C')");
+        using var form = new ContasReceber();
+        Forms.Evento(form, "ContasReceber_Load");
+        Forms.Campo<TextBox>(form, "txbCodCliente").Text = "1";
+        Forms.Campo<TextBox>(form, "txbNomeCliente").Text = "CARLOS";
+        Forms.Campo<TextBox>(form, "txbValor2").Text = "65,00";
+        Forms.Campo<TextBox>(form, "txbCodTipoConta").Text = "1";
+        Forms.Campo<TextBox>(form, "txbNomeTipoConta").Text = "MENSALIDADE";
+        Forms.Campo<TextBox>(form, "txbCodConta").Text = conta.ToString();
+        ComDialogos("", null, () => Forms.Evento(form, "salvarToolStripMenuItem_Click"));
+
+        Assert.Equal(65f, new Principal.Classes.MovimentacaoBancaria().SaldoConciliado(conta, ""), 2);
+    }
 }

@@ -88,7 +88,7 @@ namespace Principal
         }
     }
 
-    /// <summary>Money: two decimals, right-aligned, 0,00 when empty.</summary>
+    /// <summary>Money: two decimals, right-aligned; starts empty (the forms test "" for a value not typed), 0,00 when left empty.</summary>
     public class txtValor : txtNumero
     {
         public txtValor()
@@ -96,7 +96,6 @@ namespace Principal
             casas = 2;
             vazioZero = true;
             TextAlign = HorizontalAlignment.Right;
-            Text = 0m.ToString("N2");
         }
     }
 
