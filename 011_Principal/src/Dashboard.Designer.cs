@@ -155,7 +155,7 @@ namespace Principal
             pagina(this.tabGeral,
                 quadro("Vendas do dia", 260, 180, this.dgvVendas, this.lblTotalVendas),
                 quadro("Vendas do mês", 260, 180, this.dgvVendasMes, this.lblVendasMes),
-                quadro("Total do mês", 130, 180, rotulo("Quantidade de vendas"), this.lblQuantidadeVendas, rotulo("Ticket médio"), this.lblTicketMedio, rotulo("Total"), this.lblTotalVendasMes),
+                quadro("Total do mês", 170, 180, rotulo("Quantidade de vendas"), this.lblQuantidadeVendas, rotulo("Ticket médio"), this.lblTicketMedio, rotulo("Total"), this.lblTotalVendasMes),
                 quadro("Contas a pagar vencidas e do dia", 480, 180, this.dgvPagar, this.lblPagarDia),
                 quadro("Vendas no ano", 600, 260, this.graficoVendas),
                 quadro("Avisos", 260, 260, this.pnlAvisos),
