@@ -218,13 +218,13 @@ namespace Principal.Aplicacoes
             this.label1.Text = "Produtos devolvidos";
             this.label1.Dock = DockStyle.Top;
             this.panel1.Name = "panel1";
-            this.panel1.Size = new Size(620, 300);
+            this.panel1.Size = new Size(600, 280);
             this.panel1.Controls.Add(this.dgvDevolucao);
             this.panel1.Controls.Add(this.label1);
             this.label3.Text = "Nova venda";
             this.label3.Dock = DockStyle.Top;
             this.panel2.Name = "panel2";
-            this.panel2.Size = new Size(620, 300);
+            this.panel2.Size = new Size(600, 280);
             this.panel2.Controls.Add(this.dgvVenda);
             this.panel2.Controls.Add(this.label3);
             // 
