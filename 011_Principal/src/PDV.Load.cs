@@ -35,9 +35,9 @@ namespace Principal
             pdUtilizaCaixaCego = P("UTILIZA_CAIXA_CEGO", "UTILIZA CAIXA CEGO NO FECHAMENTO. S = SIM, N = NÃO", "N");
             pdUtilizaConferenciaPesoPDV = P("UTILIZA_CONFERENCIA_PESO_PDV", "CONFERE NA BALANÇA O PESO DA ETIQUETA. S = SIM, N = NÃO", "N");
             pdDivergenciaPermitidaConferenciaPesoPDV = P("DIVERGENCIA_PERMITIDA_CONFERENCIA_PESO_PDV", "DIVERGÊNCIA PERMITIDA NA CONFERÊNCIA DE PESO, EM PERCENTUAL", "5");
-            pdModoEtiquetaBalanca = P("MODO_ETIQUETA_BALANCA", "ETIQUETA DA BALANÇA TRAZ P = PESO OU V = VALOR", "V");
-            pdTipoLeituraEtiquetaBalanca = P("TIPO_LEITURA_ETIQUETA_BALANCA", "TIPO DE LEITURA DA ETIQUETA DA BALANÇA", "1");
-            int.TryParse(P("QUANTIDADE_DIGITO_CODIGO_PRODUTO_BALANCA", "QUANTIDADE DE DÍGITOS DO CÓDIGO DO PRODUTO NA ETIQUETA DA BALANÇA", "4"), out pdQuantidadeDigitoCodigoProdutoBalanca);
+            pdModoEtiquetaBalanca = P("MODO_ETIQUETA_BALANCA", "VALOR DA ETIQUETA DA BALANÇA. E = VALOR DO ITEM, OUTRO = PREÇO POR KG", "V");
+            pdTipoLeituraEtiquetaBalanca = P("TIPO_LEITURA_ETIQUETA_BALANCA", "LEITURA DA ETIQUETA DA BALANÇA. Q = A ETIQUETA TRAZ O PESO, OUTRO = TRAZ O VALOR", "V");
+            int.TryParse(P("QUANTIDADE_DIGITOS_CODIGO_PRODUTO_BALANCA", "QUANTIDADE DE DÍGITOS DO CÓDIGO DO PRODUTO NA ETIQUETA DA BALANÇA", "4"), out pdQuantidadeDigitoCodigoProdutoBalanca);
             pdModeloBuscaProduto = P("MODELO_BUSCA_PRODUTO_PDV", "MODELO DA BUSCA DE PRODUTO NO PDV", "1");
             pdBaixaChequeVistaAutomatico = P("BAIXA_CHEQUE_VISTA_AUTOMATICO", "BAIXA CHEQUE A VISTA AUTOMATICO. S = SIM, N = NÃO", "N");
             pdImprimeExtratoClienteVendaCrediario = P("IMPRIME_EXTRATO_CLIENTE_VENDA_CREDIARIO", "IMPRIME O EXTRATO DO CLIENTE NA VENDA NO CREDIÁRIO. S = SIM, N = NÃO", "N");
