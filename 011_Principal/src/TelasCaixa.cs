@@ -8,6 +8,7 @@ namespace Principal
     public class EstornoBaixaReceber : Form { public EstornoBaixaReceber(ACBrPosPrinter posPrinter) { } }
     public class FechamentoVendas : Form { public FechamentoVendas(ACBrPosPrinter posPrinter) { } }
     public class GeradorVendas : Form { public GeradorVendas(ACBrPosPrinter posPrinter) { } }
+    public class BuscaCaixa : Form { public BuscaCaixa(ACBrPosPrinter posPrinter) { } }
 }
 
 namespace Principal.Aplicacoes

@@ -191,4 +191,12 @@ namespace Principal.Aplic_Busca
         {
         }
     }
+
+    public class BuscaMotorista : PesquisaPadrao
+    {
+        public BuscaMotorista()
+            : base("Busca Motorista", "SELECT Codigo, Nome, CPF FROM Motorista WHERE Nome LIKE '%' + @pesquisa + '%' ORDER BY Nome", "")
+        {
+        }
+    }
 }

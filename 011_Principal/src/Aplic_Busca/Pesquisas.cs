@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 
@@ -303,6 +305,35 @@ namespace Principal
         protected override void Escolher(DataGridViewRow linha)
         {
             parametros.codigocomandaformatado = "$" + linha.Cells[0].Value.ToString();
+        }
+    }
+}
+
+namespace Principal.Aplic_Busca
+{
+    /// <summary>Chooses among the customers a free-text lookup matched (BuscaCodigo): the chosen code
+    /// goes to codigoRetornado, which stays 0 when the window closes without a choice.</summary>
+    public class PesquisaClienteClasse : PesquisaPadrao
+    {
+        public int codigoRetornado = 0;
+        private List<Classes.BuscaCodigo.Cliente> clientes;
+
+        public PesquisaClienteClasse(List<Classes.BuscaCodigo.Cliente> clientes)
+            : base("Pesquisa Cliente", "SELECT Codigo, Nome, Apelido FROM Cliente WHERE Codigo IN (" + string.Join(", ", clientes.Select((c, i) => "@c" + i)) + ") " +
+                   "and (Nome LIKE '%' + @pesquisa + '%' or isnull(Apelido, '') LIKE '%' + @pesquisa + '%') ORDER BY Nome", "")
+        {
+            this.clientes = clientes;
+        }
+
+        protected override void Parametros(SqlCommand cmd)
+        {
+            for (int i = 0; i < clientes.Count; i++)
+                cmd.Parameters.AddWithValue("@c" + i, int.Parse(clientes[i].codigo));
+        }
+
+        protected override void Escolher(DataGridViewRow linha)
+        {
+            codigoRetornado = Convert.ToInt32(linha.Cells[0].Value);
         }
     }
 }

@@ -719,7 +719,7 @@ namespace Principal.Aplicacoes
             }
             else
             {
-                RetiradaCaixa rc = new RetiradaCaixa(usuariopermissao, codigoempresa);
+                RetiradaCaixa rc = new RetiradaCaixa(usuariopermissao, codigoempresa, new ACBrLib.PosPrinter.ACBrPosPrinter("", ""));
                 rc.Show();
             }
         }

@@ -8,6 +8,7 @@ using ACBrLib.Mail;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using Principal.Aplicacoes;
+using Principal.Relatorios;
 using Unimake.Unidanfe;
 using Unimake.Unidanfe.Configurations;
 
@@ -871,7 +872,7 @@ namespace Principal.Classes
                 //CONFIURAÇÕES Unidanfe
                 UnidanfeConfiguration configuration = new UnidanfeConfiguration()
                 {
-                    Destinatarios = listaDestinatarios,
+                    Destinatarios = listaDestinatarios.Split(';').ToList(),
                     Assunto = descricaolista + " da empresa: " + nomereduzidoempresa,
                     Texto = texto + " " + descricaolista,
                     Anexos = listaAnexos
