@@ -2,6 +2,7 @@ using System;
 using System.Data.SqlClient;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -18,9 +19,9 @@ public class TarefasTests : IClassFixture<SqlServerStandIn>
         this.db = db;
     }
 
-    private object Consultar(string sql)
+    private object Consultar(string sql, string banco = "TarefasTeste")
     {
-        using var con = new SqlConnection(db.ConnectionString("TarefasTeste"));
+        using var con = new SqlConnection(db.ConnectionString(banco));
         con.Open();
         return new SqlCommand(sql, con).ExecuteScalar();
     }
@@ -49,5 +50,45 @@ public class TarefasTests : IClassFixture<SqlServerStandIn>
             CultureInfo.DefaultThreadCurrentCulture = null;
             CultureInfo.DefaultThreadCurrentUICulture = null;
         }
+    }
+
+    [Fact]
+    public void RelatorioDiarioComResumoSaiPorEmailParaCadaDestinatarioComAImagemDoResumo()
+    {
+        db.CreateDatabase("TarefasRelatorio");
+        using (var con = new SqlConnection(db.ConnectionString("TarefasRelatorio")))
+        {
+            con.Open();
+            new SqlCommand("CREATE TABLE Parametros_tb (Codigo int)", con).ExecuteNonQuery();
+            new SqlCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "Versao220201.sql")), con).ExecuteNonQuery();
+            new SqlCommand("insert into Empresa (Razao, NomeReduzido, Cnpj, Inativo) values ('LOJA MATRIZ LTDA', 'MATRIZ', '11.222.333/0001-81', 'N');" +
+                "insert into VendaC (CodEmp, DataMovimento, TotalVenda) values (1, DATEADD(DAY, -1, CONVERT(date, GETDATE())), 100);" +
+                "insert into VendaD (CodigoVendaC, Quantidade, PrecoCusto, PrecoTotal) values (1, 10, 6, 100);" +
+                "insert into EnvioRelatorioC (Canal, CodEmp, Descricao, Inativo, Quando) values ('E', 1, 'DIARIO', 'N', 'D');" +
+                "insert into EnvioRelatorioD (CodEnvioRelatorioC, Relatorio) values (1, 'Resumo');" +
+                "insert into EnvioRelatorioEmail (CodEnvioRelatorioC, Email) values (1, 'gerente@loja.example'), (1, 'dono@loja.example')", con).ExecuteNonQuery();
+        }
+        File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CONEXAO]\r\nServidor=localhost," + db.Port + "\r\nBanco=TarefasRelatorio\r\n");
+        string pasta = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Unidanfe", "Email");
+        int antes = Directory.Exists(pasta) ? Directory.GetFiles(pasta, "*.eml").Length : 0;
+        CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
+        try
+        {
+            using var menu = new Tarefas.Menu();
+            typeof(Tarefas.Menu).GetMethod("enviarRelatorios", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, null);
+        }
+        finally
+        {
+            Thread.CurrentThread.CurrentCulture = cultura;
+            CultureInfo.DefaultThreadCurrentCulture = null;
+            CultureInfo.DefaultThreadCurrentUICulture = null;
+        }
+
+        string[] emails = Directory.GetFiles(pasta, "*.eml");
+        Assert.Equal(antes + 1, emails.Length);
+        string eml = File.ReadAllText(emails.OrderBy(File.GetLastWriteTime).Last());
+        Assert.Contains("To: gerente@loja.example, dono@loja.example", eml);
+        Assert.Contains("filename=\"Resumo.bmp\"", eml);
+        Assert.NotNull(Consultar("select DataUltimoEnvioDiario from EnvioRelatorioC", "TarefasRelatorio"));
     }
 }
