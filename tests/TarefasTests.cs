@@ -17,6 +17,8 @@ public class TarefasTests : IClassFixture<SqlServerStandIn>
     public TarefasTests(SqlServerStandIn db)
     {
         this.db = db;
+        // The program reads its settings beside the executable and the connection's in the working folder.
+        Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
     }
 
     private object Consultar(string sql, string banco = "TarefasTeste")

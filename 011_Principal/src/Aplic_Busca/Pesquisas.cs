@@ -315,7 +315,7 @@ namespace Principal.Aplic_Busca
     /// goes to codigoRetornado, which stays 0 when the window closes without a choice.</summary>
     public class PesquisaClienteClasse : PesquisaPadrao
     {
-        public int codigoRetornado = 0;
+        public int codigoRetornado { get; private set; }
         private List<Classes.BuscaCodigo.Cliente> clientes;
 
         public PesquisaClienteClasse(List<Classes.BuscaCodigo.Cliente> clientes)

@@ -26,7 +26,7 @@ namespace Principal.Aplicacoes
         private PictureBox picResumo;
 
         /// <summary>The figures in the order they are drawn, each with its label.</summary>
-        public List<KeyValuePair<string, decimal>> valores = new List<KeyValuePair<string, decimal>>();
+        private List<KeyValuePair<string, decimal>> valores = new List<KeyValuePair<string, decimal>>();
 
         public ResumoGerencial(int codigoempresa, string datainicio, string datafim, string modo, string nomeempresa)
         {
@@ -68,7 +68,7 @@ namespace Principal.Aplicacoes
             return valor == null || valor == DBNull.Value ? 0 : Convert.ToDecimal(valor);
         }
 
-        public void calculaResumo()
+        private void calculaResumo()
         {
             valores.Clear();
             decimal vendas = soma("select sum(isnull(TotalVenda, 0)) from VendaC where CodEmp = @codEmp and DataMovimento >= @inicio and DataMovimento < @fim");
