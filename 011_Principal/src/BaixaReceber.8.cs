@@ -6,6 +6,11 @@ namespace Principal
 {
     public partial class BaixaReceber : Form
     {
+        /// <summary>The table-service program opens the window with a third flag that nothing here reads.</summary>
+        public BaixaReceber(Int32 codigoempresa, ACBrLib.PosPrinter.ACBrPosPrinter posPrinter, bool consumer) : this(codigoempresa, posPrinter)
+        {
+        }
+
         /// <summary>
         /// Loads the customer's titles in the period into the grid: open ones (no payment date and
         /// no paid value), paid ones or all, by the radio buttons. Cheque, card, PIX and ticket

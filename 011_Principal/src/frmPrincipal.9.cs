@@ -139,7 +139,7 @@ namespace Principal
         /// </summary>
         private void acertaSaldoBancosToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            MovimentacaoBancaria banco = new MovimentacaoBancaria();
+            Classes.MovimentacaoBancaria banco = new Classes.MovimentacaoBancaria();
             List<contaBancaria> lista = new List<contaBancaria>();
             try
             {
