@@ -345,7 +345,6 @@ public sealed class Engine : IDisposable
                                 string t = f.Parameters.Count > 0 ? Of(f.Parameters[0]) : null;
                                 return t != null && Conv.BaseType(t, out _, out _) is "decimal" or "numeric" or "money" ? "decimal(38,6)" : t;
                             }
-                        case "replace": return "varchar";
                         case "getdate": case "dateadd": case "sysdatetime": return "datetime";
                         case "replace": case "substring": case "left": case "right": case "upper": case "lower": case "ltrim": case "rtrim": return "varchar";
                         case "datediff": case "year": case "month": case "day": case "datepart": case "len": case "charindex": return "int";
