@@ -9,6 +9,7 @@ using ModernFormDesigner;
 using Newtonsoft.Json;
 using Principal;
 using Vendas = Principal.Vendas;
+using OrdemServico = Principal.Aplicacoes.OrdemServico;
 using PlanoContas = Principal.PlanoContas;
 using Principal.Classes;
 using Conexao = Principal.Conexao;

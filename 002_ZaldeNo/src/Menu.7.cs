@@ -19,6 +19,7 @@ using Principal.Classes.Teste;
 using Principal.Relatorios;
 using Principal.Relatorios.Lucro;
 using Principal.Relatorios.NFCe;
+using OrdemServico = Principal.Aplicacoes.OrdemServico;
 using System;
 using System.Data.SqlClient;
 using System.Diagnostics;
@@ -410,7 +411,7 @@ namespace ZaldeNo
 
             // Only one service order window is kept; a second click brings the existing one
             // forward by its form name.
-            if (Application.OpenForms.OfType<Principal.OrdemServico>().Count() > 0)
+            if (Application.OpenForms.OfType<OrdemServico>().Count() > 0)
                 Application.OpenForms["OrdemServico"].BringToFront();
             else
             {
