@@ -347,6 +347,7 @@ public sealed class Engine : IDisposable
                             }
                         case "getdate": case "dateadd": case "sysdatetime": return "datetime";
                         case "datediff": case "year": case "month": case "day": case "datepart": case "len": case "charindex": return "int";
+                        case "replace": case "upper": case "lower": case "ltrim": case "rtrim": case "substring": return "varchar";
                     }
                     return null;
             }

@@ -1,0 +1,89 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Principal;
+using Xunit;
+
+namespace Tests;
+
+/// <summary>The NF-e issue window over the base schema in the SQL Server stand-in.</summary>
+public class NFeTests : IClassFixture<SqlServerStandIn>
+{
+    readonly SqlServerStandIn db;
+
+    public NFeTests(SqlServerStandIn db)
+    {
+        this.db = db;
+    }
+
+    /// <summary>
+    /// A company, a customer, a product with its price and tax rule, and the note type that an NF-e
+    /// of one item needs.
+    /// </summary>
+    internal static void Cadastros(SqlServerStandIn db, string banco)
+    {
+        BancoLoja.Cria(db, banco);
+        BancoLoja.Executa(db, banco,
+            "insert into Empresa (Razao, Fantasia, Cnpj, Ie, Endereco, NumeroEndereco, Bairro, Cidade, Estado, CEP, IBGE, Telefone, EmiteNFE, ProximaNFE, SerieNFe, AmbienteNFE, RegimeEmpresa) " +
+            "values ('LOJA LTDA', 'LOJA', '11.222.333/0001-81', '123456789', 'RUA A', '10', 'CENTRO', 'SAO PAULO', 'SP', '01001000', '3550308', '1133334444', 'S', 1, 1, 'HOMOLOGAÇÃO', '1');" +
+            "insert into Cliente (Nome, Cpf, Rg, Endereco, NumeroEndereco, Bairro, NomeCidade, UF, CEP, Email, ContribuinteICMS, CodTipoContribuinte, NomeTipoContribuinte, FisicaJuridica, Inativo) " +
+            "values ('JOSE DA SILVA', '529.982.247-25', '12345', 'RUA B', '20', 'CENTRO', 'SAO PAULO', 'SP', '01002000', 'jose@exemplo.com.br', '9', 1, 'NAO CONTRIBUINTE', 'F', 'N');" +
+            "insert into TipoNotaFiscal (Descricao, MovimentaEstoque, SaidaEntrada) values ('VENDA', 'N', 'S');" +
+            "insert into CFOP (CFOP, Descricao) values (5102, 'VENDA DE MERCADORIA');" +
+            "insert into NCM (NCM, Descricao, CEST, AliqNacIBPTax, AliqEstIBPTax, AliqImpIBPTax) values ('22021000', 'AGUAS', '0300700', 0, 0, 0);" +
+            "insert into Produto (Descricao, Unidade, NCM, CSTPisCofins, CodTributacao, Ativo, EAN) values ('AGUA MINERAL', 'UN', '22021000', '01', 1, 'S', '');" +
+            "insert into ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda) values (1, 1, 1, 2.5);" +
+            "insert into TributacaoD (CodTributacaoC, CodEmp, UF, CodTipoContribuinte, CodTipoNotaFiscal, CFOP, CSOSN, CSTIPI, ICMS, RedICMS, ICMSST, RedICMSST, IVA, IPI) " +
+            "values (1, 1, 'SP', 1, 1, '5102', '102', '99', 0, 0, 0, 0, 0, 0);");
+        parametros.CodEmpresa = 1;
+        parametros.usuario = "ADMIN";
+    }
+
+    /// <summary>Fills the window as the user does: note type, customer and one item by code, and its payment.</summary>
+    internal static void PreencheNota(EmissaoNFE nfe)
+    {
+        Forms.Evento(nfe, "txbCodigo_Leave");
+        Forms.Campo<TextBox>(nfe, "txbNomeTipoNotaFiscal").Text = "1";
+        Forms.Chama(nfe, "txbNomeTipoNotaFiscal_KeyDown", nfe, new KeyEventArgs(Keys.Return));
+        File.WriteAllText("/tmp/nfe/dbg1.txt", Forms.Campo<TextBox>(nfe, "txbCodTipoNotaFiscal").Text + "|" + Forms.Campo<TextBox>(nfe, "txbNomeTipoNotaFiscal").Text);
+        Forms.Campo<TextBox>(nfe, "txbNomeCliente").Text = "1";
+        Forms.Evento(nfe, "txbNomeCliente_Leave");
+        File.WriteAllText("/tmp/nfe/dbg2.txt", Forms.Campo<TextBox>(nfe, "txbCodCliente").Text + "|" + Forms.Campo<TextBox>(nfe, "txbEstado").Text);
+        Forms.Campo<TextBox>(nfe, "txbBuscaProduto").Text = "1";
+        Forms.Evento(nfe, "txbBuscaProduto_Leave");
+        Forms.Campo<TextBox>(nfe, "txbQuantidade").Text = "2";
+        Forms.Chama(nfe, "calculaQuantidade");
+        Forms.Evento(nfe, "btnInserir_Click_1");
+        Forms.Campo<TextBox>(nfe, "txbValorPagamento").Text = "5,00";
+        Forms.Evento(nfe, "btnInserirPagamento_Click");
+    }
+
+    [Fact]
+    public void EmiteNFeDeUmItemEImprimeODANFE()
+    {
+        Cadastros(db, "LojaNFe");
+        using var mensagens = new Mensagens();
+        // The DANFE layout question and the "note issued" message are answered by closing them.
+        var dialogos = new Timer { Interval = 50 };
+        dialogos.Tick += (s, e) =>
+        {
+            foreach (Form f in new System.Collections.Generic.List<Form>(Application.OpenForms.Cast<Form>()))
+                if (f is ImpressaoDANFE || f is Principal.Aplicacoes.MensagemNotaEmitida) f.Close();
+        };
+        dialogos.Start();
+        using var nfe = new EmissaoNFE("");
+        nfe.Show();
+        PreencheNota(nfe);
+        File.WriteAllText("/tmp/nfe/dbg3.txt", Forms.Campo<TextBox>(nfe, "txbDataAtual").Text + "|" + Forms.Campo<TextBox>(nfe, "txbDataSaida").Text + "|" + Forms.Campo<MaskedTextBox>(nfe, "txbHoraSaidaNFe").Text+ "|" + string.Join(";", mensagens.Textos));
+        Forms.Evento(nfe, "btnEnviar_Click");
+        File.WriteAllLines("/tmp/nfe/msgs.txt", mensagens.Textos);
+
+        Assert.Equal("ENVIADA", BancoLoja.Valor(db, "LojaNFe", "select Status from NotaFiscalC where NumeroNota = 1 and ModeloNota = 'NFE'"));
+        string chave = (string)BancoLoja.Valor(db, "LojaNFe", "select Chave from NotaFiscalC where NumeroNota = 1");
+        Assert.Contains("<vNF>5.00</vNF>", (string)BancoLoja.Valor(db, "LojaNFe", "select XMLNFE from NotaFiscalC where NumeroNota = 1"));
+
+        Forms.Evento(nfe, "btnImprimir_Click");
+        Assert.Contains("AGUA MINERAL", File.ReadAllText(Path.Combine(Environment.CurrentDirectory, "ACBr", "DANFE", chave + ".txt")));
+    }
+}
