@@ -27,8 +27,9 @@ public class NFeTests : IClassFixture<SqlServerStandIn>
         BancoLoja.Executa(db, banco,
             "insert into Empresa (Razao, Fantasia, Cnpj, Ie, Endereco, NumeroEndereco, Bairro, Cidade, Estado, CEP, IBGE, Telefone, EmiteNFE, ProximaNFE, SerieNFe, AmbienteNFE, RegimeEmpresa) " +
             "values ('LOJA LTDA', 'LOJA', '11.222.333/0001-81', '123456789', 'RUA A', '10', 'CENTRO', 'SAO PAULO', 'SP', '01001000', '3550308', '1133334444', 'S', 1, 1, 'HOMOLOGAÇÃO', '1');" +
-            "insert into Cliente (Nome, Cpf, Rg, Endereco, NumeroEndereco, Bairro, NomeCidade, UF, CEP, Email, ContribuinteICMS, CodTipoContribuinte, NomeTipoContribuinte, FisicaJuridica, Inativo) " +
-            "values ('JOSE DA SILVA', '529.982.247-25', '12345', 'RUA B', '20', 'CENTRO', 'SAO PAULO', 'SP', '01002000', 'jose@exemplo.com.br', '9', 1, 'NAO CONTRIBUINTE', 'F', 'N');" +
+            "insert into Cidade (Nome, UF, IBGE) values ('SAO PAULO', 'SP', '3550308');" +
+            "insert into Cliente (CodCidade, Nome, Cpf, Rg, Endereco, NumeroEndereco, Bairro, NomeCidade, UF, CEP, Email, ContribuinteICMS, CodTipoContribuinte, NomeTipoContribuinte, FisicaJuridica, Inativo) " +
+            "values (1, 'JOSE DA SILVA', '529.982.247-25', '12345', 'RUA B', '20', 'CENTRO', 'SAO PAULO', 'SP', '01002000', 'jose@exemplo.com.br', '9', 1, 'NAO CONTRIBUINTE', 'F', 'N');" +
             "insert into TipoNotaFiscal (Descricao, MovimentaEstoque, SaidaEntrada) values ('VENDA', 'N', 'S');" +
             "insert into CFOP (CFOP, Descricao) values (5102, 'VENDA DE MERCADORIA');" +
             "insert into NCM (NCM, Descricao, CEST, AliqNacIBPTax, AliqEstIBPTax, AliqImpIBPTax) values ('22021000', 'AGUAS', '0300700', 0, 0, 0);" +
@@ -46,10 +47,8 @@ public class NFeTests : IClassFixture<SqlServerStandIn>
         Forms.Evento(nfe, "txbCodigo_Leave");
         Forms.Campo<TextBox>(nfe, "txbNomeTipoNotaFiscal").Text = "1";
         Forms.Chama(nfe, "txbNomeTipoNotaFiscal_KeyDown", nfe, new KeyEventArgs(Keys.Return));
-        File.WriteAllText("/tmp/nfe/dbg1.txt", Forms.Campo<TextBox>(nfe, "txbCodTipoNotaFiscal").Text + "|" + Forms.Campo<TextBox>(nfe, "txbNomeTipoNotaFiscal").Text);
         Forms.Campo<TextBox>(nfe, "txbNomeCliente").Text = "1";
         Forms.Evento(nfe, "txbNomeCliente_Leave");
-        File.WriteAllText("/tmp/nfe/dbg2.txt", Forms.Campo<TextBox>(nfe, "txbCodCliente").Text + "|" + Forms.Campo<TextBox>(nfe, "txbEstado").Text);
         Forms.Campo<TextBox>(nfe, "txbBuscaProduto").Text = "1";
         Forms.Evento(nfe, "txbBuscaProduto_Leave");
         Forms.Campo<TextBox>(nfe, "txbQuantidade").Text = "2";
@@ -65,19 +64,17 @@ public class NFeTests : IClassFixture<SqlServerStandIn>
         Cadastros(db, "LojaNFe");
         using var mensagens = new Mensagens();
         // The DANFE layout question and the "note issued" message are answered by closing them.
-        var dialogos = new Timer { Interval = 50 };
+        using var dialogos = new Timer { Interval = 50 };
         dialogos.Tick += (s, e) =>
         {
-            foreach (Form f in new System.Collections.Generic.List<Form>(Application.OpenForms.Cast<Form>()))
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
                 if (f is ImpressaoDANFE || f is Principal.Aplicacoes.MensagemNotaEmitida) f.Close();
         };
         dialogos.Start();
         using var nfe = new EmissaoNFE("");
         nfe.Show();
         PreencheNota(nfe);
-        File.WriteAllText("/tmp/nfe/dbg3.txt", Forms.Campo<TextBox>(nfe, "txbDataAtual").Text + "|" + Forms.Campo<TextBox>(nfe, "txbDataSaida").Text + "|" + Forms.Campo<MaskedTextBox>(nfe, "txbHoraSaidaNFe").Text+ "|" + string.Join(";", mensagens.Textos));
         Forms.Evento(nfe, "btnEnviar_Click");
-        File.WriteAllLines("/tmp/nfe/msgs.txt", mensagens.Textos);
 
         Assert.Equal("ENVIADA", BancoLoja.Valor(db, "LojaNFe", "select Status from NotaFiscalC where NumeroNota = 1 and ModeloNota = 'NFE'"));
         string chave = (string)BancoLoja.Valor(db, "LojaNFe", "select Chave from NotaFiscalC where NumeroNota = 1");

@@ -339,9 +339,10 @@ public class DocumentosEletronicos
     }
 
     /// <summary>
-    /// Builds the NF-e (model 55) of the note NotaFiscalC.Codigo = codigoNota from NotaFiscalC/NotaFiscalD,
-    /// loads it into the caller's ACBrNFe and, unless it is a preview, stores the XML and the key. With
-    /// somenteXML it returns the path of the XML file written; otherwise "OK" or the error.
+    /// Builds the NF-e (model 55) of the company's note number codigoNota (ModeloNota 'NFE') from
+    /// NotaFiscalC/NotaFiscalD, loads it into the caller's ACBrNFe and, unless it is a preview, stores the
+    /// XML, its file name and the key with Status 'ENVIADA'. With somenteXML it returns the path of the
+    /// XML file written; a preview returns "PRÉVIA"; otherwise "OK" or the error.
     /// </summary>
     public string emitirNFE(int codEmpresa, string codigoNota, bool previa, ACBrNFe acbr, bool somenteXML)
     {
@@ -351,9 +352,10 @@ public class DocumentosEletronicos
             {
                 Dictionary<string, string> emp = empresa(con, codEmpresa);
                 Dictionary<string, string> nota = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-                using (SqlCommand cmd = new SqlCommand("select * from NotaFiscalC where Codigo = @cod", con))
+                using (SqlCommand cmd = new SqlCommand("select * from NotaFiscalC where NumeroNota = @cod and CodEmp = @emp and ModeloNota = 'NFE'", con))
                 {
                     cmd.Parameters.AddWithValue("@cod", codigoNota);
+                    cmd.Parameters.AddWithValue("@emp", codEmpresa);
                     using (SqlDataReader r = cmd.ExecuteReader())
                     {
                         if (!r.Read()) return "Nota fiscal " + codigoNota + " não encontrada";
@@ -364,7 +366,7 @@ public class DocumentosEletronicos
                 decimal vProd = 0;
                 using (SqlCommand cmd = new SqlCommand("select * from NotaFiscalD where CodNotaFiscalC = @cod", con))
                 {
-                    cmd.Parameters.AddWithValue("@cod", codigoNota);
+                    cmd.Parameters.AddWithValue("@cod", V(nota, "Codigo"));
                     using (SqlDataReader r = cmd.ExecuteReader())
                         while (r.Read())
                         {
@@ -410,9 +412,10 @@ public class DocumentosEletronicos
                 if (previa)
                 {
                     acbr.Imprimir("", 1, "", true);
-                    return "OK";
+                    return "PRÉVIA";
                 }
-                using (SqlCommand cmd = new SqlCommand("update NotaFiscalC set NumeroNota = @num, Chave = @chave, XMLNFE = @xml, TotalProdutos = @prod, TotalNota = @tot, DataHoraEmissao = @data, Status = 'AUTORIZADA' where Codigo = @cod", con))
+                File.WriteAllText(Path.Combine(ACBrLib.Core.ACBrSaida.Pasta("NFe"), chave + "-nfe.xml"), xml, new UTF8Encoding(false));
+                using (SqlCommand cmd = new SqlCommand("update NotaFiscalC set NumeroNota = @num, Chave = @chave, XMLNFE = @xml, NomeArquivoXML = @chave + '-nfe.xml', TotalProdutos = @prod, TotalNota = @tot, DataHoraEmissao = @data, Status = 'ENVIADA' where Codigo = @cod", con))
                 {
                     cmd.Parameters.AddWithValue("@num", numero);
                     cmd.Parameters.AddWithValue("@chave", chave);
@@ -420,7 +423,7 @@ public class DocumentosEletronicos
                     cmd.Parameters.AddWithValue("@prod", vProd);
                     cmd.Parameters.AddWithValue("@tot", vProd - desconto + frete);
                     cmd.Parameters.AddWithValue("@data", DateTime.Now);
-                    cmd.Parameters.AddWithValue("@cod", codigoNota);
+                    cmd.Parameters.AddWithValue("@cod", V(nota, "Codigo"));
                     cmd.ExecuteNonQuery();
                 }
                 acbr.Imprimir();
@@ -442,8 +445,8 @@ public class DocumentosEletronicos
             int codEmpresa;
             using (SqlConnection con = Abrir())
             {
-                string sql = "insert into NotaFiscalC (CodEmp, CodVendaC, CodCliente, NomeCliente, Endereco, NumeroEndereco, Bairro, Cidade, Estado, CEP, CPF, Desconto, TotalProdutos, TotalNota, DataEmissao, ModeloNota, EntradaSaida, Finalidade, NaturezaOperacao, Status, Usuario) " +
-                             "select v.CodEmp, v.Codigo, v.CodCliente, isnull(c.Nome, v.NomeCliente), c.Endereco, c.NumeroEndereco, c.Bairro, c.Cidade, c.UF, c.CEP, c.Cpf, v.Desconto, v.SubTotal, v.TotalVenda, @data, '55', 'S', '1', 'VENDA', 'PENDENTE', v.Usuario " +
+                string sql = "insert into NotaFiscalC (CodEmp, CodVendaC, CodCliente, NomeCliente, Endereco, NumeroEndereco, Bairro, Cidade, Estado, CEP, CPF, Desconto, TotalProdutos, TotalNota, DataEmissao, NumeroNota, ModeloNota, EntradaSaida, Finalidade, NaturezaOperacao, Status, Usuario) " +
+                             "select v.CodEmp, v.Codigo, v.CodCliente, isnull(c.Nome, v.NomeCliente), c.Endereco, c.NumeroEndereco, c.Bairro, c.Cidade, c.UF, c.CEP, c.Cpf, v.Desconto, v.SubTotal, v.TotalVenda, @data, (select isnull(max(NumeroNota),0) + 1 from NotaFiscalC where ModeloNota = 'NFE' and CodEmp = v.CodEmp), 'NFE', 'S', '1', 'VENDA', 'PENDENTE', v.Usuario " +
                              "from VendaC v left join Cliente c on c.Codigo = v.CodCliente where v.Codigo = @venda; select cast(scope_identity() as int)";
                 using (SqlCommand cmd = new SqlCommand(sql, con))
                 {
@@ -465,8 +468,13 @@ public class DocumentosEletronicos
                     codEmpresa = Convert.ToInt32(cmd.ExecuteScalar());
                 }
             }
+            using (SqlConnection con = Abrir())
+            using (SqlCommand cmd = new SqlCommand("select NumeroNota from NotaFiscalC where Codigo = @nota", con))
             using (ACBrNFe acbr = new ACBrNFe("", ""))
-                return emitirNFE(codEmpresa, codNota.ToString(), false, acbr, false);
+            {
+                cmd.Parameters.AddWithValue("@nota", codNota);
+                return emitirNFE(codEmpresa, Convert.ToString(cmd.ExecuteScalar()), false, acbr, false);
+            }
         }
         catch (Exception ex)
         {
@@ -498,14 +506,14 @@ public class DocumentosEletronicos
     /// <summary>NF-e (model 55) of the company not yet authorised.</summary>
     public List<listagemNota> buscaNFEPendente(int codEmpresa)
     {
-        return listaNotas("select Codigo, NumeroNota, NomeCliente, TotalNota, Status from NotaFiscalC where CodEmp = @emp and isnull(ModeloNota,'55') = '55' and isnull(Status,'') not in ('AUTORIZADA','CANCELADA')",
+        return listaNotas("select Codigo, NumeroNota, NomeCliente, TotalNota, Status from NotaFiscalC where CodEmp = @emp and ModeloNota = 'NFE' and isnull(Status,'') not in ('ENVIADA','CANCELADA','INUTILIZADA')",
             cmd => cmd.Parameters.AddWithValue("@emp", codEmpresa));
     }
 
     /// <summary>Pending NF-e that hold the product.</summary>
     public List<listagemNota> verificaProdutoPendenteNFE(string codProduto, int codEmpresa)
     {
-        return listaNotas("select Codigo, NumeroNota, NomeCliente, TotalNota, Status from NotaFiscalC where CodEmp = @emp and isnull(ModeloNota,'55') = '55' and isnull(Status,'') not in ('AUTORIZADA','CANCELADA') " +
+        return listaNotas("select Codigo, NumeroNota, NomeCliente, TotalNota, Status from NotaFiscalC where CodEmp = @emp and ModeloNota = 'NFE' and isnull(Status,'') not in ('ENVIADA','CANCELADA','INUTILIZADA') " +
             "and Codigo in (select CodNotaFiscalC from NotaFiscalD where CodProduto = @prod)",
             cmd => { cmd.Parameters.AddWithValue("@emp", codEmpresa); cmd.Parameters.AddWithValue("@prod", codProduto); });
     }
