@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Diagnostics;
+using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using Principal;
 using Xunit;
@@ -39,6 +41,15 @@ public class NFeTests : IClassFixture<SqlServerStandIn>
             "values (1, 1, 'SP', 1, 1, '5102', '102', '99', 0, 0, 0, 0, 0, 0);");
         parametros.CodEmpresa = 1;
         parametros.usuario = "ADMIN";
+        // The company's digital certificate: a self-signed one in the user's certificate store.
+        string der = Path.Combine(Path.GetTempPath(), "nfe-cert-" + db.Port + ".der");
+        Process.Start(new ProcessStartInfo("openssl", "req -x509 -newkey rsa:2048 -nodes -keyout /dev/null -days 30 -subj /CN=LOJA -outform DER -out " + der) { UseShellExecute = false, RedirectStandardError = true }).WaitForExit();
+        var cert = new X509Certificate2(File.ReadAllBytes(der));
+        var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+        store.Open(OpenFlags.ReadWrite);
+        store.Add(cert);
+        store.Close();
+        BancoLoja.Executa(db, banco, "update Empresa set CertificadoDigital = '" + cert.Thumbprint + "'");
     }
 
     /// <summary>Fills the window as the user does: note type, customer and one item by code, and its payment.</summary>
@@ -78,9 +89,13 @@ public class NFeTests : IClassFixture<SqlServerStandIn>
 
         Assert.Equal("ENVIADA", BancoLoja.Valor(db, "LojaNFe", "select Status from NotaFiscalC where NumeroNota = 1 and ModeloNota = 'NFE'"));
         string chave = (string)BancoLoja.Valor(db, "LojaNFe", "select Chave from NotaFiscalC where NumeroNota = 1");
-        Assert.Contains("<vNF>5.00</vNF>", (string)BancoLoja.Valor(db, "LojaNFe", "select XMLNFE from NotaFiscalC where NumeroNota = 1"));
+        string xml = (string)BancoLoja.Valor(db, "LojaNFe", "select XMLNFE from NotaFiscalC where NumeroNota = 1");
+        Assert.Contains("<vNF>5.00</vNF>", xml);
+        Assert.Contains("<cStat>100</cStat>", xml);
 
         Forms.Evento(nfe, "btnImprimir_Click");
-        Assert.Contains("AGUA MINERAL", File.ReadAllText(Path.Combine(Environment.CurrentDirectory, "ACBr", "DANFE", chave + ".txt")));
+        string danfe = File.ReadAllText(Path.Combine(Environment.CurrentDirectory, "ACBr", "DANFE", chave + ".txt"));
+        Assert.Contains("AGUA MINERAL", danfe);
+        Assert.Contains("PROTOCOLO DE AUTORIZAÇÃO: " + BancoLoja.Valor(db, "LojaNFe", "select Protocolo from NotaFiscalC where NumeroNota = 1"), danfe);
     }
 }

@@ -392,7 +392,7 @@ public class DocumentosEletronicos
                     new XElement(Nfe + "ide", new XElement(Nfe + "cUF", cUF), new XElement(Nfe + "natOp", V(nota, "NaturezaOperacao")), new XElement(Nfe + "mod", 55),
                         new XElement(Nfe + "serie", serie), new XElement(Nfe + "nNF", numero), new XElement(Nfe + "dhEmi", DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz")),
                         new XElement(Nfe + "tpNF", V(nota, "EntradaSaida") == "E" ? 0 : 1), new XElement(Nfe + "tpEmis", 1), new XElement(Nfe + "cDV", chave.Substring(43)),
-                        new XElement(Nfe + "tpAmb", V(emp, "AmbienteNFE") == "1" ? 1 : 2), new XElement(Nfe + "finNFe", V(nota, "Finalidade") == "" ? "1" : V(nota, "Finalidade"))),
+                        new XElement(Nfe + "tpAmb", V(emp, "AmbienteNFE") == "1" ? 1 : 2), new XElement(Nfe + "finNFe", Finalidade(V(nota, "Finalidade")))),
                     new XElement(Nfe + "emit", new XElement(Nfe + "CNPJ", Digitos(V(emp, "Cnpj"))), new XElement(Nfe + "xNome", V(emp, "Razao")), new XElement(Nfe + "IE", Digitos(V(emp, "Ie")))),
                     new XElement(Nfe + "dest", new XElement(Nfe + "xNome", V(nota, "NomeCliente")), new XElement(Nfe + "enderDest", new XElement(Nfe + "xLgr", V(nota, "Endereco")),
                         new XElement(Nfe + "nro", V(nota, "NumeroEndereco")), new XElement(Nfe + "xBairro", V(nota, "Bairro")), new XElement(Nfe + "xMun", V(nota, "Cidade")), new XElement(Nfe + "UF", V(nota, "Estado")))),
@@ -414,12 +414,27 @@ public class DocumentosEletronicos
                     acbr.Imprimir("", 1, "", true);
                     return "PRÉVIA";
                 }
+                // Transmission: the company's certificate (Empresa.CertificadoDigital) signs the request
+                // and only an authorised note (cStat 100) is stored, with its protocol.
+                System.Xml.XmlDocument envio = new System.Xml.XmlDocument();
+                envio.LoadXml(xml);
+                var autorizacao = new Unimake.Business.DFe.Servicos.NFe.Autorizacao(envio, new Unimake.Business.DFe.Servicos.Configuracao
+                {
+                    TipoDFe = Unimake.Business.DFe.Servicos.TipoDFe.NFe,
+                    CertificadoDigital = new Unimake.Security.Platform.CertificadoDigital().BuscarCertificadoDigital(V(emp, "CertificadoDigital"))
+                });
+                autorizacao.Executar();
+                if (autorizacao.Result.CStat != 100) return autorizacao.Result.CStat + " - " + autorizacao.Result.XMotivo;
+                xml = autorizacao.NfeProcResult;
                 File.WriteAllText(Path.Combine(ACBrLib.Core.ACBrSaida.Pasta("NFe"), chave + "-nfe.xml"), xml, new UTF8Encoding(false));
-                using (SqlCommand cmd = new SqlCommand("update NotaFiscalC set NumeroNota = @num, Chave = @chave, XMLNFE = @xml, NomeArquivoXML = @chave + '-nfe.xml', TotalProdutos = @prod, TotalNota = @tot, DataHoraEmissao = @data, Status = 'ENVIADA' where Codigo = @cod", con))
+                acbr.LimparLista();
+                acbr.CarregarXML(xml);
+                using (SqlCommand cmd = new SqlCommand("update NotaFiscalC set NumeroNota = @num, Chave = @chave, XMLNFE = @xml, NomeArquivoXML = @chave + '-nfe.xml', Protocolo = @prot, TotalProdutos = @prod, TotalNota = @tot, DataHoraEmissao = @data, Status = 'ENVIADA' where Codigo = @cod", con))
                 {
                     cmd.Parameters.AddWithValue("@num", numero);
                     cmd.Parameters.AddWithValue("@chave", chave);
                     cmd.Parameters.AddWithValue("@xml", xml);
+                    cmd.Parameters.AddWithValue("@prot", autorizacao.Result.NProt);
                     cmd.Parameters.AddWithValue("@prod", vProd);
                     cmd.Parameters.AddWithValue("@tot", vProd - desconto + frete);
                     cmd.Parameters.AddWithValue("@data", DateTime.Now);
@@ -502,6 +517,9 @@ public class DocumentosEletronicos
         }
         return lista;
     }
+
+    /// <summary>finNFe of the purpose the NF-e window stores (NORMAL, COMPLEMENTAR, AJUSTE, DEVOLUÇÃO).</summary>
+    static string Finalidade(string f) => f == "COMPLEMENTAR" ? "2" : f == "AJUSTE" ? "3" : f == "DEVOLUÇÃO" ? "4" : f == "" || f == "NORMAL" ? "1" : f;
 
     /// <summary>NF-e (model 55) of the company not yet authorised.</summary>
     public List<listagemNota> buscaNFEPendente(int codEmpresa)
