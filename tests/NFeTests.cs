@@ -17,6 +17,7 @@ public class NFeTests : IClassFixture<SqlServerStandIn>
     public NFeTests(SqlServerStandIn db)
     {
         this.db = db;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
     }
 
     /// <summary>
