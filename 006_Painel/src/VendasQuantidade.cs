@@ -186,7 +186,7 @@ namespace Painel
                   "coalesce('Total', 'TOTAL MES') as NomeCliente, Codigo as Valor from VendaC " +
                   "where CodEmp = @codemp and YEAR(DataMovimento) in (" + listaAnos + ") " +
                   "group by GROUPING  sets( (Codigo, MONTH(DataMovimento)), (MONTH(DataMovimento)), " +
-                  "(NomeCliente), () ))  em_linhas pivot (count(Valor) for Mes in " +
+                  "(Codigo), () ))  em_linhas pivot (count(Valor) for Mes in " +
                   "([1],[2],[3],[4],[5],[6],[7],[8],[9],[10],[11],[12], [Total Cliente])) em_colunas  " +
                   "order by [Total Cliente] desc";
 

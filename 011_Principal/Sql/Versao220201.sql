@@ -182,6 +182,18 @@ CREATE TABLE [CaixaD] (
     [Usuario] varchar(255) NULL
 );
 
+CREATE TABLE [Cashback] (
+    [Codigo] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [CodCliente] int NULL,
+    [CodEmp] int NULL,
+    [CodVenda] int NULL,
+    [DataHora] datetime NULL,
+    [Historico] varchar(255) NULL,
+    [Tipo] varchar(255) NULL,
+    [Usuario] varchar(255) NULL,
+    [Valor] decimal(18,2) NULL
+);
+
 CREATE TABLE [Categoria] (
     [Codigo] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [Descricao] varchar(255) NULL,

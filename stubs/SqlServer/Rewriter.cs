@@ -160,6 +160,12 @@ public sealed class Rewriter : TSqlFragmentVisitor
         };
         var sets = gs.Sets.Select(Items).ToList();
         var all = sets.SelectMany(x => x).Select(Norm).ToHashSet();
+        // Sets that are a rollup (each a prefix of the longest) come back from SQL Server's stream aggregate in
+        // its order: each group's rows, then the group's subtotal, the grand total last. Without an ORDER BY
+        // the parts are sorted so, on a flag (left out or not) and the value of each key in turn.
+        var top = sets.OrderByDescending(s => s.Count).First();
+        bool rollup = n.OrderByClause == null && n.FromClause != null && plain.Count == 0 && top.Count > 0 && sets.All(s => s.Select(Norm).SequenceEqual(top.Take(s.Count).Select(Norm)));
+        if (rollup) Wrap(n.FromClause, x => string.Concat(top.Select((k, i) => nulls.Contains(Norm(k)) ? ", NULL AS __k" + i + ", 1 AS __g" + i : ", " + Emit(k) + " AS __k" + i + ", 0 AS __g" + i)) + " " + x);
         Add(n.GroupByClause, () => groupBy);
         if (n.OrderByClause != null) Add(n.OrderByClause, () => "");
         Add(n, () =>
@@ -182,6 +188,12 @@ public sealed class Rewriter : TSqlFragmentVisitor
                 parts.Add(Own(n));
             }
             nulls = new(); groupBy = null;
+            if (rollup)
+            {
+                string union = string.Join(" UNION ALL ", parts);
+                var cols = columnsOf("SELECT * FROM (" + union + ") AS __r LIMIT 0").Where(c => !c.StartsWith("__k") && !c.StartsWith("__g")).Select(Quote);
+                return "SELECT " + string.Join(", ", cols) + " FROM (" + union + ") AS __r ORDER BY " + string.Join(", ", top.Select((k, i) => "__g" + i + ", __k" + i));
+            }
             return string.Join(" UNION ALL ", parts) + (n.OrderByClause != null ? " " + Range(n.OrderByClause.FirstTokenIndex, n.OrderByClause.LastTokenIndex, n.OrderByClause) : "");
         });
     }
