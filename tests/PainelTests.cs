@@ -51,4 +51,28 @@ public class PainelTests : IClassFixture<SqlServerStandIn>
         Assert.Equal("40,00", margem.Cells[2].Value);
         Assert.Equal("38,00", margem.Cells[13].Value);
     }
+
+    [Fact]
+    public void PagosPorContaFicamNaLinhaDaSuaConta()
+    {
+        BancoLoja.Executa(db, "Painel", "delete from PlanoContas; delete from ContaPagar; " +
+            "insert into PlanoContas (Codigo, Descricao) values ('2.01', 'ALUGUEL'), ('2.02', 'ENERGIA'); " +
+            "insert into ContaPagar (CodEmp, CodPlanoContas, DataPagamento, Valor, ValorPago) values (1, '2.01', '2025-01-10', 1000, 1000), " +
+            "(1, '2.01', '2025-02-11', 1000, 1000), (1, '2.02', '2025-01-15', 250.50, 250.50), (1, '2.02', '2025-01-20', 30, 30)");
+        using var painel = new Painel.PagarPagosConta();
+        Busca(painel, 2025);
+
+        var linhas = Forms.Campo<DataGridView>(painel, "dgvReceber").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " " + r.Cells[1].Value + " " + r.Cells[2].Value + " " + r.Cells[13].Value).ToArray();
+        Assert.Equal(new[] { "2.01-ALUGUEL 1.000,00 1.000,00 2.000,00", "2.02-ENERGIA 280,50 0,00 280,50", "TOTAL >> 1.280,50 1.000,00 <<<" }, linhas);
+    }
+
+    [Fact]
+    public void VendasPorQuantidadeTotalizaAsVendasDoAno()
+    {
+        using var painel = new Painel.VendasQuantidade();
+        Busca(painel, 2025);
+
+        var vendas = Forms.Campo<DataGridView>(painel, "dgvVendas").Rows[0];
+        Assert.Equal(new object[] { "Total", 2f, 1f, 3f }, new[] { vendas.Cells[0].Value, vendas.Cells[1].Value, vendas.Cells[2].Value, vendas.Cells[13].Value });
+    }
 }
