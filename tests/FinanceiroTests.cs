@@ -157,4 +157,24 @@ public class FinanceiroTests : IClassFixture<SqlServerStandIn>
         Assert.Contains("HONORARIOS MENSAIS", texto);
         Assert.Contains("300,00", texto);
     }
+
+    [Fact]
+    public void LancamentoRecorrenteGravadoVoltaNaListaDoCliente()
+    {
+        Executar("INSERT INTO Servico (Descricao) VALUES ('ASSESSORIA')");
+        using var form = new Financeiro.Aplicacoes.LancamentoAutomatico();
+        Chamar(form, "LancamentoAutomatico_Load", form, EventArgs.Empty);
+        Campo<TextBox>(form, "txbCodCliente").Text = "7";
+        Campo<TextBox>(form, "txbCodServico").Text = Escalar("SELECT max(Codigo) FROM Servico").ToString();
+        Campo<TextBox>(form, "txbNomeServico").Text = "ASSESSORIA";
+        Campo<TextBox>(form, "txbPrecoUnitarioServico").Text = "450,00";
+        Campo<TextBox>(form, "txbInicioPeriodo").Text = "01/2026";
+        Campo<TextBox>(form, "txbFimPeriodo").Text = "12/2026";
+        Campo<TextBox>(form, "txbDiaMes").Text = "10";
+        Campo<CheckBox>(form, "chkMarco").Checked = true;
+        ComDialogos("N", () => Chamar(form, "btnInserirServico_Click", form, EventArgs.Empty));
+
+        Assert.Equal(1, Campo<DataGridView>(form, "dgvServico").Rows.Count);
+        Assert.Equal("S 01/2026", Escalar("SELECT FaturaMarco + ' ' + InicioPeriodo FROM LancamentoEventos WHERE CodCliente = 7"));
+    }
 }
