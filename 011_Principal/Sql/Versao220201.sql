@@ -1852,7 +1852,7 @@ CREATE TABLE [ProdutoEstoque] (
     [CodEmp] int NULL,
     [CodProduto] int NULL,
     [EstoqueAtual] decimal(18,3) NULL,
-    [EstoqueCongelado] decimal(18,3) NULL,
+    [EstoqueCongelado] varchar(255) NULL,
     [EstoqueMaximo] decimal(18,3) NULL,
     [EstoqueMinimo] decimal(18,3) NULL,
     [MediaVendas] decimal(18,3) NULL
@@ -1875,7 +1875,7 @@ CREATE TABLE [ProdutoPreco] (
     [DataFimPromocao] datetime NULL,
     [DataInicioPromocao] datetime NULL,
     [DiferencaGelado] decimal(18,2) NULL,
-    [Multiplo] decimal(18,2) NULL,
+    [Multiplo] int NULL,
     [PrecoCusto] decimal(18,2) NULL,
     [PrecoPromocao] decimal(18,2) NULL,
     [PrecoVenda] decimal(18,2) NULL,
