@@ -182,6 +182,18 @@ CREATE TABLE [CaixaD] (
     [Usuario] varchar(255) NULL
 );
 
+CREATE TABLE [Cashback] (
+    [Codigo] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
+    [CodCliente] int NULL,
+    [CodEmp] int NULL,
+    [CodVenda] int NULL,
+    [DataHora] datetime NULL,
+    [Historico] varchar(255) NULL,
+    [Tipo] varchar(255) NULL,
+    [Usuario] varchar(255) NULL,
+    [Valor] decimal(18,2) NULL
+);
+
 CREATE TABLE [Categoria] (
     [Codigo] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [Descricao] varchar(255) NULL,
@@ -1248,20 +1260,20 @@ CREATE TABLE [LancamentoEventos] (
     [CodServico] int NULL,
     [Complemento] varchar(255) NULL,
     [DiaMes] varchar(255) NULL,
-    [FaturaAbril] decimal(18,2) NULL,
-    [FaturaAgosto] decimal(18,2) NULL,
-    [FaturaDezembro] decimal(18,2) NULL,
-    [FaturaFevereiro] decimal(18,2) NULL,
-    [FaturaJaneiro] decimal(18,2) NULL,
-    [FaturaJulho] decimal(18,2) NULL,
-    [FaturaJunho] decimal(18,2) NULL,
-    [FaturaMaio] decimal(18,2) NULL,
-    [FaturaMarco] decimal(18,2) NULL,
-    [FaturaNovembro] decimal(18,2) NULL,
-    [FaturaOutubro] decimal(18,2) NULL,
-    [FaturaSetembro] decimal(18,2) NULL,
-    [FimPeriodo] datetime NULL,
-    [InicioPeriodo] datetime NULL,
+    [FaturaAbril] varchar(255) NULL,
+    [FaturaAgosto] varchar(255) NULL,
+    [FaturaDezembro] varchar(255) NULL,
+    [FaturaFevereiro] varchar(255) NULL,
+    [FaturaJaneiro] varchar(255) NULL,
+    [FaturaJulho] varchar(255) NULL,
+    [FaturaJunho] varchar(255) NULL,
+    [FaturaMaio] varchar(255) NULL,
+    [FaturaMarco] varchar(255) NULL,
+    [FaturaNovembro] varchar(255) NULL,
+    [FaturaOutubro] varchar(255) NULL,
+    [FaturaSetembro] varchar(255) NULL,
+    [FimPeriodo] varchar(255) NULL,
+    [InicioPeriodo] varchar(255) NULL,
     [PrecoTotal] decimal(18,2) NULL,
     [PrecoUnitario] decimal(18,2) NULL,
     [Quantidade] decimal(18,3) NULL
