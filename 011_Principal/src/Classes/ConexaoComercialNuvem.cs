@@ -22,7 +22,10 @@ namespace Principal.Classes
             {
                 // The verbatim string keeps its line breaks and leading spaces; SqlConnection
                 // trims whitespace around each key and value, so they parse normally.
-                string conectaBanco = @"Data Source=203.0.113.10,14330;
+                // Parametros.ini [CONEXAO] ServidorNuvem names the cloud server; without it the
+                // cloud address below is used.
+                string servidorNuvem = new IniFile(Environment.CurrentDirectory + "\\Parametros.ini").IniReadValue("CONEXAO", "ServidorNuvem");
+                string conectaBanco = "Data Source=" + (servidorNuvem != "" ? servidorNuvem : "203.0.113.10,14330") + @";
                                    Initial Catalog=BancoVendas;
                                    User ID=app_sql;
                                    Password=<SENHA_NUVEM>;
