@@ -38,8 +38,9 @@ public class VendasTests : IClassFixture<SqlServerStandIn>
             c.Open();
             new SqlCommand("CREATE TABLE [dbo].[Parametros_tb]([ExibirPainelTelaInicial] [varchar](2) NULL, [ExibirAtalhoTelaInicial] [varchar](2) NULL)", c).ExecuteNonQuery();
             new SqlCommand(File.ReadAllText(Path.Combine(dir, "011_Principal", "Sql", "Versao220201.sql")), c).ExecuteNonQuery();
+            new SqlCommand("insert into Parametros_tb (ExibirPainelTelaInicial) values ('N')", c).ExecuteNonQuery();
         }
-        File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CONEXAO]\r\nServidor=127.0.0.1," + db.Port + "\r\nBanco=" + nome + "\r\n");
+        File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CONEXAO]\r\nServidor=127.0.0.1," + db.Port + "\r\nBanco=" + nome + "\r\nServidorNuvem=127.0.0.1," + db.Port + "\r\n[CAIXA]\r\nTerminal=1\r\n");
         return db.ConnectionString(nome);
     }
 
@@ -122,6 +123,114 @@ public class VendasTests : IClassFixture<SqlServerStandIn>
             Assert.Equal("10 E 2,500 4", r["CodProduto"] + " " + r["TipoMovimento"] + " " + Convert.ToDecimal(r["Quantidade"]).ToString("N3") + " " + r["CodDevolucaoC"]);
             Assert.False(r.Read());
         }
+    }
+
+    private static object Sql(string cs, string sql)
+    {
+        using var c = new SqlConnection(cs);
+        c.Open();
+        return new SqlCommand(sql, c).ExecuteScalar();
+    }
+
+    [Fact]
+    public void VendaComClienteVendedorEItemFechaNoCrediarioEmTresParcelas()
+    {
+        string cs = Banco("VendaCrediario");
+        Sql(cs, "insert into Cliente (Nome, Inativo, TipoCliente) values ('JOAO DA SILVA', 'N', 'NORMAL'); insert into Vendedor (Nome, Inativo) values ('MARIA', 'N');" +
+                "insert into Produto (Descricao, Ativo, Unidade) values ('CAMISA', 'S', 'UN'); insert into ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda) values (1, 1, 20, 50);" +
+                "insert into CaixaC (CodEmp, data, Status, Terminal) values (1, getdate(), 'A', 1);" +
+                "insert into ParametroDinamico (CodEmp, Parametro, Grupo, Valor) values (1, 'UTILIZA_IMPRESSAO_VENDAS', 'VENDA', 'N')");
+        parametros.CodEmpresa = 1;
+        parametros.usuario = "ADMIN";
+        using var r = new Responde(("FormaPagamentoVendas", f =>
+        {
+            Campo<ComboBox>(f, "cmbTipo").SelectedIndex = 1;
+            Campo<NumericUpDown>(f, "numParcelas").Value = 3;
+            Chama(f, "btnAdicionar_Click", f, EventArgs.Empty);
+            Chama(f, "btnConfirmar_Click", f, EventArgs.Empty);
+        }));
+        using var venda = new Vendas(null, null);
+        venda.Show();
+        Campo<TextBox>(venda, "txbFornecedor").Text = "JOAO";
+        Chama(venda, "txbFornecedor_Leave", venda, EventArgs.Empty);
+        Campo<TextBox>(venda, "txbNomeVendedor").Text = "MARIA";
+        Chama(venda, "txbNomeVendedor_Leave", venda, EventArgs.Empty);
+        Campo<TextBox>(venda, "txbBuscaProduto").Text = "1";
+        Chama(venda, "txbBuscaProduto_KeyDown", venda, new KeyEventArgs(Keys.Return));
+        Campo<TextBox>(venda, "txbQuantidade").Text = "2";
+        Chama(venda, "Quantidade");
+        Chama(venda, "btnInserir_Click", venda, EventArgs.Empty);
+        Chama(venda, "dinheiroToolStripMenuItem_Click", venda, EventArgs.Empty);
+
+        Assert.Equal("1 1 F 100,00", Sql(cs, "select convert(varchar, CodCliente) + ' ' + convert(varchar, CodVendedor) + ' ' + Status + ' ' + replace(convert(varchar, TotalVenda), '.', ',') from VendaC"));
+        Assert.Equal(3, Convert.ToInt32(Sql(cs, "select count(*) from ContaReceber where CodVendaC = 1 and TipoPagamento = 'CRD' and TotalParcela = 3")));
+        Assert.Equal(100m, Convert.ToDecimal(Sql(cs, "select sum(Valor) from ContaReceber")));
+        Assert.Equal(2m, Convert.ToDecimal(Sql(cs, "select Quantidade from VendaD where CodigoVendaC = 1 and CodProduto = 1")));
+        Assert.Equal("S", Sql(cs, "select TipoMovimento from Estoque where CodProduto = 1"));
+        Assert.Equal(0, Campo<DataGridView>(venda, "dgvProduto").RowCount);
+    }
+
+    [Fact]
+    public void CargaDeTicketNovoGravaOTicketEAEntrada()
+    {
+        string cs = Banco("TicketCarga");
+        Sql(cs, "insert into Cliente (Nome, Inativo, TipoCliente) values ('CONSUMIDOR', 'N', 'NORMAL'); insert into CaixaC (CodEmp, data, Status, Terminal) values (1, getdate(), 'A', 1)");
+        using var r = new Responde(("CargaTicket", f =>
+        {
+            Campo<TextBox>(f, "txbNome").Text = "ANA";
+            Campo<TextBox>(f, "txbValor").Text = "80,00";
+            Chama(f, "btnConfirmar_Click", f, EventArgs.Empty);
+        }), ("FormaPagamentoPDV", f => Chama(f, "btnAdicionar_Click", f, EventArgs.Empty)));
+        using var ticket = new Principal.Aplicacoes.Ticket(1, "ADMIN", null);
+        ticket.Show();
+        Campo<TextBox>(ticket, "txbTicket").Text = "5001";
+        Chama(ticket, "txbTicket_KeyDown", ticket, new KeyEventArgs(Keys.Return));
+        Chama(ticket, "dinheiroToolStripMenuItem_Click", ticket, EventArgs.Empty);
+
+        Assert.Equal("ANA A", Sql(cs, "select NomeCliente + ' ' + Status from TicketC where NumeroTicket = '5001'"));
+        Assert.Equal(80m, Convert.ToDecimal(Sql(cs, "select Valor from TicketD where Tipo = 'E' and CodTicketC = 1")));
+    }
+
+    [Fact]
+    public void PedidoDeIntegracaoImportadoViraVendaEFicaConcluido()
+    {
+        string cs = Banco("IntegracaoImporta");
+        db.CreateDatabase("BancoVendas");
+        Sql(cs, "insert into Cliente (Nome, Inativo, TipoCliente) values ('CONSUMIDOR', 'N', 'NORMAL'); insert into CaixaC (CodEmp, data, Status, Terminal) values (1, getdate(), 'A', 1);" +
+                "insert into ParametroDinamico (CodEmp, Parametro, Grupo, Valor) values (1, 'INCLUIR_VENDAS_INTEGRACAO_CAIXA', 'PDV', 'S');" +
+                "insert into VendaIntegracaoC (Plataforma, ID, Data, SubTotal, Entrega, Total, Cliente, Situacao, NumeroVenda, Tipo, CodEmp) values ('Ifood', 'P1', getdate(), 100, 5, 105, 'CARLOS', 'P', 4321, 'DELIVERY', 1);" +
+                "insert into VendaIntegracaoD (CodProduto, IDVendaIntegracaoC, NomeProduto, Plataforma, PrecoTotal, PrecoUnitario, Quantidade, Unidade) values (7, 'P1', 'CAMISA', 'Ifood', 100, 50, 2, 'UN');" +
+                "insert into VendaIntegracaoPagamento (IDVendaIntegracaoC, Plataforma, TipoPagamento, Valor) values ('P1', 'Ifood', 'DIN', 105)");
+        using var r = new Responde(("OpcoesIntegracao", f => Chama(f, "toolStripMenuItem2_Click", f, EventArgs.Empty)),
+                                   ("FormaPagamentoPDV", f => Chama(f, "btnAdicionar_Click", f, EventArgs.Empty)));
+        using var opcoes = new Principal.Aplic_Busca.OpcoesIntegracao("Ifood", "P1", false, "", false, "", false, "", 1, "ADMIN");
+        opcoes.ShowDialog();
+
+        Assert.Equal("CON", Sql(cs, "select Situacao from VendaIntegracaoC where ID = 'P1'"));
+        int venda = Convert.ToInt32(Sql(cs, "select CodVendaC from VendaIntegracaoC where ID = 'P1'"));
+        Assert.Equal(105m, Convert.ToDecimal(Sql(cs, "select TotalVenda from VendaC where Codigo = " + venda)));
+        Assert.Equal(2m, Convert.ToDecimal(Sql(cs, "select Quantidade from VendaD where CodProduto = 7 and CodigoVendaC = " + venda)));
+    }
+
+    /// <summary>Answers each named dialog once when it opens and closes any other modal window.</summary>
+    private sealed class Responde : IDisposable
+    {
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 150 };
+        public Responde(params (string classe, Action<Form> acao)[] acoes)
+        {
+            var feitos = new System.Collections.Generic.HashSet<Form>();
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !feitos.Contains(f)).ToList())
+                {
+                    var a = acoes.FirstOrDefault(x => x.classe == f.GetType().Name).acao;
+                    if (a != null) { feitos.Add(f); f.BeginInvoke(a, f); }
+                    else if (f.Modal) f.Close();
+                }
+            };
+            timer.Start();
+        }
+        public void Dispose() => timer.Dispose();
     }
 
     /// <summary>Closes the message boxes a form opens while it is in use.</summary>
