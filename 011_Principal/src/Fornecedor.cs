@@ -67,12 +67,12 @@ namespace Principal
                 lblCPFCNPJ.Text = "CPF";
                 lblRGIE.Text = "RG";
             }
-            txbCpf.Text = cnpj;
+            txbCpf.Text = cnpj ?? "";
             txbEndereco.Text = endereco;
             txbBairro.Text = bairro;
             txbNumeroEndereco.Text = numeroendereco;
-            txbTelefone.Text = telefone;
-            txbCEP.Text = cep;
+            txbTelefone.Text = telefone ?? "";
+            txbCEP.Text = cep ?? "";
             cmbUF.Text = estadoUF;
 
             conn.desconectar();
