@@ -5,6 +5,7 @@ using System.IO;
 using System.Diagnostics;
 using iTextSharp.text.pdf;
 using iTextSharp.text;
+using Principal.Relatorios;
 
 namespace Principal.Classes
 {
