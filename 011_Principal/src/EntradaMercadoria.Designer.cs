@@ -287,6 +287,8 @@ namespace Principal
             this.label17.Margin = new System.Windows.Forms.Padding(6, 7, 0, 0);
             this.txbCodFornecedor.Name = "txbCodFornecedor";
             this.txbCodFornecedor.Size = new System.Drawing.Size(60, 20);
+            this.txbCodFornecedor.ReadOnly = true;
+            this.txbCodFornecedor.TabStop = false;
             this.txbFornecedor.Name = "txbFornecedor";
             this.txbFornecedor.Size = new System.Drawing.Size(300, 20);
             this.label21.Name = "label21";
@@ -465,10 +467,11 @@ namespace Principal
             this.groupBox3.Name = "groupBox3";
             this.groupBox3.Text = "Tributação";
             this.groupBox3.AutoSize = true;
+            this.groupBox3.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             System.Windows.Forms.FlowLayoutPanel fluxoTributacao = new System.Windows.Forms.FlowLayoutPanel();
-            fluxoTributacao.Dock = System.Windows.Forms.DockStyle.Top;
             fluxoTributacao.AutoSize = true;
             fluxoTributacao.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            fluxoTributacao.Location = new System.Drawing.Point(3, 16);
             this.label10.Name = "label10";
             this.label10.Text = "NCM";
             this.label10.AutoSize = true;
@@ -499,10 +502,11 @@ namespace Principal
             this.groupValidade.Name = "groupValidade";
             this.groupValidade.Text = "Validade";
             this.groupValidade.AutoSize = true;
+            this.groupValidade.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             System.Windows.Forms.FlowLayoutPanel fluxoValidade = new System.Windows.Forms.FlowLayoutPanel();
-            fluxoValidade.Dock = System.Windows.Forms.DockStyle.Top;
             fluxoValidade.AutoSize = true;
             fluxoValidade.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            fluxoValidade.Location = new System.Drawing.Point(3, 16);
             this.label20.Name = "label20";
             this.label20.Text = "Lote";
             this.label20.AutoSize = true;
@@ -522,11 +526,12 @@ namespace Principal
             this.groupValidade.Controls.Add(fluxoValidade);
             this.panelAlterandoItem.Name = "panelAlterandoItem";
             this.panelAlterandoItem.AutoSize = true;
+            this.panelAlterandoItem.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             this.panelAlterandoItem.Visible = false;
             System.Windows.Forms.FlowLayoutPanel fluxoAlterando = new System.Windows.Forms.FlowLayoutPanel();
-            fluxoAlterando.Dock = System.Windows.Forms.DockStyle.Top;
             fluxoAlterando.AutoSize = true;
             fluxoAlterando.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            fluxoAlterando.Location = new System.Drawing.Point(3, 16);
             this.label19.Name = "label19";
             this.label19.Text = "Alterando item:";
             this.label19.AutoSize = true;

@@ -56,7 +56,7 @@ namespace Principal
             string separador = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
             if (e.KeyChar == ',' || e.KeyChar == '.')
             {
-                if (casas == 0 || Text.Replace(SelectedText, "").Contains(separador))
+                if (casas == 0 || Text.Remove(SelectionStart, SelectionLength).Contains(separador))
                     e.Handled = true;
                 else if (e.KeyChar.ToString() != separador)
                 {
@@ -66,7 +66,7 @@ namespace Principal
             }
             else if (e.KeyChar == '-')
             {
-                if (!negativo || SelectionStart != 0 || Text.Replace(SelectedText, "").Contains("-"))
+                if (!negativo || SelectionStart != 0 || Text.Remove(SelectionStart, SelectionLength).Contains("-"))
                     e.Handled = true;
             }
             else if (!char.IsDigit(e.KeyChar) && !char.IsControl(e.KeyChar))
