@@ -174,8 +174,16 @@ namespace Principal.Aplicacoes
 		/// 1,00 and total 0,00. Example: 12,50 × 4,000 gives 50,00. The comma literals and
 		/// decimal.Parse rely on the current culture using a comma as the decimal separator.
 		/// </summary>
+		private bool calculandoTotal;
+
 		private void dgvPedidoCompra_CellValueChanged(object sender, DataGridViewCellEventArgs e)
 		{
+			// Mono raises this event for each cell of an added row as it is filled, and again for a
+			// value set to what the cell already holds: the total is worked out once the row is
+			// full, and the total written here does not start the event over.
+			if (calculandoTotal || (e.RowIndex >= 0 && dgvPedidoCompra.Rows[e.RowIndex].Cells[5].Value == null)) return;
+			calculandoTotal = true;
+			try {
 			if (e.RowIndex >= 0 && dgvPedidoCompra.Columns[e.ColumnIndex].Name == "PrecoUnitario")
 			{
 				if (dgvPedidoCompra.Rows[e.RowIndex].Cells[3].Value.ToString() == "")
@@ -233,6 +241,7 @@ namespace Principal.Aplicacoes
 				decimal num9 = num7 * num8;
 				dgvPedidoCompra.Rows[e.RowIndex].Cells[5].Value = num9.ToString("N2");
 			}
+			} finally { calculandoTotal = false; }
 		}
 
 		/// <summary>
