@@ -1738,7 +1738,7 @@ CREATE TABLE [PermissaoAplicacao] (
     [CodEmp] int NULL,
     [CodUsuario] int NULL,
     [Permissao] varchar(255) NULL,
-    [Valor] decimal(18,2) NULL
+    [Valor] varchar(255) NULL
 );
 
 CREATE TABLE [PlanoContas] (
