@@ -1,0 +1,126 @@
+using System;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Principal;
+using Xunit;
+
+namespace Tests;
+
+/// <summary>Report windows of the main menu and the bank-balance figures, on rows inserted for today.</summary>
+[Collection("Parametros.ini")]
+public class RelatoriosTests : IClassFixture<SqlServerStandIn>
+{
+    private readonly SqlServerStandIn db;
+    private static readonly string Hoje = DateTime.Now.ToString("yyyy-MM-dd");
+    private static readonly string Ontem = DateTime.Now.AddDays(-1).ToString("yyyy-MM-dd");
+
+    public RelatoriosTests(SqlServerStandIn db)
+    {
+        this.db = db;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+        // Reports are written to C:\ObvaNo: one folder under both spellings (see FinanceiroTests).
+        Directory.CreateDirectory("C:/ObvaNo");
+        if (!Directory.Exists("C:\\ObvaNo"))
+            System.Diagnostics.Process.Start("ln", "-s \"" + Environment.CurrentDirectory + "/C:/ObvaNo\" 'C:\\ObvaNo'").WaitForExit();
+        BancoLoja.Cria(db, "Relatorios");
+        parametros.CodEmpresa = 1;
+        parametros.empresa = "LOJA TESTE";
+    }
+
+    private void Sql(string sql) => BancoLoja.Executa(db, "Relatorios", sql);
+
+    private int Conta(string descricao)
+    {
+        Sql("INSERT INTO ContaBancaria (Descricao) VALUES ('" + descricao + "')");
+        return Convert.ToInt32(BancoLoja.Valor(db, "Relatorios", "SELECT max(Codigo) FROM ContaBancaria"));
+    }
+
+    [Fact]
+    public void SaldosDaContaDescontamDebitosEIgnoramEstornos()
+    {
+        int conta = Conta("BANCO SALDOS");
+        Sql("INSERT INTO movimentacaobancaria (CodConta, TipoCreditoDebito, ValorMovimento, DataCompensacao, Compensado, estornado) VALUES " +
+            $"({conta}, 'C', 1000, '{Ontem}', 'S', 'N'), ({conta}, 'D', 250, '{Hoje}', 'S', 'N'), ({conta}, 'D', 999, '{Hoje}', 'S', 'S'), " +
+            $"({conta}, 'C', 70, NULL, 'N', 'N'), ({conta}, 'D', 20, NULL, 'N', 'N')");
+
+        var banco = new Principal.Classes.MovimentacaoBancaria();
+        Assert.Equal(750f, banco.SaldoConciliado(conta, ""), 2);
+        Assert.Equal(1000f, banco.SaldoConciliado(conta, Ontem), 2);
+        Assert.Equal(800f, banco.SaldoNaoConciliado(conta), 2);
+        Assert.Equal(50f, banco.saldoCompensar(conta), 2);
+    }
+
+    [Fact]
+    public void ExtratoPartDoSaldoDoDiaAnteriorESomaCadaMovimentoCompensado()
+    {
+        int conta = Conta("BANCO EXTRATO");
+        Sql("INSERT INTO movimentacaobancaria (CodConta, Historico, TipoCreditoDebito, ValorMovimento, DataCompensacao, Compensado, estornado) VALUES " +
+            $"({conta}, 'SALDO', 'C', 1000, '{Ontem}', 'S', 'N'), ({conta}, 'DEPOSITO', 'C', 200, '{Hoje}', 'S', 'N'), ({conta}, 'TARIFA', 'D', 50, '{Hoje}', 'S', 'N'), " +
+            $"({conta}, 'ESTORNADO', 'D', 999, '{Hoje}', 'S', 'S'), ({conta}, 'PENDENTE', 'C', 70, NULL, 'N', 'N')");
+        File.Delete("C:/ObvaNo/ExtratoBancario.pdf");
+
+        using var extrato = new Principal.Relatorios.RelExtratoBancario();
+        extrato.Show();
+        Forms.Campo<TextBox>(extrato, "txbNomeConta").Text = conta.ToString();
+        Forms.Evento(extrato, "txbNomeConta_Leave");
+        using (new Mensagens()) Forms.Evento(extrato, "btnImprimir_Click");
+
+        var pdf = new iTextSharp.text.pdf.PdfReader("C:/ObvaNo/ExtratoBancario.pdf");
+        string texto = Encoding.GetEncoding(1252).GetString(pdf.GetPageContent(1));
+        Assert.Matches(@"\(DEPOSITO\).*\(1\.000,00\).*\(200,00\).*\(1\.200,00\).*\(TARIFA\).*\(1\.200,00\).*\(50,00\).*\(1\.150,00\)", texto.Replace("\n", " "));
+        Assert.DoesNotContain("ESTORNADO", texto);
+        Assert.DoesNotContain("PENDENTE", texto);
+    }
+
+    [Fact]
+    public void MapaDeCalorContaAsVendasPorHoraEPintaPelaParteDoPico()
+    {
+        Sql("INSERT INTO VendaC (CodEmp, DataMovimento, DataHora, Status) VALUES " +
+            $"(1, '{Hoje}', '{Hoje} 10:05', 'F'), (1, '{Hoje}', '{Hoje} 10:30', 'F'), (1, '{Hoje}', '{Hoje} 10:59', 'F'), (1, '{Hoje}', '{Hoje} 15:10', 'F'), " +
+            $"(1, '{Hoje}', '{Hoje} 15:20', 'A'), (2, '{Hoje}', '{Hoje} 15:30', 'F')");
+
+        using var mapa = new Principal.Aplicacoes.MapaCalor();
+        mapa.Show();
+        Forms.Evento(mapa, "btnBuscar_Click");
+
+        var linha = Forms.Campo<DataGridView>(mapa, "dgvMapaCalor").Rows.Cast<DataGridViewRow>().Single();
+        Assert.Equal(("3", Color.DarkRed), ((string)linha.Cells["H10"].Value, linha.Cells["H10"].Style.BackColor));
+        Assert.Equal(("1", Color.YellowGreen), ((string)linha.Cells["H15"].Value, linha.Cells["H15"].Style.BackColor));
+        Assert.Equal("Horário mais forte: 10h (3 vendas no período)", Forms.Campo<Label>(mapa, "lblHoraPico").Text);
+    }
+
+    [Fact]
+    public void LucratividadeSeparaPecasMaoDeObraETerceirosComAMargemSobreOBruto()
+    {
+        Sql($"INSERT INTO OrdemServicoC (CodEmp, Status, DataFechamento) VALUES (1, 'F', '{Hoje}'), (1, 'A', '{Hoje}')");
+        Sql("INSERT INTO OrdemServicoP (CodOrdemServicoC, PrecoCusto, Quantidade, PrecoTotal, DescontoTotal) VALUES (1, 10, 2, 50, 0), (2, 10, 1, 25, 0)");
+        Sql("INSERT INTO OrdemServicoS (CodOrdemServicoC, PrecoTotal, DescontoTotal, CustoFornecedor) VALUES (1, 40, 4, 0), (1, 100, 0, 60)");
+        Sql("INSERT INTO Vendedor (Nome, Salario) VALUES ('TECNICO', 20)");
+
+        string parametrosDoRelatorio = null;
+        using var timer = new System.Windows.Forms.Timer { Interval = 100 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (var rel in Application.OpenForms.OfType<Principal.Relatorios.frmRelLucratividadeProdutoServico>().ToList())
+            {
+                parametrosDoRelatorio = Forms.Campo<Control>(rel, "reportViewer1").Controls.OfType<TextBox>().Single().Text;
+                rel.Close();
+            }
+        };
+        timer.Start();
+        using var form = new Principal.Relatorios.RelLucratividadeProdutoServico();
+        form.Show();
+        using (new Mensagens()) Forms.Evento(form, "btnImprimir_Click");
+
+        // parts 50 - 20 = 30 (60 %); own labour 40 - 4 - salaries 20 = 16 (40 % of 40); outsourced 100 - 60 = 40 (40 %);
+        // all 30 + 16 + 40 = 86 over 190 = 45,26 %.
+        foreach (var esperado in new[] { "TotalLucroProduto: R$ 30,00", "PercentualLucroProduto: % 60,00", "LucroInterna: R$ 16,00", "PercentualLucroInterna: % 40,00",
+                                         "LucroExterna: R$ 40,00", "CustoGeral: R$ 100,00", "LucroGeral: R$ 86,00", "PercentualLucroGeral: % 45,26" })
+            Assert.Contains(esperado, parametrosDoRelatorio);
+    }
+}
