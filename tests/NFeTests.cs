@@ -1,0 +1,102 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Diagnostics;
+using System.Security.Cryptography.X509Certificates;
+using System.Windows.Forms;
+using Principal;
+using Xunit;
+
+namespace Tests;
+
+/// <summary>The NF-e issue window over the base schema in the SQL Server stand-in.</summary>
+public class NFeTests : IClassFixture<SqlServerStandIn>
+{
+    readonly SqlServerStandIn db;
+
+    public NFeTests(SqlServerStandIn db)
+    {
+        this.db = db;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
+    }
+
+    /// <summary>
+    /// A company, a customer, a product with its price and tax rule, and the note type that an NF-e
+    /// of one item needs.
+    /// </summary>
+    internal static void Cadastros(SqlServerStandIn db, string banco)
+    {
+        BancoLoja.Cria(db, banco);
+        BancoLoja.Executa(db, banco,
+            "insert into Empresa (Razao, Fantasia, Cnpj, Ie, Endereco, NumeroEndereco, Bairro, Cidade, Estado, CEP, IBGE, Telefone, EmiteNFE, ProximaNFE, SerieNFe, AmbienteNFE, RegimeEmpresa) " +
+            "values ('LOJA LTDA', 'LOJA', '11.222.333/0001-81', '123456789', 'RUA A', '10', 'CENTRO', 'SAO PAULO', 'SP', '01001000', '3550308', '1133334444', 'S', 1, 1, 'HOMOLOGAÇÃO', '1');" +
+            "insert into Cidade (Nome, UF, IBGE) values ('SAO PAULO', 'SP', '3550308');" +
+            "insert into Cliente (CodCidade, Nome, Cpf, Rg, Endereco, NumeroEndereco, Bairro, NomeCidade, UF, CEP, Email, ContribuinteICMS, CodTipoContribuinte, NomeTipoContribuinte, FisicaJuridica, Inativo) " +
+            "values (1, 'JOSE DA SILVA', '529.982.247-25', '12345', 'RUA B', '20', 'CENTRO', 'SAO PAULO', 'SP', '01002000', 'jose@exemplo.com.br', '9', 1, 'NAO CONTRIBUINTE', 'F', 'N');" +
+            "insert into TipoNotaFiscal (Descricao, MovimentaEstoque, SaidaEntrada) values ('VENDA', 'N', 'S');" +
+            "insert into CFOP (CFOP, Descricao) values (5102, 'VENDA DE MERCADORIA');" +
+            "insert into NCM (NCM, Descricao, CEST, AliqNacIBPTax, AliqEstIBPTax, AliqImpIBPTax) values ('22021000', 'AGUAS', '0300700', 0, 0, 0);" +
+            "insert into Produto (Descricao, Unidade, NCM, CSTPisCofins, CodTributacao, Ativo, EAN) values ('AGUA MINERAL', 'UN', '22021000', '01', 1, 'S', '');" +
+            "insert into ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda) values (1, 1, 1, 2.5);" +
+            "insert into TributacaoD (CodTributacaoC, CodEmp, UF, CodTipoContribuinte, CodTipoNotaFiscal, CFOP, CSOSN, CSTIPI, ICMS, RedICMS, ICMSST, RedICMSST, IVA, IPI) " +
+            "values (1, 1, 'SP', 1, 1, '5102', '102', '99', 0, 0, 0, 0, 0, 0);");
+        parametros.CodEmpresa = 1;
+        parametros.usuario = "ADMIN";
+        // The company's digital certificate: a self-signed one in the user's certificate store.
+        string der = Path.Combine(Path.GetTempPath(), "nfe-cert-" + db.Port + ".der");
+        Process.Start(new ProcessStartInfo("openssl", "req -x509 -newkey rsa:2048 -nodes -keyout /dev/null -days 30 -subj /CN=LOJA -outform DER -out " + der) { UseShellExecute = false, RedirectStandardError = true }).WaitForExit();
+        var cert = new X509Certificate2(File.ReadAllBytes(der));
+        var store = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+        store.Open(OpenFlags.ReadWrite);
+        store.Add(cert);
+        store.Close();
+        BancoLoja.Executa(db, banco, "update Empresa set CertificadoDigital = '" + cert.Thumbprint + "'");
+    }
+
+    /// <summary>Fills the window as the user does: note type, customer and one item by code, and its payment.</summary>
+    internal static void PreencheNota(EmissaoNFE nfe)
+    {
+        Forms.Evento(nfe, "txbCodigo_Leave");
+        Forms.Campo<TextBox>(nfe, "txbNomeTipoNotaFiscal").Text = "1";
+        Forms.Chama(nfe, "txbNomeTipoNotaFiscal_KeyDown", nfe, new KeyEventArgs(Keys.Return));
+        Forms.Campo<TextBox>(nfe, "txbNomeCliente").Text = "1";
+        Forms.Evento(nfe, "txbNomeCliente_Leave");
+        Forms.Campo<TextBox>(nfe, "txbBuscaProduto").Text = "1";
+        Forms.Evento(nfe, "txbBuscaProduto_Leave");
+        Forms.Campo<TextBox>(nfe, "txbQuantidade").Text = "2";
+        Forms.Chama(nfe, "calculaQuantidade");
+        Forms.Evento(nfe, "btnInserir_Click_1");
+        Forms.Campo<TextBox>(nfe, "txbValorPagamento").Text = "5,00";
+        Forms.Evento(nfe, "btnInserirPagamento_Click");
+    }
+
+    [Fact]
+    public void EmiteNFeDeUmItemEImprimeODANFE()
+    {
+        Cadastros(db, "LojaNFe");
+        using var mensagens = new Mensagens();
+        // The DANFE layout question and the "note issued" message are answered by closing them.
+        using var dialogos = new Timer { Interval = 50 };
+        dialogos.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                if (f is ImpressaoDANFE || f is Principal.Aplicacoes.MensagemNotaEmitida) f.Close();
+        };
+        dialogos.Start();
+        using var nfe = new EmissaoNFE("");
+        nfe.Show();
+        PreencheNota(nfe);
+        Forms.Evento(nfe, "btnEnviar_Click");
+
+        Assert.Equal("ENVIADA", BancoLoja.Valor(db, "LojaNFe", "select Status from NotaFiscalC where NumeroNota = 1 and ModeloNota = 'NFE'"));
+        string chave = (string)BancoLoja.Valor(db, "LojaNFe", "select Chave from NotaFiscalC where NumeroNota = 1");
+        string xml = (string)BancoLoja.Valor(db, "LojaNFe", "select XMLNFE from NotaFiscalC where NumeroNota = 1");
+        Assert.Contains("<vNF>5.00</vNF>", xml);
+        Assert.Contains("<cStat>100</cStat>", xml);
+
+        Forms.Evento(nfe, "btnImprimir_Click");
+        string danfe = File.ReadAllText(Path.Combine(Environment.CurrentDirectory, "ACBr", "DANFE", chave + ".txt"));
+        Assert.Contains("AGUA MINERAL", danfe);
+        Assert.Contains("PROTOCOLO DE AUTORIZAÇÃO: " + BancoLoja.Valor(db, "LojaNFe", "select Protocolo from NotaFiscalC where NumeroNota = 1"), danfe);
+    }
+}
