@@ -39,7 +39,7 @@ public class PrincipalStartTests : IClassFixture<SqlServerStandIn>
         Assert.Equal(Principal.Variaveis.Versao.versao.ToString(), Versao("LojaNova").ToString());
     }
 
-    [Fact(Skip = "frmPrincipal's designer and menu pieces stay out of the build until the PDV, sales and other windows they open compile")]
+    [Fact]
     public void ProgramaAbreAJanelaPrincipalNumBancoNovo()
     {
         File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CONEXAO]\r\nServidor=127.0.0.1," + db.Port + "\r\nBanco=LojaInicio\r\n");
@@ -47,9 +47,20 @@ public class PrincipalStartTests : IClassFixture<SqlServerStandIn>
         Assert.NotNull(programa);
 
         Form principal = null;
+        string aviso = null;
         Application.Idle += Fechar;
         void Fechar(object s, EventArgs e)
         {
+            // A message box during the start (the Load reports its errors in one) fails the test;
+            // the questions the start asks (the company's segment) are closed unanswered.
+            Form caixa = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType().Name != "AtualizacaoVersao");
+            if (caixa != null)
+            {
+                if (caixa.GetType().Name.Contains("MessageBox"))
+                    aviso += string.Join(" ", caixa.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Where(c => c.FieldType == typeof(string)).Select(c => c.GetValue(caixa)));
+                caixa.Close();
+                return;
+            }
             principal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "frmPrincipal" && f.Visible);
             if (principal == null) return;
             Application.Idle -= Fechar;
@@ -59,6 +70,7 @@ public class PrincipalStartTests : IClassFixture<SqlServerStandIn>
         programa.GetMethod("Main", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
 
         Assert.NotNull(principal);
+        Assert.Null(aviso);
         Assert.True(principal.IsMdiContainer && principal.MainMenuStrip != null, "frmPrincipal opened without its designer's menu");
         Assert.Equal(Principal.Variaveis.Versao.versao.ToString(), Versao("LojaInicio").ToString());
     }
