@@ -515,11 +515,12 @@ public partial class PDV
 
         // Items grid.
         DataGridViewTextBoxColumn[] colunas = { this.Iten1, this.Cod1, this.prod, this.UNcd, this.PraUnit, this.Qtdds, this.Totalc, this.Cs, this.proma, this.Com, this.En, this.CodVa, this.Bonifi, this.DescontoPDVA };
+        string[] nomes = { "Iten1", "Cod1", "prod", "UNcd", "PraUnit", "Qtdds", "Totalc", "Cs", "proma", "Com", "En", "CodVa", "Bonifi", "DescontoPDVA" };
         string[] titulos = { "Item", "Código", "Produto", "UN", "Preço Unit.", "Qtde", "Total", "Custo", "Promoção", "Comanda", "EAN", "Vasilhame", "Bonificação", "Desconto" };
         for (int i = 0; i < colunas.Length; i++)
         {
             colunas[i].HeaderText = titulos[i];
-            colunas[i].Name = colunas[i] == this.Iten1 ? "Iten1" : titulos[i];
+            colunas[i].Name = nomes[i];
             colunas[i].Visible = i < 7;
         }
         this.prod.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
