@@ -2,6 +2,9 @@ using System;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
+using System.Globalization;
+using System.Threading;
+using System.Windows.Forms;
 using Principal;
 using Principal.Classes;
 using Xunit;
@@ -85,5 +88,59 @@ public class PdvTests : IClassFixture<SqlServerStandIn>
 
         new DocumentosEletronicos().enviaNFCEContigencia(1, out string mensagem);
         Assert.Equal("AUTORIZADA", Executar(banco, "SELECT Status FROM NotaFiscalC WHERE CodVendaC = 1"));
+    }
+
+    [Fact]
+    public void EtiquetaDeBalancaComPesoVendeAQuantidadeDaEtiqueta()
+    {
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+        string banco = Banco("PesoPdv");
+        Executar(banco, "INSERT INTO Empresa (Fantasia) VALUES ('LOJA'); INSERT INTO Parametros_tb (Versao) VALUES (220201);" +
+                        "INSERT INTO Produto (Descricao, Unidade, Ativo, ProdutoBal, TipoBalanca, CodigoBalanca) VALUES ('QUEIJO', 'KG', 'S', 'S', 'P', 7);" +
+                        "INSERT INTO ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda) VALUES (1, 1, 20, 40);" +
+                        "INSERT INTO ParametroDinamico (CodEmp, Parametro, Grupo, Valor) VALUES (1, 'TIPO_LEITURA_ETIQUETA_BALANCA', 'PDV', 'Q')");
+        parametros.CodEmpresa = 1;
+        using var pdv = new PDV(false, null, null, false);
+        using var avisos = new Mensagens();
+        Forms.Evento(pdv, "PDV_Load");
+        Forms.Campo<TextBox>(pdv, "txbProduto").Text = "2000700012500";
+        Forms.Chama(pdv, "txbProduto_KeyDown", pdv, new KeyEventArgs(Keys.Return));
+
+        Assert.Empty(avisos.Textos);
+        Assert.Equal(1.25m, Convert.ToDecimal(Executar(banco, "SELECT Quantidade FROM VendaD")));
+        Assert.Equal(50m, Convert.ToDecimal(Executar(banco, "SELECT PrecoTotal FROM VendaD")));
+    }
+
+    [Fact]
+    public void TrocaComDiferencaAPagarFechaComOPagamentoNoCaixa()
+    {
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+        string banco = Banco("TrocaPdv");
+        Executar(banco, "INSERT INTO Empresa (Fantasia) VALUES ('LOJA'); INSERT INTO Parametros_tb (Versao) VALUES (220201);" +
+                        "INSERT INTO Cliente (Nome, TipoCliente) VALUES ('CONSUMIDOR', 'NORMAL');" +
+                        "INSERT INTO Produto (Descricao, Unidade, Ativo) VALUES ('ARROZ', 'UN', 'S'), ('FEIJAO', 'UN', 'S');" +
+                        "INSERT INTO ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda) VALUES (1, 1, 15, 25), (1, 2, 5, 8.5)");
+        parametros.CodEmpresa = 1;
+        string caixa = new AberturaCaixa(1, null).abreCaixa("3", 100m, "OPERADOR");
+        using var troca = new Principal.Aplicacoes.TrocaPDV("OPERADOR", null, null);
+        using var avisos = new Mensagens();
+        Forms.Evento(troca, "TrocaPDV_Load");
+        var produto = Forms.Campo<TextBox>(troca, "txbProduto");
+        foreach (var (radio, codigo) in new[] { ("radioDevolucao", "1"), ("radioNovaVenda", "1"), ("radioNovaVenda", "2") })
+        {
+            Forms.Campo<RadioButton>(troca, radio).Checked = true;
+            produto.Text = codigo;
+            Forms.Chama(troca, "txbProduto_KeyDown", produto, new KeyEventArgs(Keys.Return));
+        }
+        Assert.Equal("8,50", Forms.Campo<TextBox>(troca, "txbTotal").Text);
+        Forms.Campo<System.Collections.Generic.List<PagamentoPDV>>(troca, "listaPagamento").Add(new PagamentoPDV { tipoPagamento = "DIN", valorPago = "8,50", troco = "1,50", trocoPagamentoMaior = "1,50", codCliente = "1", nomeCliente = "CONSUMIDOR", codContaPIX = "0", dataVencimento = DateTime.Today.ToShortDateString() });
+        using var semCupom = new System.Windows.Forms.Timer { Interval = 50, Enabled = true };
+        semCupom.Tick += (s, e) => Application.OpenForms.OfType<ImpressaoPDV>().ToList().ForEach(f => f.Close());
+        Forms.Chama(troca, "gravaVendaPagamentos");
+
+        Assert.Equal("D", Executar(banco, "SELECT TipoTroca FROM TrocaC"));
+        Assert.Equal(8.5m, Convert.ToDecimal(Executar(banco, "SELECT TotalTroca FROM TrocaC")));
+        Assert.Equal("F", Executar(banco, "SELECT Status FROM VendaC"));
+        Assert.Equal(8.5m, Convert.ToDecimal(Executar(banco, "SELECT sum(DIN) FROM CAIXAD WHERE Tipo = 'VENDA' AND CodCaixaC = " + caixa)));
     }
 }
