@@ -260,6 +260,56 @@ public partial class PDV
         this.menuStrip2.Name = "menuStrip2";
         this.menuStrip2.Dock = DockStyle.Top;
         this.menuStrip2.ItemClicked += new ToolStripItemClickedEventHandler(this.menuStrip2_ItemClicked);
+        // Menu commands and the function keys the status bar names.
+        this.toolStripDinheiro.Click += new EventHandler(this.toolStripMenuItem2_Click);
+        this.toolStripDinheiro.ShortcutKeys = Keys.F2;
+        this.toolStripChequeVista.Click += new EventHandler(this.toolStripMenuItem3_Click);
+        this.toolStripChequeVista.ShortcutKeys = Keys.F3;
+        this.toolStripChequePrazo.Click += new EventHandler(this.toolStripMenuItem4_Click);
+        this.toolStripChequePrazo.ShortcutKeys = Keys.F4;
+        this.toolStripCartao.Click += new EventHandler(this.toolStripMenuItem5_Click);
+        this.toolStripCartao.ShortcutKeys = Keys.F5;
+        this.toolStripCrediario.Click += new EventHandler(this.toolStripMenuItem6_Click);
+        this.toolStripCrediario.ShortcutKeys = Keys.F6;
+        this.toolStripPIX.Click += new EventHandler(this.pIXToolStripMenuItem_Click);
+        this.toolStripPIX.ShortcutKeys = Keys.F7;
+        this.ticketToolStripMenuItem1.Click += new EventHandler(this.ticketToolStripMenuItem1_Click);
+        this.toolStripMenuItem1.Click += new EventHandler(this.toolStripMenuItem1_Click);
+        this.descontoNaVendaToolStripMenuItem.Click += new EventHandler(this.descontoNaVendaToolStripMenuItem_Click);
+        this.descontoNaVendaToolStripMenuItem.ShortcutKeys = Keys.F8;
+        this.cancelaItenToolStripMenuItem.Click += new EventHandler(this.cancelaItenToolStripMenuItem_Click);
+        this.cancelaItenToolStripMenuItem.ShortcutKeys = Keys.F9;
+        this.cancelaVendaToolStripMenuItem.Click += new EventHandler(this.cancelaVendaToolStripMenuItem_Click);
+        this.cancelaVendaToolStripMenuItem.ShortcutKeys = Keys.F10;
+        this.funçõesToolStripMenuItem.Click += new EventHandler(this.funçõesToolStripMenuItem_Click);
+        this.funçõesToolStripMenuItem.ShortcutKeys = Keys.F12;
+        this.consultarVendasToolStripMenuItem.Click += new EventHandler(this.consultarVendasToolStripMenuItem_Click);
+        this.toolConsultaPreco.Click += new EventHandler(this.toolConsultaPreco_Click);
+        this.fecharCaixaToolStripMenuItem.Click += new EventHandler(this.fecharCaixaToolStripMenuItem_Click);
+        this.acréscimoNoCaixaToolStripMenuItem.Click += new EventHandler(this.acréscimoNoCaixaToolStripMenuItem_Click);
+        this.retiradaDoCaixaToolStripMenuItem.Click += new EventHandler(this.retiradaDoCaixaToolStripMenuItem_Click);
+        this.transferênciaToolStripMenuItem.Click += new EventHandler(this.transferênciaToolStripMenuItem_Click);
+        this.abrirGavetaToolStripMenuItem.Click += new EventHandler(this.abrirGavetaToolStripMenuItem_Click);
+        this.baixaReceberToolStripMenuItem.Click += new EventHandler(this.baixaReceberToolStripMenuItem_Click);
+        this.menuEmiteSAT.Click += new EventHandler(this.sATToolStripMenuItem_Click);
+        this.menuEmiteNFCe.Click += new EventHandler(this.menuEmiteNFCe_Click);
+        this.trocaDeProdutosToolStripMenuItem.Click += new EventHandler(this.trocaDeProdutosToolStripMenuItem_Click);
+        this.alterarTabelaDePreçoToolStripMenuItem.Click += new EventHandler(this.alterarTabelaDePreçoToolStripMenuItem_Click);
+        this.consultaComandasPendentesToolStripMenuItem.Click += new EventHandler(this.consultaComandasPendentesToolStripMenuItem_Click);
+        this.ticketToolStripMenuItem.Click += new EventHandler(this.ticketToolStripMenuItem_Click);
+        this.produtoGeladoToolStripMenuItem.Click += new EventHandler(this.produtoGeladoToolStripMenuItem_Click);
+        this.vendasPendentesToolStripMenuItem.Click += new EventHandler(this.vendasPendentesToolStripMenuItem_Click);
+        this.deliveryToolStripMenuItem.Click += new EventHandler(this.deliveryToolStripMenuItem_Click);
+        this.aplicarDescontoToolStripMenuItem.Click += new EventHandler(this.aplicarDescontoToolStripMenuItem_Click);
+        this.cadastroDeClienteToolStripMenuItem.Click += new EventHandler(this.cadastroDeClienteToolStripMenuItem_Click);
+        this.vendasEmEsperaToolStripMenuItem.Click += new EventHandler(this.vendasEmEsperaToolStripMenuItem_Click);
+        this.aplicarCashBackToolStripMenuItem.Click += new EventHandler(this.aplicarCashBackToolStripMenuItem_Click);
+        this.corClaraPDVToolStripMenuItem.Click += new EventHandler(this.corClaraPDVToolStripMenuItem_Click);
+        this.corEscuraPDVToolStripMenuItem.Click += new EventHandler(this.corEscuraPDVToolStripMenuItem_Click);
+        this.corPadrãoPDVToolStripMenuItem.Click += new EventHandler(this.corPadrãoPDVToolStripMenuItem_Click);
+        this.menuTEFToolStripMenuItem.Click += new EventHandler(this.menuTEFToolStripMenuItem_Click);
+        this.reimpressãoToolStripMenuItem.Click += new EventHandler(this.reimpressãoToolStripMenuItem_Click);
+        this.configuraçãoTSLToolStripMenuItem.Click += new EventHandler(this.configuraçãoTSLToolStripMenuItem_Click);
         this.toolStripStatusLabel1.Name = "toolStripStatusLabel1";
         this.toolStripStatusLabel1.Text = "F1 Consulta Produto";
         this.toolDinheiro.Name = "toolDinheiro";
@@ -465,11 +515,12 @@ public partial class PDV
 
         // Items grid.
         DataGridViewTextBoxColumn[] colunas = { this.Iten1, this.Cod1, this.prod, this.UNcd, this.PraUnit, this.Qtdds, this.Totalc, this.Cs, this.proma, this.Com, this.En, this.CodVa, this.Bonifi, this.DescontoPDVA };
+        string[] nomes = { "Iten1", "Cod1", "prod", "UNcd", "PraUnit", "Qtdds", "Totalc", "Cs", "proma", "Com", "En", "CodVa", "Bonifi", "DescontoPDVA" };
         string[] titulos = { "Item", "Código", "Produto", "UN", "Preço Unit.", "Qtde", "Total", "Custo", "Promoção", "Comanda", "EAN", "Vasilhame", "Bonificação", "Desconto" };
         for (int i = 0; i < colunas.Length; i++)
         {
             colunas[i].HeaderText = titulos[i];
-            colunas[i].Name = colunas[i] == this.Iten1 ? "Iten1" : titulos[i];
+            colunas[i].Name = nomes[i];
             colunas[i].Visible = i < 7;
         }
         this.prod.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
