@@ -397,7 +397,7 @@ namespace Principal
         {
             // Escape asks before closing when no entry code is loaded; when one is loaded it only
             // clears the screen and unlocks the fields.
-            if (e.KeyValue.Equals((char)Keys.Escape))
+            if (e.KeyValue.Equals((int)Keys.Escape))
             {
                 if (txbCodigo.Text == "")
                 {
