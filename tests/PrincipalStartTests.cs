@@ -48,7 +48,9 @@ public class PrincipalStartTests : IClassFixture<SqlServerStandIn>
 
         Form principal = null;
         string aviso = null;
-        Application.Idle += Fechar;
+        var relogio = new System.Windows.Forms.Timer { Interval = 500 };
+        relogio.Tick += Fechar;
+        relogio.Start();
         void Fechar(object s, EventArgs e)
         {
             // A message box during the start (the Load reports its errors in one) fails the test;
@@ -63,7 +65,7 @@ public class PrincipalStartTests : IClassFixture<SqlServerStandIn>
             }
             principal = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "frmPrincipal" && f.Visible);
             if (principal == null) return;
-            Application.Idle -= Fechar;
+            relogio.Stop();
             principal.GetType().GetField("fechar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)?.SetValue(principal, true);
             principal.Close();
         }
