@@ -67,6 +67,9 @@ public class PrincipalStartTests : IClassFixture<SqlServerStandIn>
             if (principal == null) return;
             relogio.Stop();
             principal.GetType().GetField("fechar", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public)?.SetValue(principal, true);
+            // Closing the window the program's way ends the application (Application.Exit), which
+            // under Mono ends every later message loop of the test run too.
+            principal.FormClosed -= (FormClosedEventHandler)Delegate.CreateDelegate(typeof(FormClosedEventHandler), principal, "frmPrincipal_FormClosed");
             principal.Close();
         }
         programa.GetMethod("Main", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
