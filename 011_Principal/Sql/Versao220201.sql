@@ -960,7 +960,7 @@ CREATE TABLE [EtiquetaConfiguracao] (
     [Codigo] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [AvancoEtiqueta] decimal(18,2) NULL,
     [BackFeed] varchar(255) NULL,
-    [DPIImpressora] int NULL,
+    [DPIImpressora] varchar(255) NULL,
     [LimpaMemoria] varchar(255) NULL,
     [Modelo] varchar(255) NULL,
     [ModeloEtiqueta] varchar(255) NULL,
@@ -1081,12 +1081,12 @@ CREATE TABLE [FechamentoPedidoC] (
     [Pedido] varchar(255) NULL,
     [PesoLiquido] decimal(18,3) NULL,
     [PesoTotal] decimal(18,3) NULL,
-    [PGCustoCargaDescarga] decimal(18,2) NULL,
-    [PGCustoQualidade] decimal(18,2) NULL,
-    [PGCustoTurma] decimal(18,2) NULL,
-    [PGImpostoCompra] decimal(18,2) NULL,
-    [PGImpostoVenda] decimal(18,2) NULL,
-    [PGPagamentoFruta] decimal(18,2) NULL,
+    [PGCustoCargaDescarga] varchar(5) NULL,
+    [PGCustoQualidade] varchar(5) NULL,
+    [PGCustoTurma] varchar(5) NULL,
+    [PGImpostoCompra] varchar(5) NULL,
+    [PGImpostoVenda] varchar(5) NULL,
+    [PGPagamentoFruta] varchar(5) NULL,
     [PrecoPosta] decimal(18,2) NULL,
     [QuantidadeFrutas] decimal(18,3) NULL,
     [ReceitaTotal] decimal(18,2) NULL,
@@ -1104,7 +1104,7 @@ CREATE TABLE [FechamentoPedidoComissao] (
     [Codigo] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [CodFechamentoPedidoC] int NULL,
     [Comissao] decimal(18,2) NULL,
-    [ComissaoRecebido] decimal(18,2) NULL,
+    [ComissaoRecebido] varchar(5) NULL,
     [Nome] varchar(255) NULL
 );
 
@@ -1112,7 +1112,7 @@ CREATE TABLE [FechamentoPedidoFrete] (
     [Codigo] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [CodFechamentoPedidoC] int NULL,
     [Frete] decimal(18,2) NULL,
-    [PGFrete] decimal(18,2) NULL
+    [PGFrete] varchar(5) NULL
 );
 
 CREATE TABLE [FechamentoPedidoNotaFiscal] (
@@ -2433,7 +2433,7 @@ CREATE TABLE [VendaD] (
     [CodProduto] int NULL,
     [CodPromocoesScanntechC] int NULL,
     [CodVendedor] int NULL,
-    [DescontoScanntech] decimal(18,2) NULL,
+    [DescontoScanntech] varchar(5) NULL,
     [DescontoTotal] decimal(18,2) NULL,
     [Iten] int NULL,
     [NomeProduto] varchar(255) NULL,
