@@ -123,7 +123,7 @@ namespace Principal
             if (MessageBox.Show("Confirma o fechamento do caixa " + codigoCaixa + "?", "Caixa", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
             fechaCaixa(codigoCaixa, usuario);
-            fechou = true;
+            fechou = parametros.fechoucaixa = true;
             if (posPrinter != null)
             {
                 try
