@@ -179,4 +179,33 @@ public class ConsumerTests : IClassFixture<SqlServerStandIn>
         Assert.Equal(new[] { "1" }, Linhas("select CodProduto from ComandaD"));
         f.Close();
     }
+    [Fact]
+    public void MesaAbertaNoPainelTransferidaParaMesaOcupada()
+    {
+        var f = AbreMesa(4);
+        Lanca(f, "2");
+        Chama(f, "LancamentoComandaMesa_KeyDown", null, new KeyEventArgs(Keys.Escape));
+        f = AbreMesa(7);
+        Lanca(f, "1");
+        Chama(f, "LancamentoComandaMesa_KeyDown", null, new KeyEventArgs(Keys.Escape));
+        Sql("update Usuario set Inativo = 'N'");
+        Sql("insert into UsuarioPermissao (CodUsuario, Tipo, Permissao, Grupo, Valor) values (1, 'PERMISSAO', 'PermTransferirMesa', 'CONSUMER', 'S')");
+
+        // Table 4 is opened from the board (its button's handler), and moved onto table 7 through
+        // the comanda's menu: user and password, then the table number.
+        var painel = new global::Consumer.Consumer();
+        var feitos = new HashSet<Form>();
+        ComDialogos(() => Chama(painel, "b_Clique", new Button { Name = "4" }, EventArgs.Empty), d =>
+        {
+            if (!feitos.Add(d)) return;
+            if (d is LancamentoComandaMesa) d.BeginInvoke((Action)(() => Chama(d, "transferênciaDeMesaComandaToolStripMenuItem_Click", null, EventArgs.Empty)));
+            else if (d is UsuarioSenha) { d.Controls.Find("txbUsuario", true)[0].Text = "USUARIO"; d.Controls.Find("txbSenha", true)[0].Text = "1"; d.AcceptButton.PerformClick(); }
+            else if (d is global::Consumer.Aplicacoes.TransferenciaMesaComanda) { d.Controls.OfType<TextBox>().Single().Text = "7"; typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(d, new object[] { new KeyEventArgs(Keys.Return) }); }
+            else d.Close();
+        });
+        painel.Dispose();
+
+        Assert.Equal(new[] { "4|L", "7|O" }, Linhas("select NumeroComanda, Situacao from ComandaC order by NumeroComanda"));
+        Assert.Equal(new[] { "1|7", "2|7" }, Linhas("select d.CodProduto, c.NumeroComanda from ComandaD d join ComandaC c on c.Codigo = d.CodComandaC order by d.CodProduto"));
+    }
 }
