@@ -11,4 +11,7 @@ fi
 # The code asks for the Brasília time zone by its Windows id; Mono finds zones under TZDIR.
 export TZDIR="$root/data/zoneinfo"
 mkdir -p "$TZDIR" && ln -sfn /usr/share/zoneinfo/America/Sao_Paulo "$TZDIR/E. South America Standard Time"
-cd "$root/011_Principal/bin/Debug" && MONO_IOMAP=all exec mono Principal.exe "$@"
+cd "$root/011_Principal/bin/Debug" || exit 1
+# Files go to C:\ObvaNo, which Mono reaches under both spellings.
+mkdir -p 'C:/ObvaNo' && { [ -e 'C:\ObvaNo' ] || ln -s "$PWD/C:/ObvaNo" 'C:\ObvaNo'; }
+LANG=pt_BR.UTF-8 MONO_IOMAP=all exec mono Principal.exe "$@"
