@@ -67,4 +67,40 @@ public class ZaldeNoTests : IClassFixture<SqlServerStandIn>
             Thread.CurrentThread.CurrentCulture = anterior;
         }
     }
+
+    [Fact]
+    public void ProgramaAbreOMenuNumBancoNovo()
+    {
+        File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CONEXAO]\r\nServidor=127.0.0.1," + db.Port + "\r\nBanco=ZaldeNoInicio\r\n");
+        Form menu = null;
+        string aviso = null;
+        bool comMenus = false;
+        var relogio = new System.Windows.Forms.Timer { Interval = 500 };
+        relogio.Tick += Fechar;
+        relogio.Start();
+        void Fechar(object s, EventArgs e)
+        {
+            // A message box during the start fails the test; the questions the start asks (the
+            // company's segment, the version's news) are closed unanswered.
+            Form caixa = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal && f.GetType().Name != "AtualizacaoVersao");
+            if (caixa != null)
+            {
+                if (caixa.GetType().Name.Contains("MessageBox"))
+                    aviso += string.Join(" ", caixa.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic).Where(c => c.FieldType == typeof(string)).Select(c => c.GetValue(caixa)));
+                caixa.Close();
+                return;
+            }
+            menu = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is ZaldeNo.Menu && f.Visible);
+            if (menu == null) return;
+            relogio.Stop();
+            comMenus = menu.IsMdiContainer && menu.Controls.OfType<MenuStrip>().Any(m => m.Items.Count > 0);
+            typeof(ZaldeNo.Menu).GetField("fechar", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(menu, true);
+            menu.Close();
+        }
+        typeof(ZaldeNo.Menu).Assembly.GetType("ZaldeNo.Program").GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+
+        Assert.NotNull(menu);
+        Assert.Null(aviso);
+        Assert.True(comMenus, "the menu opened without its designer's menu");
+    }
 }
