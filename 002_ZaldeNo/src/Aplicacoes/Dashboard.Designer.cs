@@ -757,6 +757,7 @@ namespace ZaldeNo.Aplicacoes
             // 
             this.graficoVendas.Name = "graficoVendas";
             this.graficoVendas.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.graficoVendas.ChartAreas.Add(new System.Windows.Forms.DataVisualization.Charting.ChartArea("ChartArea1"));
             // 
             // panelPersonalizado18
             // 
