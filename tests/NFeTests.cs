@@ -99,4 +99,80 @@ public class NFeTests : IClassFixture<SqlServerStandIn>
         Assert.Contains("AGUA MINERAL", danfe);
         Assert.Contains("PROTOCOLO DE AUTORIZAÇÃO: " + BancoLoja.Valor(db, "LojaNFe", "select Protocolo from NotaFiscalC where NumeroNota = 1"), danfe);
     }
+
+    /// <summary>
+    /// Answers the windows the cancel and correction jobs open as the user does: the reason and the
+    /// correction text are typed and confirmed, "cancel the NF-e?" gets Yes, other messages are closed.
+    /// </summary>
+    static Timer Dialogos(System.Collections.Generic.List<string> textos, string texto)
+    {
+        var timer = new Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (f is ImpressaoDANFE || f is Principal.Aplicacoes.MensagemNotaEmitida) f.Close();
+                else if (f is MotivoCancelamentoNFe && f.Tag == null)
+                {
+                    f.Tag = 1;
+                    f.Controls.OfType<TextBox>().First().Text = texto;
+                    f.Controls.OfType<Button>().First().PerformClick();
+                }
+                else if (f is CartaCorrecaoNFE && f.Tag == null)
+                {
+                    f.Tag = 1;
+                    Forms.Campo<TextBox>(f, "txbCorrecao").Text = texto;
+                    Forms.Campo<Button>(f, "btnEnviar").PerformClick();
+                }
+                else if (f.GetType().Name == "MessageBoxForm")
+                {
+                    string msg = (f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(f) as string) ?? f.Text;
+                    textos.Add(msg);
+                    if (msg.Contains("cancelar a NFe")) f.DialogResult = DialogResult.Yes; else f.Close();
+                }
+            }
+        };
+        timer.Start();
+        return timer;
+    }
+
+    [Fact]
+    public void CancelaUmaNFeEnviada()
+    {
+        Cadastros(db, "LojaNFeCanc");
+        var textos = new System.Collections.Generic.List<string>();
+        using var dialogos = Dialogos(textos, "CLIENTE DESISTIU DA COMPRA");
+        using var nfe = new EmissaoNFE("");
+        nfe.Show();
+        PreencheNota(nfe);
+        Forms.Evento(nfe, "btnEnviar_Click");
+        Assert.Equal("ENVIADA", Forms.Campo<Control>(nfe, "txbStatusNFe").Text);
+
+        Forms.Evento(nfe, "btnConsultarNFe_Click");
+
+        Assert.Contains("Nota fiscal cancelada com sucesso!", textos);
+        Assert.Equal("CANCELADA", BancoLoja.Valor(db, "LojaNFeCanc", "select Status from NotaFiscalC where NumeroNota = 1"));
+        string xml = (string)BancoLoja.Valor(db, "LojaNFeCanc", "select XMLCancelamento from NotaFiscalC where NumeroNota = 1");
+        Assert.Contains("CLIENTE DESISTIU DA COMPRA", xml);
+        Assert.Contains("<tpEvento>110111</tpEvento>", xml);
+    }
+
+    [Fact]
+    public void EnviaCartaDeCorrecaoDeUmaNFe()
+    {
+        Cadastros(db, "LojaNFeCCe");
+        var textos = new System.Collections.Generic.List<string>();
+        using var dialogos = Dialogos(textos, "ENDERECO DO CLIENTE E RUA B 20 FUNDOS");
+        using var nfe = new EmissaoNFE("");
+        nfe.Show();
+        PreencheNota(nfe);
+        Forms.Evento(nfe, "btnEnviar_Click");
+
+        Forms.Evento(nfe, "enviarCartaDeCorreçãoToolStripMenuItem_Click");
+
+        Assert.Contains("Carta de correção emitida com sucesso!", textos);
+        string xml = (string)BancoLoja.Valor(db, "LojaNFeCCe", "select XMLCartaCorrecao from NotaFiscalC where NumeroNota = 1");
+        Assert.Contains("ENDERECO DO CLIENTE E RUA B 20 FUNDOS", xml);
+        Assert.Contains("<tpEvento>110110</tpEvento>", xml);
+    }
 }
