@@ -429,7 +429,7 @@ public class DocumentosEletronicos
                 File.WriteAllText(Path.Combine(ACBrLib.Core.ACBrSaida.Pasta("NFe"), chave + "-nfe.xml"), xml, new UTF8Encoding(false));
                 acbr.LimparLista();
                 acbr.CarregarXML(xml);
-                using (SqlCommand cmd = new SqlCommand("update NotaFiscalC set NumeroNota = @num, Chave = @chave, XMLNFE = @xml, NomeArquivoXML = @chave + '-nfe.xml', Protocolo = @prot, TotalProdutos = @prod, TotalNota = @tot, DataHoraEmissao = @data, Status = 'ENVIADA' where Codigo = @cod", con))
+                using (SqlCommand cmd = new SqlCommand("update NotaFiscalC set NumeroNota = @num, Chave = @chave, XMLNFE = @xml, NomeArquivoXML = @chave, Protocolo = @prot, TotalProdutos = @prod, TotalNota = @tot, DataHoraEmissao = @data, Status = 'ENVIADA' where Codigo = @cod", con))
                 {
                     cmd.Parameters.AddWithValue("@num", numero);
                     cmd.Parameters.AddWithValue("@chave", chave);
