@@ -122,7 +122,7 @@ public class NFeTests : IClassFixture<SqlServerStandIn>
                 {
                     f.Tag = 1;
                     Forms.Campo<TextBox>(f, "txbCorrecao").Text = texto;
-                    Forms.Campo<Button>(f, "btnEnviar").PerformClick();
+                    f.BeginInvoke(new Action(Forms.Campo<Button>(f, "btnEnviar").PerformClick));
                 }
                 else if (f.GetType().Name == "MessageBoxForm")
                 {
