@@ -140,6 +140,7 @@ public class NFeTests : IClassFixture<SqlServerStandIn>
     public void CancelaUmaNFeEnviada()
     {
         Cadastros(db, "LojaNFeCanc");
+        BancoLoja.Executa(db, "LojaNFeCanc", "update Empresa set SerieNFe = 2"); // a key of its own: the authority refuses a second note 1 of series 1
         var textos = new System.Collections.Generic.List<string>();
         using var dialogos = Dialogos(textos, "CLIENTE DESISTIU DA COMPRA");
         using var nfe = new EmissaoNFE("");
@@ -161,6 +162,7 @@ public class NFeTests : IClassFixture<SqlServerStandIn>
     public void EnviaCartaDeCorrecaoDeUmaNFe()
     {
         Cadastros(db, "LojaNFeCCe");
+        BancoLoja.Executa(db, "LojaNFeCCe", "update Empresa set SerieNFe = 3"); // a key of its own: the authority refuses a second note 1 of series 1
         var textos = new System.Collections.Generic.List<string>();
         using var dialogos = Dialogos(textos, "ENDERECO DO CLIENTE E RUA B 20 FUNDOS");
         using var nfe = new EmissaoNFE("");
