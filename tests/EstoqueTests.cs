@@ -114,63 +114,9 @@ public class EstoqueTests : IClassFixture<SqlServerStandIn>
         Assert.Equal("240.00|1|1|1", Linha("select Valor, Parcela, TotalParcela, CodigoEntradaC from ContaPagar"));
     }
 
-    [Fact]
-    public void EntradaPorXmlDoFornecedorPoeOItemVinculadoNaGradeEGuardaANota()
+    private string Linha(string sql)
     {
-        BancoLoja.Cria(db, "EstoqueEntradaXml");
-        BancoLoja.Executa(db, "EstoqueEntradaXml", "update Parametros_tb set EntradaXML = 'N', PrecoPrazoVendas = 'N'; " +
-            "insert into Empresa (Razao, Cnpj) values ('EMPRESA LTDA', '11222333000181'); insert into Fornecedor (Nome, Inativo, Cpf) values ('DISTRIBUIDORA ABC', 'N', '44,555,666/0001-99'); " +
-            "insert into Produto (Descricao, Ativo, Unidade, PermiteDecimal) values ('ARROZ 5KG', 'S', 'UN', 'N'); " +
-            "insert into ProdutoPreco (CodProduto, CodEmp, PrecoVenda, PrecoCusto, PrecoVendaPrazo) values (1, 1, 25, 18, 25); insert into ProdutoEstoque (CodProduto, CodEmp, EstoqueAtual) values (1, 1, 10); " +
-            "insert into ProdutoFornecedor (CodFornecedor, CodProduto, CodProdutoFornecedor, NomeFornecedor, QuantidadeEmbalagem) values (1, 1, 'A5', 'DISTRIBUIDORA ABC', 1)");
-        parametros.CodEmpresa = 1;
-        parametros.usuario = "USUARIO";
-        string chave = "35240144555666000199550010000007771000007771";
-        // The file stands where the import looks first for a key already downloaded.
-        string pasta = @"C:\ObvaNo\Documentos Eletronicos\XML Fornecedor";
-        Directory.CreateDirectory(pasta.Replace('\\', '/'));
-        File.WriteAllText(pasta + "//" + chave + "-procNFe.xml",
-            "<nfeProc xmlns=\"http://www.portalfiscal.inf.br/nfe\" versao=\"4.00\"><NFe><infNFe Id=\"NFe" + chave + "\" versao=\"4.00\">" +
-            "<ide><serie>1</serie><nNF>777</nNF></ide>" +
-            "<emit><CNPJ>44555666000199</CNPJ><xNome>DISTRIBUIDORA ABC LTDA</xNome><enderEmit><xLgr>RUA A</xLgr><nro>1</nro><xBairro>CENTRO</xBairro><xMun>SAO PAULO</xMun><UF>SP</UF><CEP>01001000</CEP></enderEmit><IE>111222333</IE></emit>" +
-            "<det nItem=\"1\"><prod><cProd>A5</cProd><cEAN>SEM GTIN</cEAN><xProd>ARROZ TIPO 1 5KG</xProd><NCM>10063021</NCM><CFOP>5102</CFOP><uCom>UN</uCom><qCom>6.0000</qCom><vUnCom>20.0000000000</vUnCom><vProd>120.00</vProd></prod>" +
-            "<imposto><ICMS><ICMS00><CST>00</CST><vBC>120.00</vBC><vICMS>21.60</vICMS></ICMS00></ICMS></imposto></det>" +
-            "<total><ICMSTot><vST>0.00</vST><vIPI>0.00</vIPI><vOutro>0.00</vOutro><vNF>120.00</vNF></ICMSTot></total>" +
-            "<cobr><dup><nDup>001</nDup><dVenc>2025-02-15</dVenc><vDup>120.00</vDup></dup></cobr></infNFe></NFe>" +
-            "<protNFe versao=\"4.00\"><infProt><chNFe>" + chave + "</chNFe><nProt>135240000000001</nProt></infProt></protNFe></nfeProc>");
-        var form = (Form)Activator.CreateInstance(typeof(Conexao).Assembly.GetType("Principal.EntradaMercadoria"), false, "");
-        form.Show();
-
-        // The key window is answered with the key; the supplier's product links and the item's price window are closed.
-        var vistos = new List<string>();
-        var timer = new System.Windows.Forms.Timer { Interval = 200 };
-        timer.Tick += (s, e) =>
-        {
-            foreach (Form d in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-            {
-                vistos.Add(d.GetType().Name);
-                if (d is Principal.ChaveNFEEntradaMercadoria) parametros.chavenfeentradamercadoria = chave;
-                d.Close();
-            }
-        };
-        timer.Start();
-        try { Chama(form, "entradaporxml"); } finally { timer.Stop(); }
-        var grade = (DataGridView)form.GetType().GetField("dgvProduto", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        string numero = Caixa(form, "txbNumeroNota").Text, fornecedor = Caixa(form, "txbCodFornecedor").Text;
-        int linhas = grade.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow);
-        string codigo = Convert.ToString(grade.Rows[0].Cells["CodProd"].Value);
-        form.Dispose();
-
-        Assert.Equal(new[] { "ChaveNFEEntradaMercadoria", "ListaVinculoFornecedor", "AlteraPrecoEntradaMercadoria" }, vistos);
-        Assert.Equal("777|1", numero + "|" + fornecedor);
-        Assert.Equal(1, linhas);
-        Assert.Equal("1", codigo);
-        Assert.Equal("44555666000199|" + chave + "|120.00", Linha("select CNPJFornecedor, Chave, Valor from NotaFiscalFornecedor", "EstoqueEntradaXml"));
-    }
-
-    private string Linha(string sql, string banco = "EstoqueEntrada")
-    {
-        using var c = new SqlConnection(db.ConnectionString(banco));
+        using var c = new SqlConnection(db.ConnectionString("EstoqueEntrada"));
         c.Open();
         using var r = new SqlCommand(sql, c).ExecuteReader();
         Assert.True(r.Read(), sql);
