@@ -29,15 +29,7 @@ namespace ZaldeNo
             if (parametros.versaobanco != parametros.versaoatual)
                 new AtualizacaoVersao().ShowDialog();
 
-            // The user set above is the one the missing login would pick; a new database gets it.
-            SqlCommand usuario = new SqlCommand("SELECT COUNT(*) FROM Usuario WHERE Usuario = @usuario", conn.conectar());
-            usuario.Parameters.AddWithValue("@usuario", parametros.usuario);
-            if (Convert.ToInt32(usuario.ExecuteScalar()) == 0)
-            {
-                usuario.CommandText = "INSERT INTO Usuario (Usuario, Senha, Inativo) VALUES (@usuario, '', 'N')";
-                usuario.ExecuteNonQuery();
-            }
-            conn.desconectar();
+            Principal.Program.CriaUsuarioDoInicio(conn);
 
             Application.Run(new Menu());
         }

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace Principal
 {
-    static class Program
+    public static class Program
     {
         [STAThread]
         static void Main()
@@ -35,7 +35,14 @@ namespace Principal
             if (parametros.versaobanco != parametros.versaoatual)
                 new AtualizacaoVersao().ShowDialog();
 
-            // The user set above is the one the missing login would pick; a new database gets it.
+            CriaUsuarioDoInicio(conn);
+
+            Application.Run(new frmPrincipal());
+        }
+
+        /// <summary>The user set at the start is the one the missing login would pick; a new database gets it.</summary>
+        public static void CriaUsuarioDoInicio(Conexao conn)
+        {
             SqlCommand usuario = new SqlCommand("SELECT COUNT(*) FROM Usuario WHERE Usuario = @usuario", conn.conectar());
             usuario.Parameters.AddWithValue("@usuario", parametros.usuario);
             if (Convert.ToInt32(usuario.ExecuteScalar()) == 0)
@@ -44,8 +51,6 @@ namespace Principal
                 usuario.ExecuteNonQuery();
             }
             conn.desconectar();
-
-            Application.Run(new frmPrincipal());
         }
     }
 }
