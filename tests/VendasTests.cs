@@ -171,7 +171,7 @@ public class VendasTests : IClassFixture<SqlServerStandIn>
     }
 
     [Fact]
-    public void CargaDeTicketNovoGravaOTicketEAEntrada()
+    public void CargaDeTicketNovoGravaOTicketEAEntradaEOSaldoSomaAsCargas()
     {
         string cs = Banco("TicketCarga");
         Sql(cs, "insert into Cliente (Nome, Inativo, TipoCliente) values ('CONSUMIDOR', 'N', 'NORMAL'); insert into CaixaC (CodEmp, data, Status, Terminal) values (1, getdate(), 'A', 1)");
@@ -189,6 +189,15 @@ public class VendasTests : IClassFixture<SqlServerStandIn>
 
         Assert.Equal("ANA A", Sql(cs, "select NomeCliente + ' ' + Status from TicketC where NumeroTicket = '5001'"));
         Assert.Equal(80m, Convert.ToDecimal(Sql(cs, "select Valor from TicketD where Tipo = 'E' and CodTicketC = 1")));
+
+        Campo<TextBox>(ticket, "txbTicket").Text = "5001";
+        Chama(ticket, "txbTicket_KeyDown", ticket, new KeyEventArgs(Keys.Return));
+        Chama(ticket, "novaCargaToolStripMenuItem_Click", ticket, EventArgs.Empty);
+        Chama(ticket, "dinheiroToolStripMenuItem_Click", ticket, EventArgs.Empty);
+        Sql(cs, "insert into TicketD (CodTicketC, Tipo, Valor) values (1, 'S', 30)");
+        Campo<TextBox>(ticket, "txbTicket").Text = "5001";
+        Chama(ticket, "txbTicket_KeyDown", ticket, new KeyEventArgs(Keys.Return));
+        Assert.Equal("130,00", Campo<TextBox>(ticket, "txbSaldoAtual").Text);
     }
 
     [Fact]

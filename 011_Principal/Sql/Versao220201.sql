@@ -2041,6 +2041,13 @@ CREATE TABLE [TicketD] (
     [Valor] decimal(18,2) NULL
 );
 
+-- TicketC.Saldo is the ticket's loads ('E') less its uses ('S'): the programs only insert TicketD
+-- rows and read Saldo back. CREATE TRIGGER must open a batch, and this file runs as one.
+EXEC sp_executesql N'CREATE TRIGGER [TicketD_Saldo] ON [TicketD] AFTER INSERT AS
+UPDATE TicketC SET Saldo = (SELECT ISNULL(SUM(CASE d.Tipo WHEN ''E'' THEN d.Valor WHEN ''S'' THEN -d.Valor ELSE 0 END), 0)
+    FROM TicketD d WHERE d.CodTicketC = TicketC.Codigo)
+WHERE Codigo IN (SELECT CodTicketC FROM inserted)';
+
 CREATE TABLE [TipoContaPagar] (
     [Codigo] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [TipoConta] varchar(255) NULL,

@@ -74,7 +74,7 @@ public sealed class Engine : IDisposable
         return c.ExecuteScalar();
     }
 
-    string Sql(TSqlFragment f) => Rewriter.ToSqlite(f, ColumnsOf, (t, c) => { try { return DeclaredType(t, c); } catch (SqliteException) { return null; } });
+    string Sql(TSqlFragment f, string inserted = null) => Rewriter.ToSqlite(f, ColumnsOf, (t, c) => { try { return DeclaredType(t, c); } catch (SqliteException) { return null; } }, inserted);
 
     /// <summary>Runs a batch (or the statement of sp_executesql with its parameters) and writes the reply.</summary>
     public void Run(string text, Dictionary<string, object> parameters, TokenWriter writer, bool isRpc)
@@ -177,6 +177,7 @@ public sealed class Engine : IDisposable
                 }
             case BeginEndBlockStatement be: foreach (var x in be.StatementList.Statements) if (!Statement(x)) break; return;
             case CreateTableStatement ct: CreateTable(ct); Done(0, 0, false); return;
+            case CreateTriggerStatement tr: CreateTrigger(tr); Done(0, 0, false); return;
             case AlterTableAddTableElementStatement at: AlterAdd(at); Done(0, 0, false); return;
             case AlterTableAlterColumnStatement ac: AlterColumn(ac); Done(0, 0, false); return;
             case AlterTableDropTableElementStatement ad:
@@ -487,10 +488,21 @@ public sealed class Engine : IDisposable
         DateTriggers(table);
     }
 
+    /// <summary>CREATE TRIGGER ... ON t AFTER INSERT AS ...: a SQLite trigger for each row, in whose body `inserted` is that row (NEW).</summary>
+    void CreateTrigger(CreateTriggerStatement tr)
+    {
+        if (tr.TriggerType == TriggerType.InsteadOf || tr.TriggerActions.Any(a => a.TriggerActionType != TriggerActionType.Insert))
+            throw new SqlError(40000, "The SQL Server stand-in runs AFTER INSERT triggers only.");
+        string table = TableExists(tr.TriggerObject.Name.BaseIdentifier.Value) ?? throw new SqlError(8197, "The object '" + tr.TriggerObject.Name.BaseIdentifier.Value + "' does not exist or is invalid for this operation.");
+        string row = "(SELECT " + string.Join(", ", Rows("SELECT name FROM pragma_table_info(" + Lit(table) + ")").Select(r => "NEW.\"" + r[0] + "\" AS \"" + r[0] + "\"")) + ")";
+        string body = string.Concat(tr.StatementList.Statements.Select(s => Sql(s, row) + ";"));
+        Exec("CREATE TRIGGER \"" + tr.Name.BaseIdentifier.Value + "\" AFTER INSERT ON \"" + table + "\" BEGIN " + body + " END");
+    }
+
     /// <summary>Datetime columns keep one text form: '' becomes 1900-01-01, 'dd/MM/yyyy' and others become 'yyyy-MM-dd[ HH:mm:ss.fff]'.</summary>
     void DateTriggers(string table)
     {
-        foreach (var t in Rows("SELECT name FROM sqlite_master WHERE type='trigger' AND tbl_name = " + Lit(table) + " COLLATE NOCASE"))
+        foreach (var t in Rows("SELECT name FROM sqlite_master WHERE type='trigger' AND tbl_name = " + Lit(table) + " COLLATE NOCASE AND name LIKE '%\\_dates\\__' ESCAPE '\\'"))
             Exec("DROP TRIGGER \"" + t[0] + "\"");
         var dates = Rows("SELECT name, type FROM pragma_table_info(" + Lit(table) + ")").Where(r => IsDate(r[1] as string)).Select(r => "\"" + r[0] + "\"").ToList();
         if (dates.Count == 0) return;

@@ -18,13 +18,14 @@ public sealed class Rewriter : TSqlFragmentVisitor
 
     readonly Func<string, string, string> declaredType;
     readonly List<string> tables = new();
+    string inserted;                         // in a trigger's body: what the table `inserted` becomes
 
     Rewriter(IList<TSqlParserToken> t, Func<string, string[]> cols, Func<string, string, string> decl) { toks = t; columnsOf = cols; declaredType = decl; }
 
     /// <summary>The SQLite text of a T-SQL fragment (statement, expression or predicate).</summary>
-    public static string ToSqlite(TSqlFragment f, Func<string, string[]> columnsOf, Func<string, string, string> declaredType = null)
+    public static string ToSqlite(TSqlFragment f, Func<string, string[]> columnsOf, Func<string, string, string> declaredType = null, string inserted = null)
     {
-        var r = new Rewriter(f.ScriptTokenStream, columnsOf, declaredType);
+        var r = new Rewriter(f.ScriptTokenStream, columnsOf, declaredType) { inserted = inserted };
         f.Accept(new TableCollector(r.tables));
         f.Accept(r);
         return r.Emit(f);
@@ -113,7 +114,8 @@ public sealed class Rewriter : TSqlFragmentVisitor
 
     public override void ExplicitVisit(NamedTableReference n)
     {
-        Add(n, () => TableName(n.SchemaObject) + (n.Alias != null ? " AS " + Quote(n.Alias.Value) : ""));
+        bool row = inserted != null && n.SchemaObject.SchemaIdentifier == null && n.SchemaObject.BaseIdentifier.Value.Equals("inserted", StringComparison.OrdinalIgnoreCase);
+        Add(n, () => (row ? inserted + " AS " + Quote(n.Alias?.Value ?? "inserted") : TableName(n.SchemaObject) + (n.Alias != null ? " AS " + Quote(n.Alias.Value) : "")));
         base.ExplicitVisit(n);
     }
 
