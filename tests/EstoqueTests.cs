@@ -114,14 +114,79 @@ public class EstoqueTests : IClassFixture<SqlServerStandIn>
         Assert.Equal("240.00|1|1|1", Linha("select Valor, Parcela, TotalParcela, CodigoEntradaC from ContaPagar"));
     }
 
-    private string Linha(string sql)
+    [Fact]
+    public void EntradaPorXmlDoFornecedorGravaEstoqueCustoPrecoEContasAPagarDasDuplicatas()
     {
-        using var c = new SqlConnection(db.ConnectionString("EstoqueEntrada"));
+        BancoLoja.Cria(db, "EstoqueXml");
+        BancoLoja.Executa(db, "EstoqueXml", "update Parametros_tb set EntradaXML = 'S', PrecoPrazoVendas = 'N', AlterarPrecoEntrada = 'M'; " +
+            "insert into Empresa (Razao, Cnpj) values ('EMPRESA LTDA', '11222333000181'); insert into Fornecedor (Nome, Inativo, Cpf) values ('DISTRIBUIDORA ABC', 'N', '44555666000199'); " +
+            "insert into Produto (Descricao, Ativo, Unidade, PermiteDecimal) values ('ARROZ 5KG', 'S', 'UN', 'N'), ('FEIJAO 1KG', 'S', 'UN', 'N'); " +
+            "insert into ProdutoPreco (CodProduto, CodEmp, PrecoVenda, PrecoCusto, PrecoVendaPrazo) values (1, 1, 27, 18, 27), (2, 1, 9, 6, 9); " +
+            "insert into ProdutoEstoque (CodProduto, CodEmp, EstoqueAtual) values (1, 1, 10), (2, 1, 0); " +
+            "insert into ProdutoFornecedor (CodFornecedor, CodProduto, CodProdutoFornecedor, NomeFornecedor, QuantidadeEmbalagem) values (1, 1, 'A5', 'DISTRIBUIDORA ABC', 1), (1, 2, 'F1', 'DISTRIBUIDORA ABC', 10); " +
+            "insert into ParametroDinamico (CodEmp, Parametro, Grupo, Valor) values (1, 'LANCA_CONTA_PAGAR_FINAL_ENTRADA', 'ENTRADA_MERCADORIA', 'S')");
+        parametros.CodEmpresa = 1;
+        parametros.usuario = "USUARIO";
+        string chave = "35240144555666000199550010000007771000007771";
+        // The import reads C:\ObvaNo\Documentos Eletronicos\XML Fornecedor\<key>-procNFe.xml: File.Exists takes the
+        // path as one name, the read maps it to folders, so the folder stands under both spellings.
+        string pasta = "C:/ObvaNo/Documentos Eletronicos/XML Fornecedor";
+        Directory.CreateDirectory(pasta);
+        if (!Directory.Exists(@"C:\ObvaNo\Documentos Eletronicos\XML Fornecedor"))
+            System.Diagnostics.Process.Start("ln", "-s \"" + Environment.CurrentDirectory + "/" + pasta + "\" 'C:\\ObvaNo\\Documentos Eletronicos\\XML Fornecedor'").WaitForExit();
+        string item(int n, string cod, string nome, string qtd, string unit, string total) =>
+            "<det nItem=\"" + n + "\"><prod><cProd>" + cod + "</cProd><cEAN>SEM GTIN</cEAN><xProd>" + nome + "</xProd><NCM>10063021</NCM><CFOP>5102</CFOP><uCom>UN</uCom>" +
+            "<qCom>" + qtd + "</qCom><vUnCom>" + unit + "</vUnCom><vProd>" + total + "</vProd></prod><imposto><ICMS><ICMS00><CST>00</CST><vBC>" + total + "</vBC><vICMS>0.00</vICMS></ICMS00></ICMS></imposto></det>";
+        File.WriteAllText(pasta + "/" + chave + "-procNFe.xml",
+            "<nfeProc xmlns=\"http://www.portalfiscal.inf.br/nfe\" versao=\"4.00\"><NFe><infNFe Id=\"NFe" + chave + "\" versao=\"4.00\"><ide><serie>1</serie><nNF>777</nNF></ide>" +
+            "<emit><CNPJ>44555666000199</CNPJ><xNome>DISTRIBUIDORA ABC LTDA</xNome><enderEmit><xLgr>RUA A</xLgr><nro>1</nro><xBairro>CENTRO</xBairro><xMun>SAO PAULO</xMun><UF>SP</UF><CEP>01001000</CEP></enderEmit><IE>111222333</IE></emit>" +
+            item(1, "A5", "ARROZ TIPO 1 5KG", "6.0000", "20.0000000000", "120.00") + item(2, "F1", "FEIJAO FARDO 10X1KG", "2.0000", "70.0000000000", "140.00") +
+            "<total><ICMSTot><vST>0.00</vST><vIPI>0.00</vIPI><vOutro>0.00</vOutro><vNF>260.00</vNF></ICMSTot></total>" +
+            "<cobr><dup><nDup>001</nDup><dVenc>2025-02-15</dVenc><vDup>130.00</vDup></dup><dup><nDup>002</nDup><dVenc>2025-03-15</dVenc><vDup>130.00</vDup></dup></cobr></infNFe></NFe>" +
+            "<protNFe versao=\"4.00\"><infProt><chNFe>" + chave + "</chNFe><nProt>135240000000001</nProt></infProt></protNFe></nfeProc>");
+        var form = (Form)Activator.CreateInstance(typeof(Conexao).Assembly.GetType("Principal.EntradaMercadoria"), false, "");
+        form.Show();
+
+        // The key is typed in the key window, each item's prices are recorded as offered, the payables
+        // confirmed as the duplicates give them; the other windows are closed (no printing).
+        var vistos = new List<string>();
+        var timer = new System.Windows.Forms.Timer { Interval = 200 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form d in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+            {
+                vistos.Add(d.GetType().Name);
+                if (d is ChaveNFEEntradaMercadoria) { Caixa(d, "txbChave").Text = chave; Chama(d, "btnChave_Click", d, EventArgs.Empty); }
+                else if (d is AlteraPrecoEntradaMercadoria) Chama(d, "btnGravar_Click", d, EventArgs.Empty);
+                else if (d is Principal.Aplicacoes.ContaPagarEntradaMercadoria) Chama(d, "btnConfirmar_Click", d, EventArgs.Empty);
+                else d.Close();
+            }
+        };
+        timer.Start();
+        try
+        {
+            Chama(form, "button1_Click", form, EventArgs.Empty);
+            Chama(form, "salvarToolStripMenuItem_Click", form, EventArgs.Empty);
+        }
+        finally { timer.Stop(); form.Dispose(); }
+
+        Assert.Equal(new[] { "ChaveNFEEntradaMercadoria", "ListaVinculoFornecedor", "AlteraPrecoEntradaMercadoria", "AlteraPrecoEntradaMercadoria", "ContaPagarEntradaMercadoria", "MessageBoxForm" }, vistos);
+        Assert.Equal("1|777|260.00|" + chave, Linha("select CodFornecedor, NumeroNota, TotalEntrada, ChaveXML from EntradaC", "EstoqueXml"));
+        Assert.Equal("1|E|6.000|1;2|E|20.000|1", Linha("select CodProduto, TipoMovimento, Quantidade, Entrada from Estoque order by CodProduto", "EstoqueXml"));
+        Assert.Equal("1|20.00|30.00;2|7.00|10.50", Linha("select CodProduto, PrecoCusto, PrecoVenda from ProdutoPreco order by CodProduto", "EstoqueXml"));
+        Assert.Equal("130.00|2025-02-15|1|2;130.00|2025-03-15|2|2", Linha("select Valor, convert(varchar(10), DataVencimento, 120), Parcela, TotalParcela from ContaPagar order by Parcela", "EstoqueXml"));
+        Assert.Equal("44555666000199|260.00", Linha("select CNPJFornecedor, Valor from NotaFiscalFornecedor", "EstoqueXml"));
+    }
+
+    // The rows the query gives, separated by ';'.
+    private string Linha(string sql, string banco = "EstoqueEntrada")
+    {
+        using var c = new SqlConnection(db.ConnectionString(banco));
         c.Open();
         using var r = new SqlCommand(sql, c).ExecuteReader();
-        Assert.True(r.Read(), sql);
-        string linha = string.Join("|", Enumerable.Range(0, r.FieldCount).Select(i => Convert.ToString(r[i], CultureInfo.InvariantCulture)));
-        Assert.False(r.Read(), sql);
-        return linha;
+        var linhas = new List<string>();
+        while (r.Read())
+            linhas.Add(string.Join("|", Enumerable.Range(0, r.FieldCount).Select(i => Convert.ToString(r[i], CultureInfo.InvariantCulture))));
+        return string.Join(";", linhas);
     }
 }
