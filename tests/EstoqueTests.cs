@@ -174,7 +174,8 @@ public class EstoqueTests : IClassFixture<SqlServerStandIn>
         Assert.Equal("1|777|260.00|" + chave, Linha("select CodFornecedor, NumeroNota, TotalEntrada, ChaveXML from EntradaC", "EstoqueXml"));
         Assert.Equal("1|E|6.000|1;2|E|20.000|1", Linha("select CodProduto, TipoMovimento, Quantidade, Entrada from Estoque order by CodProduto", "EstoqueXml"));
         Assert.Equal("1|20.00|30.00;2|7.00|10.50", Linha("select CodProduto, PrecoCusto, PrecoVenda from ProdutoPreco order by CodProduto", "EstoqueXml"));
-        Assert.Equal("130.00|2025-02-15|1|2;130.00|2025-03-15|2|2", Linha("select Valor, convert(varchar(10), DataVencimento, 120), Parcela, TotalParcela from ContaPagar order by Parcela", "EstoqueXml"));
+        Assert.Equal("130.00|2025-02-15|1|2|ENTRADA DE MERCADORIA: 777;130.00|2025-03-15|2|2|ENTRADA DE MERCADORIA: 777",
+            Linha("select Valor, convert(varchar(10), DataVencimento, 120), Parcela, TotalParcela, Observacao from ContaPagar order by Parcela", "EstoqueXml"));
         Assert.Equal("44555666000199|260.00", Linha("select CNPJFornecedor, Valor from NotaFiscalFornecedor", "EstoqueXml"));
     }
 

@@ -209,7 +209,7 @@ namespace Principal {
                         rec.vencimento = notaFiscal.NFe.InfNFe.cobr.dup[i].dVenc;
                         rec.valor = notaFiscal.NFe.InfNFe.cobr.dup[i].vDup;
                         rec.parcela = aa.ToString();
-                        rec.observacao = "ENTRADA DE MERCADORIA: " + txbNumeroNota.Text;
+                        rec.observacao = "ENTRADA DE MERCADORIA: " + notaFiscal.NFe.InfNFe.ide.nNF;
                         rec.totalParcela = notaFiscal.NFe.InfNFe.cobr.dup.Count.ToString();
 
                         listaPagarXML.Add(rec);
