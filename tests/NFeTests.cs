@@ -98,6 +98,14 @@ public class NFeTests : IClassFixture<SqlServerStandIn>
         string danfe = File.ReadAllText(Path.Combine(Environment.CurrentDirectory, "ACBr", "DANFE", chave + ".txt"));
         Assert.Contains("AGUA MINERAL", danfe);
         Assert.Contains("PROTOCOLO DE AUTORIZAÇÃO: " + BancoLoja.Valor(db, "LojaNFe", "select Protocolo from NotaFiscalC where NumeroNota = 1"), danfe);
+
+        // The XML goes to the customer from the company's DANFE account.
+        BancoLoja.Executa(db, "LojaNFe", "update Empresa set EmailDANFE = 'nfe@loja.com.br'");
+        Forms.Evento(nfe, "btnEnviarEmail_Click");
+        Assert.Contains("E-mail enviado com sucesso", mensagens.Textos);
+        string eml = File.ReadAllText(new DirectoryInfo(Path.Combine(Environment.CurrentDirectory, "ACBr", "Outbox")).GetFiles().OrderBy(f => f.LastWriteTimeUtc).Last().FullName);
+        Assert.Contains("To: jose@exemplo.com.br", eml);
+        Assert.Contains(chave, eml);
     }
 
     /// <summary>

@@ -616,7 +616,7 @@ public class DocumentosEletronicos
         {
             Dictionary<string, string> emp = empresa(con, codEmpresa);
             mail.Config.Nome = V(emp, "NomeEmail");
-            mail.Config.Conta = V(emp, "Email");
+            mail.Config.Conta = V(emp, "EmailDANFE");
             mail.Config.Servidor = V(emp, "SMTPEmail");
             mail.Config.Porta = V(emp, "PortaEmail");
             mail.Config.Usuario = V(emp, "UsuarioEmail");
@@ -626,14 +626,14 @@ public class DocumentosEletronicos
         }
     }
 
-    /// <summary>E-mails the XML of the NF-e numbered numeroNota to its customer. Returns "OK" or the error.</summary>
+    /// <summary>E-mails the XML of the NF-e numbered numeroNota to its customer. Returns "" or the error.</summary>
     public string enviarEmailDanfe(string numeroNota, int codEmpresa)
     {
         try
         {
             string xml = "", email = "", chave = "";
             using (SqlConnection con = Abrir())
-            using (SqlCommand cmd = new SqlCommand("select n.XMLNFE, n.Chave, isnull(n.Email, c.Email) as Email from NotaFiscalC n left join Cliente c on c.Codigo = n.CodCliente where n.NumeroNota = @num and n.CodEmp = @emp and isnull(n.ModeloNota,'55') = '55'", con))
+            using (SqlCommand cmd = new SqlCommand("select n.XMLNFE, n.Chave, isnull(n.Email, c.Email) as Email from NotaFiscalC n left join Cliente c on c.Codigo = n.CodCliente where n.NumeroNota = @num and n.CodEmp = @emp and n.ModeloNota = 'NFE'", con))
             {
                 cmd.Parameters.AddWithValue("@num", numeroNota);
                 cmd.Parameters.AddWithValue("@emp", codEmpresa);
@@ -651,10 +651,10 @@ public class DocumentosEletronicos
                 mail.AddAddress(email);
                 mail.SetSubject("Nota Fiscal Eletrônica " + numeroNota);
                 mail.AddAltBody("Segue o XML da nota fiscal eletrônica " + numeroNota + ".");
-                mail.AddAttachment(arquivo, chave, MailAttachmentDisposition.DispositionAttachment);
+                mail.AddAttachment(arquivo, Path.GetFileName(arquivo), MailAttachmentDisposition.DispositionAttachment);
                 mail.Send();
             }
-            return "OK";
+            return "";
         }
         catch (Exception ex)
         {
