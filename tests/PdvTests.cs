@@ -87,7 +87,7 @@ public class PdvTests : IClassFixture<SqlServerStandIn>
         Assert.True(File.Exists(Path.Combine(Environment.CurrentDirectory, "ACBr", "DANFE", chave + ".txt")));
 
         new DocumentosEletronicos().enviaNFCEContigencia(1, out string mensagem);
-        Assert.Equal("AUTORIZADA", Executar(banco, "SELECT Status FROM NotaFiscalC WHERE CodVendaC = 1"));
+        Assert.Equal("ENVIADA", Executar(banco, "SELECT Status FROM NotaFiscalC WHERE CodVendaC = 1"));
     }
 
     [Fact]

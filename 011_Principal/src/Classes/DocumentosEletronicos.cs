@@ -202,7 +202,7 @@ public class DocumentosEletronicos
 
     /// <summary>
     /// Issues the NFC-e of a saved sale: numbers it from Empresa.IDTokenNFCE's series counter, builds the
-    /// XML, keeps it in NotaFiscalC (Status 'AUTORIZADA', or 'CONTINGENCIA' when issued offline) and prints
+    /// XML, keeps it in NotaFiscalC (ModeloNota 'NFCE', Status 'ENVIADA', or 'CONTINGENCIA' when issued offline) and prints
     /// the DANFE NFC-e through ACBrNFe. retorno is "OK" or the error.
     /// </summary>
     public void emitirNFCE(int codEmpresa, string codigoVenda, string usuario, string cpf, bool reimpressao, bool contingencia, out string retorno)
@@ -212,7 +212,7 @@ public class DocumentosEletronicos
             using (SqlConnection con = Abrir())
             {
                 int numero = 1;
-                using (SqlCommand cmd = new SqlCommand("select isnull(max(NumeroNota),0) + 1 from NotaFiscalC where CodEmp = @emp and ModeloNota = '65'", con))
+                using (SqlCommand cmd = new SqlCommand("select isnull(max(NumeroNota),0) + 1 from NotaFiscalC where CodEmp = @emp and ModeloNota = 'NFCE'", con))
                 {
                     cmd.Parameters.AddWithValue("@emp", codEmpresa);
                     numero = Convert.ToInt32(cmd.ExecuteScalar());
@@ -220,7 +220,7 @@ public class DocumentosEletronicos
                 string xml = montaXMLNFCE(con, codEmpresa, codigoVenda, cpf, numero, contingencia, out string chave);
                 decimal total = decimal.Parse(XElement.Parse(xml).Descendants(Nfe + "vNF").First().Value, Inv);
                 string sql = "insert into NotaFiscalC (CodEmp, CodVendaC, NumeroNota, ModeloNota, Serie, Chave, CPF, DataEmissao, DataHoraEmissao, TotalNota, Status, Usuario, XMLNFE) " +
-                             "values (@emp, @venda, @num, '65', @serie, @chave, @cpf, @data, @data, @total, @status, @usuario, @xml)";
+                             "values (@emp, @venda, @num, 'NFCE', @serie, @chave, @cpf, @data, @data, @total, @status, @usuario, @xml)";
                 using (SqlCommand cmd = new SqlCommand(sql, con))
                 {
                     cmd.Parameters.AddWithValue("@emp", codEmpresa);
@@ -231,14 +231,14 @@ public class DocumentosEletronicos
                     cmd.Parameters.AddWithValue("@cpf", cpf ?? "");
                     cmd.Parameters.AddWithValue("@data", DateTime.Now);
                     cmd.Parameters.AddWithValue("@total", total);
-                    cmd.Parameters.AddWithValue("@status", contingencia ? "CONTINGENCIA" : "AUTORIZADA");
+                    cmd.Parameters.AddWithValue("@status", contingencia ? "CONTINGENCIA" : "ENVIADA");
                     cmd.Parameters.AddWithValue("@usuario", usuario ?? "");
                     cmd.Parameters.AddWithValue("@xml", xml);
                     cmd.ExecuteNonQuery();
                 }
                 using (SqlCommand cmd = new SqlCommand("update VendaC set StatusSAT = @st, TipoFiscal = 'NFCE' where Codigo = @cod", con))
                 {
-                    cmd.Parameters.AddWithValue("@st", contingencia ? "CONTINGENCIA" : "OK");
+                    cmd.Parameters.AddWithValue("@st", contingencia ? "CONTINGENCIA" : "ENVIADA");
                     cmd.Parameters.AddWithValue("@cod", codigoVenda);
                     cmd.ExecuteNonQuery();
                 }
@@ -287,7 +287,7 @@ public class DocumentosEletronicos
                     new XElement("total", new XElement("vCFe", D(total))),
                     new XElement("pgto", pags.Select(p => new XElement("MP", new XElement("cMP", p.Key), new XElement("vMP", D(p.Value)))))));
                 File.WriteAllText(Path.Combine(ACBrLib.Core.ACBrSaida.Pasta("SAT"), "CFe" + codigoVenda + ".xml"), cfe.ToString(), new UTF8Encoding(false));
-                using (SqlCommand cmd = new SqlCommand("update VendaC set StatusSAT = 'OK', TipoFiscal = 'SAT' where Codigo = @cod", con))
+                using (SqlCommand cmd = new SqlCommand("update VendaC set StatusSAT = 'ENVIADA', TipoFiscal = 'SAT' where Codigo = @cod", con))
                 {
                     cmd.Parameters.AddWithValue("@cod", codigoVenda);
                     cmd.ExecuteNonQuery();
@@ -310,7 +310,7 @@ public class DocumentosEletronicos
             using (SqlConnection con = Abrir())
             {
                 List<KeyValuePair<int, string>> pendentes = new List<KeyValuePair<int, string>>();
-                using (SqlCommand cmd = new SqlCommand("select Codigo, XMLNFE from NotaFiscalC where CodEmp = @emp and ModeloNota = '65' and Status = 'CONTINGENCIA'", con))
+                using (SqlCommand cmd = new SqlCommand("select Codigo, XMLNFE from NotaFiscalC where CodEmp = @emp and ModeloNota = 'NFCE' and Status = 'CONTINGENCIA'", con))
                 {
                     cmd.Parameters.AddWithValue("@emp", codEmpresa);
                     using (SqlDataReader r = cmd.ExecuteReader())
@@ -318,12 +318,12 @@ public class DocumentosEletronicos
                 }
                 foreach (var p in pendentes)
                 {
-                    using (SqlCommand cmd = new SqlCommand("update NotaFiscalC set Status = 'AUTORIZADA' where Codigo = @cod", con))
+                    using (SqlCommand cmd = new SqlCommand("update NotaFiscalC set Status = 'ENVIADA' where Codigo = @cod", con))
                     {
                         cmd.Parameters.AddWithValue("@cod", p.Key);
                         cmd.ExecuteNonQuery();
                     }
-                    using (SqlCommand cmd = new SqlCommand("update VendaC set StatusSAT = 'OK' where CodNotaFiscalC = @cod or Codigo = (select CodVendaC from NotaFiscalC where Codigo = @cod)", con))
+                    using (SqlCommand cmd = new SqlCommand("update VendaC set StatusSAT = 'ENVIADA' where CodNotaFiscalC = @cod or Codigo = (select CodVendaC from NotaFiscalC where Codigo = @cod)", con))
                     {
                         cmd.Parameters.AddWithValue("@cod", p.Key);
                         cmd.ExecuteNonQuery();
