@@ -108,6 +108,20 @@ public class NFeTests : IClassFixture<SqlServerStandIn>
         Assert.Contains(chave, eml);
     }
 
+    [Fact]
+    public void RecusaItemDeProdutoSemNCM()
+    {
+        Cadastros(db, "LojaNFeNCM");
+        BancoLoja.Executa(db, "LojaNFeNCM", "update Produto set NCM = null");
+        using var mensagens = new Mensagens();
+        using var nfe = new EmissaoNFE("");
+        nfe.Show();
+        PreencheNota(nfe);
+
+        Assert.Contains("NCM está em branco, verifique!", mensagens.Textos);
+        Assert.Equal(0, Forms.Campo<DataGridView>(nfe, "dgvProduto").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
+    }
+
     /// <summary>
     /// Answers the windows the cancel and correction jobs open as the user does: the reason and the
     /// correction text are typed and confirmed, "cancel the NF-e?" gets Yes, other messages are closed.
