@@ -97,6 +97,7 @@ public class NFeTests : IClassFixture<SqlServerStandIn>
         Forms.Evento(nfe, "btnImprimir_Click");
         string danfe = File.ReadAllText(Path.Combine(Environment.CurrentDirectory, "ACBr", "DANFE", chave + ".txt"));
         Assert.Contains("AGUA MINERAL", danfe);
+        Assert.Contains("JOSE DA SILVA  CNPJ/CPF 52998224725", danfe);
         Assert.Contains("PROTOCOLO DE AUTORIZAÇÃO: " + BancoLoja.Valor(db, "LojaNFe", "select Protocolo from NotaFiscalC where NumeroNota = 1"), danfe);
 
         // The XML goes to the customer from the company's DANFE account.
