@@ -97,7 +97,30 @@ public class NFeTests : IClassFixture<SqlServerStandIn>
         Forms.Evento(nfe, "btnImprimir_Click");
         string danfe = File.ReadAllText(Path.Combine(Environment.CurrentDirectory, "ACBr", "DANFE", chave + ".txt"));
         Assert.Contains("AGUA MINERAL", danfe);
+        Assert.Contains("JOSE DA SILVA  CNPJ/CPF 52998224725", danfe);
         Assert.Contains("PROTOCOLO DE AUTORIZAÇÃO: " + BancoLoja.Valor(db, "LojaNFe", "select Protocolo from NotaFiscalC where NumeroNota = 1"), danfe);
+
+        // The XML goes to the customer from the company's DANFE account.
+        BancoLoja.Executa(db, "LojaNFe", "update Empresa set EmailDANFE = 'nfe@loja.com.br'");
+        Forms.Evento(nfe, "btnEnviarEmail_Click");
+        Assert.Contains("E-mail enviado com sucesso", mensagens.Textos);
+        string eml = File.ReadAllText(new DirectoryInfo(Path.Combine(Environment.CurrentDirectory, "ACBr", "Outbox")).GetFiles().OrderBy(f => f.LastWriteTimeUtc).Last().FullName);
+        Assert.Contains("To: jose@exemplo.com.br", eml);
+        Assert.Contains(chave, eml);
+    }
+
+    [Fact]
+    public void RecusaItemDeProdutoSemNCM()
+    {
+        Cadastros(db, "LojaNFeNCM");
+        BancoLoja.Executa(db, "LojaNFeNCM", "update Produto set NCM = null");
+        using var mensagens = new Mensagens();
+        using var nfe = new EmissaoNFE("");
+        nfe.Show();
+        PreencheNota(nfe);
+
+        Assert.Contains("NCM está em branco, verifique!", mensagens.Textos);
+        Assert.Equal(0, Forms.Campo<DataGridView>(nfe, "dgvProduto").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
     }
 
     /// <summary>

@@ -202,7 +202,7 @@ public class DocumentosEletronicos
 
     /// <summary>
     /// Issues the NFC-e of a saved sale: numbers it from Empresa.IDTokenNFCE's series counter, builds the
-    /// XML, keeps it in NotaFiscalC (Status 'AUTORIZADA', or 'CONTINGENCIA' when issued offline) and prints
+    /// XML, keeps it in NotaFiscalC (ModeloNota 'NFCE', Status 'ENVIADA', or 'CONTINGENCIA' when issued offline) and prints
     /// the DANFE NFC-e through ACBrNFe. retorno is "OK" or the error.
     /// </summary>
     public void emitirNFCE(int codEmpresa, string codigoVenda, string usuario, string cpf, bool reimpressao, bool contingencia, out string retorno)
@@ -212,7 +212,7 @@ public class DocumentosEletronicos
             using (SqlConnection con = Abrir())
             {
                 int numero = 1;
-                using (SqlCommand cmd = new SqlCommand("select isnull(max(NumeroNota),0) + 1 from NotaFiscalC where CodEmp = @emp and ModeloNota = '65'", con))
+                using (SqlCommand cmd = new SqlCommand("select isnull(max(NumeroNota),0) + 1 from NotaFiscalC where CodEmp = @emp and ModeloNota = 'NFCE'", con))
                 {
                     cmd.Parameters.AddWithValue("@emp", codEmpresa);
                     numero = Convert.ToInt32(cmd.ExecuteScalar());
@@ -220,7 +220,7 @@ public class DocumentosEletronicos
                 string xml = montaXMLNFCE(con, codEmpresa, codigoVenda, cpf, numero, contingencia, out string chave);
                 decimal total = decimal.Parse(XElement.Parse(xml).Descendants(Nfe + "vNF").First().Value, Inv);
                 string sql = "insert into NotaFiscalC (CodEmp, CodVendaC, NumeroNota, ModeloNota, Serie, Chave, CPF, DataEmissao, DataHoraEmissao, TotalNota, Status, Usuario, XMLNFE) " +
-                             "values (@emp, @venda, @num, '65', @serie, @chave, @cpf, @data, @data, @total, @status, @usuario, @xml)";
+                             "values (@emp, @venda, @num, 'NFCE', @serie, @chave, @cpf, @data, @data, @total, @status, @usuario, @xml)";
                 using (SqlCommand cmd = new SqlCommand(sql, con))
                 {
                     cmd.Parameters.AddWithValue("@emp", codEmpresa);
@@ -231,14 +231,14 @@ public class DocumentosEletronicos
                     cmd.Parameters.AddWithValue("@cpf", cpf ?? "");
                     cmd.Parameters.AddWithValue("@data", DateTime.Now);
                     cmd.Parameters.AddWithValue("@total", total);
-                    cmd.Parameters.AddWithValue("@status", contingencia ? "CONTINGENCIA" : "AUTORIZADA");
+                    cmd.Parameters.AddWithValue("@status", contingencia ? "CONTINGENCIA" : "ENVIADA");
                     cmd.Parameters.AddWithValue("@usuario", usuario ?? "");
                     cmd.Parameters.AddWithValue("@xml", xml);
                     cmd.ExecuteNonQuery();
                 }
                 using (SqlCommand cmd = new SqlCommand("update VendaC set StatusSAT = @st, TipoFiscal = 'NFCE' where Codigo = @cod", con))
                 {
-                    cmd.Parameters.AddWithValue("@st", contingencia ? "CONTINGENCIA" : "OK");
+                    cmd.Parameters.AddWithValue("@st", contingencia ? "CONTINGENCIA" : "ENVIADA");
                     cmd.Parameters.AddWithValue("@cod", codigoVenda);
                     cmd.ExecuteNonQuery();
                 }
@@ -287,7 +287,7 @@ public class DocumentosEletronicos
                     new XElement("total", new XElement("vCFe", D(total))),
                     new XElement("pgto", pags.Select(p => new XElement("MP", new XElement("cMP", p.Key), new XElement("vMP", D(p.Value)))))));
                 File.WriteAllText(Path.Combine(ACBrLib.Core.ACBrSaida.Pasta("SAT"), "CFe" + codigoVenda + ".xml"), cfe.ToString(), new UTF8Encoding(false));
-                using (SqlCommand cmd = new SqlCommand("update VendaC set StatusSAT = 'OK', TipoFiscal = 'SAT' where Codigo = @cod", con))
+                using (SqlCommand cmd = new SqlCommand("update VendaC set StatusSAT = 'ENVIADA', TipoFiscal = 'SAT' where Codigo = @cod", con))
                 {
                     cmd.Parameters.AddWithValue("@cod", codigoVenda);
                     cmd.ExecuteNonQuery();
@@ -310,7 +310,7 @@ public class DocumentosEletronicos
             using (SqlConnection con = Abrir())
             {
                 List<KeyValuePair<int, string>> pendentes = new List<KeyValuePair<int, string>>();
-                using (SqlCommand cmd = new SqlCommand("select Codigo, XMLNFE from NotaFiscalC where CodEmp = @emp and ModeloNota = '65' and Status = 'CONTINGENCIA'", con))
+                using (SqlCommand cmd = new SqlCommand("select Codigo, XMLNFE from NotaFiscalC where CodEmp = @emp and ModeloNota = 'NFCE' and Status = 'CONTINGENCIA'", con))
                 {
                     cmd.Parameters.AddWithValue("@emp", codEmpresa);
                     using (SqlDataReader r = cmd.ExecuteReader())
@@ -318,12 +318,12 @@ public class DocumentosEletronicos
                 }
                 foreach (var p in pendentes)
                 {
-                    using (SqlCommand cmd = new SqlCommand("update NotaFiscalC set Status = 'AUTORIZADA' where Codigo = @cod", con))
+                    using (SqlCommand cmd = new SqlCommand("update NotaFiscalC set Status = 'ENVIADA' where Codigo = @cod", con))
                     {
                         cmd.Parameters.AddWithValue("@cod", p.Key);
                         cmd.ExecuteNonQuery();
                     }
-                    using (SqlCommand cmd = new SqlCommand("update VendaC set StatusSAT = 'OK' where CodNotaFiscalC = @cod or Codigo = (select CodVendaC from NotaFiscalC where Codigo = @cod)", con))
+                    using (SqlCommand cmd = new SqlCommand("update VendaC set StatusSAT = 'ENVIADA' where CodNotaFiscalC = @cod or Codigo = (select CodVendaC from NotaFiscalC where Codigo = @cod)", con))
                     {
                         cmd.Parameters.AddWithValue("@cod", p.Key);
                         cmd.ExecuteNonQuery();
@@ -393,8 +393,10 @@ public class DocumentosEletronicos
                         new XElement(Nfe + "serie", serie), new XElement(Nfe + "nNF", numero), new XElement(Nfe + "dhEmi", DateTime.Now.ToString("yyyy-MM-ddTHH:mm:sszzz")),
                         new XElement(Nfe + "tpNF", V(nota, "EntradaSaida") == "E" ? 0 : 1), new XElement(Nfe + "tpEmis", 1), new XElement(Nfe + "cDV", chave.Substring(43)),
                         new XElement(Nfe + "tpAmb", V(emp, "AmbienteNFE") == "1" ? 1 : 2), new XElement(Nfe + "finNFe", Finalidade(V(nota, "Finalidade")))),
-                    new XElement(Nfe + "emit", new XElement(Nfe + "CNPJ", Digitos(V(emp, "Cnpj"))), new XElement(Nfe + "xNome", V(emp, "Razao")), new XElement(Nfe + "IE", Digitos(V(emp, "Ie")))),
-                    new XElement(Nfe + "dest", new XElement(Nfe + "xNome", V(nota, "NomeCliente")), new XElement(Nfe + "enderDest", new XElement(Nfe + "xLgr", V(nota, "Endereco")),
+                    new XElement(Nfe + "emit", new XElement(Nfe + "CNPJ", Digitos(V(emp, "Cnpj"))), new XElement(Nfe + "xNome", V(emp, "Razao")),
+                        new XElement(Nfe + "enderEmit", new XElement(Nfe + "xLgr", V(emp, "Endereco")), new XElement(Nfe + "nro", V(emp, "NumeroEndereco")), new XElement(Nfe + "xBairro", V(emp, "Bairro")),
+                            new XElement(Nfe + "cMun", ibge), new XElement(Nfe + "xMun", V(emp, "Cidade")), new XElement(Nfe + "UF", V(emp, "Estado")), new XElement(Nfe + "CEP", Digitos(V(emp, "CEP")))), new XElement(Nfe + "IE", Digitos(V(emp, "Ie")))),
+                    new XElement(Nfe + "dest", new XElement(Nfe + (Digitos(V(nota, "CPF")).Length == 14 ? "CNPJ" : "CPF"), Digitos(V(nota, "CPF"))), new XElement(Nfe + "xNome", V(nota, "NomeCliente")), new XElement(Nfe + "enderDest", new XElement(Nfe + "xLgr", V(nota, "Endereco")),
                         new XElement(Nfe + "nro", V(nota, "NumeroEndereco")), new XElement(Nfe + "xBairro", V(nota, "Bairro")), new XElement(Nfe + "xMun", V(nota, "Cidade")), new XElement(Nfe + "UF", V(nota, "Estado")))),
                     dets,
                     new XElement(Nfe + "total", new XElement(Nfe + "ICMSTot", new XElement(Nfe + "vProd", D(vProd)), new XElement(Nfe + "vDesc", D(desconto)),
@@ -616,7 +618,7 @@ public class DocumentosEletronicos
         {
             Dictionary<string, string> emp = empresa(con, codEmpresa);
             mail.Config.Nome = V(emp, "NomeEmail");
-            mail.Config.Conta = V(emp, "Email");
+            mail.Config.Conta = V(emp, "EmailDANFE");
             mail.Config.Servidor = V(emp, "SMTPEmail");
             mail.Config.Porta = V(emp, "PortaEmail");
             mail.Config.Usuario = V(emp, "UsuarioEmail");
@@ -626,14 +628,14 @@ public class DocumentosEletronicos
         }
     }
 
-    /// <summary>E-mails the XML of the NF-e numbered numeroNota to its customer. Returns "OK" or the error.</summary>
+    /// <summary>E-mails the XML of the NF-e numbered numeroNota to its customer. Returns "" or the error.</summary>
     public string enviarEmailDanfe(string numeroNota, int codEmpresa)
     {
         try
         {
             string xml = "", email = "", chave = "";
             using (SqlConnection con = Abrir())
-            using (SqlCommand cmd = new SqlCommand("select n.XMLNFE, n.Chave, isnull(n.Email, c.Email) as Email from NotaFiscalC n left join Cliente c on c.Codigo = n.CodCliente where n.NumeroNota = @num and n.CodEmp = @emp and isnull(n.ModeloNota,'55') = '55'", con))
+            using (SqlCommand cmd = new SqlCommand("select n.XMLNFE, n.Chave, isnull(n.Email, c.Email) as Email from NotaFiscalC n left join Cliente c on c.Codigo = n.CodCliente where n.NumeroNota = @num and n.CodEmp = @emp and n.ModeloNota = 'NFE'", con))
             {
                 cmd.Parameters.AddWithValue("@num", numeroNota);
                 cmd.Parameters.AddWithValue("@emp", codEmpresa);
@@ -651,10 +653,10 @@ public class DocumentosEletronicos
                 mail.AddAddress(email);
                 mail.SetSubject("Nota Fiscal Eletrônica " + numeroNota);
                 mail.AddAltBody("Segue o XML da nota fiscal eletrônica " + numeroNota + ".");
-                mail.AddAttachment(arquivo, chave, MailAttachmentDisposition.DispositionAttachment);
+                mail.AddAttachment(arquivo, Path.GetFileName(arquivo), MailAttachmentDisposition.DispositionAttachment);
                 mail.Send();
             }
-            return "OK";
+            return "";
         }
         catch (Exception ex)
         {
