@@ -71,6 +71,7 @@ public class EstoqueTests : IClassFixture<SqlServerStandIn>
             "insert into Empresa (Razao, Cnpj) values ('EMPRESA LTDA', '11222333000181'); insert into Fornecedor (Nome, Inativo) values ('DISTRIBUIDORA ABC', 'N'); " +
             "insert into Produto (Descricao, Ativo, Unidade, PermiteDecimal) values ('ARROZ 5KG', 'S', 'UN', 'N'); " +
             "insert into ProdutoPreco (CodProduto, CodEmp, PrecoVenda, PrecoCusto, PrecoVendaPrazo) values (1, 1, 25, 18, 25); insert into ProdutoEstoque (CodProduto, CodEmp, EstoqueAtual) values (1, 1, 10); " +
+            "insert into Estoque (CodProduto, TipoMovimento, Quantidade, Entrada, Venda, CodEmp) values (1, 'E', 10, 0, 0, 1); " +
             "insert into ParametroDinamico (CodEmp, Parametro, Grupo, Valor) values (1, 'LANCA_CONTA_PAGAR_FINAL_ENTRADA', 'ENTRADA_MERCADORIA', 'S')");
         parametros.CodEmpresa = 1;
         parametros.usuario = "USUARIO";
@@ -109,7 +110,8 @@ public class EstoqueTests : IClassFixture<SqlServerStandIn>
         Assert.Equal("ContaPagarEntradaMercadoria", vistos[0]);
         Assert.Equal("1|12345|240.00", Linha("select CodFornecedor, NumeroNota, TotalEntrada from EntradaC"));
         Assert.Equal("1|12.000|20.00|28.00|40.00", Linha("select CodProduto, Quantidade, PrecoCusto, NovaVenda, NovaMargem from EntradaD"));
-        Assert.Equal("1|E|12.000|1", Linha("select CodProduto, TipoMovimento, Quantidade, Entrada from Estoque"));
+        Assert.Equal("1|E|12.000|1", Linha("select CodProduto, TipoMovimento, Quantidade, Entrada from Estoque where Entrada = 1"));
+        Assert.Equal("22.000", Linha("select EstoqueAtual from ProdutoEstoque"));
         Assert.Equal("20.00|28.00", Linha("select PrecoCusto, PrecoVenda from ProdutoPreco"));
         Assert.Equal("240.00|1|1|1", Linha("select Valor, Parcela, TotalParcela, CodigoEntradaC from ContaPagar"));
     }

@@ -1858,6 +1858,11 @@ CREATE TABLE [ProdutoEstoque] (
     [MediaVendas] decimal(18,3) NULL
 );
 
+EXEC sp_executesql N'CREATE TRIGGER [Estoque_Saldo] ON [Estoque] AFTER INSERT AS
+UPDATE ProdutoEstoque SET EstoqueAtual = (SELECT ISNULL(SUM(CASE e.TipoMovimento WHEN ''E'' THEN e.Quantidade WHEN ''S'' THEN -e.Quantidade ELSE 0 END), 0)
+    FROM Estoque e WHERE e.CodEmp = ProdutoEstoque.CodEmp AND e.CodProduto = ProdutoEstoque.CodProduto)
+WHERE EXISTS (SELECT 1 FROM inserted i WHERE i.CodEmp = ProdutoEstoque.CodEmp AND i.CodProduto = ProdutoEstoque.CodProduto)';
+
 CREATE TABLE [ProdutoFornecedor] (
     [Codigo] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [CodFornecedor] int NULL,
