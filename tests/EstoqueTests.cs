@@ -117,6 +117,45 @@ public class EstoqueTests : IClassFixture<SqlServerStandIn>
     }
 
     [Fact]
+    public void CotacaoGravaFornecedoresEProdutosNoBancoLocalENoDaCotacao()
+    {
+        BancoLoja.Cria(db, "EstoqueCotacao");
+        File.AppendAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "ServidorNuvem=127.0.0.1," + db.Port + "\r\n");
+        db.CreateDatabase("Cotacao");
+        BancoLoja.Executa(db, "Cotacao", File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "Cotacao.sql")));
+        BancoLoja.Executa(db, "EstoqueCotacao", "insert into Empresa (Razao, Fantasia, Cnpj) values ('EMPRESA LTDA', 'LOJA', '11222333000181'); " +
+            "insert into Fornecedor (Nome, Inativo) values ('DISTRIBUIDORA ABC', 'N'), ('ATACADO XYZ', 'N'); " +
+            "insert into Produto (Descricao, Ativo, Unidade) values ('ARROZ 5KG', 'S', 'UN'), ('FEIJAO 1KG', 'S', 'UN'); " +
+            "insert into ProdutoPreco (CodProduto, CodEmp, PrecoVenda, PrecoCusto) values (1, 1, 25, 18), (2, 1, 9, 6)");
+        parametros.CodEmpresa = 1;
+        parametros.usuario = "USUARIO";
+        using var form = new Principal.Aplicacoes.CadCotacao();
+        form.Show();
+        Caixa(form, "txbDescricao").Text = "COMPRA MENSAL";
+        foreach (string codigo in new[] { "1", "2" })
+        {
+            Caixa(form, "txbFornecedor").Text = codigo;
+            Chama(form, "txbFornecedor_Leave", form, EventArgs.Empty);
+            Chama(form, "btnInserir_Click", form, EventArgs.Empty);
+            Caixa(form, "txbBuscaProduto").Text = codigo;
+            Chama(form, "txbBuscaProduto_KeyDown", form, new KeyEventArgs(Keys.Return));
+            Caixa(form, "txbQuantidade").Text = codigo + "0,000";
+            Chama(form, "button1_Click", form, EventArgs.Empty);
+        }
+        // Saving opens the sending window, closed as it is.
+        var timer = new System.Windows.Forms.Timer { Interval = 200 };
+        timer.Tick += (s, e) => { foreach (Form d in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) d.Close(); };
+        timer.Start();
+        try { Chama(form, "salvarToolStripMenuItem_Click", form, EventArgs.Empty); } finally { timer.Stop(); }
+
+        Assert.Equal("1|COMPRA MENSAL|A", Linha("select Codigo, Descricao, Situacao from CotacaoC", "EstoqueCotacao"));
+        Assert.Equal("1|ABERTA|11222333000181", Linha("select Codigo, Situacao, CNPJ from CotacaoC", "Cotacao"));
+        string lancamentos = "select CodFornecedor, CodProduto, Quantidade from CotacaoLancamento order by CodFornecedor, CodProduto";
+        Assert.Equal("1|1|10.000;1|2|20.000;2|1|10.000;2|2|20.000", Linha(lancamentos, "EstoqueCotacao"));
+        Assert.Equal(Linha(lancamentos, "EstoqueCotacao"), Linha(lancamentos, "Cotacao"));
+    }
+
+    [Fact]
     public void EntradaPorXmlDoFornecedorGravaEstoqueCustoPrecoEContasAPagarDasDuplicatas()
     {
         BancoLoja.Cria(db, "EstoqueXml");

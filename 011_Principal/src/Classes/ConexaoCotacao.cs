@@ -17,7 +17,10 @@ namespace Principal.Classes
         {
             try
             {
-                con.ConnectionString = "Data Source = 'servidor.example,1435\\INSTANCIA'; Initial Catalog = 'Cotacao'; User id=app_user; Password=<SENHA_NUVEM>; Min Pool Size=5;Max Pool Size=250; Connect Timeout=20";
+                // Parametros.ini [CONEXAO] ServidorNuvem names the quotation server; without it the
+                // address below is used.
+                string servidorNuvem = new IniFile(Environment.CurrentDirectory + "\\Parametros.ini").IniReadValue("CONEXAO", "ServidorNuvem");
+                con.ConnectionString = "Data Source = '" + (servidorNuvem != "" ? servidorNuvem : "servidor.example,1435\\INSTANCIA") + "'; Initial Catalog = 'Cotacao'; User id=app_user; Password=<SENHA_NUVEM>; Min Pool Size=5;Max Pool Size=250; Connect Timeout=20";
             }
             catch (Exception ex)
             {

@@ -8,8 +8,12 @@ namespace Principal.Classes
     /// </summary>
     public class ConexaoNuvemNova
     {
+        // Parametros.ini [CONEXAO] ServidorNuvem names the cloud server; without it the address
+        // below is used.
+        private static readonly string _servidorNuvem = new IniFile(System.Environment.CurrentDirectory + "\\Parametros.ini").IniReadValue("CONEXAO", "ServidorNuvem");
+
         private static readonly string _connectionString =
-            @"Data Source=servidor.example,1435\INSTANCIA;
+            "Data Source=" + (_servidorNuvem != "" ? _servidorNuvem : @"servidor.example,1435\INSTANCIA") + @";
               Initial Catalog=Milafen;
               User ID=app_user;
               Password=<SENHA_NUVEM>;
