@@ -14,4 +14,7 @@ mkdir -p "$TZDIR" && ln -sfn /usr/share/zoneinfo/America/Sao_Paulo "$TZDIR/E. So
 cd "$root/011_Principal/bin/Debug" || exit 1
 # Files go to C:\ObvaNo, which Mono reaches under both spellings.
 mkdir -p 'C:/ObvaNo' && { [ -e 'C:\ObvaNo' ] || ln -s "$PWD/C:/ObvaNo" 'C:\ObvaNo'; }
+# The supplier NF-e import looks its file up by key under this folder's Windows name as well.
+mkdir -p 'C:/ObvaNo/Documentos Eletronicos/XML Fornecedor' && { [ -e 'C:\ObvaNo\Documentos Eletronicos\XML Fornecedor' ] ||
+    ln -s "$PWD/C:/ObvaNo/Documentos Eletronicos/XML Fornecedor" 'C:\ObvaNo\Documentos Eletronicos\XML Fornecedor'; }
 LANG=pt_BR.UTF-8 MONO_IOMAP=all exec mono Principal.exe "$@"
