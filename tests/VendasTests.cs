@@ -221,6 +221,49 @@ public class VendasTests : IClassFixture<SqlServerStandIn>
         Assert.Equal(2m, Convert.ToDecimal(Sql(cs, "select Quantidade from VendaD where CodProduto = 7 and CodigoVendaC = " + venda)));
     }
 
+    [Fact]
+    public void OrcamentoComDoisProdutosImportadoNaVendaFechaAVendaEFicaImportado()
+    {
+        string cs = Banco("OrcamentoVenda");
+        Sql(cs, "insert into Cliente (Nome, Inativo, TipoCliente) values ('JOAO DA SILVA', 'N', 'NORMAL'); insert into Vendedor (Nome, Inativo) values ('MARIA', 'N');" +
+                "insert into Produto (Descricao, Ativo, Unidade, PermiteDecimal) values ('CAMISA', 'S', 'UN', 'N'), ('CALCA', 'S', 'UN', 'N');" +
+                "insert into ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda) values (1, 1, 20, 50), (1, 2, 35, 80);" +
+                "insert into CaixaC (CodEmp, data, Status, Terminal) values (1, getdate(), 'A', 1);" +
+                "insert into ParametroDinamico (CodEmp, Parametro, Grupo, Valor) values (1, 'UTILIZA_IMPRESSAO_VENDAS', 'VENDA', 'N')");
+        parametros.CodEmpresa = 1;
+        parametros.usuario = "ADMIN";
+        parametros.impressaovenda = "";
+        using var r = new Responde(("ImportarOrcamento", f => { Campo<DataGridView>(f, "dgvOrcamento").Rows[0].Cells[0].Value = true; Chama(f, "btnImportar_Click", f, EventArgs.Empty); }),
+                                   ("FormaPagamentoVendas", f => { Chama(f, "btnAdicionar_Click", f, EventArgs.Empty); Chama(f, "btnConfirmar_Click", f, EventArgs.Empty); }));
+        using (var orc = new Orcamento(null))
+        {
+            orc.Show();
+            Campo<TextBox>(orc, "txbNomeCliente").Text = "JOAO";
+            Chama(orc, "txbFornecedor_Leave", orc, EventArgs.Empty);
+            Campo<TextBox>(orc, "txbNomeVendedor").Text = "MARIA";
+            Chama(orc, "txbNomeVendedor_Leave", orc, EventArgs.Empty);
+            foreach (var (produto, qtd) in new[] { ("1", "2"), ("2", "1") })
+            {
+                Campo<TextBox>(orc, "txbBuscaProduto").Text = produto;
+                Chama(orc, "txbBuscaProduto_KeyDown", orc, new KeyEventArgs(Keys.Return));
+                Campo<TextBox>(orc, "txbQuantidade").Text = qtd;
+                Chama(orc, "Quantidade");
+                Chama(orc, "btnInserir_Click", orc, EventArgs.Empty);
+            }
+            Chama(orc, "gravarToolStripMenuItem_Click", orc, EventArgs.Empty);
+        }
+        Assert.Equal(2, Convert.ToInt32(Sql(cs, "select count(*) from OrcamentoD where CodOrcamentoC = 1")));
+
+        using var venda = new Vendas(null, null);
+        venda.Show();
+        Campo<Button>(venda, "btnImportarOrçamento").PerformClick();
+        Chama(venda, "dinheiroToolStripMenuItem_Click", venda, EventArgs.Empty);
+
+        Assert.Equal("1 1 F 180,00", Sql(cs, "select convert(varchar, CodCliente) + ' ' + convert(varchar, CodVendedor) + ' ' + Status + ' ' + replace(convert(varchar, TotalVenda), '.', ',') from VendaC"));
+        Assert.Equal(3m, Convert.ToDecimal(Sql(cs, "select sum(Quantidade) from VendaD where CodigoVendaC = 1")));
+        Assert.Equal("IMPORTADO", Sql(cs, "select Status from OrcamentoC where Codigo = 1"));
+    }
+
     /// <summary>Answers each named dialog once when it opens and closes any other modal window.</summary>
     private sealed class Responde : IDisposable
     {

@@ -951,6 +951,8 @@ namespace Principal
             this.importarCondicionalToolStripMenuItem.Click += new EventHandler(this.importarCondicionalToolStripMenuItem_Click);
             this.criarOrçamentoToolStripMenuItem.Click += new EventHandler(this.criarOrçamentoToolStripMenuItem_Click);
             this.importarOrçamentoToolStripMenuItem.Click += new EventHandler(this.importarOrçamentoToolStripMenuItem_Click);
+            this.btnImportarCondicional.Click += new EventHandler(this.importarCondicionalToolStripMenuItem_Click);
+            this.btnImportarOrçamento.Click += new EventHandler(this.importarOrçamentoToolStripMenuItem_Click);
             this.btnParcelasVenda.Click += new EventHandler(this.btnParcelasVenda_Click);
             this.radioPrecoVista.Click += new EventHandler(this.radioPrecoVista_Click);
             this.radioPrecoPrazo.Click += new EventHandler(this.radioPrecoPrazo_Click);
