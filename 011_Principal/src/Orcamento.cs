@@ -531,6 +531,7 @@ namespace Principal
             txbNomeCliente.Text = "";
             lblQntEntrada.Text = "0";
             iten = 1;
+            itenrodape = 1;
             txbCodigo.Enabled = true;
             txbCodigo.Focus();
             cpfcliente = "";
