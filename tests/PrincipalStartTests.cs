@@ -38,9 +38,8 @@ public class PrincipalStartTests : IClassFixture<SqlServerStandIn>
         // Under Mono the update's closing Application.ExitThread, on its worker thread, ends this
         // dialog's loop before its Invoke(Close) runs: messages are pumped, as the program's next
         // window does, so that the Invoke ends instead of leaving an error box on that thread.
-        for (int i = 0; i < 40; i++, Thread.Sleep(50), Application.DoEvents())
-            foreach (Form caixa in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                caixa.BeginInvoke(new Action(caixa.Close));
+        for (int i = 0; i < 40; i++, Thread.Sleep(50))
+            Application.DoEvents();
 
         Assert.Equal(Principal.Variaveis.Versao.versao.ToString(), Versao("LojaNova").ToString());
     }
