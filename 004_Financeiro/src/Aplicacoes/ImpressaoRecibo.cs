@@ -272,7 +272,9 @@ namespace Financeiro.Aplicacoes
                 Document document = new Document(PageSize.A4, 20, 20, 20, 20);
                 // FileMode.Create replaces any earlier RECIBO.pdf. If that file is still open in a
                 // viewer, creating the stream throws and the outer catch reports it.
-                PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(arquivoParcial, FileMode.Create));
+                // iTextSharp.LGPLv2.Core's document.Close() leaves this stream open; it is closed after.
+                FileStream arquivoPdf = new FileStream(arquivoParcial, FileMode.Create);
+                PdfWriter writer = PdfWriter.GetInstance(document, arquivoPdf);
                 document.Open();
 
                 // Criar formulário de progresso
@@ -380,6 +382,7 @@ namespace Financeiro.Aplicacoes
 
                 // Finalizar documento
                 document.Close();
+                arquivoPdf.Close();
                 formProgresso.Close();
 
                 System.Windows.Forms.MessageBox.Show(
@@ -419,7 +422,9 @@ namespace Financeiro.Aplicacoes
 
                 // Criar documento PDF único
                 Document document = new Document(PageSize.A4, 20, 20, 20, 20);
-                PdfWriter writer = PdfWriter.GetInstance(document, new FileStream(arquivoParcial, FileMode.Create));
+                // iTextSharp.LGPLv2.Core's document.Close() leaves this stream open; it is closed after.
+                FileStream arquivoPdf = new FileStream(arquivoParcial, FileMode.Create);
+                PdfWriter writer = PdfWriter.GetInstance(document, arquivoPdf);
                 document.Open();
 
                 // Criar formulário de progresso
@@ -525,6 +530,7 @@ namespace Financeiro.Aplicacoes
                     document.Add(new Paragraph("Nenhum recibo foi gerado para osclientes selecionados."));                    
                 }
                 document.Close();
+                arquivoPdf.Close();
                 formProgresso.Close();
 
                 // algumRecibo and a non-zero geradosComSucesso are set together, so this runs
