@@ -1607,7 +1607,6 @@ namespace Principal
             // 
             this.x.HeaderText = "x";
             this.x.Name = "x";
-            this.x.ReadOnly = true;
             this.x.Width = 18;
             // 
             // Sit

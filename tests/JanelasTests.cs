@@ -1,0 +1,77 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Principal;
+using Xunit;
+
+namespace Tests;
+
+/// <summary>The card settlement window and the closing of the PDV, through their own handlers.</summary>
+public class JanelasTests : IClassFixture<SqlServerStandIn>
+{
+    private readonly SqlServerStandIn db;
+    private const string Banco = "JanelasTeste";
+
+    public JanelasTests(SqlServerStandIn db)
+    {
+        this.db = db;
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
+        BancoLoja.Cria(db, Banco);
+        File.AppendAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CAIXA]\r\nTerminal=1\r\n");
+        parametros.CodEmpresa = 1; parametros.usuario = "TESTE";
+    }
+
+    [Fact]
+    public void UmCartaoMarcadoSozinhoEBaixadoNaConta()
+    {
+        BancoLoja.Executa(db, Banco, "INSERT INTO Cliente (Nome, TipoCliente, TaxaCartao) VALUES ('VISA JANELAS', 'CARTAO', 2.5); INSERT INTO ContaBancaria (Descricao, Inativo) VALUES ('BANCO JANELAS', 'N')");
+        int cartao = Convert.ToInt32(BancoLoja.Valor(db, Banco, "SELECT Codigo FROM Cliente WHERE Nome = 'VISA JANELAS'"));
+        BancoLoja.Executa(db, Banco, $"INSERT INTO ContaReceber (CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, TipoPagamento, CodEmp, CodVendaC) VALUES (1, 'VENDA', getdate(), dateadd(day, 30, getdate()), {cartao}, 'VISA JANELAS', 200, 1, 1, 'CRC', 1, 1), (1, 'VENDA', getdate(), dateadd(day, 30, getdate()), {cartao}, 'VISA JANELAS', 80, 1, 1, 'CRC', 1, 2)");
+
+        using var form = new BaixaCartao();
+        form.Show();
+        Forms.Campo<TextBox>(form, "txbNomeCliente").Text = "VISA JANELAS";
+        Forms.Evento(form, "txbNomeCliente_Leave");
+        Forms.Evento(form, "btnBuscar_Click");
+        var grid = Forms.Campo<DataGridView>(form, "dgvCliente");
+        Assert.Equal(2, grid.Rows.Count);
+
+        // A click on the box: the cell enters editing, its box turns on, then CellContentClick.
+        grid.CurrentCell = grid.Rows[0].Cells[0];
+        grid.BeginEdit(false);
+        ((IDataGridViewEditingCell)grid.CurrentCell).EditingCellFormattedValue = true;
+        form.dgvCliente_CellContentClick(grid, new DataGridViewCellEventArgs(0, 0));
+        Assert.Equal("195,00", Forms.Campo<TextBox>(form, "txbTotalLiquidoSelecionado").Text);
+
+        Forms.Campo<TextBox>(form, "txbNomeConta").Text = "BANCO JANELAS";
+        Forms.Evento(form, "txbNomeConta_Leave");
+        var abertos = Application.OpenForms.Cast<Form>().ToList();
+        using (var timer = new Timer { Interval = 50 })
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !abertos.Contains(f)).ToList())
+                    if (f is Principal.Aplicacoes.MensagemCompensarBanco m) { m.opcao = "S"; f.Close(); }
+                    else f.DialogResult = DialogResult.Yes;
+            };
+            timer.Start();
+            Forms.Evento(form, "btnDin_Click");
+        }
+
+        Assert.Equal(200m, Convert.ToDecimal(BancoLoja.Valor(db, Banco, $"SELECT ValorPago FROM ContaReceber WHERE CodCliente = {cartao} and Valor = 200")));
+        Assert.Equal(DBNull.Value, BancoLoja.Valor(db, Banco, $"SELECT ValorPago FROM ContaReceber WHERE CodCliente = {cartao} and Valor = 80"));
+        Assert.Equal(200m, Convert.ToDecimal(BancoLoja.Valor(db, Banco, "SELECT ValorMovimento FROM MovimentacaoBancaria WHERE Historico = 'VISA JANELAS'")));
+        Assert.Equal(1, grid.Rows.Count);
+    }
+
+    [Fact]
+    public void PdvComImpressaoCentralizadaFecha()
+    {
+        BancoLoja.Executa(db, Banco, "INSERT INTO ParametroDinamico (CodEmp, Parametro, Grupo, Valor) VALUES (1, 'UTILIZA_IMPRESSAO_CENTRALIZADOR', 'PDV', 'S')");
+        using var pdv = new PDV(false, null, null, false);
+        pdv.Show();
+        Forms.Evento(pdv, "btnFechar_Click");
+        Assert.True(pdv.IsDisposed);
+    }
+}
