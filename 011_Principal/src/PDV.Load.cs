@@ -26,6 +26,8 @@ namespace Principal
             txbRelogio.Text = DateTime.Now.ToString("HH:mm:ss");
 
             impressaocentralizador = P("UTILIZA_IMPRESSAO_CENTRALIZADOR", "UTILIZA IMPRESSÃO E ABERTURA DE GAVETA PELO ARQUIVO CENTRALIZADOR. S = SIM, N = NÃO. PADRÃO = N", "N");
+            if (impressaocentralizador == "S")
+                ACBrNFe = new ACBrLib.NFe.ACBrNFe("", "");
             pdUtilizaBalancaPDV = P("UTILIZA_BALANCA_PDV", "UTILIZA BALANÇA NO PDV. S = SIM, N = NÃO", "N");
             pdUtilizaVendedorPDV = P("UTILIZA_VENDEDOR_PDV", "PEDE O VENDEDOR AO FINALIZAR A VENDA NO PDV. S = SIM, N = NÃO", "N");
             pdPerguntaImpressaoPDV = P("PERGUNTA_IMPRESSAO_PDV", "PERGUNTA SE IMPRIME O CUPOM AO FINALIZAR A VENDA. S = SIM, N = NÃO", "N");
