@@ -2271,7 +2271,7 @@ namespace Principal.Aplic_Busca
         public void VerificaCaixa()
         {
             conn.desconectar();
-            string sql = "SELECT Codigo from CaixaC where Terminal = @Terminal and Status = 'A' and CodEmp = '" + parametros.CodEmpresaConsumer.ToString() + "'";
+            string sql = "SELECT Codigo from CaixaC where Terminal = @Terminal and Status = 'A' and CodEmp = '" + codigoempresa.ToString() + "'";
             System.Data.SqlClient.SqlCommand querylist = new System.Data.SqlClient.SqlCommand(sql, conn.conectar());
             querylist.Parameters.AddWithValue("@Terminal", txbTerminal.Text);
             conn.conectar();
