@@ -105,4 +105,32 @@ public class SqlServerTests : IClassFixture<SqlServerStandIn>
             Assert.Equal(1, Scalar("select count(*) from Venda where DATEADD(DAY, 1, DataVenda) = '2025-02-01'"));
         }
     }
+
+    [Fact]
+    public void ColunaEntreParentesesGuardaONome()
+    {
+        using (var c = Open("Parenteses"))
+        {
+            Insert(c, 1, 1m, "2025-01-01", "Ana");
+            using (var dr = new SqlCommand("select distinct(Cliente) from Venda where Cliente != ''", c).ExecuteReader())
+            {
+                Assert.True(dr.Read());
+                Assert.Equal("Ana", dr["Cliente"]);
+            }
+        }
+    }
+
+    [Fact]
+    public void LoteQueNaoCompilaNaoRodaNada()
+    {
+        using (var c = Open("Lote"))
+        {
+            var e = Assert.Throws<SqlException>(() => new SqlCommand("update Venda set Inexistente = 1; insert into Venda (Cliente) values ('Ana')", c).ExecuteNonQuery());
+            Assert.Equal(207, e.Number);
+            Assert.Equal(0, new SqlCommand("select count(*) from Venda", c).ExecuteScalar());
+            // A table that the batch creates is looked up only when its statement runs.
+            new SqlCommand("create table Nova (A int); insert into Nova (A) values (1)", c).ExecuteNonQuery();
+            Assert.Equal(1, new SqlCommand("select count(*) from Nova", c).ExecuteScalar());
+        }
+    }
 }

@@ -83,19 +83,36 @@ public sealed class Engine : IDisposable
         prms = parameters ?? new(StringComparer.OrdinalIgnoreCase);
         var parser = new TSql160Parser(false);
         var script = (TSqlScript)parser.Parse(new StringReader(text), out IList<ParseError> errors);
-        if (errors.Count > 0)
+        var stmts = errors.Count > 0 ? null : script.Batches.SelectMany(b => b.Statements).ToList();
+        var fail = errors.Count > 0 ? new SqlError(102, "Incorrect syntax near line " + errors[0].Line + ": " + errors[0].Message) : stmts.Select(Compile).FirstOrDefault(e => e != null);
+        if (fail != null)
         {
-            var e = errors[0];
-            w.Message(true, 102, "Incorrect syntax near line " + e.Line + ": " + e.Message);
+            w.Message(true, fail.Number, fail.Message);
             w.Done(isRpc ? (byte)0xFF : (byte)0xFD, TokenWriter.Error, 0, 0);
             if (!isRpc && depth == 0) w.EndBatch();
             return;
         }
-        var stmts = script.Batches.SelectMany(b => b.Statements).ToList();
         depth++;
         try { foreach (var s in stmts) Statement(s); }
         finally { depth--; }
         if (!isRpc && depth == 0) w.EndBatch();
+    }
+
+    /// <summary>SQL Server compiles the whole batch before running it: a statement on existing tables that names an
+    /// unknown column stops the batch with nothing run (a missing table is only an error when its statement runs).</summary>
+    SqlError Compile(TSqlStatement s)
+    {
+        switch (s)
+        {
+            case IfStatement i: return Compile(i.ThenStatement) ?? (i.ElseStatement == null ? null : Compile(i.ElseStatement));
+            case BeginEndBlockStatement b: return b.StatementList.Statements.Select(Compile).FirstOrDefault(e => e != null);
+            case SelectStatement or InsertStatement or UpdateStatement or DeleteStatement:
+                try { using var c = conn.CreateCommand(); c.CommandText = Sql(s); c.Prepare(); }
+                catch (SqliteException e) when (e.Message.Contains("no such column")) { var (n, m) = Translate(e.Message); return new SqlError(n, m); }
+                catch (Exception) { }
+                return null;
+        }
+        return null;
     }
 
     void Done(ushort status, long rows, bool count = true, ushort cmd = 0xC1) =>
@@ -257,7 +274,9 @@ public sealed class Engine : IDisposable
             for (int i = 0; i < cols.Count; i++)
             {
                 var e = (SelectScalarExpression)q.SelectElements[i];
-                cols[i].Name = e.ColumnName?.Value ?? (e.Expression is ColumnReferenceExpression cr && cr.MultiPartIdentifier != null ? cr.MultiPartIdentifier.Identifiers.Last().Value : "");
+                var x = e.Expression;
+                while (x is ParenthesisExpression p) x = p.Expression;   // (NCM) is still named NCM
+                cols[i].Name = e.ColumnName?.Value ?? (x is ColumnReferenceExpression cr && cr.MultiPartIdentifier != null ? cr.MultiPartIdentifier.Identifiers.Last().Value : "");
             }
         var set = new TokenWriter();
         set.ColMetadata(cols);
