@@ -47,8 +47,11 @@ namespace ACBrLib.Core.Mail
                 msg.BodyEncoding = Encoding.UTF8;
                 foreach (var anexo in anexos)
                 {
-                    if (!File.Exists(anexo.Key)) throw new ACBrException("Anexo não encontrado: " + anexo.Key);
-                    Attachment a = new Attachment(anexo.Key);
+                    // Opened as the program's FileStream wrote it, so that Mono's MONO_IOMAP finds a Windows path
+                    // (File.Exists does not map it).
+                    Attachment a;
+                    try { a = new Attachment(anexo.Key); }
+                    catch (IOException) { throw new ACBrException("Anexo não encontrado: " + anexo.Key); }
                     if (!string.IsNullOrEmpty(anexo.Value)) a.Name = anexo.Value;
                     msg.Attachments.Add(a);
                 }
