@@ -237,10 +237,13 @@ namespace Principal
             this.label8.AutoSize = true;
             this.sairToolStripMenuItem.Name = "sairToolStripMenuItem";
             this.sairToolStripMenuItem.Text = "Sair";
+            this.sairToolStripMenuItem.ShortcutKeys = Keys.F1;
             this.buscarVendaToolStripMenuItem.Name = "buscarVendaToolStripMenuItem";
             this.buscarVendaToolStripMenuItem.Text = "Buscar Troca";
+            this.buscarVendaToolStripMenuItem.ShortcutKeys = Keys.F2;
             this.salvarToolStripMenuItem.Name = "salvarToolStripMenuItem";
             this.salvarToolStripMenuItem.Text = "Salvar";
+            this.salvarToolStripMenuItem.ShortcutKeys = Keys.F3;
             this.txbNomeProduto.Name = "txbNomeProduto";
             this.txbNomeProduto.Size = new System.Drawing.Size(140, 20);
             this.btnInserir.Name = "btnInserir";
@@ -260,6 +263,7 @@ namespace Principal
             this.menuToolStripMenuItem.Text = "Acesso";
             this.exluirToolStripMenuItem.Name = "exluirToolStripMenuItem";
             this.exluirToolStripMenuItem.Text = "Excluir";
+            this.exluirToolStripMenuItem.ShortcutKeys = Keys.F6;
             this.menuStrip1.Name = "menuStrip1";
             this.txbQuantidade.Name = "txbQuantidade";
             this.txbQuantidade.Size = new System.Drawing.Size(140, 20);
@@ -316,6 +320,7 @@ namespace Principal
             this.toolStripStatusLabel5.Text = "F10 Imprimir";
             this.imprimirToolStripMenuItem.Name = "imprimirToolStripMenuItem";
             this.imprimirToolStripMenuItem.Text = "Imprimir";
+            this.imprimirToolStripMenuItem.ShortcutKeys = Keys.F10;
             this.txbVendaTroca.Name = "txbVendaTroca";
             this.txbVendaTroca.Size = new System.Drawing.Size(140, 20);
             this.label14.Name = "label14";

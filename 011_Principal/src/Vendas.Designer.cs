@@ -308,8 +308,10 @@ namespace Principal
             this.menuToolStripMenuItem.Text = "Acesso";
             this.excluirToolStripMenuItem.Name = "excluirToolStripMenuItem";
             this.excluirToolStripMenuItem.Text = "Excluir";
+            this.excluirToolStripMenuItem.ShortcutKeys = Keys.F6;
             this.sairToolStripMenuItem.Name = "sairToolStripMenuItem";
             this.sairToolStripMenuItem.Text = "Sair";
+            this.sairToolStripMenuItem.ShortcutKeys = Keys.F1;
             this.statusStrip1.Name = "statusStrip1";
             this.toolStripStatusLabel2.Name = "toolStripStatusLabel2";
             this.toolStripStatusLabel2.Text = "F2 Buscar";
@@ -358,6 +360,7 @@ namespace Principal
             this.toolStripSeparator1.Name = "toolStripSeparator1";
             this.dinheiroToolStripMenuItem.Name = "dinheiroToolStripMenuItem";
             this.dinheiroToolStripMenuItem.Text = "Finalizar Venda";
+            this.dinheiroToolStripMenuItem.ShortcutKeys = Keys.F3;
             this.label26.Name = "label26";
             this.label26.Text = "Venda";
             this.label26.AutoSize = true;
@@ -373,6 +376,7 @@ namespace Principal
             this.retiradaDoCaixaToolStripMenuItem.Text = "Retirada do Caixa";
             this.buscarVendaToolStripMenuItem.Name = "buscarVendaToolStripMenuItem";
             this.buscarVendaToolStripMenuItem.Text = "Buscar Venda";
+            this.buscarVendaToolStripMenuItem.ShortcutKeys = Keys.F2;
             this.condicionalToolStripMenuItem.Name = "condicionalToolStripMenuItem";
             this.condicionalToolStripMenuItem.Text = "Condicional";
             this.criarCondicionalToolStripMenuItem.Name = "criarCondicionalToolStripMenuItem";
