@@ -360,7 +360,6 @@ namespace Principal
             this.toolStripSeparator1.Name = "toolStripSeparator1";
             this.dinheiroToolStripMenuItem.Name = "dinheiroToolStripMenuItem";
             this.dinheiroToolStripMenuItem.Text = "Finalizar Venda";
-            this.dinheiroToolStripMenuItem.ShortcutKeys = Keys.F3;
             this.label26.Name = "label26";
             this.label26.Text = "Venda";
             this.label26.AutoSize = true;
