@@ -49,7 +49,7 @@ CREATE TABLE [BaixaReceber] (
     [CodContaBancaria] int NULL,
     [CodEmp] int NULL,
     [CodigoVendaTEF] varchar(255) NULL,
-    [DataBaixa] datetime NULL,
+    [DataBaixa] date NULL,
     [DataHoraBaixa] datetime NULL,
     [Desconto] decimal(18,2) NULL,
     [Estornado] varchar(255) NULL,
@@ -272,12 +272,14 @@ CREATE TABLE [ClassTributacao] (
     [TipoDeAliquota] varchar(255) NULL
 );
 
+-- Cliente's sixth column is Nome: the customer lookups of BaixaReceber and BaixaCartao read SELECT * by position.
 CREATE TABLE [Cliente] (
     [Codigo] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [Apelido] varchar(255) NULL,
     [Bairro] varchar(255) NULL,
     [BloqueiaVendaCrediario] varchar(255) NULL DEFAULT 'N',
     [Celular] varchar(255) NULL,
+    [Nome] varchar(255) NULL,
     [CEP] varchar(255) NULL,
     [Cidade] varchar(255) NULL,
     [CodCentroCusto] int NULL,
@@ -303,7 +305,6 @@ CREATE TABLE [Cliente] (
     [Inativo] varchar(255) NULL DEFAULT 'N',
     [LimiteCredito] decimal(18,2) NULL,
     [Nascimento] datetime NULL,
-    [Nome] varchar(255) NULL,
     [NomeCidade] varchar(255) NULL,
     [NomeConta] varchar(255) NULL,
     [NomeTipoContribuinte] varchar(255) NULL,
@@ -480,9 +481,9 @@ CREATE TABLE [ContaPagar] (
     [CodigoEntradaC] int NULL,
     [CodPlanoContas] varchar(20) NULL,
     [DataHoraUltimaGravacao] datetime NULL,
-    [DataMovimento] datetime NULL,
-    [DataPagamento] datetime NULL,
-    [DataVencimento] datetime NULL,
+    [DataMovimento] date NULL,
+    [DataPagamento] date NULL,
+    [DataVencimento] date NULL,
     [Documento] varchar(255) NULL,
     [NomeConta] varchar(255) NULL,
     [NomeFornecedor] varchar(255) NULL,
@@ -514,9 +515,9 @@ CREATE TABLE [ContaReceber] (
     [CPFCNPJ] varchar(255) NULL,
     [DataHoraAgendamento] datetime NULL,
     [DataHoraUltimaGravacao] datetime NULL,
-    [DataMovimento] datetime NULL,
-    [DataPagamento] datetime NULL,
-    [DataVencimento] datetime NULL,
+    [DataMovimento] date NULL,
+    [DataPagamento] date NULL,
+    [DataVencimento] date NULL,
     [DataVencimentoAnterior] datetime NULL,
     [DebitoCredito] varchar(255) NULL,
     [IDTransacaoPIX] varchar(255) NULL,
@@ -1355,10 +1356,10 @@ CREATE TABLE [movimentacaobancaria] (
     [CodPlanoContas] varchar(20) NULL,
     [CodTipoConta] int NULL,
     [Compensado] varchar(255) NULL,
-    [DataCompensacao] datetime NULL,
+    [DataCompensacao] date NULL,
     [DataHoraEstorno] datetime NULL,
     [DataMovimento] datetime NULL,
-    [DataVencimento] datetime NULL,
+    [DataVencimento] date NULL,
     [DescricaoOperacao] varchar(255) NULL,
     [estornado] varchar(255) NULL,
     [Historico] varchar(255) NULL,
@@ -1542,6 +1543,15 @@ CREATE TABLE [OperacaoBancaria] (
     [Tipo] varchar(255) NULL,
     [UsuUltimaGravacao] varchar(255) NULL
 );
+
+-- Built-in operations 1 to 5 (OutrasOperacoesBancarias refuses to delete them): 1 and 2 are posted by receipts
+-- and payments (with these descriptions), 4 and 5 are the two halves of a transfer (a reversal of one reverses
+-- the other); nothing posts 3.
+INSERT INTO OperacaoBancaria (Descricao, Tipo, CompensaAutomatico) VALUES ('ENTRADA RECEBIMENTO', 'C', 'N');
+INSERT INTO OperacaoBancaria (Descricao, Tipo, CompensaAutomatico) VALUES ('SAIDA PAGAMENTO', 'D', 'N');
+INSERT INTO OperacaoBancaria (Descricao, Tipo, CompensaAutomatico) VALUES ('RESERVADA', NULL, 'N');
+INSERT INTO OperacaoBancaria (Descricao, Tipo, CompensaAutomatico) VALUES ('TRANSFERENCIA SAIDA', 'D', 'N');
+INSERT INTO OperacaoBancaria (Descricao, Tipo, CompensaAutomatico) VALUES ('TRANSFERENCIA ENTRADA', 'C', 'N');
 
 CREATE TABLE [OrcamentoC] (
     [Codigo] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
@@ -1833,6 +1843,12 @@ CREATE TABLE [Produto] (
     [ValidadeBalanca] varchar(255) NULL
 );
 
+-- Produto.EAN is the product's bar code as sales, quotes and the NF-e read it; the product form saves its
+-- bar codes in table EAN only, so the first of them is carried over.
+EXEC sp_executesql N'CREATE TRIGGER [EAN_Produto] ON [EAN] AFTER INSERT AS
+UPDATE Produto SET EAN = (SELECT e.EAN FROM EAN e WHERE e.Codigo = (SELECT MIN(m.Codigo) FROM EAN m WHERE m.CodProduto = Produto.Codigo))
+WHERE Codigo IN (SELECT CodProduto FROM inserted)';
+
 CREATE TABLE [ProdutoAcrescimoDesconto] (
     [Codigo] int IDENTITY(1,1) NOT NULL PRIMARY KEY,
     [CodEmp] int NULL,
@@ -1980,7 +1996,7 @@ CREATE TABLE [ServidorImpressao] (
     [Imprimiu] varchar(255) NULL,
     [NumeroComanda] int NULL,
     [Observacao] varchar(max) NULL,
-    [Sequencia] int NULL,
+    [Sequencia] varchar(255) NULL,
     [Tipo] varchar(255) NULL
 );
 
@@ -2013,7 +2029,7 @@ CREATE TABLE [TicketChamadoC] (
     [CodCliente] int NULL,
     [CodSetor] int NULL,
     [CodSituacao] int NULL,
-    [DataAbertura] datetime NULL,
+    [DataAbertura] date NULL,
     [DataHoraAbertura] datetime NULL,
     [DataHoraUltimaGravacao] datetime NULL,
     [Novo] varchar(255) NULL,
@@ -2364,7 +2380,7 @@ CREATE TABLE [VendaC] (
     [CodVendaIntegracaoC] int NULL,
     [CodVendedor] int NULL,
     [DataHora] datetime NULL,
-    [DataMovimento] datetime NULL,
+    [DataMovimento] date NULL,
     [DataVencimento] datetime NULL,
     [Delivery] varchar(255) NULL,
     [Desconto] decimal(18,2) NULL,
