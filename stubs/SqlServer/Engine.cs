@@ -499,15 +499,16 @@ public sealed class Engine : IDisposable
         Exec("CREATE TRIGGER \"" + tr.Name.BaseIdentifier.Value + "\" AFTER INSERT ON \"" + table + "\" BEGIN " + body + " END");
     }
 
-    /// <summary>Datetime columns keep one text form: '' becomes 1900-01-01, 'dd/MM/yyyy' and others become 'yyyy-MM-dd[ HH:mm:ss.fff]'.</summary>
+    /// <summary>Datetime columns keep one text form: '' becomes 1900-01-01, 'dd/MM/yyyy' and others become 'yyyy-MM-dd[ HH:mm:ss.fff]'; a date column keeps the day only.</summary>
     void DateTriggers(string table)
     {
         foreach (var t in Rows("SELECT name FROM sqlite_master WHERE type='trigger' AND tbl_name = " + Lit(table) + " COLLATE NOCASE AND name LIKE '%\\_dates\\__' ESCAPE '\\'"))
             Exec("DROP TRIGGER \"" + t[0] + "\"");
-        var dates = Rows("SELECT name, type FROM pragma_table_info(" + Lit(table) + ")").Where(r => IsDate(r[1] as string)).Select(r => "\"" + r[0] + "\"").ToList();
+        var dates = Rows("SELECT name, type FROM pragma_table_info(" + Lit(table) + ")").Where(r => IsDate(r[1] as string)).Select(r => ("\"" + r[0] + "\"", Conv.BaseType((string)r[1], out _, out _) == "date")).ToList();
         if (dates.Count == 0) return;
-        string set = string.Join(", ", dates.Select(d => d + " = tsql_norm_date(" + d + ")"));
-        string where = string.Join(" OR ", dates.Select(d => "(NEW." + d + " IS NOT tsql_norm_date(NEW." + d + "))"));
+        string Norm(string v, bool day) => day ? "date(tsql_norm_date(" + v + "))" : "tsql_norm_date(" + v + ")";
+        string set = string.Join(", ", dates.Select(d => d.Item1 + " = " + Norm(d.Item1, d.Item2)));
+        string where = string.Join(" OR ", dates.Select(d => "(NEW." + d.Item1 + " IS NOT " + Norm("NEW." + d.Item1, d.Item2) + ")"));
         foreach (var (suffix, ev) in new[] { ("i", "INSERT"), ("u", "UPDATE") })
             Exec("CREATE TRIGGER \"" + table + "_dates_" + suffix + "\" AFTER " + ev + " ON \"" + table + "\" WHEN " + where
                 + " BEGIN UPDATE \"" + table + "\" SET " + set + " WHERE rowid = NEW.rowid; END");
