@@ -18,8 +18,6 @@ namespace ZaldeNo
             parametros.usuario = "USUARIO";
             parametros.senhausuario = "";
             parametros.CodEmpresa = 1;
-            parametros.empresa = "EMPRESA";
-            parametros.nomeempresaresumido = "EMPRESA";
             parametros.versaoatual = Principal.Variaveis.Versao.versao;
 
             Conexao conn = new Conexao();
@@ -30,6 +28,7 @@ namespace ZaldeNo
                 new AtualizacaoVersao().ShowDialog();
 
             Principal.Program.CriaUsuarioDoInicio(conn);
+            Principal.Program.EntraNaEmpresa(conn, parametros.CodEmpresa);
 
             Application.Run(new Menu());
         }

@@ -18,8 +18,6 @@ namespace Principal
             parametros.usuario = "USUARIO";
             parametros.senhausuario = "";
             parametros.CodEmpresa = 1;
-            parametros.empresa = "EMPRESA";
-            parametros.nomeempresaresumido = "EMPRESA";
             parametros.versaoatual = Principal.Variaveis.Versao.versao;
 
             Conexao conn = new Conexao();
@@ -36,6 +34,7 @@ namespace Principal
                 new AtualizacaoVersao().ShowDialog();
 
             CriaUsuarioDoInicio(conn);
+            EntraNaEmpresa(conn, parametros.CodEmpresa);
 
             Application.Run(new frmPrincipal());
         }
@@ -50,6 +49,32 @@ namespace Principal
                 usuario.CommandText = "INSERT INTO Usuario (Usuario, Senha, Inativo) VALUES (@usuario, '', 'N')";
                 usuario.ExecuteNonQuery();
             }
+            conn.desconectar();
+        }
+
+        /// <summary>
+        /// Logs into a company: a new database gets the start's company 1 as it gets its user; the
+        /// full name (Razao) and short name (NomeReduzido) that the main window and reports show
+        /// come from the company's row.
+        /// </summary>
+        public static void EntraNaEmpresa(Conexao conn, int codigo)
+        {
+            SqlCommand empresa = new SqlCommand("SELECT COUNT(*) FROM Empresa", conn.conectar());
+            if (Convert.ToInt32(empresa.ExecuteScalar()) == 0)
+            {
+                empresa.CommandText = "INSERT INTO Empresa (Razao, Fantasia, NomeReduzido, Inativo) VALUES (@nome, @nome, @nome, 'N')";
+                empresa.Parameters.AddWithValue("@nome", "EMPRESA");
+                empresa.ExecuteNonQuery();
+            }
+            empresa.CommandText = "SELECT Razao, NomeReduzido FROM Empresa WHERE Codigo = @codigo";
+            empresa.Parameters.AddWithValue("@codigo", codigo);
+            using (SqlDataReader reader = empresa.ExecuteReader())
+                if (reader.Read())
+                {
+                    parametros.CodEmpresa = codigo;
+                    parametros.empresa = reader["Razao"].ToString();
+                    parametros.nomeempresaresumido = reader["NomeReduzido"].ToString();
+                }
             conn.desconectar();
         }
     }

@@ -54,7 +54,6 @@ namespace Principal
     public class RelatorioAniversariantes : Form { }
     public class RelatoriosFiscais : Form { }
     public class RestaurarBackup : Form { }
-    public class Usuario : Form { public Usuario(string usuario, string senha) { } }
     public class Vendedor : Form { }
     public class cadUsuario : Form { }
     public class frmCliente : Form { public frmCliente(int codigoempresa, string codigo) { } }

@@ -45,7 +45,6 @@ namespace Principal.Aplicacoes
     public class LancamentoPerdas : Form { }
     public class Liberacao : Form { }
     public class ManifestacaoDestinatario : Form { }
-    public class MudarEmpresa : Form { public bool escolheu; }
     public class PedidoCompraFornecedor : Form { }
     public class PerguntaIAEli : Form { }
     public class Precificacao : Form { }
@@ -57,7 +56,6 @@ namespace Principal.Aplicacoes
     public class RetornoBoletoBancario : Form { }
     public class RupturaProduto : Form { }
     public class SaldoBancario : Form { }
-    public class SegmentoEmpresa : Form { public string segmentoEscolhido = ""; }
     public class SpedFiscal : Form { }
     public class TicketPendenteCliente : Form { public TicketPendenteCliente(int codigoEmpresaObvaNo) { } }
     public class TransferenciaArquivo : Form { }
