@@ -8,13 +8,13 @@ using System.Windows.Forms;
 namespace Principal.Aplicacoes
 {
     /// <summary>
-    /// Asks the company's segment on its first start; segmentoEscolhido gets the one chosen, or
+    /// Asks the company's segment on its first start; segmentoEscolhido gets the one typed, or
     /// stays empty when the window is closed, and the caller stores it in Empresa.Segmento.
     /// </summary>
     public class SegmentoEmpresa : Form
     {
         public string segmentoEscolhido = "";
-        public ComboBox cmbSegmento = new ComboBox { Left = 20, Top = 40, Width = 260, DropDownStyle = ComboBoxStyle.DropDownList };
+        public TextBox txbSegmento = new TextBox { Left = 20, Top = 40, Width = 260 };
 
         public SegmentoEmpresa()
         {
@@ -23,13 +23,9 @@ namespace Principal.Aplicacoes
             FormBorderStyle = FormBorderStyle.FixedDialog;
             StartPosition = FormStartPosition.CenterScreen;
             Controls.Add(new Label { Text = "Qual é o segmento da empresa?", Left = 20, Top = 18, Width = 360 });
-            // The segments of the registers' own sections: supermarket items, table service,
-            // continuous-use medicines, service orders on vehicles, and the plain shop.
-            cmbSegmento.Items.AddRange(new object[] { "SUPERMERCADO", "RESTAURANTE / BAR", "FARMÁCIA", "OFICINA / AUTO PEÇAS", "LOJA / VAREJO", "OUTROS" });
-            cmbSegmento.SelectedIndex = 0;
-            Controls.Add(cmbSegmento);
+            Controls.Add(txbSegmento);
             Button ok = new Button { Text = "OK", Left = 300, Top = 38, Width = 80 };
-            ok.Click += (s, e) => { segmentoEscolhido = cmbSegmento.Text; Close(); };
+            ok.Click += (s, e) => { segmentoEscolhido = txbSegmento.Text.Trim(); Close(); };
             Controls.Add(ok);
             AcceptButton = ok;
         }
