@@ -18,6 +18,8 @@ namespace Principal.Classes
 {
     public class CargaAFV
     {
+        // Base address of the sync API, as Tarefas reads it (ApiObvaNo in the program's .config).
+        static readonly string ApiObvaNo = System.Configuration.ConfigurationManager.AppSettings["ApiObvaNo"] ?? "http://api.obvano.example";
         private Conexao conn = new Conexao();
         SqlCommand comando = new SqlCommand();
 
@@ -68,7 +70,7 @@ namespace Principal.Classes
             {
                 using (HttpClient client = new HttpClient())
                 {
-                    string url = "http://api.obvano.example/api/sync/afv/empresas/upsert";
+                    string url = $"{ApiObvaNo}/api/sync/afv/empresas/upsert";
 
                     // Converte lista local (empresas) para o DTO da API (EmpresaRequest)
                     var empresas = lista.Select(x => new CargaAFV.EmpresaRequest
@@ -215,7 +217,7 @@ namespace Principal.Classes
 
             using (HttpClient client = new HttpClient())
             {
-                string url = $"http://api.obvano.example/api/sync/afv/produtos/{cnpj}";
+                string url = $"{ApiObvaNo}/api/sync/afv/produtos/{cnpj}";
                 HttpResponseMessage response = client.GetAsync(url).Result;
 
                 if (!response.IsSuccessStatusCode)
@@ -231,7 +233,7 @@ namespace Principal.Classes
                     bool existe = produtosLocais.Any(p => p.Codigo == codigoAFV);
                     if (!existe)
                     {
-                        string deleteUrl = $"http://api.obvano.example/api/sync/afv/produtos/{cnpj}/{codigoAFV}";
+                        string deleteUrl = $"{ApiObvaNo}/api/sync/afv/produtos/{cnpj}/{codigoAFV}";
                         client.DeleteAsync(deleteUrl).Wait();
                     }
                 }
@@ -249,7 +251,7 @@ namespace Principal.Classes
                                 SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
 
-                    string url = "http://api.obvano.example/api/sync/afv/produtos/upsert";
+                    string url = $"{ApiObvaNo}/api/sync/afv/produtos/upsert";
                     int batchSize = 100;
                     int total = lista.Count;
 
@@ -488,7 +490,7 @@ namespace Principal.Classes
             using (HttpClient client = new HttpClient())
             {
                 // Buscar clientes da nuvem
-                string url = $"http://api.obvano.example/api/sync/afv/clientes/{cnpj}";
+                string url = $"{ApiObvaNo}/api/sync/afv/clientes/{cnpj}";
                 HttpResponseMessage response = client.GetAsync(url).Result;
 
                 if (!response.IsSuccessStatusCode) return;
@@ -501,7 +503,7 @@ namespace Principal.Classes
                     bool existe = clientesLocais.Any(c => c.codigo == codigoAFV);
                     if (!existe)
                     {
-                        string deleteUrl = $"http://api.obvano.example/api/sync/afv/clientes/{cnpj}/{codigoAFV}";
+                        string deleteUrl = $"{ApiObvaNo}/api/sync/afv/clientes/{cnpj}/{codigoAFV}";
                         client.DeleteAsync(deleteUrl).Wait();
                     }
                 }
@@ -521,7 +523,7 @@ namespace Principal.Classes
                                 SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
 
-                    string url = "http://api.obvano.example/api/sync/afv/clientes/upsert";
+                    string url = $"{ApiObvaNo}/api/sync/afv/clientes/upsert";
                     int batchSize = 500; // número de registros por lote
                     int total = lista.Count;
 
@@ -613,7 +615,7 @@ namespace Principal.Classes
             {
                 using (HttpClient client = new HttpClient())
                 {
-                    string url = "http://api.obvano.example/api/sync/afv/usuarios/upsert";
+                    string url = $"{ApiObvaNo}/api/sync/afv/usuarios/upsert";
 
                     var usuarios = lista.Select(u => new UsuarioAFVRequest
                     {
@@ -649,7 +651,7 @@ namespace Principal.Classes
         {
             using (HttpClient client = new HttpClient())
             {
-                string url = $"http://api.obvano.example/api/sync/afv/usuarios/{cnpj}";
+                string url = $"{ApiObvaNo}/api/sync/afv/usuarios/{cnpj}";
                 HttpResponseMessage response = client.GetAsync(url).Result;
 
                 if (!response.IsSuccessStatusCode) return;
@@ -662,7 +664,7 @@ namespace Principal.Classes
                     bool existe = usuariosLocais.Any(u => u.codigo == cod);
                     if (!existe)
                     {
-                        string deleteUrl = $"http://api.obvano.example/api/sync/afv/usuarios/{cnpj}/{cod}";
+                        string deleteUrl = $"{ApiObvaNo}/api/sync/afv/usuarios/{cnpj}/{cod}";
                         client.DeleteAsync(deleteUrl).Wait();
                     }
                 }
@@ -723,7 +725,7 @@ namespace Principal.Classes
 
                 using (HttpClient client = new HttpClient())
                 {
-                    string url = $"http://api.obvano.example/api/sync/afv/formasPagamento/sync/{Uri.EscapeDataString(cnpj)}";
+                    string url = $"{ApiObvaNo}/api/sync/afv/formasPagamento/sync/{Uri.EscapeDataString(cnpj)}";
 
                     var formas = lista.Select(x => new CargaAFV.FormaPagamentoAFVRequest
                     {
@@ -763,7 +765,7 @@ namespace Principal.Classes
                 // Habilitando TLS 1.0 a 1.2
                 ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls | SecurityProtocolType.Tls11 | SecurityProtocolType.Tls12;
 
-                string url = $"http://api.obvano.example/api/sync/afv/formasPagamento/{Uri.EscapeDataString(cnpj)}";
+                string url = $"{ApiObvaNo}/api/sync/afv/formasPagamento/{Uri.EscapeDataString(cnpj)}";
                 HttpResponseMessage response = client.GetAsync(url).Result;
 
                 if (!response.IsSuccessStatusCode) return;
@@ -778,7 +780,7 @@ namespace Principal.Classes
 
                     if (!existe)
                     {
-                        string deleteUrl = $"http://api.obvano.example/api/sync/afv/formasPagamento/{Uri.EscapeDataString(cnpj)}/{Uri.EscapeDataString(codigoAFV)}";
+                        string deleteUrl = $"{ApiObvaNo}/api/sync/afv/formasPagamento/{Uri.EscapeDataString(cnpj)}/{Uri.EscapeDataString(codigoAFV)}";
                         client.DeleteAsync(deleteUrl).Wait();
                     }
                 }
