@@ -11,6 +11,7 @@ fi
 # The code asks for the Brasília time zone by its Windows id; Mono finds zones under TZDIR.
 export TZDIR="$root/data/zoneinfo"
 mkdir -p "$TZDIR" && ln -sfn /usr/share/zoneinfo/America/Sao_Paulo "$TZDIR/E. South America Standard Time"
-# Amounts are read with the decimal comma; C:\ObvaNo must exist under both spellings Mono uses.
-cd "$root/002_ZaldeNo/bin/Debug" && mkdir -p 'C:/ObvaNo' && ln -sfn 'C:/ObvaNo' 'C:\ObvaNo'
+# Amounts are read with the decimal comma. C:\ObvaNo, under both spellings Mono uses and as /ObvaNo,
+# is the installed program folder, Principal's output folder, where the updater starts Principal again.
+cd "$root/002_ZaldeNo/bin/Debug" && p="$root/011_Principal/bin/Debug" && mkdir -p 'C:' && { [ -d 'C:/ObvaNo' ] || ln -s "$p" 'C:/ObvaNo'; } && ln -sfn 'C:/ObvaNo' 'C:\ObvaNo' && ln -sfnT "$p" /ObvaNo
 LANG=pt_BR.UTF-8 MONO_IOMAP=all exec mono ZaldeNo.exe "$@"

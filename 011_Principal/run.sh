@@ -18,8 +18,11 @@ fi
 export TZDIR="$root/data/zoneinfo"
 mkdir -p "$TZDIR" && ln -sfn /usr/share/zoneinfo/America/Sao_Paulo "$TZDIR/E. South America Standard Time"
 cd "$root/011_Principal/bin/Debug" || exit 1
-# Files go to C:\ObvaNo, which Mono reaches under both spellings.
-mkdir -p 'C:/ObvaNo' && { [ -e 'C:\ObvaNo' ] || ln -s "$PWD/C:/ObvaNo" 'C:\ObvaNo'; }
+# C:\ObvaNo is the installed program folder, where the updater starts Principal.exe again: here
+# this output folder, linked under both spellings Mono uses, and as /ObvaNo, where Mono's
+# Process.Start looks a C:\ program up (it drops the drive letter). An older real C:/ObvaNo stays.
+mkdir -p 'C:' && { [ -d 'C:/ObvaNo' ] || ln -s .. 'C:/ObvaNo'; } && { [ -e 'C:\ObvaNo' ] || ln -s . 'C:\ObvaNo'; } &&
+    ln -sfnT "$PWD" /ObvaNo
 # The supplier NF-e import looks its file up by key under this folder's Windows name as well.
 mkdir -p 'C:/ObvaNo/Documentos Eletronicos/XML Fornecedor' && { [ -e 'C:\ObvaNo\Documentos Eletronicos\XML Fornecedor' ] ||
     ln -s "$PWD/C:/ObvaNo/Documentos Eletronicos/XML Fornecedor" 'C:\ObvaNo\Documentos Eletronicos\XML Fornecedor'; }
