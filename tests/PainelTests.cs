@@ -19,7 +19,7 @@ public class PainelTests : IClassFixture<SqlServerStandIn>
         BancoLoja.Cria(db, "Painel");
         BancoLoja.Executa(db, "Painel", "delete from VendaC; delete from VendaD; " +
             "insert into VendaC (Codigo, CodEmp, DataMovimento, TotalVenda, NomeCliente) values (1, 1, '2025-01-15', 500, 'MARIA'), (2, 1, '2025-01-20', 300, 'JOAO'), (3, 1, '2025-02-10', 200, 'MARIA'), (4, 2, '2025-01-15', 900, 'OUTRA EMPRESA'); " +
-            "insert into VendaD (CodigoVendaC, NomeProduto, PrecoTotal, PrecoCusto) values (1, 'PRODUTO A', 500, 310), (2, 'PRODUTO B', 300, 190), (3, 'PRODUTO C', 200, 120), (4, 'PRODUTO D', 900, 100)");
+            "insert into VendaD (CodigoVendaC, NomeProduto, Quantidade, PrecoTotal, PrecoCusto) values (1, 'PRODUTO A', 2, 500, 140), (2, 'PRODUTO B', 3, 300, 60), (3, 'PRODUTO C', 1, 200, 120), (4, 'PRODUTO D', 1, 900, 100)");
         parametros.CodEmpresaPainel = 1;
     }
 
@@ -46,10 +46,12 @@ public class PainelTests : IClassFixture<SqlServerStandIn>
         using var painel = new Painel.VendasMensaisResumida();
         Busca(painel, 2025);
 
-        var margem = Forms.Campo<DataGridView>(painel, "dgvVendas").Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "Margem %");
-        Assert.Equal("37,50", margem.Cells[1].Value);
+        var linhas = Forms.Campo<DataGridView>(painel, "dgvVendas").Rows.Cast<DataGridViewRow>();
+        Assert.Equal("460,00", linhas.Single(r => (string)r.Cells[0].Value == "CMV").Cells[1].Value);
+        var margem = linhas.Single(r => (string)r.Cells[0].Value == "Margem %");
+        Assert.Equal("42,50", margem.Cells[1].Value);
         Assert.Equal("40,00", margem.Cells[2].Value);
-        Assert.Equal("38,00", margem.Cells[13].Value);
+        Assert.Equal("42,00", margem.Cells[13].Value);
     }
 
     [Fact]

@@ -490,10 +490,10 @@ namespace Painel
         private void buscaCMV()
         {
             
-                // Cost is the sum of VendaD.PrecoCusto over the items joined to their VendaC
-                // header for the chosen company and years: one row per month and the grand total,
-                // pivoted into the single 'CMV' row.
-                string procuraCfop = "select * from ( select coalesce(cast(MONTH(c.DataMovimento)as varchar(50)), 'Total Cliente') as Mes, coalesce('CMV', 'TOTAL MES') as NomeCliente, SUM(d.PrecoCusto) as Valor from VendaC c inner join VendaD d on c.Codigo = d.CodigoVendaC where c.CodEmp = @codEmp and YEAR(c.DataMovimento) in (" + anosParametros() + ") group by GROUPING sets( (MONTH(DataMovimento)), () )) em_linhas pivot (sum(Valor) for Mes in ([1],[2],[3],[4],[5],[6],[7],[8],[9],[10],[11],[12], [Total Cliente])) em_colunas order by [Total Cliente] desc";
+                // Cost is the sum of VendaD.PrecoCusto times Quantidade over the items joined to
+                // their VendaC header for the chosen company and years: one row per month and the
+                // grand total, pivoted into the single 'CMV' row.
+                string procuraCfop = "select * from ( select coalesce(cast(MONTH(c.DataMovimento)as varchar(50)), 'Total Cliente') as Mes, coalesce('CMV', 'TOTAL MES') as NomeCliente, SUM(d.PrecoCusto * d.Quantidade) as Valor from VendaC c inner join VendaD d on c.Codigo = d.CodigoVendaC where c.CodEmp = @codEmp and YEAR(c.DataMovimento) in (" + anosParametros() + ") group by GROUPING sets( (MONTH(DataMovimento)), () )) em_linhas pivot (sum(Valor) for Mes in ([1],[2],[3],[4],[5],[6],[7],[8],[9],[10],[11],[12], [Total Cliente])) em_colunas order by [Total Cliente] desc";
             SqlCommand consultaCfop = new SqlCommand(procuraCfop, conn.conectar());
             adicionaParametros(consultaCfop);
                 conn.conectar();
