@@ -244,9 +244,10 @@ sealed class Store
 
     /// <summary>
     /// A sales-force order as the mobile app would leave it: numbered after the highest order held,
-    /// status P (pending), dated now; each item's name and price come from the products of the AFV
-    /// load when not given, its total is quantity times price, the order's total their sum; with no
-    /// receivables given, one for the whole total in the order's payment form (DIN by default).
+    /// status P (pending), dated now; the customer's name, when not given, comes from the customers of
+    /// the AFV load, each item's name and price from its products; an item's total is quantity times
+    /// price, the order's total their sum; with no receivables given, one for the whole total in the
+    /// order's payment form (DIN by default).
     /// </summary>
     public (int, JsonNode) NewOrder(JsonObject o)
     {
@@ -259,6 +260,8 @@ sealed class Store
         if (codEmp == null) return (400, Api.Erro("CodEmp ausente e nenhuma empresa recebida para o CNPJ " + cnpj + "."));
         p["Codigo"] = codigo.ToString(); p["CNPJ"] = cnpj; p["CodEmp"] = codEmp; p["Status"] = "P";
         foreach (string f in new[] { "DataMovimento", "DataHoraMovimento" }) if (Text(o, f) == "") p[f] = agora;
+        var cliente = List(cnpj, "clientesAFV").FirstOrDefault(x => Text(x, "Codigo") == Text(o, "CodCliente"));
+        if (Text(o, "NomeCliente") == "" && cliente != null) p["NomeCliente"] = Text(cliente, "Nome");
         decimal total = 0;
         var itens = new JsonArray();
         foreach (JsonObject i in (p["Itens"] as JsonArray ?? new JsonArray()).Select(n => n.AsObject()))
