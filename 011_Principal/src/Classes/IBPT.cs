@@ -11,10 +11,13 @@ namespace Principal.Classes
     /// </summary>
     public class IBPT
     {
+        // Base address of the service, from ApiIBPT in the program's .config.
+        static readonly string ApiIBPT = System.Configuration.ConfigurationManager.AppSettings["ApiIBPT"] ?? "https://apidoni.ibpt.org.br";
+
         public GenericResult<ibptax> consultaNCM(string ncm, string uf, string descricao_produto_ncm)
         {
             GenericResult<ibptax> ret = new GenericResult<ibptax>();
-            var urlBase = string.Format("https://apidoni.ibpt.org.br/api/v1/produtos");
+            var urlBase = $"{ApiIBPT}/api/v1/produtos";
 
             // MaxTimeout -1 leaves the request with no timeout, so a slow service blocks the
             // caller.
