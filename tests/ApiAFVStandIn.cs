@@ -1,47 +1,18 @@
 using System;
-using System.Diagnostics;
 using System.IO;
-using System.Net;
 using System.Net.Http;
-using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
-using System.Threading;
 
 namespace Tests;
 
 /// <summary>
-/// Starts the already-built sales-force sync API stand-in (stubs/ApiAFV/bin/Debug/ApiAFV.dll, run by
-/// `dotnet`) on a free port of 127.0.0.1 with a new temp data folder, and stops it on Dispose. Use
-/// it as an xunit class fixture; Apontar points the callers at it, Dados(cnpj, colecao) is what it
-/// holds as JSON.
+/// The sales-force sync API stand-in (stubs/ApiAFV) as an xunit class fixture; Apontar points the
+/// callers at it, Dados(cnpj, colecao) is what it holds as JSON.
 /// </summary>
-public sealed class ApiAFVStandIn : IDisposable
+public sealed class ApiAFVStandIn : ServicoStandIn
 {
-    readonly Process process;
-    public readonly int Port;
-    public readonly string DataDir;
-
-    public ApiAFVStandIn()
-    {
-        string dir = AppDomain.CurrentDomain.BaseDirectory;
-        while (dir != null && !File.Exists(Path.Combine(dir, "Suite.sln"))) dir = Path.GetDirectoryName(dir);
-        string dll = Path.Combine(dir ?? ".", "stubs", "ApiAFV", "bin", "Debug", "ApiAFV.dll");
-        if (!File.Exists(dll)) throw new FileNotFoundException("Build the suite first: the sales-force API stand-in is missing", dll);
-        var l = new TcpListener(IPAddress.Loopback, 0);
-        l.Start(); Port = ((IPEndPoint)l.LocalEndpoint).Port; l.Stop();
-        DataDir = Path.Combine(Path.GetTempPath(), "apiafv-" + Guid.NewGuid().ToString("N"));
-        process = Process.Start(new ProcessStartInfo("dotnet", "\"" + dll + "\" " + Port + " \"" + DataDir + "\"")
-        { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true });
-        process.OutputDataReceived += (s, e) => { };
-        process.ErrorDataReceived += (s, e) => { if (e.Data != null) Console.Error.WriteLine("[ApiAFV] " + e.Data); };
-        process.BeginOutputReadLine(); process.BeginErrorReadLine();
-        for (int i = 0; ; i++)
-        {
-            try { using (var c = new TcpClient()) { c.Connect(IPAddress.Loopback, Port); } break; }
-            catch (SocketException) when (i < 100 && !process.HasExited) { Thread.Sleep(100); }
-        }
-    }
+    public ApiAFVStandIn() : base("ApiAFV") { }
 
     /// <summary>
     /// Points the API base of the given classes (their static ApiObvaNo, read from the program's
@@ -65,11 +36,5 @@ public sealed class ApiAFVStandIn : IDisposable
     {
         string f = Path.Combine(DataDir, cnpj, colecao + ".json");
         return File.Exists(f) ? File.ReadAllText(f) : "";
-    }
-
-    public void Dispose()
-    {
-        try { if (!process.HasExited) { process.Kill(); process.WaitForExit(5000); } } catch (InvalidOperationException) { }
-        try { Directory.Delete(DataDir, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
     }
 }

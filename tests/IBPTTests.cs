@@ -30,8 +30,8 @@ public class IBPTTests : IClassFixture<SqlServerStandIn>, IClassFixture<ApiIBPTS
             "insert into NCM (NCM, AliqNacIBPTax, AliqImpIBPTax, AliqEstIBPTax) values ('22021000', 0, 0, 0), ('19053100', 0, 0, 0);" +
             "update Parametros_tb set DataUltimaAtualizacaoIBPTax = DATEADD(DAY, -40, GETDATE())");
         api.Tabela("SP", "codigo;ex;tipo;descricao;nacionalfederal;importadosfederal;estadual;municipal;vigenciainicio;vigenciafim;chave;versao;fonte",
-            "22021000;;0;Aguas, incluidas as aguas minerais e as gaseificadas;13.45;17.21;18.00;0.00;01/01/2026;31/03/2026;A1B2C3;26.1.A;IBPT/empresometro.com.br",
-            "19053100;;0;Bolachas e biscoitos adicionados de edulcorante;7.85;9.90;12.00;0.00;01/01/2026;31/03/2026;A1B2C3;26.1.A;IBPT/empresometro.com.br");
+            "22021000;;0;Aguas, incluidas as aguas minerais e as gaseificadas;13.45;17.21;18.00;0.00;01/01/2026;31/03/2026;A1B2C3;26.1.A;IBPT",
+            "19053100;;0;Bolachas e biscoitos adicionados de edulcorante;7.85;9.90;12.00;0.00;01/01/2026;31/03/2026;A1B2C3;26.1.A;IBPT");
         // Tarefas runs only where its settings name this machine as the SQL server.
         File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CONEXAO]\r\nServidor=localhost," + db.Port + "\r\nBanco=Ibpt\r\n");
         CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
