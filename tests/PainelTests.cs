@@ -55,6 +55,17 @@ public class PainelTests : IClassFixture<SqlServerStandIn>
     }
 
     [Fact]
+    public void ResumoMensalDeUmAnoSemVendasMostraSuasLinhasZeradas()
+    {
+        using var painel = new Painel.VendasMensaisResumida();
+        Busca(painel, 2017);
+
+        var linhas = Forms.Campo<DataGridView>(painel, "dgvVendas").Rows.Cast<DataGridViewRow>().ToArray();
+        Assert.Equal(new[] { "Venda", "Var Mês %", "CMV", "Lucro Bruto", "Margem %" }, linhas.Select(r => (string)r.Cells[0].Value));
+        Assert.All(new[] { linhas[0], linhas[2], linhas[3] }, r => Assert.Equal("0,00", r.Cells[13].Value));
+    }
+
+    [Fact]
     public void PagosPorContaFicamNaLinhaDaSuaConta()
     {
         BancoLoja.Executa(db, "Painel", "delete from PlanoContas; delete from ContaPagar; " +

@@ -194,12 +194,12 @@ namespace Painel
                         // is computed; this replaces the value buscaTotal left in it.
                         if (reader["NomeCliente"].ToString() == "TOTAL MES")
                         {
-                            totalgeral = float.Parse(reader["Total Cliente"].ToString());
+                            totalgeral = reader["Total Cliente"].ToString() == "" ? 0 : float.Parse(reader["Total Cliente"].ToString());
                         }
                         else
                             if (reader["NomeCliente"].ToString() != "TOTAL MES")
                         {
-                            totalocorrencia = float.Parse(reader["Total Cliente"].ToString());
+                            totalocorrencia = reader["Total Cliente"].ToString() == "" ? 0 : float.Parse(reader["Total Cliente"].ToString());
                             string curva = "";
                             total = total + totalocorrencia;
                             // Running share of the grand total, e.g. clients of 500, 300 and 200

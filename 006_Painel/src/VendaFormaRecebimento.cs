@@ -208,7 +208,7 @@ namespace Painel
                         // total receber
                         if (dr["NomeCliente"].ToString() == "TOTAL MES")
                         {
-                            totalgeral = float.Parse(dr["Total Cliente"].ToString());
+                            totalgeral = dr["Total Cliente"].ToString() == "" ? 0 : float.Parse(dr["Total Cliente"].ToString());
                         }
                         else
                         {
@@ -217,7 +217,7 @@ namespace Painel
                             // btnBuscar_Click.
                             if (dr["NomeCliente"].ToString() != "33")
                             {
-                                TemCliente = float.Parse(dr["Total Cliente"].ToString());
+                                TemCliente = dr["Total Cliente"].ToString() == "" ? 0 : float.Parse(dr["Total Cliente"].ToString());
 
                                 // The positions dr[1]..dr[6] follow the PIVOT IN list order (DIN,
                                 // CHV, CHP, CRC, CRD, PIX). Reordering that list shifts every grid

@@ -222,14 +222,14 @@ namespace Painel
                             // 'Venda', so the else branch is the one that handles the rows.
                             if (dr["NomeCliente"].ToString() == "TOTAL MES")
                             {
-                                totalgeral = float.Parse(dr["Total Cliente"].ToString());
+                                totalgeral = dr["Total Cliente"].ToString() == "" ? 0 : float.Parse(dr["Total Cliente"].ToString());
                             }
                             else if (dr["NomeCliente"].ToString() != "TOTAL MES")
                             {
                             // float.Parse uses the current culture, and the database value's
                             // ToString also uses it, so the two agree. An empty 'Total Cliente'
-                            // would throw here before the "" check further down.
-                            val = float.Parse(dr["Total Cliente"].ToString());
+                            // (the grand-total row of years with no sales) is read as 0.
+                            val = dr["Total Cliente"].ToString() == "" ? 0 : float.Parse(dr["Total Cliente"].ToString());
                             tot = tot + val;
 
 
@@ -516,11 +516,11 @@ namespace Painel
                         {
                         if (dr["NomeCliente"].ToString() == "TOTAL MES")
                         {
-                            totalgeral = float.Parse(dr["Total Cliente"].ToString());
+                            totalgeral = dr["Total Cliente"].ToString() == "" ? 0 : float.Parse(dr["Total Cliente"].ToString());
                         }
                         else if (dr["NomeCliente"].ToString() != "TOTAL MES")
                         {
-                            val = float.Parse(dr["Total Cliente"].ToString());
+                            val = dr["Total Cliente"].ToString() == "" ? 0 : float.Parse(dr["Total Cliente"].ToString());
                             tot = tot + val;
 
                             if (dr["1"].ToString() == "")

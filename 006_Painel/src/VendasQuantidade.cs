@@ -225,12 +225,12 @@ namespace Painel
                         {
                             // Only the row labelled "TOTAL MES" sets totalgeral. Every other row
                             // is drawn as a figure row followed by its variation row.
-                            totalgeral = float.Parse(dr["Total Cliente"].ToString());
+                            totalgeral = dr["Total Cliente"].ToString() == "" ? 0 : float.Parse(dr["Total Cliente"].ToString());
                         }
                         else if (dr["NomeCliente"].ToString() != "TOTAL MES")
                         {
 
-                            totalmes = float.Parse(dr["Total Cliente"].ToString());
+                            totalmes = dr["Total Cliente"].ToString() == "" ? 0 : float.Parse(dr["Total Cliente"].ToString());
                             total = total + totalmes;
 
 

@@ -260,14 +260,14 @@ namespace Painel
                         {
                             // The GROUPING SETS rows carry the label 'TOTAL MES' in NomeCliente.
                             // They are kept out of the grid, and only the grand total is stored.
-                            totalgeral = float.Parse(dr["Total Cliente"].ToString());
+                            totalgeral = dr["Total Cliente"].ToString() == "" ? 0 : float.Parse(dr["Total Cliente"].ToString());
                         }
                         else if (dr["NomeCliente"].ToString() != "TOTAL MES")
                         {
                             // float.Parse uses the current culture. It reads the text produced by
                             // the reader's ToString() in that same culture, so the two formats
-                            // match. A null total would give "" and throw here.
-                            valor = float.Parse(dr["Total Cliente"].ToString());
+                            // match. A null total gives "" and is read as 0.
+                            valor = dr["Total Cliente"].ToString() == "" ? 0 : float.Parse(dr["Total Cliente"].ToString());
 
                             // A month with no sales comes from the PIVOT as DBNull, which
                             // ToString() turns into "". That month is shown as 0.
@@ -342,11 +342,11 @@ namespace Painel
                         {
                             // This overwrites the totalgeral value set by buscaVendas. The field
                             // is written here but never read in the code shown.
-                            totalgeral = float.Parse(dr["Total Cliente"].ToString());
+                            totalgeral = dr["Total Cliente"].ToString() == "" ? 0 : float.Parse(dr["Total Cliente"].ToString());
                         }
                         else if (dr["NomeCliente"].ToString() != "TOTAL MES")
                         {
-                            valor = float.Parse(dr["Total Cliente"].ToString()); //Total
+                            valor = dr["Total Cliente"].ToString() == "" ? 0 : float.Parse(dr["Total Cliente"].ToString()); //Total
 
                             // Receipts for month 1 minus the sales for that month, and receipts as
                             // a percentage of sales. Example: 800 received against 1000 sold gives

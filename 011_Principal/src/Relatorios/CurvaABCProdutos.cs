@@ -213,11 +213,11 @@ namespace Principal.Relatorios
                             // the Mes pivot) must arrive before any product row, because every
                             // product's share divides by totalgeral; the query's descending order
                             // on [Total Cliente] puts it first, since it is the largest sum.
-                            totalgeral = float.Parse(drRecebimentos["Total Cliente"].ToString());
+                            totalgeral = drRecebimentos["Total Cliente"].ToString() == "" ? 0 : float.Parse(drRecebimentos["Total Cliente"].ToString());
                         }
                         else if (drRecebimentos["NomeCliente"].ToString() != "TOTAL MES")
                         {
-                            total = float.Parse(drRecebimentos["Total Cliente"].ToString());
+                            total = drRecebimentos["Total Cliente"].ToString() == "" ? 0 : float.Parse(drRecebimentos["Total Cliente"].ToString());
 
                             string curva = "";
 
