@@ -51,6 +51,8 @@ namespace Principal.Aplicacoes
 
         string usuario = "";
         int codigoempresa = 0;
+        // Read by the polling loop of consultaVendas; closing the window sets it and ends the loop.
+        int verificatimer = 0;
 
         /// <summary>
         /// Stores the company code used for every parameter lookup and the user name passed on to
@@ -61,6 +63,7 @@ namespace Principal.Aplicacoes
             InitializeComponent();
             this.codigoempresa = codigoempresa;
             this.usuario = usuario;
+            FormClosed += (s, e) => verificatimer = 1;
         }
 
         private void VendasIntegracao_Load(object sender, EventArgs e)
@@ -171,22 +174,20 @@ namespace Principal.Aplicacoes
         }
 
         /// <summary>
-        /// The task wraps an endless loop, so it never completes and awaiting it would never
-        /// resume. Callers start it and let it run.
+        /// The task wraps the polling loop, which ends only when the window closes, so awaiting it
+        /// would not resume while the window is open. Callers start it and let it run.
         /// </summary>
         private async Task buscaVendasAsync()
         {
             await Task.Run(() => consultaVendas());
         }
         /// <summary>
-        /// Runs on a thread-pool thread and never returns: each pass clears the five grids, reloads
-        /// every open order, updates the counters and then sleeps 30 seconds. Every grid or label
-        /// change goes through Invoke because the controls belong to the UI thread.
+        /// Runs on a thread-pool thread until the window closes: each pass clears the five grids,
+        /// reloads every open order, updates the counters and then sleeps 30 seconds. Every grid
+        /// or label change goes through Invoke because the controls belong to the UI thread.
         /// </summary>
         private void consultaVendas()
         {
-            int verificatimer = 0;
-
             while (verificatimer == 0)
             {
                 try
