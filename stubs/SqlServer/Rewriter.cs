@@ -147,7 +147,7 @@ public sealed class Rewriter : TSqlFragmentVisitor
         return string.Concat(t.Where((x, i) => x.TokenType != TSqlTokenType.Dot && !(i + 1 < t.Count && t[i + 1].TokenType == TSqlTokenType.Dot)).Select(x => x.Text.ToLowerInvariant()));
     }
 
-    /// <summary>GROUP BY GROUPING SETS ((a, b), ()): one SELECT per set, joined by UNION ALL; what a set leaves out is NULL.</summary>
+    /// <summary>GROUP BY GROUPING SETS ((a, b), ()): one SELECT per set, joined by UNION ALL; what a set leaves out is NULL, in the empty set max(NULL), so that it gives its one row as an aggregate, even with no rows.</summary>
     void GroupingSets(QuerySpecification n)
     {
         var gs = n.GroupByClause?.GroupingSpecifications.OfType<GroupingSetsGroupingSpecification>().FirstOrDefault();
@@ -179,7 +179,7 @@ public sealed class Rewriter : TSqlFragmentVisitor
                 if (!map.TryGetValue(e.FirstTokenIndex, out var l)) map[e.FirstTokenIndex] = l = new();
                 var old = l.FirstOrDefault(x => x.f == e);
                 var key = Norm(e);
-                l.Insert(0, (e.LastTokenIndex, e, () => nulls.Contains(key) ? "NULL" : old.f != null ? old.gen() : Own(e)));
+                l.Insert(0, (e.LastTokenIndex, e, () => nulls.Contains(key) ? (groupBy == "" ? "max(NULL)" : "NULL") : old.f != null ? old.gen() : Own(e)));
             }
             var parts = new List<string>();
             foreach (var set in sets)
