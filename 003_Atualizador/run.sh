@@ -3,14 +3,8 @@
 # nothing listens there yet, then Atualizador under Mono from its output folder.
 # A display is needed: run it under `xvfb-run -a` where there is none.
 root="$(cd "$(dirname "$0")/.." && pwd)"
-if ! (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null; then
-    mkdir -p "$root/data"
-    dotnet "$root/stubs/SqlServer/bin/Debug/SqlServer.dll" 1433 "$root/data" >"$root/data/SqlServer.log" 2>&1 &
-    for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 0.2; done
-fi
-# The code asks for the Brasília time zone by its Windows id; Mono finds zones under TZDIR.
-export TZDIR="$root/data/zoneinfo"
-mkdir -p "$TZDIR" && ln -sfn /usr/share/zoneinfo/America/Sao_Paulo "$TZDIR/E. South America Standard Time"
+source "$root/stubs/standin.sh"
+standin SqlServer 1433 data
 # After the setup the updater starts C:\ObvaNo\Principal.exe in C:\ObvaNo, the installed folder.
 # Here that is this output folder, which holds Principal.exe and its files as an installation
 # does: C:\ObvaNo links to it under both spellings, and /ObvaNo too, where Mono's Process.Start

@@ -3,20 +3,10 @@
 # nothing listens there yet, then Principal under Mono from its output folder.
 # A display is needed: run it under `xvfb-run -a` where there is none.
 root="$(cd "$(dirname "$0")/.." && pwd)"
-if ! (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null; then
-    mkdir -p "$root/data"
-    dotnet "$root/stubs/SqlServer/bin/Debug/SqlServer.dll" 1433 "$root/data" >"$root/data/SqlServer.log" 2>&1 &
-    for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/1433) 2>/dev/null && break; sleep 0.2; done
-fi
+source "$root/stubs/standin.sh"
+standin SqlServer 1433 data
 # The sales-force (AFV) sync API stand-in on 127.0.0.1:5080 (data in data/ApiAFV), likewise.
-if ! (exec 3<>/dev/tcp/127.0.0.1/5080) 2>/dev/null; then
-    mkdir -p "$root/data/ApiAFV"
-    dotnet "$root/stubs/ApiAFV/bin/Debug/ApiAFV.dll" 5080 "$root/data/ApiAFV" >"$root/data/ApiAFV.log" 2>&1 &
-    for i in $(seq 50); do (exec 3<>/dev/tcp/127.0.0.1/5080) 2>/dev/null && break; sleep 0.2; done
-fi
-# The code asks for the Brasília time zone by its Windows id; Mono finds zones under TZDIR.
-export TZDIR="$root/data/zoneinfo"
-mkdir -p "$TZDIR" && ln -sfn /usr/share/zoneinfo/America/Sao_Paulo "$TZDIR/E. South America Standard Time"
+standin ApiAFV 5080 data/ApiAFV
 cd "$root/011_Principal/bin/Debug" || exit 1
 # C:\ObvaNo is the installed program folder, where the updater starts Principal.exe again: here
 # this output folder, linked under both spellings Mono uses, and as /ObvaNo, where Mono's
