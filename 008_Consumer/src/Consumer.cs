@@ -1955,7 +1955,7 @@ namespace Consumer
             this.deliveryToolStripMenuItem.ShortcutKeys = Keys.F5;
             this.deliveryToolStripMenuItem.Size = new Size(135, 22);
             this.deliveryToolStripMenuItem.Text = "Delivery";
-            this.deliveryToolStripMenuItem.Click += new EventHandler(this.btnNovo_Click);
+            this.deliveryToolStripMenuItem.Click += new EventHandler(this.btnNovoDelivery_Click);
             // 
             // balcãoToolStripMenuItem
             // 
@@ -1963,7 +1963,7 @@ namespace Consumer
             this.balcãoToolStripMenuItem.ShortcutKeys = Keys.F6;
             this.balcãoToolStripMenuItem.Size = new Size(135, 22);
             this.balcãoToolStripMenuItem.Text = "Balcão";
-            this.balcãoToolStripMenuItem.Click += new EventHandler(this.btnNovoBalcao_Click);
+            this.balcãoToolStripMenuItem.Click += new EventHandler(this.btnNovoBalcao_Click_1);
             // 
             // tabComanda
             // 

@@ -1343,7 +1343,7 @@ namespace Principal
             this.baixarToolStripMenuItem.ShortcutKeys = Keys.F3;
             this.baixarToolStripMenuItem.Size = new Size(128, 22);
             this.baixarToolStripMenuItem.Text = "Baixar";
-            this.baixarToolStripMenuItem.Click += new EventHandler(this.baixarToolStripMenuItem_Click);
+            this.baixarToolStripMenuItem.Click += new EventHandler(this.btnDin_Click);
             // 
             // label21
             // 

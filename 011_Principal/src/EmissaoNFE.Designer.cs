@@ -1154,7 +1154,7 @@ namespace Principal
             this.toolExcluirNfe.Click += this.excluirToolStripMenuItem_Click;
             this.toolExportarXML.Click += this.exportarXMLToolStripMenuItem_Click;
             this.toolStripButton2.Click += this.gerarXMLToolStripMenuItem_Click;
-            this.toolStripButton3.Click += this.inutilizarNFeToolStripMenuItem_Click;
+            this.toolStripButton3.Click += this.inutilizarToolStripMenuItem_Click;
             this.toolStripButton1.Click += this.btnConsultarNFe_Click;
             this.enviarNFeToolStripMenuItem.Click += this.btnEnviar_Click;
             this.imprimirNFeToolStripMenuItem.Click += this.btnImprimir_Click;

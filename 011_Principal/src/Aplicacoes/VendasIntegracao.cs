@@ -624,7 +624,7 @@ namespace Principal.Aplicacoes
 
         private void btnFechar_Click(object sender, EventArgs e)
         {
-
+            Close();
         }
 
         private void btnMinimizar_Click(object sender, EventArgs e)
