@@ -52,6 +52,7 @@ namespace Tarefas
         private GertecBuscaPrecoG2STarefa buscaPrecoGertec;
         bool sistemaPausado = false;
         private object logLock = new object();
+        private HashSet<string> vendasAFVIntegradasSemStatus = new HashSet<string>();
 
         public Menu()
         {
@@ -95,6 +96,10 @@ namespace Tarefas
             if (valor == "." || valor.Equals("(local)", StringComparison.OrdinalIgnoreCase) || valor.Equals("localhost", StringComparison.OrdinalIgnoreCase))
                 return true;
 
+            IPAddress enderecoIp;
+            if (IPAddress.TryParse(valor, out enderecoIp))
+                return IPAddress.IsLoopback(enderecoIp) || Dns.GetHostAddresses(Dns.GetHostName()).Contains(enderecoIp);
+
             valor = valor.TrimEnd('.');
             int posicaoDominio = valor.IndexOf('.');
             if (posicaoDominio >= 0)
@@ -134,6 +139,8 @@ namespace Tarefas
 
             while (parada == 0)
             {
+                try
+                {
                 AdicionarLog($"═══ Ciclo {ciclo} iniciado ═══", "INICIO");
                 LimparLogProdutoPreco();
 
@@ -290,6 +297,11 @@ namespace Tarefas
 
                 AdicionarLog($"═══ Ciclo {ciclo} concluído - Aguardando 6 horas ═══", "FIM");
                 ciclo++;
+                }
+                catch (Exception exCiclo)
+                {
+                    AdicionarLog($"Erro no ciclo {ciclo}: " + exCiclo.Message, "ERRO");
+                }
 
                 Thread.Sleep(21600000);
             }
@@ -1637,6 +1649,8 @@ WITH CHECKSUM";
 
                 while (true)
                 {
+                    try
+                    {
                     AdicionarLog($"───── Ciclo de sincronização nuvem #{parada + 1} ─────", "INFO");
                     AdicionarLog("Buscando empresas ativas para sincronização...", "DB");
 
@@ -2025,6 +2039,16 @@ WITH CHECKSUM";
                         }
 
                         AdicionarLog($"═══ Empresa {emp.NomeReduzido} processada ═══", "FIM");
+                    }
+
+                    }
+                    catch (Exception exCiclo)
+                    {
+                        string msgErroCiclo = exCiclo.InnerException != null
+                            ? exCiclo.InnerException.Message
+                            : exCiclo.Message;
+
+                        AdicionarLog($"Erro no ciclo de sincronização nuvem: {msgErroCiclo}", "ERRO");
                     }
 
                     AdicionarLog($"───── Ciclo #{parada + 1} concluído - Aguardando 30s ─────", "FIM");
@@ -2434,6 +2458,8 @@ WITH CHECKSUM";
 
                 while (true)
                 {
+                    try
+                    {
                     AdicionarLog($"───── Ciclo AFV #{parada + 1} ─────", "INFO");
 
                     foreach (CargaAFV.empresas emp in listEmpresas)
@@ -2452,6 +2478,14 @@ WITH CHECKSUM";
                             || string.IsNullOrEmpty(codigoVenda))
                         {
                             AdicionarLog($"Nenhuma venda AFV pendente para empresa {emp.NomeReduzido}", "INFO");
+                            continue;
+                        }
+
+                        if (vendasAFVIntegradasSemStatus.Contains(codigoVenda))
+                        {
+                            AdicionarLog($"Venda AFV #{codigoVenda} já integrada. Atualizando status...", "API");
+                            if (AtualizarStatusVendaAFV(codigoVenda))
+                                vendasAFVIntegradasSemStatus.Remove(codigoVenda);
                             continue;
                         }
 
@@ -2651,9 +2685,18 @@ WITH CHECKSUM";
                         if (AtualizarStatusVendaAFV(codigoVenda))
                             AdicionarLog("Status atualizado com sucesso", "SUCESSO");
                         else
+                        {
+                            vendasAFVIntegradasSemStatus.Add(codigoVenda);
                             AdicionarLog("Falha ao atualizar status", "ERRO");
+                        }
 
                         AdicionarLog($"═══ Venda AFV #{codigoVenda} processada completamente ═══", "FIM");
+                    }
+
+                    }
+                    catch (Exception exCiclo)
+                    {
+                        AdicionarLog("Erro no ciclo AFV: " + exCiclo.Message, "ERRO");
                     }
 
                     AdicionarLog($"───── Ciclo AFV #{parada + 1} concluído - Aguardando 30s ─────", "FIM");
@@ -2937,6 +2980,7 @@ WITH CHECKSUM";
             }
             catch (Exception ex)
             {
+                throw;
             }
 
             return contas;
@@ -2969,6 +3013,7 @@ WITH CHECKSUM";
             }
             catch (Exception ex)
             {
+                throw;
             }
 
             return itens;
