@@ -182,7 +182,7 @@ namespace ZaldeNo.Aplicacoes
                 conn.desconectar();
                 // Open service orders, status 'A', listed oldest movement first.
                 string query = "select Codigo, DataHora from OrdemServicoC " +
-                        "where status = 'A' order by OrdemServicoC.DataMovimento";
+                        "where status = 'A' " + empresa + " order by OrdemServicoC.DataMovimento";
 
                 SqlCommand cmd = new SqlCommand(query, conn.conectar());
                 conn.conectar();
@@ -488,7 +488,7 @@ namespace ZaldeNo.Aplicacoes
                              "select * from " +
                              "(select coalesce(cast(MONTH(c.DataMovimento)as varchar(50)), 'Total Cliente') as Mes, " +
                                  "coalesce('LUCRO', 'TOTAL MES') as   NomeCliente, " +
-                                 "SUM(D.PrecoTotal) - isnull(SUM(d.PrecoCusto * d.Quantidade),0)  as Valor  " +
+                                 "isnull(SUM(d.PrecoTotal - d.DescontoTotal),0) - isnull(SUM(d.PrecoCusto * d.Quantidade),0)  as Valor  " +
                              "from VendaC c inner join VendaD d on c.Codigo = d.CodigoVendaC " +
                              "where  YEAR(c.datamovimento) = @ano " + emp + "  " +
                              "group by GROUPING sets( (c.NomeCliente, MONTH(DataMovimento)),  () )) " +
