@@ -23,7 +23,7 @@ namespace ZaldeNo.Aplicacoes
             // This query has no date filter, so it finds the single calendar day with the highest
             // total across all of VendaC's history. Only its day-of-month is read back, and that
             // is compared to today's day number.
-            string sql = $"SELECT TOP 1 day(DataMovimento) AS DiaMaiorVenda, SUM(TotalVenda) AS TotalVendaDia FROM VendaC where CodEmp = 1 GROUP BY CONVERT(DATE, DataMovimento) ORDER BY TotalVendaDia DESC";
+            string sql = $"SELECT TOP 1 day(CONVERT(DATE, DataMovimento)) AS DiaMaiorVenda, SUM(TotalVenda) AS TotalVendaDia FROM VendaC where CodEmp = 1 GROUP BY CONVERT(DATE, DataMovimento) ORDER BY TotalVendaDia DESC";
             SqlCommand cmd = new SqlCommand(sql, conn.conectar());
             conn.conectar();
             SqlDataReader dr = cmd.ExecuteReader();
@@ -47,7 +47,7 @@ namespace ZaldeNo.Aplicacoes
             // (current - previous) / previous * 100. For example, 12,000 now against 10,000 before
             // gives 20, so the card says "20% acima". PercentualDiferenca is NULL when the
             // previous total is 0, which avoids a division by zero.
-            string sql2 = $"SELECT SUM(CASE WHEN YEAR(DataMovimento) = YEAR(GETDATE()) AND MONTH(DataMovimento) = MONTH(GETDATE()) AND DAY(DataMovimento) <= DAY(GETDATE()) THEN TotalVenda ELSE 0 END) AS TotalVendaAtual, SUM(CASE WHEN YEAR(DataMovimento) = YEAR(GETDATE()) AND MONTH(DataMovimento) = MONTH(GETDATE()) - 1 AND DAY(DataMovimento) <= DAY(GETDATE()) THEN TotalVenda ELSE 0 END) AS TotalVendaAnterior, CASE WHEN SUM(CASE WHEN YEAR(DataMovimento) = YEAR(GETDATE()) AND MONTH(DataMovimento) = MONTH(GETDATE()) - 1 AND DAY(DataMovimento) <= DAY(GETDATE()) THEN TotalVenda ELSE 0 END) = 0 THEN NULL ELSE ((SUM(CASE WHEN YEAR(DataMovimento) = YEAR(GETDATE()) AND MONTH(DataMovimento) = MONTH(GETDATE()) AND DAY(DataMovimento) <= DAY(GETDATE()) THEN TotalVenda ELSE 0 END) - SUM(CASE WHEN YEAR(DataMovimento) = YEAR(GETDATE()) AND MONTH(DataMovimento) = MONTH(GETDATE()) - 1 AND DAY(DataMovimento) <= DAY(GETDATE()) THEN TotalVenda ELSE 0 END)) / SUM(CASE WHEN YEAR(DataMovimento) = YEAR(GETDATE()) AND MONTH(DataMovimento) = MONTH(GETDATE()) - 1 AND DAY(DataMovimento) <= DAY(GETDATE()) THEN TotalVenda ELSE 0 END)) * 100 END AS PercentualDiferenca FROM VendaC where CodEmp = 1";
+            string sql2 = $"SELECT SUM(CASE WHEN YEAR(DataMovimento) = YEAR(GETDATE()) AND MONTH(DataMovimento) = MONTH(GETDATE()) AND DAY(DataMovimento) <= DAY(GETDATE()) THEN TotalVenda ELSE 0 END) AS TotalVendaAtual, SUM(CASE WHEN YEAR(DataMovimento) = YEAR(DATEADD(MONTH, -1, GETDATE())) AND MONTH(DataMovimento) = MONTH(DATEADD(MONTH, -1, GETDATE())) AND DAY(DataMovimento) <= DAY(GETDATE()) THEN TotalVenda ELSE 0 END) AS TotalVendaAnterior, CASE WHEN SUM(CASE WHEN YEAR(DataMovimento) = YEAR(DATEADD(MONTH, -1, GETDATE())) AND MONTH(DataMovimento) = MONTH(DATEADD(MONTH, -1, GETDATE())) AND DAY(DataMovimento) <= DAY(GETDATE()) THEN TotalVenda ELSE 0 END) = 0 THEN NULL ELSE ((SUM(CASE WHEN YEAR(DataMovimento) = YEAR(GETDATE()) AND MONTH(DataMovimento) = MONTH(GETDATE()) AND DAY(DataMovimento) <= DAY(GETDATE()) THEN TotalVenda ELSE 0 END) - SUM(CASE WHEN YEAR(DataMovimento) = YEAR(DATEADD(MONTH, -1, GETDATE())) AND MONTH(DataMovimento) = MONTH(DATEADD(MONTH, -1, GETDATE())) AND DAY(DataMovimento) <= DAY(GETDATE()) THEN TotalVenda ELSE 0 END)) / SUM(CASE WHEN YEAR(DataMovimento) = YEAR(DATEADD(MONTH, -1, GETDATE())) AND MONTH(DataMovimento) = MONTH(DATEADD(MONTH, -1, GETDATE())) AND DAY(DataMovimento) <= DAY(GETDATE()) THEN TotalVenda ELSE 0 END)) * 100 END AS PercentualDiferenca FROM VendaC where CodEmp = 1";
             SqlCommand cmd2 = new SqlCommand(sql2, conn.conectar());
             conn.conectar();
             SqlDataReader dr2 = cmd2.ExecuteReader();
@@ -142,7 +142,7 @@ namespace ZaldeNo.Aplicacoes
             // by due date: (current - previous) / previous * 100. It is NULL when last month had
             // no payments. The colours are the reverse of the sales card: higher spending is shown
             // in red.
-            string sql5 = $"SELECT SUM(CASE WHEN YEAR(DataVencimento) = YEAR(GETDATE()) AND MONTH(DataVencimento) = MONTH(GETDATE()) THEN Valor ELSE 0 END) AS TotalPrevisto, SUM(CASE WHEN YEAR(DataVencimento) = YEAR(GETDATE()) AND MONTH(DataVencimento) = MONTH(GETDATE()) AND DataPagamento IS NOT NULL THEN Valor ELSE 0 END) AS TotalPago, SUM(CASE WHEN YEAR(DataVencimento) = YEAR(GETDATE()) AND MONTH(DataVencimento) = MONTH(GETDATE()) - 1 AND DataPagamento IS NOT NULL THEN Valor ELSE 0 END) AS TotalPagoMesAnterior, CASE WHEN SUM(CASE WHEN YEAR(DataVencimento) = YEAR(GETDATE()) AND MONTH(DataVencimento) = MONTH(GETDATE()) - 1 AND DataPagamento IS NOT NULL THEN Valor ELSE 0 END) = 0 THEN NULL ELSE ((SUM(CASE WHEN YEAR(DataVencimento) = YEAR(GETDATE()) AND MONTH(DataVencimento) = MONTH(GETDATE()) AND DataPagamento IS NOT NULL THEN Valor ELSE 0 END) - SUM(CASE WHEN YEAR(DataVencimento) = YEAR(GETDATE()) AND MONTH(DataVencimento) = MONTH(GETDATE()) - 1 AND DataPagamento IS NOT NULL THEN Valor ELSE 0 END)) / SUM(CASE WHEN YEAR(DataVencimento) = YEAR(GETDATE()) AND MONTH(DataVencimento) = MONTH(GETDATE()) - 1 AND DataPagamento IS NOT NULL THEN Valor ELSE 0 END)) * 100 END AS PercentualDiferenca FROM ContaPagar\r\n where CodEmp = 1";
+            string sql5 = $"SELECT SUM(CASE WHEN YEAR(DataVencimento) = YEAR(GETDATE()) AND MONTH(DataVencimento) = MONTH(GETDATE()) THEN Valor ELSE 0 END) AS TotalPrevisto, SUM(CASE WHEN YEAR(DataVencimento) = YEAR(GETDATE()) AND MONTH(DataVencimento) = MONTH(GETDATE()) AND DataPagamento IS NOT NULL THEN Valor ELSE 0 END) AS TotalPago, SUM(CASE WHEN YEAR(DataVencimento) = YEAR(DATEADD(MONTH, -1, GETDATE())) AND MONTH(DataVencimento) = MONTH(DATEADD(MONTH, -1, GETDATE())) AND DataPagamento IS NOT NULL THEN Valor ELSE 0 END) AS TotalPagoMesAnterior, CASE WHEN SUM(CASE WHEN YEAR(DataVencimento) = YEAR(DATEADD(MONTH, -1, GETDATE())) AND MONTH(DataVencimento) = MONTH(DATEADD(MONTH, -1, GETDATE())) AND DataPagamento IS NOT NULL THEN Valor ELSE 0 END) = 0 THEN NULL ELSE ((SUM(CASE WHEN YEAR(DataVencimento) = YEAR(GETDATE()) AND MONTH(DataVencimento) = MONTH(GETDATE()) AND DataPagamento IS NOT NULL THEN Valor ELSE 0 END) - SUM(CASE WHEN YEAR(DataVencimento) = YEAR(DATEADD(MONTH, -1, GETDATE())) AND MONTH(DataVencimento) = MONTH(DATEADD(MONTH, -1, GETDATE())) AND DataPagamento IS NOT NULL THEN Valor ELSE 0 END)) / SUM(CASE WHEN YEAR(DataVencimento) = YEAR(DATEADD(MONTH, -1, GETDATE())) AND MONTH(DataVencimento) = MONTH(DATEADD(MONTH, -1, GETDATE())) AND DataPagamento IS NOT NULL THEN Valor ELSE 0 END)) * 100 END AS PercentualDiferenca FROM ContaPagar\r\n where CodEmp = 1";
             SqlCommand cmd5 = new SqlCommand(sql5, conn.conectar());
             conn.conectar();
             SqlDataReader dr5 = cmd5.ExecuteReader();
@@ -166,10 +166,10 @@ namespace ZaldeNo.Aplicacoes
             }
             conn.desconectar();
             conn.desconectar();
-            // This limits the search to last month, then picks its best-selling calendar day. In
-            // January, MONTH(GETDATE()) - 1 is 0, which no date has, so the query returns no rows
-            // and no card is added. The same month arithmetic appears in the queries above.
-            string sql6 = $"SELECT TOP 1 day(DataMovimento) AS DiaMaiorVenda, SUM(TotalVenda) AS TotalVendaDia FROM VendaC WHERE YEAR(DataMovimento) = YEAR(GETDATE()) AND MONTH(DataMovimento) = MONTH(GETDATE()) - 1 and CodEmp = 1 GROUP BY CONVERT(DATE, DataMovimento) ORDER BY TotalVendaDia DESC ";
+            // This limits the search to last month, then picks its best-selling calendar day. The
+            // range runs from the first day of last month up to the first day of this month, so in
+            // January it covers December of the previous year.
+            string sql6 = $"SELECT TOP 1 day(CONVERT(DATE, DataMovimento)) AS DiaMaiorVenda, SUM(TotalVenda) AS TotalVendaDia FROM VendaC WHERE DataMovimento >= DATEADD(month, DATEDIFF(month, 0, GETDATE()) - 1, 0) AND DataMovimento < DATEADD(month, DATEDIFF(month, 0, GETDATE()), 0) and CodEmp = 1 GROUP BY CONVERT(DATE, DataMovimento) ORDER BY TotalVendaDia DESC ";
             SqlCommand cmd6 = new SqlCommand(sql6, conn.conectar());
             conn.conectar();
             SqlDataReader dr6 = cmd6.ExecuteReader();
@@ -552,9 +552,12 @@ namespace ZaldeNo.Aplicacoes
 
         private void dgvBancos_DoubleClick(object sender, EventArgs e)
         {
-            Principal.MovimentacaoBancaria movimentacaoBancaria = new Principal.MovimentacaoBancaria(dgvBancos.SelectedRows[0].Cells[0].Value.ToString(), dgvBancos.SelectedRows[0].Cells[1].Value.ToString());
-            movimentacaoBancaria.ShowDialog();
-            buscaSaldoBancario();
+            if (dgvBancos.SelectedRows.Count > 0)
+            {
+                Principal.MovimentacaoBancaria movimentacaoBancaria = new Principal.MovimentacaoBancaria(dgvBancos.SelectedRows[0].Cells[0].Value.ToString(), dgvBancos.SelectedRows[0].Cells[1].Value.ToString());
+                movimentacaoBancaria.ShowDialog();
+                buscaSaldoBancario();
+            }
         }
 
         private void dgvPagar_DoubleClick(object sender, EventArgs e)
