@@ -138,9 +138,9 @@ internal class ThermometerControl : Control
             // value label under bulb
             string valLabel = string.Format("{0:C} / {1:C}", Value, Maximum);
             var valSize = g.MeasureString(valLabel, tickFont);
-            // Drawn in white just below the bulb; it can run off the control's bottom edge, since
-            // only 10px of padding sit below the bulb.
-            g.DrawString(valLabel, tickFont, Brushes.White, (Width - valSize.Width) / 2, bulbRect.Bottom + 4);
+            // Drawn in black just below the bulb, pulled up where needed so it stays inside the
+            // control's bottom edge, since only 10px of padding sit below the bulb.
+            g.DrawString(valLabel, tickFont, Brushes.Black, (Width - valSize.Width) / 2, System.Math.Min(bulbRect.Bottom + 4, Height - valSize.Height));
         }
     }
 }
