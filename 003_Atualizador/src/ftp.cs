@@ -35,6 +35,7 @@ namespace Atualizador {
             } catch (WebException ex) {
                 FtpWebResponse errorResponse = ex.Response as FtpWebResponse;
                 string status = errorResponse != null ? errorResponse.StatusDescription : null;
+                throw;
             }
         }
 
