@@ -381,6 +381,10 @@ namespace Financeiro.Aplicacoes
                 txbCodCliente.Text = codigBkp;
 
                 // Finalizar documento
+                if (geradosComSucesso == 0)
+                {
+                    document.Add(new Paragraph("Nenhum recibo foi gerado para o período selecionado."));
+                }
                 document.Close();
                 arquivoPdf.Close();
                 formProgresso.Close();
