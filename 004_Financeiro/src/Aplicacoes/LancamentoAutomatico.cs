@@ -361,7 +361,7 @@ namespace Financeiro.Aplicacoes
                 MessageBox.Show("Quantidade não pode ficar em branco!!!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 txbQuantidadeServico.Focus();
             }
-            else if (decimal.Parse(txbQuantidadeServico.Text) <= 0)
+            else if (!decimal.TryParse(txbQuantidadeServico.Text, out decimal qtdValida) || qtdValida <= 0)
             {
                 MessageBox.Show("Quantidade não pode ficar em branco!!!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 txbQuantidadeServico.Focus();
@@ -376,7 +376,7 @@ namespace Financeiro.Aplicacoes
                 MessageBox.Show("Valor não pode ficar em branco !!!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 txbPrecoUnitarioServico.Focus();
             }
-            else if (decimal.Parse(txbPrecoUnitarioServico.Text) <= 0)
+            else if (!decimal.TryParse(txbPrecoUnitarioServico.Text, out decimal precoValido) || precoValido <= 0)
             {
                 MessageBox.Show("Preço unitário não pode ficar em branco !!!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 txbPrecoUnitarioServico.Focus();
@@ -697,7 +697,12 @@ namespace Financeiro.Aplicacoes
             if (txbQuantidadeServico.Text == "")
                 txbQuantidadeServico.Text = "1";
 
-            decimal Quantidade = decimal.Parse(txbQuantidadeServico.Text);
+            if (!decimal.TryParse(txbQuantidadeServico.Text, out decimal Quantidade))
+            {
+                MessageBox.Show("Quantidade inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                txbQuantidadeServico.Focus();
+                return;
+            }
             decimal PrecoUnitario = decimal.Parse(txbPrecoUnitarioServico.Text);
 
             decimal PrecoTotal = Quantidade * PrecoUnitario;
@@ -849,6 +854,12 @@ namespace Financeiro.Aplicacoes
             comando.ExecuteNonQuery();
 
             conn.desconectar();
+
+            if (codigo == codigoEdicao)
+            {
+                codigoEdicao = 0;
+                btnInserirServico.Text = "Inserir";
+            }
 
             MessageBox.Show("Registro excluído com sucesso!");
         }
