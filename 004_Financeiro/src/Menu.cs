@@ -52,9 +52,13 @@ namespace Financeiro
                 // Só inicia Tarefas se for ambiente local
                 string dataSource = (conn.conectar()).DataSource.ToUpper();
                 string machineName = System.Environment.MachineName.ToUpper();
-                // Any data source containing a dot, LOCALHOST or this machine's name counts as
-                // local. Only then is the background task process considered.
-                bool isLocalServer = dataSource.Contains("LOCALHOST") || dataSource.Contains(".") || dataSource.Contains(machineName);
+                // A data source of "." (or a named instance on it), a loopback or own IP address, or
+                // one containing LOCALHOST or this machine's name, counts as local. Only then is the
+                // background task process considered.
+                string host = dataSource.Split('\\', ',')[0].Trim();
+                System.Net.IPAddress ip;
+                bool isLocalServer = dataSource.Contains("LOCALHOST") || host == "." || dataSource.Contains(machineName)
+                    || (System.Net.IPAddress.TryParse(host, out ip) && (System.Net.IPAddress.IsLoopback(ip) || System.Net.Dns.GetHostAddresses(System.Net.Dns.GetHostName()).Contains(ip)));
                 conn.desconectar();
                 if (isLocalServer)
                 {
