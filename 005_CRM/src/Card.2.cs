@@ -108,13 +108,14 @@ namespace CRM
         }
 
         /// <summary>
-        /// Closes the form right after saving, even when salvarCard returned early because of a
-        /// validation message or an error.
+        /// Closes the form after saving, unless salvarCard returned early on a blank description
+        /// or a failed insert, so that the user's edits stay on screen.
         /// </summary>
         private void salvarToolStripMenuItem_Click(object sender, EventArgs e)
         {
             salvarCard();
-            Close();
+            if (txbDescricaoCard.Text != "" && txbCodigo.Text != "0")
+                Close();
         }
 
         /// <summary>
