@@ -559,8 +559,15 @@ namespace CRM
                     string data = txbDataAgendamento.Text;
 
                     // The date is parsed with the current culture and sent as yyyy-MM-dd. A date
-                    // that cannot be parsed throws here, before the try block.
-                    data = DateTime.Parse(txbDataAgendamento.Text).ToString("yyyy-MM-dd");
+                    // that cannot be parsed is reported here, before anything is saved.
+                    DateTime dataConvertida;
+                    if (!DateTime.TryParse(txbDataAgendamento.Text, out dataConvertida))
+                    {
+                        MessageBox.Show("Data inválida!", "Cadastro", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        txbDataAgendamento.Focus();
+                        return;
+                    }
+                    data = dataConvertida.ToString("yyyy-MM-dd");
 
                     salvarCard();
 
