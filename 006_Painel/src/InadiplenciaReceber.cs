@@ -185,8 +185,8 @@ namespace Painel
             }
             else
             {
-                // Each row is either projected or open, decided by Status. It counts only if its
-                // MESES12 flag matches the mode: "SIM" when radioSim is checked, otherwise "NAO".
+                // Each row is either projected or open, decided by Status. When radioSim is checked
+                // it counts only if its MESES12 flag is "SIM"; otherwise every row counts.
                 // Rows that do not match add zero.
                 if (dr.HasRows)
                 {
@@ -203,9 +203,9 @@ namespace Painel
                         }
                         else
                         {
-                            if (dr["Status"].ToString() == "Projetado" && dr["MESES12"].ToString() == "NAO")
+                            if (dr["Status"].ToString() == "Projetado")
                                 valorProjetado = float.Parse(dr["Valor"].ToString());
-                            else if (dr["Status"].ToString() == "Aberto" && dr["MESES12"].ToString() == "NAO")
+                            else if (dr["Status"].ToString() == "Aberto")
                                 valorAberto = float.Parse(dr["Valor"].ToString());
                         }
 
