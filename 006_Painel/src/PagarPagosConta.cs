@@ -134,18 +134,18 @@ namespace Painel
             dgvReceber.Rows.Clear();
             dgvReceber.Refresh();
 
-            float janeiro = 0;
-            float fevereiro = 0;
-            float marco = 0;
-            float abril = 0;
-            float maio = 0;
-            float junho = 0;
-            float julho = 0;
-            float agosto = 0;
-            float setembro = 0;
-            float outubro = 0;
-            float novembro = 0;
-            float dezembro = 0;
+            decimal janeiro = 0;
+            decimal fevereiro = 0;
+            decimal marco = 0;
+            decimal abril = 0;
+            decimal maio = 0;
+            decimal junho = 0;
+            decimal julho = 0;
+            decimal agosto = 0;
+            decimal setembro = 0;
+            decimal outubro = 0;
+            decimal novembro = 0;
+            decimal dezembro = 0;
 
             string anosParametros = "";
             // One placeholder per checked year, for example "@ano0,@ano1" for two years. The loop
@@ -160,7 +160,7 @@ namespace Painel
             // NULL, shown as 33), account subtotals (month is NULL, shown as 53) and a grand total
             // (account is NULL, shown as 63). The reading loop below depends on these three
             // markers, so changing them here means changing the checks there too.
-            string sql = "SELECT isnull(pc.Codigo + '-'+ pc.Descricao, 63) as PlanoContas, isnull(month(DataPagamento), 53) as MES, isnull(day(DataPagamento), 33) DIA, SUM(Valor) VALOR FROM ContaPagar cp inner join PlanoContas pc on cp.CodPlanoContas = pc.Codigo where CodEmp = @CodEmp and year(DataPagamento) in (" + anosParametros + ") and DataPagamento is not null and ValorPago is not null GROUP BY GROUPING SETS(( pc.Codigo + '-'+ pc.Descricao, month(DataPagamento), day(DataPagamento)),( pc.Codigo + '-'+ pc.Descricao,  month(DataPagamento)),( pc.Codigo + '-'+ pc.Descricao),())";
+            string sql = "SELECT isnull(pc.Codigo + '-'+ pc.Descricao, 63) as PlanoContas, isnull(month(DataPagamento), 53) as MES, isnull(day(DataPagamento), 33) DIA, SUM(Valor) VALOR FROM ContaPagar cp inner join PlanoContas pc on cp.CodPlanoContas = pc.Codigo where CodEmp = @CodEmp and year(DataPagamento) in (" + anosParametros + ") and DataPagamento is not null and ValorPago is not null GROUP BY GROUPING SETS(( pc.Codigo + '-'+ pc.Descricao, month(DataPagamento), day(DataPagamento)),( pc.Codigo + '-'+ pc.Descricao,  month(DataPagamento)),( pc.Codigo + '-'+ pc.Descricao),()) ORDER BY PlanoContas, MES";
             SqlCommand cmdd = new SqlCommand(sql, conn.conectar());
             cmdd.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresaPainel.ToString());
             for (int x = 0; x <= chkbAno.CheckedItems.Count - 1; x++)
@@ -179,17 +179,17 @@ namespace Painel
             }
             else
             {
-                float total = 0;
+                decimal total = 0;
                 if (dr.HasRows)
                 {
                     while (dr.Read())
                     {
-                        float valorValidacao = 0;
+                        decimal valorValidacao = 0;
                         // Only day-level rows add to the month buckets; the month subtotal rows
                         // (day 33) are skipped, otherwise every value would be counted twice.
                         if (Convert.ToInt32(dr["Dia"].ToString()) != 33)
                         {
-                            valorValidacao = float.Parse(dr["VALOR"].ToString());
+                            valorValidacao = decimal.Parse(dr["VALOR"].ToString());
                             if (dr["MES"].ToString() == "1")
                             {
                                 janeiro += valorValidacao;
@@ -247,7 +247,7 @@ namespace Painel
                         // An account subtotal row (month 53) closes the current account: the
                         // buckets filled by its detail rows become one grid row and are then
                         // reset. This relies on the server returning each account's detail rows
-                        // before its subtotal row; the query has no ORDER BY to guarantee that.
+                        // before its subtotal row; the query's ORDER BY guarantees that.
                         // The grand total row (account 63) is skipped here, because
                         // btnBuscar_Click adds its own TOTAL row.
                         if (Convert.ToInt32(dr["MES"].ToString()) == 53 && dr["PlanoContas"].ToString() != "63")
