@@ -114,18 +114,18 @@ namespace Painel
             dgvReceber.DataSource = null;
             dgvReceber.Rows.Clear();
             dgvReceber.Refresh();
-            float Mes1 = 0;
-            float Mes2 = 0;
-            float Mes3 = 0;
-            float Mes4 = 0;
-            float Mes5 = 0;
-            float Mes6 = 0;
-            float Mes7 = 0;
-            float Mes8 = 0;
-            float Mes9 = 0;
-            float Mes10 = 0;
-            float Mes11 = 0;
-            float Mes12 = 0;
+            decimal Mes1 = 0;
+            decimal Mes2 = 0;
+            decimal Mes3 = 0;
+            decimal Mes4 = 0;
+            decimal Mes5 = 0;
+            decimal Mes6 = 0;
+            decimal Mes7 = 0;
+            decimal Mes8 = 0;
+            decimal Mes9 = 0;
+            decimal Mes10 = 0;
+            decimal Mes11 = 0;
+            decimal Mes12 = 0;
             string sqlreceber;
             // GROUPING SETS returns detail rows (plan, month, day), a subtotal per plan and month,
             // one per plan, and one grand total. ISNULL marks the rolled-up columns: DIA 33 means
@@ -142,7 +142,8 @@ namespace Painel
                          "( pc.Codigo + '-' + pc.Descricao, month(DataVencimento), day(DataVencimento) ), "+
                          "(pc.Codigo + '-' + pc.Descricao, month(DataVencimento) ), " +
                          "(pc.Codigo + '-' + pc.Descricao), " +
-                         "() )";
+                         "() ) " +
+                         "ORDER BY PlanoContas, MES";
             comando = new SqlCommand(sqlreceber, conn.conectar());
             // The company code comes from parametros.CodEmpresaPainel and is sent as text.
             comando.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresaPainel.ToString());
@@ -163,20 +164,20 @@ namespace Painel
             }
             else
             {
-                float totalgeral = 0;
+                decimal totalgeral = 0;
                 if (dr.HasRows == true)
                 {
 
                     while (dr.Read())
                     {
-                        float totallinha = 0;
+                        decimal totallinha = 0;
                         // Only day-level detail rows are added into the month buckets; the month
                         // subtotals (DIA 33) are skipped so that each amount is counted once. For
                         // example, two titles of 100.00 due on different days of March add 200.00
                         // to Mes3, and the March subtotal row of 200.00 is ignored.
                         if (Convert.ToInt32(dr["Dia"].ToString()) != 33)
                         {
-                            totallinha = float.Parse(dr["VALOR"].ToString());
+                            totallinha = decimal.Parse(dr["VALOR"].ToString());
                             if (dr["MES"].ToString() == "1")
                             {
                                 Mes1 = Mes1 + totallinha;
