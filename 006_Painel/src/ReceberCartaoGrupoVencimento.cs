@@ -81,13 +81,13 @@ namespace Painel
             dgvReceber.Rows.Clear();
             dgvReceber.Refresh();
 
-            float sete = 0;
-            float quatorze = 0;
-            float sessenta = 0;
+            double sete = 0;
+            double quatorze = 0;
+            double sessenta = 0;
             // The query groups by DataVencimento, so it returns one row per due date, and the loop
             // below adds them up per band. Dates earlier than now fall into '0 A 30' through the
             // third WHEN.
-            string auxReceber = "SELECT sum(Valor) as Valor, CAST ( CASE WHEN DataVencimento >= (GETDATE()) and DataVencimento <=(GETDATE()+30) THEN '0 A 30'  WHEN DataVencimento >= (GETDATE()+31) and DataVencimento <= (GETDATE()+60) THEN '30 A 60' WHEN DataVencimento <= (GETDATE()) THEN '0 A 30' Else 'Maior 60'  END AS VARCHAR) AS Grupo FROM ContaReceber  WHERE TipoPagamento = 'CRC' "+vencido+" and DataPagamento is null and ValorPago is null and CodEmp = @CodEmp group by DataVencimento";
+            string auxReceber = "SELECT sum(Valor) as Valor, CAST ( CASE WHEN DataVencimento >= (GETDATE()) and DataVencimento <=(GETDATE()+30) THEN '0 A 30'  WHEN DataVencimento > (GETDATE()+30) and DataVencimento <= (GETDATE()+60) THEN '30 A 60' WHEN DataVencimento <= (GETDATE()) THEN '0 A 30' Else 'Maior 60'  END AS VARCHAR) AS Grupo FROM ContaReceber  WHERE TipoPagamento = 'CRC' "+vencido+" and DataPagamento is null and ValorPago is null and CodEmp = @CodEmp group by DataVencimento";
             SqlCommand cmd = new SqlCommand(auxReceber, conn.conectar());
             cmd.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresaPainel.ToString());
             conn.conectar();
@@ -106,7 +106,7 @@ namespace Painel
                     {
                         // This reads the sum back through its string form, so the parse follows
                         // the current culture's number format.
-                        float valor = float.Parse(sqldr["Valor"].ToString());
+                        double valor = double.Parse(sqldr["Valor"].ToString());
 
                         if (sqldr["Grupo"].ToString() == "0 A 30")
                             sete += valor;
@@ -121,10 +121,10 @@ namespace Painel
 
                 // Each percent is that band's share of the sum of all three. For example, 300, 100
                 // and 100 give 60.00, 20.00 and 20.00.
-                float total = sete + quatorze + sessenta;
-                float percentualSete = ((sete / total) * 100);
-                float percentualQuatorze = ((quatorze / total) * 100);
-                float percentualSessenta = ((sessenta / total) * 100);
+                double total = sete + quatorze + sessenta;
+                double percentualSete = ((sete / total) * 100);
+                double percentualQuatorze = ((quatorze / total) * 100);
+                double percentualSessenta = ((sessenta / total) * 100);
                 dgvReceber.Rows.Add("0 a 30", sete.ToString("N2"), percentualSete.ToString("N2"));
                 dgvReceber.Rows.Add("30 a 60", quatorze.ToString("N2"), percentualQuatorze.ToString("N2"));
                 dgvReceber.Rows.Add("Maior 60", sessenta.ToString("N2"), percentualSessenta.ToString("N2"));
