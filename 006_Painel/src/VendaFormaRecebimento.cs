@@ -144,12 +144,12 @@ namespace Painel
             dgvReceber.Rows.Clear();
             dgvReceber.Refresh();
 
-            float DIN = 0;
-            float CHV = 0;
-            float CHP = 0;
-            float CRC = 0;
-            float CRD = 0;
-            float PIX = 0;
+            decimal DIN = 0;
+            decimal CHV = 0;
+            decimal CHP = 0;
+            decimal CRC = 0;
+            decimal CRD = 0;
+            decimal PIX = 0;
 
             string[] anos = chkbAno.CheckedItems.Cast<object>().Select(x => x.ToString()).ToArray();
             // Each checked year gets its own parameter name; for example, 2019 and 2021 give
@@ -223,12 +223,12 @@ namespace Painel
                                 // CHV, CHP, CRC, CRD, PIX). Reordering that list shifts every grid
                                 // column. A method with no sales in a month pivots to NULL, which
                                 // reads back as "" and is shown as 0.
-                                if (dr[1].ToString() == "") DIN = 0; else DIN = float.Parse(dr[1].ToString());
-                                if (dr[2].ToString() == "") CHV = 0; else CHV = float.Parse(dr[2].ToString());
-                                if (dr[3].ToString() == "") CHP = 0; else CHP = float.Parse(dr[3].ToString());
-                                if (dr[4].ToString() == "") CRC = 0; else CRC = float.Parse(dr[4].ToString());
-                                if (dr[5].ToString() == "") CRD = 0; else CRD = float.Parse(dr[5].ToString());
-                                if (dr[6].ToString() == "") PIX = 0; else PIX = float.Parse(dr[6].ToString());
+                                if (dr[1].ToString() == "") DIN = 0; else DIN = decimal.Parse(dr[1].ToString());
+                                if (dr[2].ToString() == "") CHV = 0; else CHV = decimal.Parse(dr[2].ToString());
+                                if (dr[3].ToString() == "") CHP = 0; else CHP = decimal.Parse(dr[3].ToString());
+                                if (dr[4].ToString() == "") CRC = 0; else CRC = decimal.Parse(dr[4].ToString());
+                                if (dr[5].ToString() == "") CRD = 0; else CRD = decimal.Parse(dr[5].ToString());
+                                if (dr[6].ToString() == "") PIX = 0; else PIX = decimal.Parse(dr[6].ToString());
 
                                 // Values are added as "N2" strings. The totals later parse them
                                 // back with Convert.ToDecimal using the current culture.
