@@ -164,7 +164,12 @@ namespace Ponto
             conn.conectar();
             using (IDataReader dataReader = sqlCommand.ExecuteReader())
             {
-                dataReader.Read();
+                if (!dataReader.Read())
+                {
+                    int num = (int)MessageBox.Show("Registro não encontrado!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    conn.desconectar();
+                    return;
+                }
                 txbEntrada1.Text = dataReader["Entrada1"].ToString();
                 txbSaida1.Text = dataReader["Saida1"].ToString();
                 txbEntrada2.Text = dataReader["Entrada2"].ToString();
@@ -368,13 +373,17 @@ namespace Ponto
         }
 
         /// <summary>
-        /// Only the hour part before the colon is checked, so 00 through 24 pass and minutes are
-        /// never looked at. int.Parse throws if the hour part is blank or partly typed.
+        /// The hour part must be 00 through 24 and the minute part two digits from 00 through 59;
+        /// hour 24 is only accepted with 00 minutes.
         /// </summary>
         public static bool ValidaHora(string maskhora)
         {
             // "08:30" splits into "08" and "30"; 8 <= 24 passes, while "25:00" fails.
-            return int.Parse(maskhora.Split(new char[1] { ':' })[0]) <= 24;
+            string[] partes = maskhora.Split(new char[1] { ':' });
+            int hora, minuto;
+            if (partes.Length != 2 || partes[1].Trim().Length != 2 || !int.TryParse(partes[0], out hora) || !int.TryParse(partes[1], out minuto))
+                return false;
+            return hora <= 24 && minuto <= 59 && (hora < 24 || minuto == 0);
         }
 
         protected override void Dispose(bool disposing)
