@@ -333,7 +333,7 @@ namespace Consumer
                 comando.Parameters.Clear();
                 // The order is matched by the number shown on screen, and every field is
                 // overwritten. Null results from the dialog are stored as empty strings.
-                comando.CommandText = "Update ComandaC set CodCliente = @codcliente, NomeCliente = @nomecliente, CodVendedor = @codvendedor, NomeVendedor = @nomevendedor, Endereco = @endereco, Numero = @numero, Bairro = @bairro, Telefone = @telefone, Observacao = @observacao, ComplementoEndereco = @complementoendereco where NumeroComanda = @numerocomanda";
+                comando.CommandText = "Update ComandaC set CodCliente = @codcliente, NomeCliente = @nomecliente, CodVendedor = @codvendedor, NomeVendedor = @nomevendedor, Endereco = @endereco, Numero = @numero, Bairro = @bairro, Telefone = @telefone, Observacao = @observacao, ComplementoEndereco = @complementoendereco where NumeroComanda = @numerocomanda and CodEmp = @codemp and Situacao = 'O'";
                 comando.Parameters.AddWithValue("@codcliente", clientevendedor.codigocliente ?? "");
                 comando.Parameters.AddWithValue("@nomecliente", clientevendedor.nomecliente ?? "");
                 comando.Parameters.AddWithValue("@codvendedor", clientevendedor.codvendedor ?? "");
@@ -345,6 +345,7 @@ namespace Consumer
                 comando.Parameters.AddWithValue("@observacao", clientevendedor.observacaocliente ?? "");
                 comando.Parameters.AddWithValue("@complementoendereco", clientevendedor.complementoendereco ?? "");
                 comando.Parameters.AddWithValue("@numerocomanda", lblComandaMesa.Text);
+                comando.Parameters.AddWithValue("@codemp", parametros.CodEmpresaConsumer.ToString());
                 comando.ExecuteNonQuery();
                 conn.desconectar();
             }
