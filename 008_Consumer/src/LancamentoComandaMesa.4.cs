@@ -182,7 +182,7 @@ namespace Consumer
                         comando.Parameters.Clear();
                         comando.CommandText = "INSERT INTO VendaC(CodCliente, NomeCliente, FormaPagamento, TotalVenda, DataMovimento, DataVencimento, " +
                         "CodEmp, SubTotal, Desconto, DataHora, Usuario, CodComandaC, Terminal, Acrescimo, Status, Troco) " +
-                        "VALUES (@CodCliente, @NomeCliente, 'CHV', @TotalVenda, getdate(), getdate(), @CodEmp," +
+                        "VALUES (@CodCliente, @NomeCliente, 'CHP', @TotalVenda, getdate(), getdate(), @CodEmp," +
                         " @SubTotal, @Desconto, getdate(), @Usuario, @CodComandaC, @Terminal, @Acrescimo, @Status, @Troco)";
                         comando.Parameters.AddWithValue("@CodCliente", CodCliente ?? "");
                         comando.Parameters.AddWithValue("@NomeCliente", NomeCliente ?? "");
@@ -447,8 +447,8 @@ namespace Consumer
                         comando.Parameters.AddWithValue("@Valor", valorsemconvert);
                         comando.Parameters.AddWithValue("@CPFCNPJ", listaPagamento[i].cpfCheque ?? "");
                         comando.Parameters.AddWithValue("@Agencia", listaPagamento[i].agenciaCheque ?? "");
-                        comando.Parameters.AddWithValue("@Conta", listaPagamento[i].numeroCheque ?? "");
-                        comando.Parameters.AddWithValue("@NumeroCheque", listaPagamento[i].contaCheque ?? "");
+                        comando.Parameters.AddWithValue("@Conta", listaPagamento[i].contaCheque ?? "");
+                        comando.Parameters.AddWithValue("@NumeroCheque", listaPagamento[i].numeroCheque ?? "");
                         comando.Parameters.AddWithValue("@NomeCheque", listaPagamento[i].nomeCheque ?? "");
                         comando.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresaConsumer);
                         comando.Parameters.AddWithValue("@CodVendaC", codigovenda);
@@ -489,8 +489,8 @@ namespace Consumer
                         comando.Parameters.AddWithValue("@Valor", valorsemconvert);
                         comando.Parameters.AddWithValue("@CPFCNPJ", listaPagamento[i].cpfCheque ?? "");
                         comando.Parameters.AddWithValue("@Agencia", listaPagamento[i].agenciaCheque ?? "");
-                        comando.Parameters.AddWithValue("@Conta", listaPagamento[i].numeroCheque ?? "");
-                        comando.Parameters.AddWithValue("@NumeroCheque", listaPagamento[i].contaCheque ?? "");
+                        comando.Parameters.AddWithValue("@Conta", listaPagamento[i].contaCheque ?? "");
+                        comando.Parameters.AddWithValue("@NumeroCheque", listaPagamento[i].numeroCheque ?? "");
                         comando.Parameters.AddWithValue("@NomeCheque", listaPagamento[i].nomeCheque ?? "");
                         comando.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresaConsumer);
                         comando.Parameters.AddWithValue("@CodVendaC", codigovenda);
