@@ -250,10 +250,11 @@ namespace Consumer
             Principal.DescontoPDV frmdesconto = new Principal.DescontoPDV(lblSubTotal.Text);
             frmdesconto.ShowDialog();
 
-            desconto = decimal.Parse(Principal.parametros.descontopdv.ToString());
+            decimal novodesconto = decimal.Parse(Principal.parametros.descontopdv.ToString());
 
-            if (desconto < valortotalvenda)
+            if (novodesconto < valortotalvenda)
             {
+                desconto = novodesconto;
                 lblDesconto.Text = desconto.ToString("N2");
                 totalcomdesconto = valortotalvenda - desconto + decimal.Parse(txbTaxaServicoEntrega.Text);
                 txbValorTotalVenda.Text = totalcomdesconto.ToString("N2");
