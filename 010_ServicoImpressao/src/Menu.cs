@@ -699,7 +699,8 @@ namespace ServicoImpressao
                                             if (ExisteModeloPersonalizado(modelo) == true)
                                             {                                                
                                                 produtoEtiqueta = BuscarProdutoEtiqueta(Int32.Parse(produto), Int32.Parse(codigoempresa));
-                                                ImprimirModeloPersonalizado(modelo, true);
+                                                if (produtoEtiqueta != null) ImprimirModeloPersonalizado(modelo, true);
+                                                else RegistrarLog("AVISO", "Produto sem preço para a empresa; etiqueta não impressa. Produto=" + produto + "; empresa=" + codigoempresa);
                                             }
                                             else
                                             {
@@ -2433,9 +2434,9 @@ WHERE prd.Codigo = @CodigoProduto
             ev.Graphics.DrawString("Data Hora: " + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss"), fonteNormalNegrito, corpreta, linha, alinhamentoesquerda);
             linha.Y += 15;
             linha.X = 5;
-            // The customer name comes from the first receivable, so this assumes the sale has at
-            // least one.
-            ev.Graphics.DrawString("Cliente: " + listaReceber[0].nomeCliente, fonteNormalNegrito, corpreta, linha, alinhamentoesquerda);
+            // The customer name comes from the first receivable, and is blank when the sale has
+            // none.
+            ev.Graphics.DrawString("Cliente: " + (listaReceber.Count > 0 ? listaReceber[0].nomeCliente : ""), fonteNormalNegrito, corpreta, linha, alinhamentoesquerda);
             linha.Y += 15;
             linha.X = 5;
             ev.Graphics.DrawString("Pagamento: " + pagamento, fonteNormalNegrito, corpreta, linha, alinhamentoesquerda);
@@ -2575,9 +2576,9 @@ WHERE prd.Codigo = @CodigoProduto
             {
                 linha.Y += 15;
                 linha.X = 5;
-                ev.Graphics.DrawString(listaReceber[0].vencimento, fonteNormalNegrito, corpreta, linha, alinhamentoesquerda);
+                ev.Graphics.DrawString("", fonteNormalNegrito, corpreta, linha, alinhamentoesquerda);
                 linha.X = 90;
-                ev.Graphics.DrawString(listaReceber[0].valor, fonteNormalNegrito, corpreta, linha, alinhamentoesquerda);
+                ev.Graphics.DrawString("", fonteNormalNegrito, corpreta, linha, alinhamentoesquerda);
                 linha.X = 160;
                 ev.Graphics.DrawString(observacao, fonteNormalNegrito, corpreta, linha, alinhamentoesquerda);
                 linha.X = 220;
