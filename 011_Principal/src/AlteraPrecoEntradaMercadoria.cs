@@ -40,7 +40,7 @@ namespace Principal
             {
                 txbNCM.Text = ncm;
                 txbDescricaoNCM.Text = campo.buscaCampoTabelaCondicao("Descricao", "NCM", "NCM", txbNCM.Text);
-                if (ncm != "")
+                if (ncm == "")
                     txbNCM.Text = ncmXML;
             }
             else
@@ -286,6 +286,7 @@ namespace Principal
         /// </summary>
         private void btnGravar_Click(object sender, EventArgs e)
         {
+            decimal valor;
             
             if (txbPrecoVendaVista.Text == "")
             {
@@ -301,7 +302,7 @@ namespace Principal
                         MessageBox.Show("Preco de Venda não pode ser zerado"); txbPrecoVendaPrazo.Focus();
                         return;
                     }
-                    else if (decimal.Parse(txbPrecoVendaPrazo.Text) == 0)
+                    else if (!decimal.TryParse(txbPrecoVendaPrazo.Text, out valor) || valor == 0)
                     {
                         MessageBox.Show("Preco de Venda não pode ser zerado"); txbPrecoVendaPrazo.Focus();
                         return;
@@ -314,12 +315,12 @@ namespace Principal
                 {
                     MessageBox.Show("Preco de Custo não pode ser zerado"); txbPrecoCusto.Focus();
                 }
-                else if (decimal.Parse(txbPrecoVendaVista.Text) == 0)
+                else if (!decimal.TryParse(txbPrecoVendaVista.Text, out valor) || valor == 0)
                 {
                     MessageBox.Show("Preco de Venda não pode ser zerado"); txbPrecoVendaVista.Focus();
                 }
 
-                else if (decimal.Parse(txbPrecoCusto.Text) == 0)
+                else if (!decimal.TryParse(txbPrecoCusto.Text, out valor) || valor == 0)
                 {
                     MessageBox.Show("Preco de Custo não pode ser zerado"); txbPrecoCusto.Focus();
                 }
