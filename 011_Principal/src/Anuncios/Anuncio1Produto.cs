@@ -49,16 +49,19 @@ namespace Principal.Anuncios
                 System.Data.SqlClient.SqlDataReader leitura = comando2.ExecuteReader();
                 if (leitura.Read())
                 {
-                    if (produtos[0].Imagem != null)
+                    if (produtos[0].Imagem != null && leitura["Imagem"] != System.DBNull.Value)
                     {
                         // The bytes come from the database column, but whether they are decoded
-                        // depends on the Imagem field of the list entry; when that field is null
-                        // the picture is cleared.
+                        // depends on the Imagem field of the list entry; when that field or the
+                        // column is null the picture is cleared.
                         byte[] métodobytes = (byte[])leitura["Imagem"];
 
                         using (System.IO.MemoryStream ms = new System.IO.MemoryStream(métodobytes))
                         {
-                            this.picProduto1.Image = System.Drawing.Image.FromStream(ms);
+                            using (System.Drawing.Image img = System.Drawing.Image.FromStream(ms))
+                            {
+                                this.picProduto1.Image = new System.Drawing.Bitmap(img);
+                            }
 
                             this.picProduto1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
                         }
@@ -206,8 +209,7 @@ namespace Principal.Anuncios
         }
 
         /// <summary>
-        /// Same mapping as the other colour helpers except that "Amarelo" is not listed, so here it
-        /// gets the empty colour.
+        /// Same mapping as the other colour helpers.
         /// </summary>
         private void alteraCorPreco(string corpreco)
         {
@@ -228,6 +230,10 @@ namespace Principal.Anuncios
             else if (corpreco == "Preto")
             {
                 cor = System.Drawing.Color.Black;
+            }
+            else if (corpreco == "Amarelo")
+            {
+                cor = System.Drawing.Color.Yellow;
             }
             this.lblPreco1.ForeColor = cor;
         }
@@ -318,7 +324,10 @@ namespace Principal.Anuncios
             {
                 using (var ms = new System.IO.MemoryStream(logo))
                 {
-                    picLogo.Image = System.Drawing.Image.FromStream(ms);
+                    using (System.Drawing.Image img = System.Drawing.Image.FromStream(ms))
+                    {
+                        picLogo.Image = new System.Drawing.Bitmap(img);
+                    }
                 }
             }
 
