@@ -76,14 +76,14 @@ namespace Principal.Anuncios
                         // cleared.
                         if (reader.Read())
                         {
-                            // The Imagem field on the product only decides whether the photo is
-                            // loaded. The bytes themselves always come from the Imagem column of
-                            // the Produto row.
-                            if (produtos[i].Imagem != "")
+                            // The Imagem field on the product and a non-NULL Imagem column decide
+                            // whether the photo is loaded. The bytes themselves always come from
+                            // the Imagem column of the Produto row.
+                            if (produtos[i].Imagem != "" && reader["Imagem"] != DBNull.Value)
                             {
                                 byte[] imagem2Bytes;
                                 imagem2Bytes = (byte[])reader["Imagem"];
-                                using (var mem2Stream = new MemoryStream(imagem2Bytes))
+                                var mem2Stream = new MemoryStream(imagem2Bytes);
                                 {
                                     picProduto1.Image = Image.FromStream(mem2Stream);
                                     picProduto1.BackgroundImageLayout = ImageLayout.Zoom;
@@ -110,11 +110,11 @@ namespace Principal.Anuncios
 
                         if (reader.Read())
                         {
-                            if (produtos[i].Imagem != "")
+                            if (produtos[i].Imagem != "" && reader["Imagem"] != DBNull.Value)
                             {
                                 byte[] imagem2Bytes;
                                 imagem2Bytes = (byte[])reader["Imagem"];
-                                using (var mem2Stream = new MemoryStream(imagem2Bytes))
+                                var mem2Stream = new MemoryStream(imagem2Bytes);
                                 {
                                     picProduto2.Image = Image.FromStream(mem2Stream);
                                     picProduto2.BackgroundImageLayout = ImageLayout.Zoom;
@@ -180,7 +180,7 @@ namespace Principal.Anuncios
             // Converte para Image se tiver
             if (logoBytes != null && logoBytes.Length > 0)
             {
-                using (MemoryStream ms = new MemoryStream(logoBytes))
+                MemoryStream ms = new MemoryStream(logoBytes);
                 {
                     picLogo.Image = Image.FromStream(ms);
                 }
@@ -333,6 +333,10 @@ namespace Principal.Anuncios
             if (corpreco == "Preto")
             {
                 cor = Color.Black;
+            }
+            if (corpreco == "Amarelo")
+            {
+                cor = Color.Yellow;
             }
 
             lblPreco1.ForeColor = cor;
