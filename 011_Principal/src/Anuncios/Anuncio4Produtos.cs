@@ -61,13 +61,14 @@ namespace Principal.Anuncios
                         System.Data.SqlClient.SqlDataReader drImagem = comandoImagem.ExecuteReader();
                         if (drImagem.Read())
                         {
-                            // The product's own Imagem field only decides whether to show a photo.
-                            // The bytes always come from the Produto row. When no row matches,
-                            // Read is false and the picture box keeps whatever it already had.
-                            if (produtos[i].Imagem != "")
+                            // The product's own Imagem field and a non-NULL Imagem column decide
+                            // whether to show a photo. The bytes always come from the Produto row.
+                            // When no row matches, Read is false and the picture box keeps whatever
+                            // it already had.
+                            if (produtos[i].Imagem != "" && drImagem["Imagem"] != DBNull.Value)
                             {
                                 byte[] image = (byte[])(drImagem["Imagem"]);
-                                using (System.IO.MemoryStream ms = new System.IO.MemoryStream(image))
+                                System.IO.MemoryStream ms = new System.IO.MemoryStream(image);
                                 {
                                     picProduto1.Image = System.Drawing.Image.FromStream(ms);
                                     picProduto1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
@@ -93,10 +94,10 @@ namespace Principal.Anuncios
                         System.Data.SqlClient.SqlDataReader drImagem = comandoImagem.ExecuteReader();
                         if (drImagem.Read())
                         {
-                            if (produtos[i].Imagem != "")
+                            if (produtos[i].Imagem != "" && drImagem["Imagem"] != DBNull.Value)
                             {
                                 byte[] image = (byte[])(drImagem["Imagem"]);
-                                using (System.IO.MemoryStream ms = new System.IO.MemoryStream(image))
+                                System.IO.MemoryStream ms = new System.IO.MemoryStream(image);
                                 {
                                     picProduto2.Image = System.Drawing.Image.FromStream(ms);
                                     picProduto2.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
@@ -122,10 +123,10 @@ namespace Principal.Anuncios
                         System.Data.SqlClient.SqlDataReader drImagem = comandoImagem.ExecuteReader();
                         if (drImagem.Read())
                         {
-                            if (produtos[i].Imagem != "")
+                            if (produtos[i].Imagem != "" && drImagem["Imagem"] != DBNull.Value)
                             {
                                 byte[] image = (byte[])(drImagem["Imagem"]);
-                                using (System.IO.MemoryStream ms = new System.IO.MemoryStream(image))
+                                System.IO.MemoryStream ms = new System.IO.MemoryStream(image);
                                 {
                                     picProduto3.Image = System.Drawing.Image.FromStream(ms);
                                     picProduto3.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
@@ -151,10 +152,10 @@ namespace Principal.Anuncios
                         System.Data.SqlClient.SqlDataReader drImagem = comandoImagem.ExecuteReader();
                         if (drImagem.Read())
                         {
-                            if (produtos[i].Imagem != "")
+                            if (produtos[i].Imagem != "" && drImagem["Imagem"] != DBNull.Value)
                             {
                                 byte[] image = (byte[])(drImagem["Imagem"]);
-                                using (System.IO.MemoryStream ms = new System.IO.MemoryStream(image))
+                                System.IO.MemoryStream ms = new System.IO.MemoryStream(image);
                                 {
                                     picProduto4.Image = System.Drawing.Image.FromStream(ms);
                                     picProduto4.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Zoom;
@@ -218,7 +219,7 @@ namespace Principal.Anuncios
             // image from it.
             if (logo != null && logo.Length > 0)
             {
-                using (System.IO.MemoryStream ms = new System.IO.MemoryStream(logo))
+                System.IO.MemoryStream ms = new System.IO.MemoryStream(logo);
                 {
                     picLogo.Image = System.Drawing.Image.FromStream(ms);
                 }
@@ -349,8 +350,8 @@ namespace Principal.Anuncios
 
         private void alteraCorPreco(string corpreco)
         {
-            // Only four names are recognised here. "Amarelo" and any other value leave cor as
-            // Color.Empty, so the price text takes its colour from the parent panel.
+            // A name not listed below leaves cor as Color.Empty, so the price text takes its
+            // colour from the parent panel.
             Color cor = new Color();
             if (corpreco == "Branco")
             {
@@ -367,6 +368,10 @@ namespace Principal.Anuncios
             else if (corpreco == "Preto")
             {
                 cor = Color.Black;
+            }
+            else if (corpreco == "Amarelo")
+            {
+                cor = Color.Yellow;
             }
             lblPreco1.ForeColor = cor;
             lblPreco2.ForeColor = cor;
