@@ -144,9 +144,8 @@ namespace Principal.Aplic_Busca
                 // upper bound.
                 if (float.Parse(txbValorPesquisa.Text) > 0)
                 {
-                    // An empty upper bound is written back into the box as "0,00" before it is
-                    // used.
-                    if (txbValorPesquisaAte.Text == "") txbValorPesquisaAte.Text = "0,00";
+                    // An empty upper bound leaves the value range open above.
+                    bool semLimiteSuperior = txbValorPesquisaAte.Text == "";
                     valor1 = txbValorPesquisa.Text;
                     // Turns the displayed number into a dot-decimal string. For example,
                     // "1.234,56" becomes "1234.56".
@@ -155,7 +154,7 @@ namespace Principal.Aplic_Busca
                     valor2 = txbValorPesquisaAte.Text;
                     valor2 = valor2.Replace(".", "");
                     valor2 = valor2.Replace(',', '.');
-                    sqlValor = " and TotalVenda >= @valor1 and TotalVenda <= @valor2 ";
+                    sqlValor = " and TotalVenda >= @valor1 " + (semLimiteSuperior ? "" : "and TotalVenda <= @valor2 ");
                 }
             }
             conn.desconectar();
