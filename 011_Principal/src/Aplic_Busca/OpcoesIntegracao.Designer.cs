@@ -1467,6 +1467,7 @@ namespace Principal.Aplic_Busca
         string utilizaprecoprazo = "";
         float percentualdescontovendas = 0;
         bool emitenfefinalvenda = false;
+        bool falhainsercaoitens = false;
         string emitesatcartao = "";
         string emitesatpix = "";
 
@@ -2235,8 +2236,9 @@ namespace Principal.Aplic_Busca
         private void BuscaCodigoVenda()
         {
             conn.desconectar();
-            string sql = "select isnull(max(codigo),0) as Codigo from vendac";
+            string sql = "select isnull(max(codigo),0) as Codigo from vendac where Terminal = @Terminal";
             System.Data.SqlClient.SqlCommand querylist = new System.Data.SqlClient.SqlCommand(sql, conn.conectar());
+            querylist.Parameters.AddWithValue("@Terminal", txbTerminal.Text);
             conn.conectar();
             System.Data.SqlClient.SqlDataReader drList = querylist.ExecuteReader();
             if (drList.HasRows)
@@ -2311,6 +2313,7 @@ namespace Principal.Aplic_Busca
 
         public void InsereVendaD()
         {
+            falhainsercaoitens = false;
             decimal total = decimal.Parse(txbSubTotal.Text);
             decimal entrega = decimal.Parse(txbEntrega.Text);
 
@@ -2355,6 +2358,7 @@ namespace Principal.Aplic_Busca
             }
             catch (Exception ex)
             {
+                falhainsercaoitens = true;
                 MessageBox.Show(ex.Message, "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
@@ -2478,7 +2482,7 @@ namespace Principal.Aplic_Busca
                         conn.desconectar();
                         conn.conectar();
                         comando.Parameters.Clear();
-                        comando.CommandText = "INSERT INTO VendaC(CodCliente, NomeCliente, FormaPagamento, TotalVenda, DataMovimento, DataVencimento, CodEmp, SubTotal, DataHora, Usuario, Terminal, Acrescimo, CodVendedor) VALUES (@CodCliente, @NomeCliente, 'CHV',  '" + total + "', getdate(), getdate(), '" + codigoempresa.ToString() + "', '" + subtotal + "', getdate(), @Usuario, @Terminal, '" + acrescimo + "', @CodVendedor)";
+                        comando.CommandText = "INSERT INTO VendaC(CodCliente, NomeCliente, FormaPagamento, TotalVenda, DataMovimento, DataVencimento, CodEmp, SubTotal, DataHora, Usuario, Terminal, Acrescimo, CodVendedor) VALUES (@CodCliente, @NomeCliente, 'CHP',  '" + total + "', getdate(), getdate(), '" + codigoempresa.ToString() + "', '" + subtotal + "', getdate(), @Usuario, @Terminal, '" + acrescimo + "', @CodVendedor)";
                         comando.Parameters.AddWithValue("@CodCliente", codcli ?? "");
                         comando.Parameters.AddWithValue("@NomeCliente", nomecli ?? "");
                         comando.Parameters.AddWithValue("@Usuario", usuario ?? "");
@@ -2737,14 +2741,12 @@ namespace Principal.Aplic_Busca
                         conn.desconectar();
                         conn.conectar();
                         comando.Parameters.Clear();
-                        comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, ValorPago, DataPagamento) VALUES ('1','VENDA', getdate(), '" + vencimento + "', '" + int.Parse(listaPagamento[i].codCliente).ToString() + "', @NomeCliente, @Valor, '1', '1', 'VENDA PDV', 'PIX', '" + parametros.CodEmpresaConsumer.ToString() + "', '" + codigovenda.ToString() + "', getdate(), @Usuario, @Valor, '" + vencimento + "')";
+                        comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, ValorPago, DataPagamento) VALUES ('1','VENDA', getdate(), '" + vencimento + "', '" + int.Parse(listaPagamento[i].codCliente).ToString() + "', @NomeCliente, @Valor, '1', '1', 'VENDA PDV', 'PIX', '" + parametros.CodEmpresaConsumer.ToString() + "', '" + codigovenda.ToString() + "', getdate(), @Usuario, @Valor, '" + vencimento + "'); SELECT CAST(SCOPE_IDENTITY() AS INT)";
                         comando.Parameters.AddWithValue("@NomeCliente", listaPagamento[i].nomeCliente ?? "");
                         comando.Parameters.AddWithValue("@Valor", pagou);
                         comando.Parameters.AddWithValue("@Usuario", parametros.usuarioConsumer ?? "");
-                        comando.ExecuteNonQuery();
+                        int codigocontareceber = Convert.ToInt32(comando.ExecuteScalar());
                         conn.desconectar();
-
-                        int codigocontareceber = buscaCodigoReceber();
 
                         string saldoanterior = buscaSaldoAnterior(int.Parse(listaPagamento[i].codContaPIX));
 
@@ -2775,6 +2777,8 @@ namespace Principal.Aplic_Busca
                     }
                 }
                 InsereVendaD();
+                if (falhainsercaoitens)
+                    return;
                 InsereEstoque();
 
                 if (lblSAT.Text != "SAT")
