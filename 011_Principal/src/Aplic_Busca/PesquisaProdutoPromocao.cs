@@ -64,7 +64,7 @@ namespace Principal.Aplic_Busca
         {
             string ocultacusto = pd.buscaParametroDinamico("OCULTA_CUSTO_TELA_PESQUISA_PRODUTO", empresa, "PRODUTO", "NA APLICAÇÃO DE PESQUISA DO PRODUTO NA VENDA, OCULTAR O CUSTO. S=SIM N=NÃO PADRÃO=S", "N");
             if (ocultacusto == "S")
-                dgvTipo.Columns[3].Visible = false;
+                dgvTipo.Columns[4].Visible = false;
 
             BuscaParametros bp = new BuscaParametros();
             qtdregistro = bp.buscaParamentrosInteiro("QuantidadeRegistrosProdutosBusca");
