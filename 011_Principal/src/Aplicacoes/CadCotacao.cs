@@ -220,6 +220,7 @@ namespace Principal.Aplicacoes
         /// </summary>
         private void button1_Click(object sender, EventArgs e)
         {
+            float quantidadeInformada;
             if (txbDescricao.Text == "")
             {
                 MessageBox.Show("Descrição não pode ficar em branco!");
@@ -239,7 +240,7 @@ namespace Principal.Aplicacoes
                 txbQuantidade.Focus();
             }
             else
-            if (float.Parse(txbQuantidade.Text) <= 0)
+            if (!float.TryParse(txbQuantidade.Text, out quantidadeInformada) || quantidadeInformada <= 0)
             {
                 MessageBox.Show("Quantidade não pode ser menor ou igual a zero!");
                 txbQuantidade.Focus();
@@ -336,6 +337,7 @@ namespace Principal.Aplicacoes
             {
                 // An empty code means a new quotation. A code in the box comes from a load, which
                 // also disables the box.
+                int codigoNovo = 0;
                 try
                 {
                     conn.desconectar();
@@ -343,13 +345,13 @@ namespace Principal.Aplicacoes
                     comando.Parameters.Clear();
                     // The local header uses 'A' for open, while the shared header written in
                     // GravaNuvemCabecalho uses 'ABERTA'.
-                    comando.CommandText = "INSERT INTO CotacaoC(Descricao, Situacao, DataHoraUltimaGravacao, UsuarioUltimaGravacao, CodEmp) VALUES " + "(@Descricao, 'A', getdate(), @Usuario, @CodEmp)";
+                    comando.CommandText = "INSERT INTO CotacaoC(Descricao, Situacao, DataHoraUltimaGravacao, UsuarioUltimaGravacao, CodEmp) VALUES " + "(@Descricao, 'A', getdate(), @Usuario, @CodEmp); SELECT SCOPE_IDENTITY()";
                     comando.Parameters.AddWithValue("@Descricao", txbDescricao.Text);
                     // A null value would leave the parameter unsent and the statement would fail,
                     // so a missing user is stored as an empty string.
                     comando.Parameters.AddWithValue("@Usuario", parametros.usuario ?? "");
                     comando.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresa.ToString());
-                    comando.ExecuteNonQuery();
+                    codigoNovo = Convert.ToInt32(comando.ExecuteScalar());
                     conn.desconectar();
                 }
                 catch (Exception ex)
@@ -358,9 +360,9 @@ namespace Principal.Aplicacoes
                     return;
                 }
 
-                // The new header's code is taken as the highest Codigo in CotacaoC, read right
-                // after the insert above. The child rows below are keyed by it.
-                int codigocotacao = buscaCodigoCotacao();
+                // The new header's code is the Codigo returned by the insert above. The child
+                // rows below are keyed by it.
+                int codigocotacao = codigoNovo;
                 // Each child writer first deletes the rows already stored for this code, then
                 // inserts from the grids, so new and edited quotations take the same path. Local
                 // tables are written before the shared database.
@@ -735,6 +737,7 @@ namespace Principal.Aplicacoes
             txbCodigo.Text = "";
             txbCodigo.Focus();
             txbDescricao.Text = "";
+            txbSituacao.Text = "";
             toolUsuariodata.Text = "";
         }
 
