@@ -132,6 +132,7 @@ namespace Principal.Aplicacoes
                 catch (Exception erro)
                 {
                     MessageBox.Show(erro.Message);
+                    btnAdicionar.Enabled = true;
                     return;
                 }
 
@@ -291,8 +292,8 @@ namespace Principal.Aplicacoes
         }
 
         /// <summary>
-        /// Deletes by the Codigo in the first cell, reloads the grid, then refreshes the mobile
-        /// data. Setting e.Cancel when the user says no or the delete fails keeps the row in the
+        /// Deletes by the Codigo in the first cell, refreshes the mobile data, and reloads the grid
+        /// once the row has been removed. Setting e.Cancel when the user says no or the delete fails keeps the row in the
         /// grid.
         /// </summary>
         private void dgvPagamento_UserDeletingRow(object sender, DataGridViewRowCancelEventArgs e)
@@ -311,7 +312,7 @@ namespace Principal.Aplicacoes
                     comando.ExecuteNonQuery();
                     conn.desconectar();
 
-                    buscaFormaPagamento();
+                    BeginInvoke(new MethodInvoker(buscaFormaPagamento));
 
                     /*** Atualiza tabela do app mobile ***/
                     CargaAFV carga = new CargaAFV();
