@@ -104,12 +104,13 @@ namespace Principal.Aplicacoes
 
                     if (CPF != "")
                     {
-                        // Commas become dots for the duplicate lookup, so "123,456,789-09" is
-                        // searched as "123.456.789-09".
+                        // The duplicate lookup tries the text as stored and a copy with commas
+                        // turned into dots, so "123,456,789-09" is also searched as "123.456.789-09".
                         string cpf = txbCpf.Text;
                         cpf = cpf.Replace(",", ".");
 
-                        if (verifica.buscaRegistro("CPF", "Motorista", cpf, txbCodigo.Text) == true)
+                        if (verifica.buscaRegistro("CPF", "Motorista", cpf, txbCodigo.Text) == true
+                            || verifica.buscaRegistro("CPF", "Motorista", txbCpf.Text, txbCodigo.Text) == true)
                         {
                             MessageBox.Show("CPF já existe, verifique!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Hand);
                             return;
