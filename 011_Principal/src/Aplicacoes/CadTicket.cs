@@ -162,6 +162,11 @@ namespace Principal.Aplicacoes
             {
                 // Gravar ticket no banco de dados primeiro
                 connNuvem.conectar();
+                System.Data.SqlClient.SqlTransaction transacao = comandoNumve.Connection.BeginTransaction();
+                comandoNumve.Transaction = transacao;
+                int codigoTicketC;
+                try
+                {
                 comandoNumve.CommandText = @"
             INSERT INTO TicketChamadoC
             (Status, CodSetor, DataAbertura, DataHoraAbertura, Usuario, CodCliente, Assunto, CodSituacao, Novo, UsuarioUltimaGravacao, DataHoraUltimaGravacao, UsuarioAbertura)
@@ -180,11 +185,9 @@ namespace Principal.Aplicacoes
 
                 // SCOPE_IDENTITY returns a decimal, so Convert.ToInt32 is used instead of a cast.
                 // This id links every detail row that follows to the new header row.
-                int codigoTicketC = Convert.ToInt32(comandoNumve.ExecuteScalar());
+                codigoTicketC = Convert.ToInt32(comandoNumve.ExecuteScalar());
 
-                // Desconectar e conectar novamente para gravar os detalhes
-                connNuvem.desconectar();
-                connNuvem.conectar();
+                // Gravar os detalhes na mesma transação do cabeçalho
 
                 // Gravar mensagem principal
                 comandoNumve.CommandText = @"
@@ -201,7 +204,19 @@ namespace Principal.Aplicacoes
 
                 // The insert returns no rows, so the result is discarded.
                 comandoNumve.ExecuteScalar();
-                connNuvem.desconectar();
+                transacao.Commit();
+                }
+                catch (Exception ex)
+                {
+                    try { transacao.Rollback(); } catch (Exception) { }
+                    MessageBox.Show("Erro ao abrir chamado: " + ex.Message);
+                    return;
+                }
+                finally
+                {
+                    comandoNumve.Transaction = null;
+                    connNuvem.desconectar();
+                }
 
                 // Se tem imagem, gravar em registro separado
                 if (imagemSelecionada != null)
