@@ -391,49 +391,49 @@ namespace Principal.Aplicacoes
 
             /*Venda-Sem parametros*/
             conn.conectar();
-            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
+            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
             SqlDataReader dados3 = comando.ExecuteReader();
             dados3.Read();
             float VendaDIN = float.Parse(dados3["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select case when sum(CRD) is null then 0 when sum(CRD) > 0 then sum(CRD)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
+            comando.CommandText = "select case when sum(CRD) is null then 0 when sum(CRD) > 0 then sum(CRD) when sum(CRD) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
             SqlDataReader dados5 = comando.ExecuteReader();
             dados5.Read();
             float VendaCRD = float.Parse(dados5["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
+            comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV) when sum(CHV) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
             SqlDataReader dados7 = comando.ExecuteReader();
             dados7.Read();
             float VendaCHV = float.Parse(dados7["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
+            comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP) when sum(CHP) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
             SqlDataReader dados9 = comando.ExecuteReader();
             dados9.Read();
             float VendaCHP = float.Parse(dados9["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
+            comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC) when sum(CRC) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
             SqlDataReader dados11 = comando.ExecuteReader();
             dados11.Read();
             float VendaCRC = float.Parse(dados11["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select case when sum(PIX) is null then 0 when sum(PIX) > 0 then sum(PIX)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
+            comando.CommandText = "select case when sum(PIX) is null then 0 when sum(PIX) > 0 then sum(PIX) when sum(PIX) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
             SqlDataReader dados21 = comando.ExecuteReader();
             dados21.Read();
             float VendaPIX = float.Parse(dados21["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select case when sum(TKT) is null then 0 when sum(TKT) > 0 then sum(TKT)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
+            comando.CommandText = "select case when sum(TKT) is null then 0 when sum(TKT) > 0 then sum(TKT) when sum(TKT) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
             SqlDataReader dados27 = comando.ExecuteReader();
             dados27.Read();
             float VendaTKT = float.Parse(dados27["Valor"].ToString());
@@ -441,42 +441,42 @@ namespace Principal.Aplicacoes
 
             /*Recebimento - Sem parametros*/
             conn.conectar();
-            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
+            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
             SqlDataReader dados13 = comando.ExecuteReader();
             dados13.Read();
             float ReceberDIN = float.Parse(dados13["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
+            comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV) when sum(CHV) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
             SqlDataReader dados15 = comando.ExecuteReader();
             dados15.Read();
             float ReceberCHV = float.Parse(dados15["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
+            comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP) when sum(CHP) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
             SqlDataReader dados17 = comando.ExecuteReader();
             dados17.Read();
             float ReceberCHP = float.Parse(dados17["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
+            comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC) when sum(CRC) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
             SqlDataReader dados19 = comando.ExecuteReader();
             dados19.Read();
             float ReceberCRC = float.Parse(dados19["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select case when sum(PIX) is null then 0 when sum(PIX) > 0 then sum(PIX)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
+            comando.CommandText = "select case when sum(PIX) is null then 0 when sum(PIX) > 0 then sum(PIX) when sum(PIX) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
             SqlDataReader dados22 = comando.ExecuteReader();
             dados22.Read();
             float ReceberPIX = float.Parse(dados22["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select case when sum(TKT) is null then 0 when sum(TKT) > 0 then sum(TKT)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
+            comando.CommandText = "select case when sum(TKT) is null then 0 when sum(TKT) > 0 then sum(TKT) when sum(TKT) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
             SqlDataReader dados28 = comando.ExecuteReader();
             dados28.Read();
             float ReceberTKT = float.Parse(dados28["Valor"].ToString());
@@ -484,14 +484,14 @@ namespace Principal.Aplicacoes
 
             /*Dinheiro*/
             conn.conectar();
-            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RETIRADA'";
+            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RETIRADA'";
             SqlDataReader dados23 = comando.ExecuteReader();
             dados23.Read();
             float RetirarDIN = float.Parse(dados23["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'ACRESCIMO'";
+            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'ACRESCIMO'";
             SqlDataReader dados29 = comando.ExecuteReader();
             dados29.Read();
             float AcrescimoDIN = float.Parse(dados29["Valor"].ToString());
