@@ -124,7 +124,7 @@ namespace Principal.Aplicacoes
                     try
                     {
                         conn.desconectar();
-                        conn.conectar();
+                        comando.Connection = conn.conectar();
                         // This clears the whole product table on the linked server once for every
                         // checked terminal, and does not depend on that terminal's code or IP.
                         comando.CommandText = "delete from [SERVIDOR].BancoGerencial.dbo.Produto";
