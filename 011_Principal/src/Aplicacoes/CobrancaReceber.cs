@@ -246,14 +246,19 @@ namespace Principal.Aplicacoes {
             string horaentrega = txbHoraAgendamento.Text;
 
             // Only a fully blank hour from the 00:00 mask is caught here. A partly typed hour
-            // reaches ParseExact and throws there.
+            // is caught when it is parsed below.
             if (horaentrega == "  :") {
                 MessageBox.Show("Hora incorreta");
                 txbHoraAgendamento.Focus();
             }
             else {
                 string entregafinaluniao = dataformatadaentregafinal + " " + txbHoraAgendamento.Text;
-                DateTime agendamentoFinal = DateTime.ParseExact(entregafinaluniao, "yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture);
+                DateTime agendamentoFinal;
+                if (!DateTime.TryParseExact(entregafinaluniao, "yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out agendamentoFinal)) {
+                    MessageBox.Show("Hora incorreta");
+                    txbHoraAgendamento.Focus();
+                    return;
+                }
                 string dataformatada2 = agendamentoFinal.ToString("yyyy-MM-dd HH:mm:ss");
                 // The same schedule, note and contact are written to every title in the lower
                 // grid, which holds all overdue titles of the selected customer. Nothing is
