@@ -85,8 +85,9 @@ namespace Principal.Aplicacoes
             // A blank margin is saved as zero rather than failing to parse.
             if (this.txbMargem.Text == "")
                 this.txbMargem.Text = "0,00";
-            // Text that does not parse as a decimal in the current culture throws here.
-            if (decimal.Parse(this.txbMargem.Text) < 0M)
+            // Text that does not parse as a decimal in the current culture is rejected here.
+            decimal margem;
+            if (!decimal.TryParse(this.txbMargem.Text, out margem) || margem < 0M)
             {
                 int num = (int)MessageBox.Show("Margem não permitida!");
                 this.txbMargem.Focus();
