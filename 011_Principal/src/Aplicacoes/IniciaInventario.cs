@@ -776,15 +776,16 @@ namespace Principal.Aplicacoes
         }
 
         /// <summary>
-        /// Takes the highest Codigo in InventarioC, with no company filter, as the code of the
-        /// header just inserted, so it must run right after insereInventarioC succeeds. It returns
+        /// Takes the highest Codigo among the open headers of the current company as the code of
+        /// the header just inserted, so it must run right after insereInventarioC succeeds. It returns
         /// 0 when the table is empty or no row comes back.
         /// </summary>
         private int buscaCodInventario()
         {
             conn.desconectar();
-            string sql = "select isnull(max(codigo),0) as Codigo from InventarioC";
+            string sql = "select isnull(max(codigo),0) as Codigo from InventarioC where CodEmp = @codEmp and Status = 'I'";
             SqlCommand cmd = new SqlCommand(sql, conn.conectar());
+            cmd.Parameters.AddWithValue("@codEmp", parametros.CodEmpresa.ToString());
             conn.conectar();
             SqlDataReader reader = cmd.ExecuteReader();
             if (reader.HasRows == true)
