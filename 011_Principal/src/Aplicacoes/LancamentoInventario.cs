@@ -222,6 +222,7 @@ namespace Principal.Aplicacoes
                             String sSql = "SELECT Codigo, Descricao from Produto WHERE Codigo = @codigo and Ativo = 'S'";
                             SqlCommand cmd = new SqlCommand(sSql, conn.conectar());
                             cmd.Parameters.AddWithValue("@codigo", codigo);
+                            codigo = "";
                             conn.conectar();
 
                             SqlDataReader registros = cmd.ExecuteReader();
