@@ -92,7 +92,7 @@ namespace Principal.Aplicacoes
                     // Cells are filled by position, so this order must follow the dgvVendas
                     // columns. The handlers read the sale code back from cell 0.
                     dgvVendas.Rows.Add(Convert.ToInt32(dr["Codigo"]), dr["NomeCliente"].ToString(), dr["FormaPagamento"].ToString(), Total.ToString("N2"), dr["DataMovimento"].ToString(),
-                        dr["StatusSAT"].ToString(), Desconto.ToString("N2"), dr["TipoFiscal"].ToString(), SubTotal.ToString("N2"), dr["CodCliente"].ToString(), dr["CodOrdemServicoC"].ToString());
+                        Desconto.ToString("N2"), SubTotal.ToString("N2"), dr["StatusSAT"].ToString(), dr["TipoFiscal"].ToString(), dr["CodCliente"].ToString(), dr["CodOrdemServicoC"].ToString());
                     dgvVendas.ClearSelection();
                 }
                 // After loading, the first sale's items and receivables are shown without waiting
