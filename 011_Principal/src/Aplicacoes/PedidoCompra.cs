@@ -348,7 +348,7 @@ namespace Principal.Aplicacoes
 				}
 				// For an existing order, its item lines are deleted and rewritten from the ticked
 				// rows, so unticked items leave the order. For a new order, the code is taken as
-				// the highest Codigo after the insert.
+				// the highest Codigo for this quotation, supplier and company after the insert.
 				int num2 = num;
 				if (num != 0)
 				{
@@ -414,13 +414,18 @@ namespace Principal.Aplicacoes
 		}
 
 		/// <summary>
-		/// Returns the highest order code, or 0 when PedidoCompraC is empty.
+		/// Returns the highest order code for this quotation, supplier and company, or 0 when there
+		/// is none.
 		/// </summary>
 		private int BuscaCodigoPedidoCompra()
 		{
 			conn.desconectar();
-			string cmdText = "select isnull(max(codigo),0) as Codigo from PedidoCompraC";
+			string cmdText = "select isnull(max(codigo),0) as Codigo from PedidoCompraC " +
+			    "where CodCotacaoC = @CodCotacaoC and CodFornecedor = @CodFornecedor and CodEmp = @CodEmp";
 			SqlCommand sqlCommand = new SqlCommand(cmdText, conn.conectar());
+			sqlCommand.Parameters.AddWithValue("@CodCotacaoC", codCotacaoC);
+			sqlCommand.Parameters.AddWithValue("@CodFornecedor", codFornecedor);
+			sqlCommand.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresa.ToString());
 			conn.conectar();
 			SqlDataReader sqlDataReader = sqlCommand.ExecuteReader();
 			if (sqlDataReader.HasRows)
