@@ -16,6 +16,7 @@ namespace Principal.Aplicacoes
     {
         private string arquivoAtual = string.Empty;
         private DateTime inicioExecucao;
+        private bool _salvoComSucesso = false;
 
         // Dados para Autocomplete
         private Dictionary<string, List<string>> colunasPorTabela = new Dictionary<string, List<string>>(StringComparer.OrdinalIgnoreCase);
@@ -655,7 +656,11 @@ namespace Principal.Aplicacoes
         {
             var resultado = MessageBox.Show("Deseja salvar as alterações antes de criar uma nova query?", "Nova Query", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
             if (resultado == DialogResult.Cancel) return;
-            if (resultado == DialogResult.Yes) Salvar_Click(sender, e);
+            if (resultado == DialogResult.Yes)
+            {
+                Salvar_Click(sender, e);
+                if (!_salvoComSucesso) return;
+            }
 
             txtEditorSql.Text = string.Empty;
             dgvResultadoSql.DataSource = null;
@@ -684,6 +689,7 @@ namespace Principal.Aplicacoes
         {
             // Only the first save asks for a path. Later saves overwrite arquivoAtual without
             // asking.
+            _salvoComSucesso = false;
             if (string.IsNullOrEmpty(arquivoAtual))
             {
                 if (saveFileDialog.ShowDialog() == DialogResult.OK) arquivoAtual = saveFileDialog.FileName;
@@ -692,6 +698,7 @@ namespace Principal.Aplicacoes
             try
             {
                 File.WriteAllText(arquivoAtual, txtEditorSql.Text);
+                _salvoComSucesso = true;
                 AtualizarTitulo();
                 lblStatus.Text = "Arquivo salvo: " + Path.GetFileName(arquivoAtual);
             }
