@@ -308,8 +308,7 @@ namespace Principal.Aplicacoes
         }
 
         /// <summary>
-        /// Highest TicketC Codigo across all companies, or 0 for an empty table. The caller treats
-        /// it as the row it just inserted.
+        /// Highest TicketC Codigo across all companies, or 0 for an empty table.
         /// </summary>
         private int buscaCodigoTicket()
         {
@@ -539,6 +538,7 @@ namespace Principal.Aplicacoes
             }
 
             int codigoTicketC = 0;
+            int codigoTicketD = 0;
             if (!temaberto)
             {
                 conn.desconectar();
@@ -547,30 +547,27 @@ namespace Principal.Aplicacoes
                 // A new ticket starts with Saldo 0. NumeroTicket is empty in mode C and CodCliente
                 // is empty in mode T, since only one of the two boxes is in use.
                 comando.CommandText = "INSERT INTO TicketC(NumeroTicket, NomeCliente, CPF, CodEmp, Status, DataHoraUltimaGravacao, UsuarioUltimaGravacao, Saldo, CodCliente) " +
-                "VALUES (@numeroTicket, @nomeCliente, @cpf, @codEmp, 'A', getdate(), @usuario, 0, @codCliente)";
+                "VALUES (@numeroTicket, @nomeCliente, @cpf, @codEmp, 'A', getdate(), @usuario, 0, @codCliente); SELECT SCOPE_IDENTITY()";
                 adicionaParametro(comando, "@numeroTicket", txbTicket.Text);
                 adicionaParametro(comando, "@nomeCliente", nomeCliente);
                 adicionaParametro(comando, "@cpf", cpfCliente);
                 adicionaParametro(comando, "@codEmp", codigoempresa.ToString());
                 adicionaParametro(comando, "@usuario", usuario);
                 adicionaParametro(comando, "@codCliente", txbCodCliente.Text);
-                comando.ExecuteNonQuery();
+                // The id of the row just inserted comes back from the same command.
+                codigoTicketC = Convert.ToInt32(comando.ExecuteScalar());
                 conn.desconectar();
-
-                // Takes the highest Codigo in the whole TicketC table as the id of the row just
-                // inserted, so it must run straight after the insert above.
-                codigoTicketC = buscaCodigoTicket();
 
                 conn.desconectar();
                 conn.conectar();
                 comando.Parameters.Clear();
                 comando.CommandText = "INSERT INTO TicketD(CodTicketC, Tipo, Valor, DataHora, Usuario, CodEmp, Data, Observacao) " +
-                "VALUES (@codTicketC, 'E', @valor, getdate(), @usuario, @codEmp, getdate(), 'ENTRADA POR CARGA')";
+                "VALUES (@codTicketC, 'E', @valor, getdate(), @usuario, @codEmp, getdate(), 'ENTRADA POR CARGA'); SELECT SCOPE_IDENTITY()";
                 adicionaParametro(comando, "@codTicketC", codigoTicketC.ToString());
                 adicionaParametro(comando, "@valor", setar);
                 adicionaParametro(comando, "@usuario", usuario);
                 adicionaParametro(comando, "@codEmp", codigoempresa.ToString());
-                comando.ExecuteNonQuery();
+                codigoTicketD = Convert.ToInt32(comando.ExecuteScalar());
                 conn.desconectar();
             }
             else
@@ -579,18 +576,16 @@ namespace Principal.Aplicacoes
                 conn.conectar();
                 comando.Parameters.Clear();
                 comando.CommandText = "INSERT INTO TicketD(CodTicketC, Tipo, Valor, DataHora, Usuario, CodEmp, Data, Observacao) " +
-                "VALUES (@codTicketC, 'E', @valor, getdate(), @usuario, @codEmp, getdate(), 'ENTRADA POR CARGA')";
+                "VALUES (@codTicketC, 'E', @valor, getdate(), @usuario, @codEmp, getdate(), 'ENTRADA POR CARGA'); SELECT SCOPE_IDENTITY()";
                 adicionaParametro(comando, "@codTicketC", codigoTicketCAberto);
                 adicionaParametro(comando, "@valor", setar);
                 adicionaParametro(comando, "@usuario", usuario);
                 adicionaParametro(comando, "@codEmp", codigoempresa.ToString());
-                comando.ExecuteNonQuery();
+                codigoTicketD = Convert.ToInt32(comando.ExecuteScalar());
                 conn.desconectar();
             }
 
-            // Same rule for TicketD. It is read straight after the 'E' insert so it points at this
-            // load, and every till row below links to it.
-            int codigoTicketD = buscaCodigoTicketD();
+            // The 'E' insert returns this entry's id, and every till row below links to it.
 
             // Only a new ticket sets codigoTicketC. For an open one it is still 0 here and comes
             // from the row found above.
@@ -653,8 +648,15 @@ namespace Principal.Aplicacoes
 
                     // The drawer opens only when both the centralizer switch and the switch for
                     // this type read "S".
-                    if (utilizagaveta == "S" && gavetaDIN == "S")
-                        acbr.abrirGavetaPDV(posPrinter);
+                    try
+                    {
+                        if (utilizagaveta == "S" && gavetaDIN == "S")
+                            acbr.abrirGavetaPDV(posPrinter);
+                    }
+                    catch
+                    {
+                        MessageBox.Show("Não abriu a gaveta");
+                    }
                 }
                 if (listaPagamento[i].tipoPagamento == "CHV")
                 {
@@ -963,7 +965,7 @@ namespace Principal.Aplicacoes
                     // DataPagamento.
                     comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, ValorPago, DataPagamento, Troco) " +
                         "VALUES ('1','VENDA', getdate(), @data, @codCliente" +
-                        ", @nomeCliente, @valor, '1', '1', @observacao, 'PIX', @codEmp, 0, getdate(), @usuario, @valor, @data, 0)";
+                        ", @nomeCliente, @valor, '1', '1', @observacao, 'PIX', @codEmp, 0, getdate(), @usuario, @valor, @data, 0); SELECT CAST(SCOPE_IDENTITY() AS INT)";
                     adicionaParametro(comando, "@data", data);
                     adicionaParametro(comando, "@codCliente", int.Parse(listaPagamento[i].codCliente).ToString());
                     adicionaParametro(comando, "@nomeCliente", listaPagamento[i].nomeCliente);
@@ -971,13 +973,10 @@ namespace Principal.Aplicacoes
                     adicionaParametro(comando, "@observacao", "CARGA TICKET CLI: " + txbCodCliente.Text + "-" + txbNomeCliente.Text + " CLI: " + txbNomeCliente.Text);
                     adicionaParametro(comando, "@codEmp", codigoempresa.ToString());
                     adicionaParametro(comando, "@usuario", usuario);
-                    comando.ExecuteNonQuery();
+                    // The code the PIX receivable insert returns is stored as TitulosBaixa to tie
+                    // the bank movement to that receivable.
+                    int buscaCodigo = Convert.ToInt32(comando.ExecuteScalar());
                     conn.desconectar();
-
-                    // Must run straight after the PIX receivable insert. The highest ContaReceber
-                    // Codigo is stored as TitulosBaixa to tie the bank movement to that
-                    // receivable.
-                    int buscaCodigo = buscaCodigoReceber();
 
                     // Read before the movement is inserted, so SaldoAntComp holds the account
                     // balance without this entry. It is read even when no movement is written, and
@@ -1008,6 +1007,7 @@ namespace Principal.Aplicacoes
                     }
 
                     VerificaCaixa();
+                    conn.desconectar();
                     conn.conectar();
                     comando.Parameters.Clear();
                     comando.CommandText = "INSERT INTO CAIXAD(CodCaixaC, Tipo, PIX, Terminal, CodVenda, CodCli, NomeCli, DataHora, CodTicketC, CodTicketD) " +
@@ -1132,7 +1132,7 @@ namespace Principal.Aplicacoes
 
                 conn.conectar();
                 comando.Parameters.Clear();
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @terminal" +
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @terminal" +
                     " and CodCaixaC = @codCaixa and Tipo = 'RECEBIMENTO'";
                 adicionaParametro(comando, "@terminal", txbTerminal.Text);
                 adicionaParametro(comando, "@codCaixa", CodigoCaixa);
@@ -1143,7 +1143,7 @@ namespace Principal.Aplicacoes
 
                 conn.conectar();
                 comando.Parameters.Clear();
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @terminal" +
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @terminal" +
                     " and CodCaixaC = @codCaixa and Tipo = 'RETIRADA'";
                 adicionaParametro(comando, "@terminal", txbTerminal.Text);
                 adicionaParametro(comando, "@codCaixa", CodigoCaixa);
@@ -1154,7 +1154,7 @@ namespace Principal.Aplicacoes
 
                 conn.conectar();
                 comando.Parameters.Clear();
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @terminal" +
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @terminal" +
                     " and CodCaixaC = @codCaixa and Tipo = 'ACRESCIMO'";
                 adicionaParametro(comando, "@terminal", txbTerminal.Text);
                 adicionaParametro(comando, "@codCaixa", CodigoCaixa);
@@ -1253,7 +1253,7 @@ namespace Principal.Aplicacoes
             adicionaParametro(comando, "@codConta", codigoconta.ToString());
             SqlDataReader reader1 = comando.ExecuteReader();
             reader1.Read();
-            float credito = float.Parse(reader1["Valor"].ToString());
+            decimal credito = decimal.Parse(reader1["Valor"].ToString());
             conn.desconectar();
 
             conn.desconectar();
@@ -1263,12 +1263,12 @@ namespace Principal.Aplicacoes
             adicionaParametro(comando, "@codConta", codigoconta.ToString());
             SqlDataReader reader2 = comando.ExecuteReader();
             reader2.Read();
-            float debito = float.Parse(reader2["Valor"].ToString());
+            decimal debito = decimal.Parse(reader2["Valor"].ToString());
             conn.desconectar();
 
-            float total = credito - debito;
+            decimal total = credito - debito;
 
-            // Relies on the current culture writing a comma as the decimal mark. float.ToString
+            // Relies on the current culture writing a comma as the decimal mark. decimal.ToString
             // adds no group separators, so the dot removal has nothing to strip and only the comma
             // becomes a dot ("1300,25" becomes "1300.25").
             string saldoFloat = total.ToString();
