@@ -401,7 +401,7 @@ namespace Principal.Aplicacoes
             // depend on a comma-decimal current culture. For example "01250" gives 1250, then
             // "12,50". A price under 100 cents gives fewer than three digits: "00050" gives "50",
             // the comma goes at index 0, and ",50" is parsed.
-            string precoajustado = precoint.ToString().Insert(precoint.ToString().Length - 2, ",");
+            string precoajustado = precoint.ToString().PadLeft(2, '0').Insert(precoint.ToString().PadLeft(2, '0').Length - 2, ",");
 
             conn.desconectar();
             string SB = "SELECT prd.Codigo, prd.Descricao, prd.Unidade, pre.PrecoVenda, pre.PrecoCusto FROM Produto as prd inner join ProdutoPreco as pre on pre.CodProduto = prd.Codigo where codigobalanca = '" + int.Parse(codigoproduto).ToString() + "' and Ativo = 'S' and ProdutoBal = 'S' and pre.CodEmp = '" + parametros.CodEmpresa.ToString() + "'";
