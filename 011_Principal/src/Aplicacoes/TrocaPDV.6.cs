@@ -56,7 +56,7 @@ namespace Principal.Aplicacoes
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD " +
+            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD " +
                                       "where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
             var valorDINvenda = comando.ExecuteReader();
             valorDINvenda.Read();
@@ -64,7 +64,7 @@ namespace Principal.Aplicacoes
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select case when sum(CRD) is null then 0 when sum(CRD) > 0 then sum(CRD)end as Valor from CaixaD " +
+            comando.CommandText = "select case when sum(CRD) is null then 0 when sum(CRD) > 0 then sum(CRD) when sum(CRD) = 0 then 0 end as Valor from CaixaD " +
                                       "where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
             var valorCRDvenda = comando.ExecuteReader();
             valorCRDvenda.Read();
@@ -72,7 +72,7 @@ namespace Principal.Aplicacoes
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV)end as Valor from CaixaD " +
+            comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV) when sum(CHV) = 0 then 0 end as Valor from CaixaD " +
                                       "where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
             var valorCHVvenda = comando.ExecuteReader();
             valorCHVvenda.Read();
@@ -80,7 +80,7 @@ namespace Principal.Aplicacoes
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP)end as Valor from CaixaD " +
+            comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP) when sum(CHP) = 0 then 0 end as Valor from CaixaD " +
                                       "where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
             var valorCHPvenda = comando.ExecuteReader();
             valorCHPvenda.Read();
@@ -88,7 +88,7 @@ namespace Principal.Aplicacoes
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC)end as Valor from CaixaD " +
+            comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC) when sum(CRC) = 0 then 0 end as Valor from CaixaD " +
                                       "where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
             var valorCRCvenda = comando.ExecuteReader();
             valorCRCvenda.Read();
@@ -96,7 +96,7 @@ namespace Principal.Aplicacoes
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD " +
+            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD " +
                                       "where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
             var valorDINrec = comando.ExecuteReader();
             valorDINrec.Read();
@@ -104,7 +104,7 @@ namespace Principal.Aplicacoes
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV)end as Valor from CaixaD " +
+            comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV) when sum(CHV) = 0 then 0 end as Valor from CaixaD " +
                                       "where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
             var valorCHVrec = comando.ExecuteReader();
             valorCHVrec.Read();
@@ -112,7 +112,7 @@ namespace Principal.Aplicacoes
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP)end as Valor from CaixaD " +
+            comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP) when sum(CHP) = 0 then 0 end as Valor from CaixaD " +
                                       "where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
             var valorCHPrec = comando.ExecuteReader();
             valorCHPrec.Read();
@@ -120,7 +120,7 @@ namespace Principal.Aplicacoes
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC)end as Valor from CaixaD " +
+            comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC) when sum(CRC) = 0 then 0 end as Valor from CaixaD " +
                                       "where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
             var valorCRCrec = comando.ExecuteReader();
             valorCRCrec.Read();
@@ -131,7 +131,7 @@ namespace Principal.Aplicacoes
             var valoresVendaReceb = (valDINrec + valCHVrec + valCHPrec + valCRCrec);
 
             conn.conectar();
-            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD " +
+            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD " +
                           "where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RETIRADA'";
             var valorretirada = comando.ExecuteReader();
             valorretirada.Read();
@@ -139,7 +139,7 @@ namespace Principal.Aplicacoes
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD " +
+            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD " +
                           "where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'ACRESCIMO'";
             var valoracrescimo = comando.ExecuteReader();
             valoracrescimo.Read();
