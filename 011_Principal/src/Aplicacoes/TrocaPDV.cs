@@ -468,6 +468,9 @@ namespace Principal.Aplicacoes
             limpa = limpa.Replace("\r", "");
             txbProduto.Text = limpa;
 
+            if (txbProduto.Text == "")
+                return;
+
             if (Char.IsDigit(txbProduto.Text[0]))
             {
                 insereQuantidade();
