@@ -199,7 +199,7 @@ namespace Principal
 
         public void dgvCliente_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == dgvCliente.Columns["x"].Index) //select a linha com checkbox
+            if (e.ColumnIndex == dgvCliente.Columns["x"].Index && e.RowIndex >= 0) //select a linha com checkbox
             {
                 // Commits the pending check so Cells[0] holds the state after the click. Before
                 // EndEdit it still holds the previous state.
@@ -439,7 +439,7 @@ namespace Principal
                                 comando.Parameters.Clear();
 
                                 conn.conectar();
-                                comando.CommandText = "INSERT INTO ContaPagar(DataMovimento, DataVencimento, CodFornecedor, NomeFornecedor, Valor, Parcela, TotalParcela, Observacao, CodEmp, DataHoraUltimaGravacao, UsuarioUltimaGravacao, CodCentroCusto, CodPlanoContas, CodConta, NomeConta, DataPagamento, ValorPago) VALUES (@dataBaixa, @dataBaixa, @codFornecedor, @nomeFornecedor, @valorTaxa, 1, 1, 'TAXA DE CARTÃO GERADO DA BAIXA', @codEmp, getdate(), @usuario, @codCentroCusto, @codPlanoContas, @codConta, @nomeConta, @dataBaixa, @valorTaxa)";
+                                comando.CommandText = "INSERT INTO ContaPagar(DataMovimento, DataVencimento, CodFornecedor, NomeFornecedor, Valor, Parcela, TotalParcela, Observacao, CodEmp, DataHoraUltimaGravacao, UsuarioUltimaGravacao, CodCentroCusto, CodPlanoContas, CodConta, NomeConta, DataPagamento, ValorPago) VALUES (@dataBaixa, @dataBaixa, @codFornecedor, @nomeFornecedor, @valorTaxa, 1, 1, 'TAXA DE CARTÃO GERADO DA BAIXA', @codEmp, getdate(), @usuario, @codCentroCusto, @codPlanoContas, @codConta, @nomeConta, @dataBaixa, @valorTaxa); SELECT SCOPE_IDENTITY()";
                                 comando.Parameters.AddWithValue("@dataBaixa", dataalt);
                                 comando.Parameters.AddWithValue("@valorTaxa", valortot2);
                                 comando.Parameters.AddWithValue("@codEmp", parametros.CodEmpresa.ToString());
@@ -450,13 +450,13 @@ namespace Principal
                                 comando.Parameters.AddWithValue("@codPlanoContas", codigopalcon);
                                 comando.Parameters.AddWithValue("@codConta", txbCodConta.Text);
                                 comando.Parameters.AddWithValue("@nomeConta", txbNomeConta.Text);
-                                comando.ExecuteNonQuery();
+                                object novoCodigo = comando.ExecuteScalar();
                                 conn.desconectar();
 
-                                // The highest code in ContaPagar is taken as the code of the
-                                // payable inserted just above. It is linked to the fee's bank
+                                // The code returned by the insert above is the code of the
+                                // payable just created. It is linked to the fee's bank
                                 // entry.
-                                int codigo = buscaCodigoPagar();
+                                int codigo = Convert.ToInt32(novoCodigo);
 
                                 Principal.Classes.MovimentacaoBancaria sdsa = new Principal.Classes.MovimentacaoBancaria();
                                 // Bank entry for the fee total, linked to the payable found above
@@ -585,8 +585,8 @@ namespace Principal
         }
 
         /// <summary>
-        /// Resets the inputs and the totals shown, but not the grid rows or the float running
-        /// totals. Callers clear those themselves.
+        /// Resets the inputs, the totals shown and the selection running totals, but not the grid
+        /// rows or the list total. Callers clear those themselves.
         /// </summary>
         private void limpatela() 
         {
@@ -596,6 +596,8 @@ namespace Principal
             txbTaxaTotalSelecionado.Text = "0,00";
             chkSelecionarTodos.Checked = false;
             codigoselecionado = "";
+            valorselecionado = 0;
+            valorliquidoselecionado = 0;
             txbCodConta.Text = "";
             txbNomeConta.Text = "";
             txbTotalLiquido.Text = "0,00";
