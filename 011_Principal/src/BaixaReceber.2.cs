@@ -178,9 +178,9 @@ namespace Principal
                             vi = DateTime.Parse(dgvCliente.Rows[chk.RowIndex].Cells[5].Value.ToString()).ToString("yyyy-MM-dd");
 
                             // Rows are consumed in grid order until the paid amount (troco) runs
-                            // out. With a discount, rows are still settled even once troco has
-                            // reached zero or below.
-                            if (troco > 0 || baixa.Desconto > 0)
+                            // out. With a discount, a row is still settled once troco has reached
+                            // zero or below, but only when the discount covers the whole row.
+                            if (troco > 0 || (baixa.Desconto > 0 && Math.Round(troco + double.Parse(baixa.Desconto.ToString("N2")), 2) >= double.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString())))
                             {
                                 codigoselecionado += dgvCliente.Rows[chk.RowIndex].Cells[2].Value.ToString() + ",";
 
@@ -191,8 +191,8 @@ namespace Principal
                                 double t2 = double.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString());
 
                                 // The split is considered only when the row's value does not
-                                // exceed the settlement total.
-                                if (float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()) <= baixa.TotalBaixaDIN)
+                                // exceed the settlement total plus the discount.
+                                if (t2 <= Math.Round(baixa.TotalBaixaDIN + baixa.Desconto, 2))
                                 {
                                     // If the row costs more than is left, the instalment is split.
                                     // For example, with troco 30, no discount and a row of 100,
@@ -209,7 +209,7 @@ namespace Principal
                                         String valo2 = troco.ToString();
                                         valo2 = valo2.Replace(".", "");
                                         valo2 = valo2.Replace(',', '.');
-                                        float subtracao = (float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()) - troco);
+                                        float subtracao = (float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()) - troco - Desconto);
                                         String valconvert = subtracao.ToString();
                                         valconvert = valconvert.Replace(".", "");
                                         valconvert = valconvert.Replace(',', '.');
@@ -515,7 +515,7 @@ namespace Principal
         /// Settles the checked instalments with an on-the-spot cheque. The rows are settled the
         /// same way as for cash. The cheque is then registered as its own receivable, a CHV till
         /// entry and the settlement are recorded, and a receipt is printed. There is no
-        /// bank-account path here, and the open till is not checked beforehand.
+        /// bank-account path here, and an open till is required before anything is written.
         /// </summary>
         private void chequeAVistaToolStripMenuItem_Click(object sender, EventArgs e)
         {
@@ -564,6 +564,12 @@ namespace Principal
             // paid amount.
             if (baixa.TotalBaixaDIN > 0)
             {
+                if (verificarcaixaaberto() == false)
+                {
+                    MessageBox.Show("Caixa fechado, abra o caixa para continuar!");
+                    return;
+                }
+
                 string data = txbDataAtual.Text;
                 data = DateTime.Parse(txbDataAtual.Text).ToString("yyyy-MM-dd");
                 String DINFinal = baixa.TotalBaixaDIN.ToString("N2");
@@ -612,15 +618,16 @@ namespace Principal
                         string vi = dgvCliente.Rows[chk.RowIndex].Cells[5].Value.ToString();
                         vi = DateTime.Parse(dgvCliente.Rows[chk.RowIndex].Cells[5].Value.ToString()).ToString("yyyy-MM-dd");
 
-                        // Rows are consumed in grid order until the cheque amount runs out, or
-                        // every row is processed while a discount is set.
-                        if (troco > 0 || baixa.Desconto > 0)
+                        // Rows are consumed in grid order until the cheque amount runs out. With
+                        // a discount, a row is still settled once troco has reached zero or
+                        // below, but only when the discount covers the whole row.
+                        if (troco > 0 || (baixa.Desconto > 0 && Math.Round(troco + double.Parse(baixa.Desconto.ToString("N2")), 2) >= double.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString())))
                         {
                             codigoselecionado += dgvCliente.Rows[chk.RowIndex].Cells[2].Value.ToString() + ",";
                             double t1 = Math.Round(troco + double.Parse(baixa.Desconto.ToString("N2")), 2);
                             double t2 = double.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString());
 
-                            if (float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()) <= baixa.TotalBaixaDIN)
+                            if (t2 <= Math.Round(baixa.TotalBaixaDIN + baixa.Desconto, 2))
                             {
                                 // A partial payment splits the title. The current title is reduced
                                 // to the paid part and the remainder is inserted as a new title,
@@ -635,7 +642,7 @@ namespace Principal
                                     String valo2 = troco.ToString();
                                     valo2 = valo2.Replace(".", "");
                                     valo2 = valo2.Replace(',', '.');
-                                    float subtracao = (float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()) - troco);
+                                    float subtracao = (float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()) - troco - Desconto);
                                     String valconvert = subtracao.ToString();
                                     valconvert = valconvert.Replace(".", "");
                                     valconvert = valconvert.Replace(',', '.');
