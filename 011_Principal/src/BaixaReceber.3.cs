@@ -82,6 +82,12 @@ namespace Principal
                     // A total of zero or less means nothing is written, printed or refreshed.
                     if (this.baixa.TotalBaixaDIN > 0)
                     {
+                        if (this.verificarcaixaaberto() == false)
+                        {
+                            MessageBox.Show("Caixa fechado, abra o caixa para continuar!");
+                            return;
+                        }
+
                         // Lógica para baixar
                         var dataBaixa = this.txbDataAtual.Text;
                         // The screen date is parsed with the current culture and rewritten as
@@ -143,10 +149,10 @@ namespace Principal
                                     string dataPagamento = this.dgvCliente.Rows[cell.RowIndex].Cells[5].Value.ToString();
                                     dataPagamento = DateTime.Parse(this.dgvCliente.Rows[cell.RowIndex].Cells[5].Value.ToString()).ToString("yyyy-MM-dd");
 
-                                    // Rows are settled while payment remains (cp > 0) or a
-                                    // discount applies. Once cp reaches zero or below without a
-                                    // discount, the remaining checked rows are left untouched.
-                                    if (cp > 0f || this.baixa.Desconto > 0f) // Verificação de baixa parcial na coluna da grid de baixa
+                                    // Rows are settled while payment remains (cp > 0), or once cp
+                                    // reaches zero or below when the discount covers the whole
+                                    // row. Other remaining checked rows are left untouched.
+                                    if (cp > 0f || (this.baixa.Desconto > 0f && Math.Round((double)(cp + this.baixa.Desconto), 2) >= double.Parse(this.dgvCliente.Rows[cell.RowIndex].Cells[6].Value.ToString()))) // Verificação de baixa parcial na coluna da grid de baixa
                                     {
                                         // Each settled code is appended with a trailing comma. The
                                         // list is stored in CAIXAD and BaixaReceber once the last
@@ -160,7 +166,7 @@ namespace Principal
                                         // title 100, cp 30, no discount. The title is rewritten to
                                         // Valor = ValorPago = 30, and a new open title of 70 is
                                         // inserted with the note "RESTANTE DO TÍTULO".
-                                        if (float.Parse(this.dgvCliente.Rows[cell.RowIndex].Cells[6].Value.ToString()) <= this.baixa.TotalBaixaDIN && num3 > num2)
+                                        if (num3 > num2)
                                         {
                                             int N1 = int.Parse(this.dgvCliente.Rows[cell.RowIndex].Cells[2].Value.ToString());
                                             string BCTL = this.dgvCliente.Rows[cell.RowIndex].Cells[4].Value.ToString();
@@ -170,9 +176,9 @@ namespace Principal
                                             string valorRestanteStr = cp.ToString();
                                             valorRestanteStr = valorRestanteStr.Replace(".", "");
                                             valorRestanteStr = valorRestanteStr.Replace(',', '.');
-                                            // f is the open remainder (title minus cp) that goes
-                                            // into the new receivable below.
-                                            float f = float.Parse(this.dgvCliente.Rows[cell.RowIndex].Cells[6].Value.ToString()) - cp;
+                                            // f is the open remainder (title minus cp and the
+                                            // discount) that goes into the new receivable below.
+                                            float f = float.Parse(this.dgvCliente.Rows[cell.RowIndex].Cells[6].Value.ToString()) - cp - descontoValue;
                                             string s3 = f.ToString();
                                             s3 = s3.Replace(".", "");
                                             s3 = s3.Replace(',', '.');
