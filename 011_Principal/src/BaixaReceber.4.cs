@@ -252,7 +252,7 @@ namespace Principal
                             vencimentoPagamentoAntesDataEditada = DateTime.Parse(dgvCliente.Rows[cell.RowIndex].Cells[5].Value.ToString()).ToString("yyyy-MM-dd");
 
                             // baixa receber dinheiro
-                            if (valordinheiroold > 0 || baixa.Desconto > 0)
+                            if (valordinheiroold > 0 || (baixa.Desconto > 0 && Math.Round(valordinheiroold + double.Parse(baixa.Desconto.ToString("N2")), 2) >= double.Parse(dgvCliente.Rows[cell.RowIndex].Cells[6].Value.ToString())))
                             {
                                 // Each settled title code is added with a trailing comma. The
                                 // resulting list is stored in CaixaD and BaixaReceber and read
@@ -264,11 +264,10 @@ namespace Principal
                                 double valortituloreceber = double.Parse(dgvCliente.Rows[cell.RowIndex].Cells[6].Value.ToString());
 
 
-                                // Partial-payment case: the title fits within the settlement total
-                                // but is larger than what remains of the payment plus discount.
-                                // The title is closed at the remaining paid amount, and a new
-                                // title is created for the difference.
-                                if ((float.Parse(dgvCliente.Rows[cell.RowIndex].Cells[6].Value.ToString()) <= baixa.TotalBaixaDIN) && (valortituloreceber > ValorVendaComDesconto))
+                                // Partial-payment case: the title is larger than what remains of
+                                // the payment plus discount. The title is closed at the remaining
+                                // paid amount, and a new title is created for the difference.
+                                if (valortituloreceber > ValorVendaComDesconto)
                                 {
                                     int codreceberparaparcela = int.Parse(dgvCliente.Rows[cell.RowIndex].Cells[2].Value.ToString());
                                     string movimento = dgvCliente.Rows[cell.RowIndex].Cells[4].Value.ToString();
@@ -283,7 +282,7 @@ namespace Principal
                                     // For example, a title of 100,00 with 60,00 left of the
                                     // payment is updated to 60,00 paid, and a new title of 40,00
                                     // holds the rest.
-                                    float valornovo = float.Parse(dgvCliente.Rows[cell.RowIndex].Cells[6].Value.ToString()) - valordinheiroold;
+                                    float valornovo = float.Parse(dgvCliente.Rows[cell.RowIndex].Cells[6].Value.ToString()) - valordinheiroold - valordesconto;
                                     string novovalor = valornovo.ToString();
                                     novovalor = novovalor.Replace(".", "");
                                     novovalor = novovalor.Replace(',', '.');
@@ -631,7 +630,7 @@ namespace Principal
             }
            else
             {
-                if (dgvCliente.Rows.Count > 0)
+                if (dgvCliente.Rows.Count > 0 && e.RowIndex >= 0)
                 {
                     // Remembers the title and sale of the last clicked row. EndEdit commits a
                     // pending checkbox edit so its value can be read.
@@ -645,7 +644,7 @@ namespace Principal
         }
         public void dgvCliente_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == dgvCliente.Columns["x"].Index)
+            if (e.ColumnIndex == dgvCliente.Columns["x"].Index && e.RowIndex >= 0)
             {
                 
                     // EndEdit commits the checkbox change before its value is read. Without it,
