@@ -141,12 +141,12 @@ namespace Principal
                                                     datavencimentoanterior = converteData2.ToString("yyyy-MM-dd");
 
 
-                                                    if (valortotalpago > 0 || baixa.Desconto > 0)
+                                                    if (valortotalpago > 0 || (baixa.Desconto > 0 && System.Math.Round((double)valortotalpago + (double.Parse(baixa.Desconto.ToString("N2"))), 2) >= double.Parse(dgvCliente.Rows[c.RowIndex].Cells[6].Value.ToString())))
                                                     {
                                                         codigoselecionado += dgvCliente.Rows[c.RowIndex].Cells[2].Value.ToString() + ",";
                                                         double Round = System.Math.Round((double)valortotalpago + (double.Parse(baixa.Desconto.ToString("N2"))), 2);
                                                         double CalcValorTitulo = double.Parse(dgvCliente.Rows[c.RowIndex].Cells[6].Value.ToString());
-                                                        if (float.Parse(dgvCliente.Rows[c.RowIndex].Cells[6].Value.ToString()) <= baixa.TotalBaixaDIN && CalcValorTitulo > Round)
+                                                        if (CalcValorTitulo > Round)
                                                         {
                                                             int codigotitulo = int.Parse(dgvCliente.Rows[c.RowIndex].Cells[2].Value.ToString());
                                                             string dataoriginal = dgvCliente.Rows[c.RowIndex].Cells[4].Value.ToString();
@@ -158,7 +158,7 @@ namespace Principal
                                                             string valorpago = valortotalpago.ToString();
                                                             valorpago = valorpago.Replace(".", "");
                                                             valorpago = valorpago.Replace(',', '.');
-                                                            float restante = (float.Parse(dgvCliente.Rows[c.RowIndex].Cells[6].Value.ToString()) - valortotalpago);
+                                                            float restante = (float.Parse(dgvCliente.Rows[c.RowIndex].Cells[6].Value.ToString()) - valortotalpago - desconto);
                                                             string valorrestante = restante.ToString();
                                                             valorrestante = valorrestante.Replace(".", "");
                                                             valorrestante = valorrestante.Replace(',', '.');
