@@ -79,8 +79,8 @@ namespace Principal
         {
             if (dgvTipo.Rows.Count > 0)
             {
-                parametros.codigo = Convert.ToInt32(dgvTipo.SelectedRows[0].Cells[0].Value.ToString());
-                Close();
+                dgvTipo.DataSource = ObterLista(txbTipo.Text);
+                txbTipo.Focus();
             }
         }
 
@@ -146,7 +146,7 @@ namespace Principal
         {
             if (e.KeyCode == Keys.Return)
             {
-                dgvTipo.DataSource = ObterLista(dgvTipo.Text);
+                dgvTipo.DataSource = ObterLista(txbTipo.Text);
             }
         }
 
