@@ -372,10 +372,12 @@ namespace Principal
             txbEmail.Text = "";
             chkInativo.Checked = false;
             // Setting Checked from code does not raise the radio buttons' Click handlers, so the
-            // CPF and RG labels are reset by hand here.
+            // CPF and RG labels, the CPF mask and the query button are reset by hand here.
             radioFisica.Checked = true;
             lblCPFCNPJ.Text = "CPF";
             lblRGIE.Text = "RG";
+            txbCpf.Mask = "999.999.999-99";
+            btnConsultar.Visible = false;
             toolUsuariodata.Text = "";
             cmbUF.Text = "";
         }
