@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.IO;
 using System.Windows.Forms;
+using System.Xml;
 using Unimake.Business.DFe.Servicos;
 using Unimake.Business.DFe.Servicos.NFe;
 using Unimake.Business.DFe.Xml.NFe;
@@ -77,6 +78,24 @@ namespace Principal
                 return;
             }
 
+            // The sequence continues from the last accepted correction stored for this note.
+            int seqEvento = 1;
+            conn.desconectar();
+            SqlCommand cmdsequencia = new SqlCommand("SELECT XMLCartaCorrecao FROM NotaFiscalC WHERE NumeroNota = @NumeroNota and ModeloNota = 'NFE' and CodEmp = @CodEmp", conn.conectar());
+            cmdsequencia.Parameters.AddWithValue("@NumeroNota", txbNumeroNota.Text);
+            cmdsequencia.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresa.ToString());
+            object xmlAnterior = cmdsequencia.ExecuteScalar();
+            conn.desconectar();
+            if (xmlAnterior != null && xmlAnterior != DBNull.Value && xmlAnterior.ToString() != "")
+            {
+                XmlDocument docAnterior = new XmlDocument();
+                docAnterior.LoadXml(xmlAnterior.ToString());
+                XmlNodeList seqs = docAnterior.GetElementsByTagName("nSeqEvento");
+                int seqAnterior;
+                if (seqs.Count > 0 && int.TryParse(seqs[0].InnerText, out seqAnterior))
+                    seqEvento = seqAnterior + 1;
+            }
+
             // The batch always carries a single event with a fixed batch id.
             var envEvento = new EnvEvento
             {
@@ -102,7 +121,7 @@ namespace Principal
                     CNPJ = cnpjemitente,
                     DhEvento = DateTime.Now,
                     TpEvento = TipoEventoNFe.CartaCorrecao,
-                    NSeqEvento = 1,
+                    NSeqEvento = seqEvento,
                     VerEvento = "1.00",
                     TpAmb = buscaAmbiente()
                 }
@@ -247,6 +266,10 @@ namespace Principal
                             MessageBox.Show("Carta de correção não enviada! - Motivo: " + recepcaoEvento.Result.RetEvento[0].InfEvento.CStat.ToString() + " " + recepcaoEvento.Result.RetEvento[0].InfEvento.XMotivo);
                             break;
                     }
+                }
+                else
+                {
+                    MessageBox.Show("Carta de correção não enviada! - Motivo: " + recepcaoEvento.Result.CStat.ToString() + " " + recepcaoEvento.Result.XMotivo);
                 }
 
             }
