@@ -113,9 +113,15 @@ namespace Principal
 
 
                     string dias = txbDiasVencimento.Text;
-                    // int.Parse throws on a non-integer day count before the INSERT runs, so no
+                    // int.TryParse rejects a non-integer day count before the INSERT runs, so no
                     // row is written in that case.
-                    int diaint = int.Parse(dias);
+                    int diaint;
+                    if (!int.TryParse(dias, out diaint))
+                    {
+                        MessageBox.Show("Dias deve ser um número inteiro!", "Cadastro", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        txbDiasVencimento.Focus();
+                        return;
+                    }
                     conn.conectar();
                     // Apelido receives the same value as Nome. TipoCliente 'CARTAO' is what
                     // BuscaCartao filters on, so a row saved without it would not load on this
@@ -157,7 +163,13 @@ namespace Principal
 
 
                 string dias = txbDiasVencimento.Text;
-                int diaint = int.Parse(dias);
+                int diaint;
+                if (!int.TryParse(dias, out diaint))
+                {
+                    MessageBox.Show("Dias deve ser um número inteiro!", "Cadastro", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    txbDiasVencimento.Focus();
+                    return;
+                }
                 conn.conectar();
                 // The update rewrites TipoCliente as 'CARTAO' and refreshes the audit time and
                 // user, just as the insert does.
