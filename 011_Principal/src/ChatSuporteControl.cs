@@ -139,7 +139,7 @@ namespace Principal
             Panel row = new Panel
             {
                 Width = Math.Max(100, flpMensagens.ClientSize.Width - 30),
-                AutoSize = true,
+                AutoSize = false,
                 AutoSizeMode = AutoSizeMode.GrowAndShrink,
                 BackColor = Color.Transparent,
                 Margin = new Padding(0, 6, 0, 6),
@@ -176,6 +176,7 @@ namespace Principal
             bool right = (row.Tag?.ToString() ?? "LEFT") == "RIGHT";
             bubble.Left = right ? (row.Width - bubble.Width - 10) : 10;
             bubble.Top = 0;
+            row.Height = bubble.Height;
         }
 
         private void ScrollParaFim()
