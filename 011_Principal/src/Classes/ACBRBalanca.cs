@@ -71,6 +71,7 @@ namespace Principal.Classes
             }
             catch (ApplicationException)
             {
+                throw;
             }
 
             return bal;
