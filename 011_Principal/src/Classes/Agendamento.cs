@@ -39,10 +39,14 @@ namespace Principal.Classes
                 {
                     while (rd.Read())
                     {
-                        // Returning inside the loop skips the desconectar that follows.
-                        return Convert.ToInt32(rd["Codigo"]);
+                        // Closes the reader and the connection before returning from inside the loop.
+                        int codigo = Convert.ToInt32(rd["Codigo"]);
+                        rd.Close();
+                        conn.desconectar();
+                        return codigo;
                     }
                 }
+                rd.Close();
                 conn.desconectar();
                 return 0;
             }
