@@ -96,17 +96,16 @@ namespace Principal.Classes
                 buscaDadosEmpresa(codigoEmpresa);
                 buscaDadosBoleto(codigoBoleto);
                 // Loads only the 'CRD' receivables of the order. If none exist, listaPagamento
-                // keeps whatever an earlier call on this instance left in it.
+                // is left empty.
                 buscaPagamento(codigoVendaC, codigoOrdemC);
                 buscaDadosCliente(codigoVendaC, codigoOrdemC);
 
-                // Configuration is applied only when the slip account differs from the one
-                // recorded in Principal.parametros.codigoBoletoEmissao. That value is shared with
-                // enviarBoletoEmial and imprimirBoletoVenda, so a call on the same account skips
-                // SaveConfig.
+                // Configuration is applied on every call, because each call uses a new library
+                // instance. The account is recorded in Principal.parametros.codigoBoletoEmissao,
+                // which is shared with enviarBoletoEmial and imprimirBoletoVenda.
+                boleto = SaveConfig("E", boleto);
                 if (Principal.parametros.codigoBoletoEmissao != codigoBoleto)
                 {
-                    boleto = SaveConfig("E", boleto);
                     Principal.parametros.codigoBoletoEmissao = codigoBoleto;
                 }
 
@@ -340,6 +339,8 @@ namespace Principal.Classes
                         // selected again on the next run.
                         if (trets[i].DataBaixa != null)
                         {
+                            try
+                            {
                             string dtpagam = trets[i].DataBaixa;
                             string valorpag = trets[i].ValorPago;
                             string codigoTitulo = trets[i].CodigoTitulo.ToString(); 
@@ -408,8 +409,11 @@ namespace Principal.Classes
                             conn.conectar();
                             // Inserts a credit already marked as compensated on the payment date
                             // and not reversed. TitulosBaixa holds the receivable code so the
-                            // entry can be traced back to the title.
-                            comando.CommandText = ("insert into MovimentacaoBancaria(CodConta, Historico, CodContaPagar, CodigoOperacao, DescricaoOperacao, TipoCreditoDebito, DataMovimento, DataVencimento, Compensado, Estornado, DataCompensacao, SaldoAntComp, ValorMovimento, CodTipoConta, ProvenienteDeBaixa, TitulosBaixa)" +
+                            // entry can be traced back to the title. The insert is skipped when
+                            // that title already has such an entry, not reversed, from an earlier
+                            // run.
+                            comando.CommandText = ("if not exists (select 1 from MovimentacaoBancaria where TitulosBaixa = @titulosBaixa and ProvenienteDeBaixa = 'S' and Estornado = 'N' and Historico like '% RET.BOL') " +
+                                "insert into MovimentacaoBancaria(CodConta, Historico, CodContaPagar, CodigoOperacao, DescricaoOperacao, TipoCreditoDebito, DataMovimento, DataVencimento, Compensado, Estornado, DataCompensacao, SaldoAntComp, ValorMovimento, CodTipoConta, ProvenienteDeBaixa, TitulosBaixa)" +
                                 "values(@codConta, @historico, -1, 1, 'ENTRADA RECEBIMENTO', 'C', @dataPagamento, @dataPagamento, 'S', 'N', @dataPagamento, @saldoAntComp, @valorMovimento, 1, 'S', @titulosBaixa )");
                             comando.Parameters.Clear();
                             comando.Parameters.AddWithValue("@codConta", codigoContaBoleto);
@@ -432,6 +436,11 @@ namespace Principal.Classes
                             comando.Parameters.AddWithValue("@codigo", codigoTitulo);
                             comando.ExecuteNonQuery();
                             conn.desconectar();
+                            }
+                            catch (Exception)
+                            {
+                                conn.desconectar();
+                            }
                         }
                     }
                 }
@@ -962,11 +971,12 @@ namespace Principal.Classes
                 buscaPagamento(codigoVendaC, codigoOrdemC);
                 buscaDadosCliente(codigoVendaC, codigoOrdemC);
 
-                // Uses its own cache, codigoBoletoWhats, separate from the one shared by issue,
-                // reprint and e-mail.
+                // Configuration is applied on every call, because each call uses a new library
+                // instance. The account is recorded in codigoBoletoWhats, separate from the one
+                // shared by issue, reprint and e-mail.
+                boleto = SaveConfig("E", boleto);
                 if (Principal.parametros.codigoBoletoWhats != codigoBoleto.ToString())
                 {
-                    boleto = SaveConfig("E", boleto);
                     Principal.parametros.codigoBoletoWhats = codigoBoleto.ToString();
                 }
 
@@ -1017,9 +1027,9 @@ namespace Principal.Classes
                 buscaPagamento(codigoVendaC, codigoOrdemC);
                 buscaDadosCliente(codigoVendaC, codigoOrdemC);
 
+                boleto = SaveConfig("E", boleto);
                 if (Principal.parametros.codigoBoletoEmissao != codigoBoleto.ToString())
                 {
-                    boleto = SaveConfig("E", boleto);
                     Principal.parametros.codigoBoletoEmissao = codigoBoleto.ToString();
                 }
 
@@ -1510,7 +1520,7 @@ namespace Principal.Classes
                 Titulos[i].EspecieMod = "R$";
 
                 Titulos[i].Sacado.NomeSacado = nomeCliente;
-                Titulos[i].Sacado.Pessoa = ACBrLib.Core.Boleto.ACBrPessoa.pFisica;
+                Titulos[i].Sacado.Pessoa = cpfClienteFormatado.Length == 14 ? ACBrLib.Core.Boleto.ACBrPessoa.pJuridica : ACBrLib.Core.Boleto.ACBrPessoa.pFisica;
                 Titulos[i].Sacado.CNPJCPF = cpfCliente;
                 Titulos[i].Sacado.Logradouro = enderecoCliente;
                 Titulos[i].Sacado.Numero = numeroEnderecoCliente;
@@ -1595,7 +1605,7 @@ namespace Principal.Classes
                 Titulos[i].EspecieMod = "R$";
 
                 Titulos[i].Sacado.NomeSacado = nomeCliente;
-                Titulos[i].Sacado.Pessoa = ACBrLib.Core.Boleto.ACBrPessoa.pFisica;
+                Titulos[i].Sacado.Pessoa = cpfClienteFormatado.Length == 14 ? ACBrLib.Core.Boleto.ACBrPessoa.pJuridica : ACBrLib.Core.Boleto.ACBrPessoa.pFisica;
                 Titulos[i].Sacado.CNPJCPF = cpfCliente;
                 Titulos[i].Sacado.Logradouro = enderecoCliente;
                 Titulos[i].Sacado.Numero = numeroEnderecoCliente;
@@ -1683,7 +1693,7 @@ namespace Principal.Classes
                 Titulos[i].EspecieMod = "R$";
 
                 Titulos[i].Sacado.NomeSacado = nomeCliente;
-                Titulos[i].Sacado.Pessoa = ACBrLib.Core.Boleto.ACBrPessoa.pFisica;
+                Titulos[i].Sacado.Pessoa = cpfClienteFormatado.Length == 14 ? ACBrLib.Core.Boleto.ACBrPessoa.pJuridica : ACBrLib.Core.Boleto.ACBrPessoa.pFisica;
                 Titulos[i].Sacado.CNPJCPF = cpfCliente;
                 Titulos[i].Sacado.Logradouro = enderecoCliente;
                 Titulos[i].Sacado.Numero = numeroEnderecoCliente;
@@ -1816,7 +1826,7 @@ namespace Principal.Classes
 
         /// <summary>
         /// Loads the 'CRD' receivables of the order into listaPagamento. With no rows it returns
-        /// false and the previous list stays in place. A service order code takes priority over a
+        /// false and the list is left empty. A service order code takes priority over a
         /// sale code.
         /// </summary>
         public bool buscaPagamento(string codigoVendaC, string codigoOrdemC)
@@ -1857,6 +1867,7 @@ namespace Principal.Classes
             }
             else
             {
+                listaPagamento = Pagamentos;
                 conn.desconectar();
                 return false;
             }
