@@ -109,6 +109,7 @@ namespace Principal.Classes
                 conn.conectar();
                 comando.Parameters.Clear();
                 comando.Parameters.AddWithValue("@cpf", cpf);
+                listaClienteBusca.Clear();
                 comando.CommandText = "select Codigo, Nome, Apelido from Cliente where replace(replace(replace(replace(Cpf,'.',''),'-',''),'/',''),',','') = @cpf and TipoCliente = 'NORMAL' and Inativo = 'N'";
                 SqlDataReader rd = comando.ExecuteReader();
                 if (rd.HasRows)
