@@ -29,14 +29,17 @@ namespace Principal.Classes
             SqlCommand cmdEAN = new SqlCommand(strEan, conn.conectar());
             cmdEAN.Parameters.AddWithValue("@ean", ean ?? "");
             conn.conectar();
-            SqlDataReader rdEan = cmdEAN.ExecuteReader();
-            if (rdEan.HasRows)
+            using (cmdEAN)
+            using (SqlDataReader rdEan = cmdEAN.ExecuteReader())
             {
-                rdEan.Read();
-                return int.Parse(rdEan["CodProduto"].ToString());
+                if (rdEan.HasRows)
+                {
+                    rdEan.Read();
+                    return int.Parse(rdEan["CodProduto"].ToString());
+                }
+                else
+                    return 0;
             }
-            else
-                return 0;
 
         }
 
@@ -59,14 +62,17 @@ namespace Principal.Classes
             if (codigoProduto != "")
                 cmdEAN.Parameters.AddWithValue("@codigoProduto", codigoProduto ?? "");
             conn.conectar();
-            SqlDataReader rdEan = cmdEAN.ExecuteReader();
-            if (rdEan.HasRows)
+            using (cmdEAN)
+            using (SqlDataReader rdEan = cmdEAN.ExecuteReader())
             {
-                rdEan.Read();
-                return int.Parse(rdEan["CodProduto"].ToString());
+                if (rdEan.HasRows)
+                {
+                    rdEan.Read();
+                    return int.Parse(rdEan["CodProduto"].ToString());
+                }
+                else
+                    return 0;
             }
-            else
-                return 0;
 
         }
 
