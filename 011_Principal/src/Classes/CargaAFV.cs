@@ -303,34 +303,36 @@ namespace Principal.Classes
         {
             using (MemoryStream ms = new MemoryStream(imagemOriginal))
             {
-                Image original = Image.FromStream(ms);
-
-                // calcula proporção mantendo tamanho máximo
-                double fatorRedimensionamento = Math.Min((double)larguraMax / original.Width, (double)alturaMax / original.Height);
-
-                int novaLargura = (int)(original.Width * fatorRedimensionamento);
-                int novaAltura = (int)(original.Height * fatorRedimensionamento);
-
-                Bitmap reduzida = new Bitmap(novaLargura, novaAltura);
-
-                using (Graphics g = Graphics.FromImage(reduzida))
+                using (Image original = Image.FromStream(ms))
                 {
-                    g.CompositingQuality = CompositingQuality.HighQuality;
-                    g.SmoothingMode = SmoothingMode.HighQuality;
-                    g.InterpolationMode = InterpolationMode.HighQualityBicubic;
-                    g.DrawImage(original, 0, 0, novaLargura, novaAltura);
-                }
+                    // calcula proporção mantendo tamanho máximo
+                    double fatorRedimensionamento = Math.Min((double)larguraMax / original.Width, (double)alturaMax / original.Height);
 
-                // --- passo extra: forçar recompressão em JPEG ---
-                using (MemoryStream msJpeg = new MemoryStream())
-                {
-                    ImageCodecInfo jpegEncoder = ImageCodecInfo.GetImageEncoders().First(c => c.FormatID == ImageFormat.Jpeg.Guid);
-                    EncoderParameters encParams = new EncoderParameters(1);
-                    encParams.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, qualidade);
+                    int novaLargura = (int)(original.Width * fatorRedimensionamento);
+                    int novaAltura = (int)(original.Height * fatorRedimensionamento);
 
-                    reduzida.Save(msJpeg, jpegEncoder, encParams);
+                    using (Bitmap reduzida = new Bitmap(novaLargura, novaAltura))
+                    {
+                        using (Graphics g = Graphics.FromImage(reduzida))
+                        {
+                            g.CompositingQuality = CompositingQuality.HighQuality;
+                            g.SmoothingMode = SmoothingMode.HighQuality;
+                            g.InterpolationMode = InterpolationMode.HighQualityBicubic;
+                            g.DrawImage(original, 0, 0, novaLargura, novaAltura);
+                        }
 
-                    return msJpeg.ToArray();
+                        // --- passo extra: forçar recompressão em JPEG ---
+                        using (MemoryStream msJpeg = new MemoryStream())
+                        {
+                            ImageCodecInfo jpegEncoder = ImageCodecInfo.GetImageEncoders().First(c => c.FormatID == ImageFormat.Jpeg.Guid);
+                            EncoderParameters encParams = new EncoderParameters(1);
+                            encParams.Param[0] = new EncoderParameter(System.Drawing.Imaging.Encoder.Quality, qualidade);
+
+                            reduzida.Save(msJpeg, jpegEncoder, encParams);
+
+                            return msJpeg.ToArray();
+                        }
+                    }
                 }
             }
         }
