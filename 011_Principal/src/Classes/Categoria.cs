@@ -70,9 +70,12 @@ namespace Principal.Classes
             {
                 while (dr.Read())
                 {
-                    // Only the first row is used; on this path the method returns without calling
-                    // desconectar, so the shared connection stays open.
-                    return int.Parse(dr["Nivel"].ToString());
+                    // Only the first row is used; the reader is closed and the shared connection
+                    // released before returning.
+                    int nivel = int.Parse(dr["Nivel"].ToString());
+                    dr.Close();
+                    conn.desconectar();
+                    return nivel;
                 }
             }
 
