@@ -226,6 +226,8 @@ namespace Principal.Classes
                 catch (Exception e)
                 {
                     MessageBox.Show(e.Message);
+                    conn.desconectar();
+                    return false;
                 }
             }
 
