@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using Principal.Classes;
 using System.Data.SqlClient;
 
@@ -20,6 +21,7 @@ namespace Principal.Classes
         public string gravaCritica(string critica, string usuario, string liberou, string codigocliente, string codigoempresa)
         {
             comando.Connection = conn.conectar();
+            object novoCodigo = null;
 
             try
             {
@@ -27,31 +29,24 @@ namespace Principal.Classes
                 // on a fresh open connection.
                 conn.desconectar();
                 conn.conectar();
-                comando.CommandText = "INSERT INTO CriticaVenda(Critica, DataHora, Data, Usuario, Liberou, CodCliente, CodEmp) VALUES (@critica, getdate(), getdate(), @usuario, @liberou, @codcliente, @codemp)";
+                comando.CommandText = "INSERT INTO CriticaVenda(Critica, DataHora, Data, Usuario, Liberou, CodCliente, CodEmp) VALUES (@critica, getdate(), getdate(), @usuario, @liberou, @codcliente, @codemp); select SCOPE_IDENTITY()";
                 comando.Parameters.Clear();
                 comando.Parameters.AddWithValue("@critica", critica ?? "");
                 comando.Parameters.AddWithValue("@usuario", usuario ?? "");
                 comando.Parameters.AddWithValue("@liberou", liberou ?? "");
                 comando.Parameters.AddWithValue("@codcliente", codigocliente ?? "");
                 comando.Parameters.AddWithValue("@codemp", codigoempresa ?? "");
-                comando.ExecuteNonQuery();
+                novoCodigo = comando.ExecuteScalar();
                 conn.desconectar();
             }
             catch (Exception)
             {
                 return "";
             }
-            // The new code is read back as the highest Codigo in the table; if another insert
-            // lands between the two commands, that other row's code is returned.
-            conn.desconectar();
-            conn.conectar();
-            comando.CommandText = "select MAX(Codigo) as Codigo from CriticaVenda";
-            comando.Parameters.Clear();
-            SqlDataReader c = comando.ExecuteReader();
-            c.Read();
-
-            // If the table holds no rows, MAX yields NULL and this returns an empty string.
-            return c["Codigo"].ToString();
+            // The new code is read back with SCOPE_IDENTITY in the same batch as the insert, so
+            // another terminal's insert cannot change it.
+            // If no code is produced, this returns an empty string.
+            return Convert.ToString(novoCodigo);
         }
 
         /// <summary>
@@ -91,13 +86,15 @@ namespace Principal.Classes
                                  " where codcliente = @codcliente and Inativo = 'N'";
             comando.Parameters.Clear();
             comando.Parameters.AddWithValue("@codcliente", codigocliente);
-            SqlDataReader c = comando.ExecuteReader();
-            c.Read();
-            // HasRows stays true after Read, so when several warnings match, only the first row
-            // read is returned.
-            if (c.HasRows)
+            using (SqlDataReader c = comando.ExecuteReader(CommandBehavior.CloseConnection))
             {
-                return c["Descricao"].ToString();
+                c.Read();
+                // HasRows stays true after Read, so when several warnings match, only the first row
+                // read is returned.
+                if (c.HasRows)
+                {
+                    return c["Descricao"].ToString();
+                }
             }
             
             return "";
@@ -116,17 +113,19 @@ namespace Principal.Classes
             comando.CommandText = "select UsuarioLibera from Critica where Descricao = @descricao";
             comando.Parameters.Clear();
             comando.Parameters.AddWithValue("@descricao", descricaocritica ?? "");
-            SqlDataReader c = comando.ExecuteReader();
-            c.Read();
-            if (c.HasRows)
+            using (SqlDataReader c = comando.ExecuteReader(CommandBehavior.CloseConnection))
             {
-                if (c["UsuarioLibera"].ToString() == "S")
-                    return true;
+                c.Read();
+                if (c.HasRows)
+                {
+                    if (c["UsuarioLibera"].ToString() == "S")
+                        return true;
+                    else
+                        return false;
+                }
                 else
                     return false;
             }
-            else
-                return false;
         }
 
         /// <summary>
@@ -141,11 +140,13 @@ namespace Principal.Classes
             comando.CommandText = "select Codigo from Critica where Descricao = @descricao";
             comando.Parameters.Clear();
             comando.Parameters.AddWithValue("@descricao", descricaocritica ?? "");
-            SqlDataReader c = comando.ExecuteReader();
-            c.Read();
-            if (c.HasRows)
+            using (SqlDataReader c = comando.ExecuteReader(CommandBehavior.CloseConnection))
             {
-                return int.Parse(c["Codigo"].ToString());
+                c.Read();
+                if (c.HasRows)
+                {
+                    return int.Parse(c["Codigo"].ToString());
+                }
             }
             
             return 0;
@@ -163,14 +164,16 @@ namespace Principal.Classes
                                  " where CodProduto = @codproduto and Inativo = 'N'";
             comando.Parameters.Clear();
             comando.Parameters.AddWithValue("@codproduto", codigoproduto);
-            SqlDataReader c = comando.ExecuteReader();
-            c.Read();
-            if (c.HasRows)
+            using (SqlDataReader c = comando.ExecuteReader(CommandBehavior.CloseConnection))
             {
-                return c["Descricao"].ToString();
+                c.Read();
+                if (c.HasRows)
+                {
+                    return c["Descricao"].ToString();
+                }
+                else
+                    return "";
             }
-            else
-                return "";
         }
 
         /// <summary>
@@ -185,14 +188,16 @@ namespace Principal.Classes
                                  " where pro.Pagamento = @pagamento and Inativo = 'N'";
             comando.Parameters.Clear();
             comando.Parameters.AddWithValue("@pagamento", pagamento ?? "");
-            SqlDataReader c = comando.ExecuteReader();
-            c.Read();
-            if (c.HasRows)
+            using (SqlDataReader c = comando.ExecuteReader(CommandBehavior.CloseConnection))
             {
-                return c["Descricao"].ToString();
+                c.Read();
+                if (c.HasRows)
+                {
+                    return c["Descricao"].ToString();
+                }
+                else
+                    return "";
             }
-            else
-                return "";
         }
 
 
@@ -209,15 +214,17 @@ namespace Principal.Classes
                 " inner join Produto prd on prd.CodFamilia = fa.CodFamilia where prd.Codigo = @codproduto and Inativo = 'N'";
             comando.Parameters.Clear();
             comando.Parameters.AddWithValue("@codproduto", codigoproduto);
-            SqlDataReader c = comando.ExecuteReader();
-            c.Read();
-            int codigoretorno = 0;
-            if (c.HasRows)
+            using (SqlDataReader c = comando.ExecuteReader(CommandBehavior.CloseConnection))
             {
-                return codigoretorno = int.Parse(c["Codigo"].ToString());
+                c.Read();
+                int codigoretorno = 0;
+                if (c.HasRows)
+                {
+                    return codigoretorno = int.Parse(c["Codigo"].ToString());
+                }
+                else
+                    return 0;
             }
-            else
-                return 0;
         }
 
         /// <summary>
@@ -235,12 +242,14 @@ namespace Principal.Classes
             comando.Parameters.Clear();
             comando.Parameters.AddWithValue("@codcliente", codigoCliente);
             comando.Parameters.AddWithValue("@tipo", tipoincentivo ?? "");
-            SqlDataReader c = comando.ExecuteReader();
-            c.Read();
-            if (c.HasRows)
-                return int.Parse(c["Codigo"].ToString());
-            else
-                return 0;
+            using (SqlDataReader c = comando.ExecuteReader(CommandBehavior.CloseConnection))
+            {
+                c.Read();
+                if (c.HasRows)
+                    return int.Parse(c["Codigo"].ToString());
+                else
+                    return 0;
+            }
         }
 
         public int verificaProdutoExiste(int codigoProduto, string tipoincentivo)
@@ -253,12 +262,14 @@ namespace Principal.Classes
             comando.Parameters.Clear();
             comando.Parameters.AddWithValue("@codproduto", codigoProduto);
             comando.Parameters.AddWithValue("@tipo", tipoincentivo ?? "");
-            SqlDataReader c = comando.ExecuteReader();
-            c.Read();
-            if (c.HasRows) 
-                return int.Parse(c["Codigo"].ToString());
-            else
-                return 0;
+            using (SqlDataReader c = comando.ExecuteReader(CommandBehavior.CloseConnection))
+            {
+                c.Read();
+                if (c.HasRows) 
+                    return int.Parse(c["Codigo"].ToString());
+                else
+                    return 0;
+            }
         }
 
         /// <summary>
@@ -274,12 +285,14 @@ namespace Principal.Classes
                                  " where Pagamento = @pagamento and Inativo = 'N'";
             comando.Parameters.Clear();
             comando.Parameters.AddWithValue("@pagamento", pagamento ?? "");
-            SqlDataReader c = comando.ExecuteReader();
-            c.Read();
-            if (c.HasRows)
-                return int.Parse(c["Codigo"].ToString());
-            else
-                return 0;
+            using (SqlDataReader c = comando.ExecuteReader(CommandBehavior.CloseConnection))
+            {
+                c.Read();
+                if (c.HasRows)
+                    return int.Parse(c["Codigo"].ToString());
+                else
+                    return 0;
+            }
         }
 
 
@@ -296,12 +309,14 @@ namespace Principal.Classes
             comando.Parameters.Clear();
             comando.Parameters.AddWithValue("@codfamilia", codigoFamilia);
             comando.Parameters.AddWithValue("@tipo", tipoincentivo ?? "");
-            SqlDataReader c = comando.ExecuteReader();
-            c.Read();
-            if (c.HasRows)
-                return int.Parse(c["Codigo"].ToString());
-            else
-                return 0;
+            using (SqlDataReader c = comando.ExecuteReader(CommandBehavior.CloseConnection))
+            {
+                c.Read();
+                if (c.HasRows)
+                    return int.Parse(c["Codigo"].ToString());
+                else
+                    return 0;
+            }
         }
     }
 }
