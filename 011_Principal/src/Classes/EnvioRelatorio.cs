@@ -37,6 +37,8 @@ namespace Principal.Classes
         List<Mensal> lista_codigo_mensal = new List<Mensal>();
         List<Relatorios> listaRelatorioDiario = new List<Relatorios>(); 
         List<Relatorios> listaRelatorioMensal = new List<Relatorios>();
+        //Código da configuração que está sendo enviada
+        private string codigoEnvioAtual = "";
 
         private ACBrMail acBrMail;
         private Whatsapp whats = new Whatsapp();
@@ -97,6 +99,12 @@ namespace Principal.Classes
                         // resumo records whether the summary image should be attached by e-mail
                         // and WhatsApp.
                         bool resumo = false;
+                        codigoEnvioAtual = lista_codigo_diario[i].Codigo;
+                        lista_venda_lucratividade = new List<Venda_Lucratividade>();
+                        lista_sugestao_compra = new List<Sugestao_Compra>();
+                        lista_venda_cliente = new List<Venda_Cliente>();
+                        lista_receber_atraso = new List<Receber_Atraso>();
+                        lista_pagar_atraso = new List<Pagar_Atraso>();
                         for (int z = 0; z < listaRelatorioDiario.Count; z++)
                         {
                             //RELATÓRIOS
@@ -612,6 +620,12 @@ namespace Principal.Classes
                     if (listaRelatorioMensal.Count > 0)
                     {
                         bool resumo = false;
+                        codigoEnvioAtual = lista_codigo_mensal[i].Codigo;
+                        lista_venda_lucratividade = new List<Venda_Lucratividade>();
+                        lista_sugestao_compra = new List<Sugestao_Compra>();
+                        lista_venda_cliente = new List<Venda_Cliente>();
+                        lista_receber_atraso = new List<Receber_Atraso>();
+                        lista_pagar_atraso = new List<Pagar_Atraso>();
                         for (int z = 0; z < listaRelatorioMensal.Count; z++)
                         {
                             //RELATÓRIOS
@@ -803,10 +817,11 @@ namespace Principal.Classes
                 List<string> listaAnexos;
 
                 //BUSCA DESTINATARIOS
-                if (lista_codigo_diario.Count > 0)
+                if (lista_codigo_diario.Any(d => d.Codigo == codigoEnvioAtual))
                 {
                     for (int i = 0; i < lista_codigo_diario.Count; i++)
                     {
+                        if (lista_codigo_diario[i].Codigo != codigoEnvioAtual) continue;
                         conn.desconectar();
                         string sql = "select Email from EnvioRelatorioEmail where CodEnvioRelatorioC = @codigo";
                         SqlCommand cmd = new SqlCommand(sql, conn.conectar());
@@ -825,10 +840,11 @@ namespace Principal.Classes
                     // message instead of sending.
                     listaDestinatarios = listaDestinatarios.Remove(0, 1);
                 }
-                else if (lista_codigo_mensal.Count > 0)
+                else if (lista_codigo_mensal.Any(m => m.Codigo == codigoEnvioAtual))
                 {
                     for (int i = 0; i < lista_codigo_mensal.Count; i++)
                     {
+                        if (lista_codigo_mensal[i].Codigo != codigoEnvioAtual) continue;
                         conn.desconectar();
                         string sql = "select Email from EnvioRelatorioEmail where CodEnvioRelatorioC = @codigo";
                         SqlCommand cmd = new SqlCommand(sql, conn.conectar());
