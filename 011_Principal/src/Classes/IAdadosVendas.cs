@@ -70,8 +70,9 @@ namespace Principal.Classes
             conn.desconectar();
 
             //escreve o resumo dos produtos e margens
-            string sqlCommand = $"SELECT TOP 10 prd.Codigo, prd.Descricao, pre.PrecoCusto, pre.PrecoVenda, SUM(vd.Quantidade) AS TotalVendido FROM Produto prd JOIN ProdutoPreco pre ON pre.CodProduto = prd.Codigo JOIN VendaD vd ON vd.CodProduto = prd.Codigo WHERE pre.CodEmp = 1 AND prd.Ativo = 'S' GROUP BY prd.Codigo, prd.Descricao, pre.PrecoCusto, pre.PrecoVenda ORDER BY SUM(vd.Quantidade) DESC";
+            string sqlCommand = $"SELECT TOP 10 prd.Codigo, prd.Descricao, pre.PrecoCusto, pre.PrecoVenda, SUM(vd.Quantidade) AS TotalVendido FROM Produto prd JOIN ProdutoPreco pre ON pre.CodProduto = prd.Codigo JOIN VendaD vd ON vd.CodProduto = prd.Codigo WHERE pre.CodEmp = @codEmp AND prd.Ativo = 'S' GROUP BY prd.Codigo, prd.Descricao, pre.PrecoCusto, pre.PrecoVenda ORDER BY SUM(vd.Quantidade) DESC";
             SqlCommand command = new SqlCommand(sqlCommand, conn.conectar());
+            command.Parameters.AddWithValue("@codEmp", parametros.CodEmpresa.ToString());
 
             conn.conectar();
             SqlDataReader dr = command.ExecuteReader();
@@ -94,7 +95,7 @@ namespace Principal.Classes
             conn.desconectar();
 
             //escreve o resumo dos produtos, estoque e media diaria de venda
-            string sqlCommand = $"SELECT top 50 p.Codigo, p.Descricao, e.EstoqueAtual, ISNULL(SUM(v.Quantidade)/COUNT(DISTINCT CONVERT(date, c.DataMovimento)), 0) AS MediaDiaria FROM Produto p JOIN ProdutoEstoque e ON e.CodProduto = p.Codigo LEFT JOIN VendaD v ON v.CodProduto = p.Codigo join VendaC c on c.Codigo = v.CodigoVendaC AND c.DataMovimento >= DATEADD(DAY, -30, GETDATE()) WHERE p.Ativo = 'S' and e.CodEmp = @codEmp and c.CodEmp = @codEmp GROUP BY p.Codigo, p.Descricao, e.EstoqueAtual";
+            string sqlCommand = $"SELECT top 50 p.Codigo, p.Descricao, e.EstoqueAtual, ISNULL(SUM(v.Quantidade)/COUNT(DISTINCT CONVERT(date, c.DataMovimento)), 0) AS MediaDiaria FROM Produto p JOIN ProdutoEstoque e ON e.CodProduto = p.Codigo LEFT JOIN (VendaD v join VendaC c on c.Codigo = v.CodigoVendaC AND c.DataMovimento >= DATEADD(DAY, -30, GETDATE()) and c.CodEmp = @codEmp) ON v.CodProduto = p.Codigo WHERE p.Ativo = 'S' and e.CodEmp = @codEmp GROUP BY p.Codigo, p.Descricao, e.EstoqueAtual";
             SqlCommand command = new SqlCommand(sqlCommand, conn.conectar());
             // The company code is passed as a string, so the server converts it to the column's
             // type in the comparison.
@@ -146,7 +147,7 @@ namespace Principal.Classes
             conn.desconectar();
 
             //escreve o resumo dos produtos sem giro
-            string sqlCommand = $"SELECT Top 10 p.Codigo, p.Descricao, convert(varchar, MaX(v.DataMovimento), 103) as DataMovimento FROM Produto p inner join VendaD d on d.CodProduto = p.Codigo LEFT JOIN VendaC v ON v.Codigo = d.CodigoVendaC join ProdutoEstoque est on est.CodProduto = p.Codigo where v.CodEmp = @codEmp and est.CodEmp = @codEmp and est.EstoqueAtual > 0 and p.Ativo = 'S'  GROUP BY p.Codigo, p.Descricao HAVING MAX(v.DataMovimento) < DATEADD(DAY, -30, GETDATE()) OR MAX(v.DataMovimento) IS NULL ORDER BY Descricao";
+            string sqlCommand = $"SELECT Top 10 p.Codigo, p.Descricao, convert(varchar, MaX(v.DataMovimento), 103) as DataMovimento FROM Produto p LEFT JOIN (VendaD d inner join VendaC v ON v.Codigo = d.CodigoVendaC and v.CodEmp = @codEmp) on d.CodProduto = p.Codigo join ProdutoEstoque est on est.CodProduto = p.Codigo where est.CodEmp = @codEmp and est.EstoqueAtual > 0 and p.Ativo = 'S'  GROUP BY p.Codigo, p.Descricao HAVING MAX(v.DataMovimento) < DATEADD(DAY, -30, GETDATE()) OR MAX(v.DataMovimento) IS NULL ORDER BY Descricao";
             SqlCommand command = new SqlCommand(sqlCommand, conn.conectar());
             command.Parameters.AddWithValue("@codEmp", parametros.CodEmpresa.ToString());
 
