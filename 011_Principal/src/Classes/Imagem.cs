@@ -20,10 +20,13 @@ namespace Principal.Classes
         public Image ByteParaImagem(byte[] bytes)
         {
             // GDI+ may need the stream for as long as the image lives, and this one is disposed on
-            // return.
+            // return, so a copy that does not depend on it is returned.
             using (var ms = new MemoryStream(bytes))
             {
-                return Image.FromStream(ms);
+                using (var origem = Image.FromStream(ms))
+                {
+                    return new Bitmap(origem);
+                }
             }
         }
     }
