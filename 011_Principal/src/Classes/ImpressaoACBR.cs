@@ -40,8 +40,8 @@ namespace Principal.Classes
         private List<PagamentoPDV> listaPagamento = new List<PagamentoPDV>();
         private List<produtosVenda> listaProdutos = new List<produtosVenda>();
         /// <summary>
-        /// This list is never cleared in the code shown. Each call to buscaProdutosTrocaVenda
-        /// appends to whatever earlier troca prints left in it.
+        /// impressaoTrocaACBR clears this list before each call to buscaProdutosTrocaVenda, which
+        /// appends to it.
         /// </summary>
         private List<produtosTrocaVenda> listaProdutosTrocaVenda = new List<produtosTrocaVenda>();
         BuscaCampoTabela campo = new BuscaCampoTabela();
@@ -1843,9 +1843,9 @@ namespace Principal.Classes
 
                 // busca valor da venda
                 conn.desconectar();
-                // This sale's value: all ContaReceber rows of the client for this sale, whatever
-                // their type or paid state.
-                string buscaContaReceber2 = "select isnull(sum(Valor),0) Valor from ContaReceber where CodCliente = @codCliente and CodVendaC = @codVenda";
+                // This sale's value: the client's crediário (CRD) ContaReceber rows for this sale,
+                // whatever their paid state.
+                string buscaContaReceber2 = "select isnull(sum(Valor),0) Valor from ContaReceber where CodCliente = @codCliente and CodVendaC = @codVenda and TipoPagamento = 'CRD'";
                 SqlCommand cmdBuscaContaReceber2 = new SqlCommand(buscaContaReceber2, conn.conectar());
                 cmdBuscaContaReceber2.Parameters.AddWithValue("@codCliente", codigoCliente);
                 cmdBuscaContaReceber2.Parameters.AddWithValue("@codVenda", codigoVenda);
@@ -2379,9 +2379,9 @@ namespace Principal.Classes
                 comando.Parameters.AddWithValue("@codigo", codigoCaixaC);
 
                 conn.desconectar(); conn.conectar();
-                // Each CASE returns 0 when the sum is null. The later VENDA/RECEBIMENTO queries
-                // have no branch for a sum ≤ 0, so a zero or negative sum gives NULL, "" and then
-                // a float.Parse failure.
+                // Each CASE returns 0 when the sum is null or zero. The later VENDA/RECEBIMENTO
+                // queries have no branch for a negative sum, so a negative sum gives NULL, "" and
+                // then a float.Parse failure.
                 comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'ABERTURA'";
                 // An aggregate without GROUP BY always returns exactly one row, so Read is called
                 // once without checking.
@@ -2389,67 +2389,67 @@ namespace Principal.Classes
                 float trocoInicial = float.Parse(dtrAbertura["Valor"].ToString()); conn.desconectar();
 
                 conn.desconectar(); conn.conectar();
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'VENDA'";
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'VENDA'";
                 SqlDataReader dtrVendaDIN = comando.ExecuteReader(); dtrVendaDIN.Read();
                 float somaDIN = float.Parse(dtrVendaDIN["Valor"].ToString()); conn.desconectar();
 
                 conn.desconectar(); conn.conectar();
-                comando.CommandText = "select case when sum(CRD) is null then 0 when sum(CRD) > 0 then sum(CRD)end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'VENDA'";
+                comando.CommandText = "select case when sum(CRD) is null then 0 when sum(CRD) > 0 then sum(CRD) when sum(CRD) = 0 then 0 end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'VENDA'";
                 SqlDataReader dtrVendaCRD = comando.ExecuteReader(); dtrVendaCRD.Read();
                 float somaCRD = float.Parse(dtrVendaCRD["Valor"].ToString()); conn.desconectar();
 
                 conn.desconectar(); conn.conectar();
-                comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV)end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'VENDA'";
+                comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV) when sum(CHV) = 0 then 0 end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'VENDA'";
                 SqlDataReader dtrVendaCHV = comando.ExecuteReader(); dtrVendaCHV.Read();
                 float somaCHV = float.Parse(dtrVendaCHV["Valor"].ToString()); conn.desconectar();
 
                 conn.desconectar(); conn.conectar();
-                comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP)end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'VENDA'";
+                comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP) when sum(CHP) = 0 then 0 end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'VENDA'";
                 SqlDataReader dtrVendaCHP = comando.ExecuteReader(); dtrVendaCHP.Read();
                 float somaCHP = float.Parse(dtrVendaCHP["Valor"].ToString()); conn.desconectar();
 
                 conn.desconectar(); conn.conectar();
-                comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC)end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'VENDA'";
+                comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC) when sum(CRC) = 0 then 0 end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'VENDA'";
                 SqlDataReader dtrVendaCRC = comando.ExecuteReader(); dtrVendaCRC.Read();
                 float somaCRC = float.Parse(dtrVendaCRC["Valor"].ToString()); conn.desconectar();
 
                 conn.desconectar(); conn.conectar();
-                comando.CommandText = "select case when sum(PIX) is null then 0 when sum(PIX) > 0 then sum(PIX)end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'VENDA'";
+                comando.CommandText = "select case when sum(PIX) is null then 0 when sum(PIX) > 0 then sum(PIX) when sum(PIX) = 0 then 0 end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'VENDA'";
                 SqlDataReader dtrVendaPIX = comando.ExecuteReader(); dtrVendaPIX.Read();
                 float somaPIX = float.Parse(dtrVendaPIX["Valor"].ToString()); conn.desconectar();
 
                 conn.desconectar(); conn.conectar();
-                comando.CommandText = "select case when sum(TKT) is null then 0 when sum(TKT) > 0 then sum(TKT)end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'VENDA'";
+                comando.CommandText = "select case when sum(TKT) is null then 0 when sum(TKT) > 0 then sum(TKT) when sum(TKT) = 0 then 0 end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'VENDA'";
                 SqlDataReader dtrVendaTKT = comando.ExecuteReader(); dtrVendaTKT.Read();
                 float somaTKT = float.Parse(dtrVendaTKT["Valor"].ToString()); conn.desconectar();
 
                 conn.desconectar(); conn.conectar();
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'RECEBIMENTO'";
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'RECEBIMENTO'";
                 SqlDataReader dtrRecebimentoDIN = comando.ExecuteReader(); dtrRecebimentoDIN.Read();
                 float somaDINRecebimento = float.Parse(dtrRecebimentoDIN["Valor"].ToString()); conn.desconectar();
 
                 conn.desconectar(); conn.conectar();
-                comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV)end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'RECEBIMENTO'";
+                comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV) when sum(CHV) = 0 then 0 end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'RECEBIMENTO'";
                 SqlDataReader dtrRecebimentoCHV = comando.ExecuteReader(); dtrRecebimentoCHV.Read();
                 float somaCHVRecebimento = float.Parse(dtrRecebimentoCHV["Valor"].ToString()); conn.desconectar();
 
                 conn.desconectar(); conn.conectar();
-                comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP)end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'RECEBIMENTO'";
+                comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP) when sum(CHP) = 0 then 0 end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'RECEBIMENTO'";
                 SqlDataReader dtrRecebimentoCHP = comando.ExecuteReader(); dtrRecebimentoCHP.Read();
                 float somaCHPRecebimento = float.Parse(dtrRecebimentoCHP["Valor"].ToString()); conn.desconectar();
 
                 conn.desconectar(); conn.conectar();
-                comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC)end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'RECEBIMENTO'";
+                comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC) when sum(CRC) = 0 then 0 end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'RECEBIMENTO'";
                 SqlDataReader dtrRecebimentoCRC = comando.ExecuteReader(); dtrRecebimentoCRC.Read();
                 float somaCRCRecebimento = float.Parse(dtrRecebimentoCRC["Valor"].ToString()); conn.desconectar();
 
                 conn.desconectar(); conn.conectar();
-                comando.CommandText = "select case when sum(PIX) is null then 0 when sum(PIX) > 0 then sum(PIX)end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'RECEBIMENTO'";
+                comando.CommandText = "select case when sum(PIX) is null then 0 when sum(PIX) > 0 then sum(PIX) when sum(PIX) = 0 then 0 end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'RECEBIMENTO'";
                 SqlDataReader dtrRecebimentoPIX = comando.ExecuteReader(); dtrRecebimentoPIX.Read();
                 float somaPIXRecebimento = float.Parse(dtrRecebimentoPIX["Valor"].ToString()); conn.desconectar();
 
                 conn.desconectar(); conn.conectar();
-                comando.CommandText = "select case when sum(TKT) is null then 0 when sum(TKT) > 0 then sum(TKT)end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'RECEBIMENTO'";
+                comando.CommandText = "select case when sum(TKT) is null then 0 when sum(TKT) > 0 then sum(TKT) when sum(TKT) = 0 then 0 end as Valor from CaixaD where CodCaixaC = @codigo and Tipo = 'RECEBIMENTO'";
                 SqlDataReader dtrRecebimentoTKT = comando.ExecuteReader(); dtrRecebimentoTKT.Read();
                 float somaTKTRecebimento = float.Parse(dtrRecebimentoTKT["Valor"].ToString()); conn.desconectar();
 
@@ -3144,6 +3144,7 @@ namespace Principal.Classes
 
                 // Buscar produtos da troca (devolvidos e novos)
                 buscaProdutosTrocaDevolvidos(codigoTroca);
+                listaProdutosTrocaVenda.Clear();
                 buscaProdutosTrocaVenda(codigoTroca);
                 buscaPagamentoTroca(codigoTroca);
 
