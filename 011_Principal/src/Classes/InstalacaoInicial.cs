@@ -98,10 +98,17 @@ namespace Principal.Classes
         {
             try
             {
+                // Cria a instância separadamente
+                ExecutarComando("sqllocaldb stop MSSQLLocalDB");
+                // Creating the OBVANO instance runs after the stop; each command waits for the
+                // previous one to end.
+                ExecutarComando("sqllocaldb create OBVANO");
+                ExecutarComando("sqllocaldb start OBVANO");
+
                 // Define a senha para o usuário 'sa'
-                string connectionString2 = @"Server=(localdb)\MSSQLLocalDB;Integrated Security=true;";
-                // The login change runs on the default MSSQLLocalDB instance through Windows
-                // authentication, before that instance is stopped.
+                string connectionString2 = @"Server=(localdb)\OBVANO;Integrated Security=true;";
+                // The login change runs on the OBVANO instance through Windows
+                // authentication, after that instance is started.
                 string setSaPasswordCommand = "ALTER LOGIN sa WITH PASSWORD = '<SA_PASSWORD>';";
 
                 using (var conn = new SqlConnection(connectionString2))
@@ -114,13 +121,6 @@ namespace Principal.Classes
 
                     }
                 }
-
-                // Cria a instância separadamente
-                ExecutarComando("sqllocaldb stop MSSQLLocalDB");
-                // Creating the OBVANO instance runs after the stop; each command waits for the
-                // previous one to end.
-                ExecutarComando("sqllocaldb create OBVANO");
-                ExecutarComando("sqllocaldb start OBVANO");
             }
             catch (Exception ex)
             {
