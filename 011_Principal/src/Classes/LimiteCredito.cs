@@ -38,8 +38,7 @@ namespace Principal.Classes
             conn.conectar();
             comando.CommandText = "select isnull(LimiteCredito,0) as LimiteCredito from Cliente where Codigo = @CodCliente";
             SqlDataReader reader2 = comando.ExecuteReader();
-            reader2.Read();
-            float valorlimitefloat = float.Parse(reader2["LimiteCredito"].ToString());
+            float valorlimitefloat = reader2.Read() ? float.Parse(reader2["LimiteCredito"].ToString()) : 0;
             conn.desconectar();
 
             // A limit of 0 or null falls back to the company setting, whose default is "300,00".
