@@ -694,7 +694,7 @@ namespace Principal.Classes {
                     + "@cheque, "
                     + "@codTipoConta, "
                     + "@titulosBaixa "
-                    + ")";
+                    + ");select isnull(SCOPE_IDENTITY(),0)";
                 adicionaParametro(comando, "@codigoConta", codigoConta);
                 adicionaParametro(comando, "@historico", historico);
                 adicionaParametro(comando, "@codigoContaPagar", codigoContaPagar);
@@ -716,12 +716,12 @@ namespace Principal.Classes {
                 adicionaParametro(comando, "@codTipoConta", codTipoConta);
                 adicionaParametro(comando, "@titulosBaixa", titulosBaixa);
 
-                comando.ExecuteNonQuery();
+                int novoCodigo = Convert.ToInt32(comando.ExecuteScalar());
                 conn.desconectar();
 
                 conn.desconectar();
-                // Returns the highest Codigo in the table right after the insert. This is the new
-                // entry's code only if no other insert happened in between.
+                // The new entry's code comes from SCOPE_IDENTITY in the insert batch, so inserts
+                // from other sessions do not affect it.
                 string sql = "select isnull(max(codigo),0) as Codigo from movimentacaobancaria";
                 SqlCommand cmd = new SqlCommand(sql, conn.conectar());
                 conn.conectar();
@@ -731,7 +731,7 @@ namespace Principal.Classes {
                 {
                     while (ret.Read())
                     {
-                        return Convert.ToInt32(ret["Codigo"]);
+                        return novoCodigo;
                     }
                 }
                 conn.desconectar();
