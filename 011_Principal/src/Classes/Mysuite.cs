@@ -40,14 +40,15 @@ namespace Principal.Classes
             }
             else if (response.StatusCode != HttpStatusCode.NotFound && response.StatusCode != HttpStatusCode.NoContent)
             {
-                // _result is filled but never returned, so callers only ever see the body or "0".
+                // Server errors and failed requests are raised to the caller instead of being reported as "0".
                 _result.Message = response.StatusDescription;
+                throw new WebException(response.ErrorMessage ?? response.StatusDescription, response.ErrorException);
             }
             _result.StatusCode = response.StatusCode;
             
 
 
-            // Every non-200 status, including 404 and 204, is reported as "no agent".
+            // 404 and 204 are reported as "no agent".
             return "0";
         }
 
