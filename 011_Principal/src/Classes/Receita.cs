@@ -170,8 +170,8 @@ namespace Principal.Classes
                 for (int x = 0; x < lista.Count; x++)
                 {
                     // Example: line totals of 30 and 70 give 30% and 70%. A recipe whose total is
-                    // 0 gives a float NaN here, which then gets written as the percentage.
-                    float percent = (lista[x].custoTotal / totalReceita) * 100;
+                    // 0 gets 0% on every line.
+                    float percent = totalReceita != 0 ? (lista[x].custoTotal / totalReceita) * 100 : 0;
 
                     string percentual = percent.ToString("N2");
                     percentual = percentual.Replace(".", "");
@@ -544,9 +544,8 @@ namespace Principal.Classes
                 conn.desconectar();
 
                 // Only ingredients with a price row for this company are included, so unpriced
-                // ones add nothing to the cost. A null cost price makes CustoTotal null, and
-                // parsing it below throws.
-                string query = "select rd.CodProduto, isnull(Quantidade,0) Quantidade, isnull(Percentual,0) Percentual, isnull(pre.PrecoCusto,0) PrecoCusto, pre.PrecoCusto * Quantidade as CustoTotal, isnull(pre.PrecoVenda,0) PrecoVenda from ReceitaD rd inner join ProdutoPreco pre on pre.CodProduto = rd.CodProduto where pre.CodEmp = '" + codigoEmpresa.ToString() + "' and CodReceitaC = '" + codigoReceitaC.ToString() + "'";
+                // ones add nothing to the cost. A null cost price gives a CustoTotal of 0.
+                string query = "select rd.CodProduto, isnull(Quantidade,0) Quantidade, isnull(Percentual,0) Percentual, isnull(pre.PrecoCusto,0) PrecoCusto, isnull(pre.PrecoCusto * Quantidade,0) as CustoTotal, isnull(pre.PrecoVenda,0) PrecoVenda from ReceitaD rd inner join ProdutoPreco pre on pre.CodProduto = rd.CodProduto where pre.CodEmp = '" + codigoEmpresa.ToString() + "' and CodReceitaC = '" + codigoReceitaC.ToString() + "'";
                 SqlCommand comando_lista = new SqlCommand(query, conn.conectar());
 
                 conn.conectar();
