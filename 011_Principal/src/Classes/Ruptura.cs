@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Data.SqlClient;
+using System.Globalization;
 
 namespace Principal.Classes
 {
@@ -78,15 +79,15 @@ namespace Principal.Classes
 
             for(int i = 0; i < lista_ruptura.Count; i++)
             {
-                string qtd = lista_ruptura[i].Quantidade.ToString("N3");
+                string qtd = lista_ruptura[i].Quantidade.ToString("N3", new CultureInfo("pt-BR"));
                 qtd = qtd.Replace(".", "");
                 qtd = qtd.Replace(',', '.');
 
-                string estoque = lista_ruptura[i].Estoque.ToString("N3");
+                string estoque = lista_ruptura[i].Estoque.ToString("N3", new CultureInfo("pt-BR"));
                 estoque = estoque.Replace(".", "");
                 estoque = estoque.Replace(',', '.');
 
-                string mediaVendas = lista_ruptura[i].MediaVendas.ToString("N3");
+                string mediaVendas = lista_ruptura[i].MediaVendas.ToString("N3", new CultureInfo("pt-BR"));
                 mediaVendas = mediaVendas.Replace(".", "");
                 mediaVendas = mediaVendas.Replace(',', '.');
 
