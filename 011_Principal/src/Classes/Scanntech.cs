@@ -551,8 +551,7 @@ namespace Principal.Classes
         }
 
         /// <summary>
-        /// Each cancelled payment row is sent with the whole sale total as its amount, not the
-        /// row's own value. Two rows on a 100.00 sale therefore send 100.00 twice. A null
+        /// Each cancelled payment row is sent with the row's own value as its amount. A null
         /// DebitoCredito reads as 'C', which maps CRC to credit.
         /// </summary>
         private List<Pago> pagamentosCancelamentos(string codigoVendaC, double valorVenda)
@@ -600,7 +599,7 @@ namespace Principal.Classes
                     {
                         codigoTipoPago = codigoTipoPago,
                         codigoMoneda = "986",//Padrão. Deve ser consultado o padrão negociado.
-                        importe = valorVenda,
+                        importe = double.Parse(dr_cons_pagamento["Valor"].ToString()),
                         cotizacion = 1//Padrão. Deve ser consultado o padrão negociado.
                     });
                 }
@@ -812,15 +811,15 @@ namespace Principal.Classes
                     {
                         VendaC cod_vendas = new VendaC();
                         cod_vendas.codigoVendaC = dr_cons_cod_vendas["CodVenda"].ToString();
+                        dataAbertura = DateTime.Parse(dr_cons_cod_vendas["DataHoraAbertura"].ToString());
                         listaCodigos.Add(cod_vendas);
                     }
                 }
                 conn.desconectar();
                 if (listaCodigos.Count > 0)
                 {
-                    // The running total is a float and is rounded to 2 places only when the body
-                    // is built, so large totals can pick up float precision loss before rounding.
-                    float totalValor = 0.0f;
+                    // The running total is rounded to 2 places only when the body is built.
+                    double totalValor = 0.0;
                     for (int i = 0; i < listaCodigos.Count; i++)
                     {
                         conn.desconectar();
@@ -834,7 +833,7 @@ namespace Principal.Classes
                         {
                             while (dr_cons_valor.Read())
                             {
-                                totalValor += float.Parse(dr_cons_valor["TotalVenda"].ToString());
+                                totalValor += double.Parse(dr_cons_valor["TotalVenda"].ToString());
                             }
                         }
                         conn.desconectar();
@@ -874,8 +873,7 @@ namespace Principal.Classes
 
                     //body
                     double tamanhoSaldo = Math.Round(montoVenda,2);
-                    // fechaVentas holds the time this method started, not the session opening
-                    // date, because dataAbertura is never read from the query.
+                    // fechaVentas holds the session opening date read from the query.
                     body = new { montoVentaLiquida = tamanhoSaldo, montoCancelaciones = montoCancelamentos, cantidadMovimientos = cantMovimientos, fechaVentas = dataAbertura, cantidadCancelationes = cantCancelamentos };
                     string objetoJson = JsonConvert.SerializeObject(body);
                     string versao = Principal.Variaveis.Versao.versao.ToString();
