@@ -79,7 +79,7 @@ namespace Principal.Classes
         /// fixed columns; adding or removing one shifts every later field.
         /// </summary>
         public override string Escrever() =>
-            SpedFmt.Line(Codigo, IndOper, IndEmit, CodMod, CodSit, Ser,
+            SpedFmt.Line(Codigo, IndOper, IndEmit, CodPart, CodMod, CodSit, Ser,
                 NumDoc, SpedFmt.D(DtDoc), SpedFmt.D(DtES),
                 "", "", SpedFmt.N(VLDoc, "0.00"), IndPgto,
                 "", "", "", "", "", "", "", "", "", "", "", "",
