@@ -39,11 +39,12 @@ namespace Principal.Classes
         public string insereVendaC(string codigocliente, string nomecliente, string formapagamento, string totalvenda, string subtotalvenda, string desconto, string codigoempresa, string usuariovenda, string observacao, string codigoincentivo, string divergencia, string status, string terminal, string codigoVendaIntegracaoC, string codigoVendedor)
         {
             comando.Connection = conn.conectar();
+            string codigoNovo = "0";
             try
             {
                 conn.desconectar();
                 conn.conectar();
-                comando.CommandText = "INSERT INTO VendaC(CodCliente, NomeCliente, FormaPagamento, TotalVenda, DataMovimento, DataVencimento, CodEmp, SubTotal, Desconto, DataHora, Usuario, Observacao, CodIncentivoC, Divergencia, Status, Terminal, CodVendaIntegracaoC, CodVendedor, CodTipoNotaFiscal, NomeTipoNotaFiscal, CodDestinoOperacao, NomeDestinoOperacao) VALUES (@CodCliente, @NomeCliente, @FormaPagamento, @TotalVenda, getdate(), getdate(), @CodEmp, @SubTotal, @Desconto, getdate(), @Usuario, @Observacao, @CodIncentivoC, @Divergencia, @Status, @Terminal, @CodVendaIntegracaoC, @CodVendedor, 1, 'VENDA', 1, '1 - Operação Interna')";
+                comando.CommandText = "INSERT INTO VendaC(CodCliente, NomeCliente, FormaPagamento, TotalVenda, DataMovimento, DataVencimento, CodEmp, SubTotal, Desconto, DataHora, Usuario, Observacao, CodIncentivoC, Divergencia, Status, Terminal, CodVendaIntegracaoC, CodVendedor, CodTipoNotaFiscal, NomeTipoNotaFiscal, CodDestinoOperacao, NomeDestinoOperacao) VALUES (@CodCliente, @NomeCliente, @FormaPagamento, @TotalVenda, getdate(), getdate(), @CodEmp, @SubTotal, @Desconto, getdate(), @Usuario, @Observacao, @CodIncentivoC, @Divergencia, @Status, @Terminal, @CodVendaIntegracaoC, @CodVendedor, 1, 'VENDA', 1, '1 - Operação Interna'); SELECT CAST(SCOPE_IDENTITY() AS INT)";
                 comando.Parameters.Clear();
                 adicionaParametro(comando, "@CodCliente", codigocliente);
                 // A trailing space is always appended to the customer name, so a null name is
@@ -62,7 +63,7 @@ namespace Principal.Classes
                 adicionaParametro(comando, "@Terminal", terminal);
                 adicionaParametro(comando, "@CodVendaIntegracaoC", codigoVendaIntegracaoC);
                 adicionaParametro(comando, "@CodVendedor", codigoVendedor);
-                comando.ExecuteNonQuery();
+                codigoNovo = Convert.ToString(comando.ExecuteScalar());
                 conn.desconectar();
             }
             catch (Exception ex)
@@ -72,16 +73,17 @@ namespace Principal.Classes
             conn.desconectar();
             conn.conectar();
 
-            // The new code is read as the highest Codigo in VendaC after the insert. If another
-            // terminal inserts between the two statements, this returns that other sale's code.
-            comando.CommandText = "select max(Codigo) as Codigo from VendaC";
+            // The new code is the identity value returned by the insert above, read back from
+            // VendaC.
+            comando.CommandText = "select Codigo from VendaC where Codigo = @Codigo";
+            comando.Parameters.Clear();
+            adicionaParametro(comando, "@Codigo", codigoNovo);
             SqlDataReader dr = comando.ExecuteReader();
             dr.Read();
             int total = 0;
             if (dr.HasRows)
             {
-                // With an empty table max() still yields one row holding NULL, so this returns an
-                // empty string rather than "0".
+                // Returns the code of the row just inserted.
                 return dr["Codigo"].ToString();
             }
             else
@@ -473,25 +475,22 @@ namespace Principal.Classes
                         nome = dr["Nome"].ToString();
                         // CodConta on that customer selects the bank account used for the optional
                         // movement below. If no PIX customer exists, banco stays empty and
-                        // int.Parse below throws, so the method returns false after the receivable
-                        // is already inserted.
+                        // int.Parse below throws when that movement is enabled, so the method
+                        // returns false after the receivable is already inserted.
                         banco = dr["CodConta"].ToString();
                     }
                     conn.desconectar();
                     conn.desconectar();
                     conn.conectar();
-                    comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, ValorPago, DataPagamento, Troco) VALUES ('1','VENDA', '" + dtmovimento + "', '" + dtvencimento + "', @CodClientePix, @NomeClientePix, @Valor, '1', '1', @Observacao, 'PIX', '" + codigoEmpresa.ToString() + "', @CodVendaC, getdate(), @Usuario, @Valor, '" + dtvencimento + "', 0)";
+                    comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, ValorPago, DataPagamento, Troco) VALUES ('1','VENDA', '" + dtmovimento + "', '" + dtvencimento + "', @CodClientePix, @NomeClientePix, @Valor, '1', '1', @Observacao, 'PIX', '" + codigoEmpresa.ToString() + "', @CodVendaC, getdate(), @Usuario, @Valor, '" + dtvencimento + "', 0); SELECT CAST(SCOPE_IDENTITY() AS INT)";
                     adicionaParametro(comando, "@CodClientePix", codigo);
                     adicionaParametro(comando, "@NomeClientePix", nome);
-                    comando.ExecuteNonQuery();
+                    // Takes the identity value returned by the insert as the receivable to link.
+                    int codigoreceber = Convert.ToInt32(comando.ExecuteScalar());
                     conn.desconectar();
 
-                    // Takes the highest ContaReceber code as the row just inserted. A concurrent
-                    // insert from another terminal would link the wrong receivable.
-                    int codigoreceber = buscaCodigoReceber(); 
-
-                    // The prior balance is computed whether or not the bank movement is enabled.
-                    string saldoAnterior = buscaSaldoAnterior(int.Parse(banco));
+                    // The prior balance is computed only when the bank movement is enabled.
+                    string saldoAnterior = "";
 
                     // Dynamic parameter with default "N": the bank movement is written only when
                     // it is explicitly "S".
@@ -499,6 +498,7 @@ namespace Principal.Classes
 
                     if (inseremovimentacao == "S")
                     {
+                        saldoAnterior = buscaSaldoAnterior(int.Parse(banco));
                         conn.desconectar();
                         conn.conectar();
                         // Records a compensated credit on the PIX bank account. It is linked to
