@@ -12,8 +12,8 @@ namespace Principal.Classes
         ConexaoBancoPDV conn = new ConexaoBancoPDV();
         SqlCommand comando = new SqlCommand();
         /// <summary>
-        /// True only when the first register matched has status 'A'. If no row matches, reading
-        /// Status throws.
+        /// True only when the first register matched has status 'A'. If no row matches, it
+        /// returns false.
         /// </summary>
         public bool buscaStatusCaixa(string campodebusca, string codigobusca)
         {
@@ -26,8 +26,7 @@ namespace Principal.Classes
             comando.Parameters.Clear();
             comando.Parameters.AddWithValue("@codigobusca", codigobusca ?? "");
             SqlDataReader dr = comando.ExecuteReader();
-            dr.Read();
-            string status = dr["Status"].ToString();
+            string status = dr.Read() ? dr["Status"].ToString() : "";
             conn.desconectar();
             if (status == "A")
             {
