@@ -135,7 +135,7 @@ namespace Principal.Classes
             }
             catch (Exception err)
             {
-
+                throw;
             }
 
         }
@@ -208,7 +208,7 @@ namespace Principal.Classes
             }
             catch (Exception err)
             {
-
+                throw;
             }
 
         }
@@ -256,7 +256,7 @@ namespace Principal.Classes
             // Reads the component rows that the sale wrote to Estoque, not the current recipe in
             // ProdutoComponentes. A cancellation therefore reverses exactly what was recorded,
             // even if the kit's makeup changed after the sale.
-            String query = "select CodProduto, Quantidade from estoque where CodProdutoBase = '" + codigo_produto.ToString() + "' and Venda = @Venda";
+            String query = "select CodProduto, Quantidade from estoque where CodProdutoBase = '" + codigo_produto.ToString() + "' and Venda = @Venda and TipoMovimento = 'S'";
             SqlCommand cmd = new SqlCommand(query, conn.conectar());
             cmd.Parameters.AddWithValue("@Venda", codigo_venda ?? "");
             conn.conectar();
@@ -584,7 +584,7 @@ namespace Principal.Classes
             }
             catch (Exception err)
             {
-
+                throw;
             }
 
         }
