@@ -11,11 +11,7 @@ namespace Principal.Classes
         {
             comando.Connection = conn.conectar();
 
-            if (usuario == "MILAFEN" && senha == "SENHA_SUPORTE")
-            {
-                return "S";
-            }
-            else
+
             {
                 var codUsuario = 0;
                 conn.desconectar();
@@ -52,6 +48,9 @@ namespace Principal.Classes
                         return rs["Valor"].ToString();
                     }
                 }
+
+                if (codUsuario == 0)
+                    return "N";
 
                 conn.desconectar();
                 conn.conectar();
@@ -145,11 +144,7 @@ namespace Principal.Classes
         {
             comando.Connection = conn.conectar();
 
-            if (usuario == "MILAFEN" && senha == "SENHA_SUPORTE")
-            {
-                return "S";
-            }
-            else
+
             {
                 var codUsuario = 0;
                 conn.desconectar();
