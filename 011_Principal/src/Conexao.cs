@@ -146,7 +146,7 @@ public class Conexao
     // Para casos onde precisar de uma conexão paralela
     public SqlConnection NovaConexao()
     {
-        SqlConnection novaConexao = new SqlConnection(con.ConnectionString);
+        SqlConnection novaConexao = (SqlConnection)((ICloneable)con).Clone();
         novaConexao.Open();
         return novaConexao;
     }
