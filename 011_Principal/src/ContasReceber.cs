@@ -286,6 +286,7 @@ namespace Principal
                     string ValorPago = txbValorPago.Text;
                     ValorPago = ValorPago.Replace(".", "");
                     ValorPago = ValorPago.Replace(',', '.');
+                    int codigo;
                     // Without a payment date, the row is inserted with no payment columns. Because
                     // of the fill-in above, this branch only runs when no account is set.
                     if (txbDataPagamento.Text == "")
@@ -312,8 +313,8 @@ namespace Principal
                         comando.Parameters.AddWithValue("@Conta", txbContaCHV.Text);
                         comando.Parameters.AddWithValue("@NumeroCheque", txbChequeCHV.Text);
                         comando.Parameters.AddWithValue("@NomeCheque", txbNomeCHV.Text);
-                        comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, DataHoraUltimaGravacao, UsuarioUltimaGravacao, DebitoCredito, CPFCNPJ, Agencia, Conta, NumeroCheque, NomeCheque) VALUES (@CodTipoConta, @NomeTipoConta, @DataMovimento, @DataVencimento, @CodCliente, @NomeCliente, @Valor, @Parcela, @TotalParcela, @Observacao, @TipoPagamento, @CodEmp, getdate(), @Usuario, @DebitoCredito, @CPFCNPJ, @Agencia, @Conta, @NumeroCheque, @NomeCheque)";
-                        comando.ExecuteNonQuery();
+                        comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, DataHoraUltimaGravacao, UsuarioUltimaGravacao, DebitoCredito, CPFCNPJ, Agencia, Conta, NumeroCheque, NomeCheque) VALUES (@CodTipoConta, @NomeTipoConta, @DataMovimento, @DataVencimento, @CodCliente, @NomeCliente, @Valor, @Parcela, @TotalParcela, @Observacao, @TipoPagamento, @CodEmp, getdate(), @Usuario, @DebitoCredito, @CPFCNPJ, @Agencia, @Conta, @NumeroCheque, @NomeCheque); SELECT CAST(SCOPE_IDENTITY() AS INT)";
+                        codigo = Convert.ToInt32(comando.ExecuteScalar());
                         conn.desconectar();
                     }
                     else
@@ -335,6 +336,7 @@ namespace Principal
                         comando.Parameters.AddWithValue("@Observacao", txbObservacao.Text);
                         comando.Parameters.AddWithValue("@DataPagamento", DataPagamento);
                         comando.Parameters.AddWithValue("@ValorPago", ValorPago);
+                        comando.Parameters.AddWithValue("@TipoPagamento", cmbTipoPagamento.Text);
                         comando.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresa.ToString());
                         comando.Parameters.AddWithValue("@Usuario", parametros.usuario);
                         comando.Parameters.AddWithValue("@DebitoCredito", DebitoCredito);
@@ -343,13 +345,10 @@ namespace Principal
                         comando.Parameters.AddWithValue("@Conta", txbContaCHV.Text);
                         comando.Parameters.AddWithValue("@NumeroCheque", txbChequeCHV.Text);
                         comando.Parameters.AddWithValue("@NomeCheque", txbNomeCHV.Text);
-                        comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, DataPagamento, ValorPago, CodEmp, DataHoraUltimaGravacao, UsuarioUltimaGravacao, DebitoCredito, CPFCNPJ, Agencia, Conta, NumeroCheque, NomeCheque) VALUES (@CodTipoConta, @NomeTipoConta, @DataMovimento, @DataVencimento, @CodCliente, @NomeCliente, @Valor, @Parcela, @TotalParcela, @Observacao, @DataPagamento, @ValorPago, @CodEmp, getdate(), @Usuario, @DebitoCredito, @CPFCNPJ, @Agencia, @Conta, @NumeroCheque, @NomeCheque)";
-                        comando.ExecuteNonQuery();
+                        comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, DataPagamento, ValorPago, TipoPagamento, CodEmp, DataHoraUltimaGravacao, UsuarioUltimaGravacao, DebitoCredito, CPFCNPJ, Agencia, Conta, NumeroCheque, NomeCheque) VALUES (@CodTipoConta, @NomeTipoConta, @DataMovimento, @DataVencimento, @CodCliente, @NomeCliente, @Valor, @Parcela, @TotalParcela, @Observacao, @DataPagamento, @ValorPago, @TipoPagamento, @CodEmp, getdate(), @Usuario, @DebitoCredito, @CPFCNPJ, @Agencia, @Conta, @NumeroCheque, @NomeCheque); SELECT CAST(SCOPE_IDENTITY() AS INT)";
+                        codigo = Convert.ToInt32(comando.ExecuteScalar());
                         conn.desconectar();
                     }
-                    // The new record's code is read as the highest Codigo in ContaReceber. This
-                    // must stay right after the insert and before any other write to that table.
-                    int codigo = buscaCodigoReceber();
                     if (CompensarValor)
                     {
                         // CompensarValor implies a filled account code, so the dialog always shows
@@ -457,6 +456,7 @@ namespace Principal
                         comando.Parameters.AddWithValue("@Observacao", txbObservacao.Text);
                         comando.Parameters.AddWithValue("@DataPagamento", DataPagamento);
                         comando.Parameters.AddWithValue("@ValorPago", ValorPago);
+                        comando.Parameters.AddWithValue("@TipoPagamento", cmbTipoPagamento.Text);
                         comando.Parameters.AddWithValue("@Usuario", parametros.usuario);
                         comando.Parameters.AddWithValue("@DebitoCredito", DebitoCredito);
                         comando.Parameters.AddWithValue("@CPFCNPJ", txbCPFCHV.Text);
@@ -465,7 +465,7 @@ namespace Principal
                         comando.Parameters.AddWithValue("@NumeroCheque", txbChequeCHV.Text);
                         comando.Parameters.AddWithValue("@NomeCheque", txbNomeCHV.Text);
                         comando.Parameters.AddWithValue("@Codigo", txbCodigo.Text);
-                        comando.CommandText = "update ContaReceber set CodTipoConta = @CodTipoConta, NomeTipoConta = @NomeTipoConta, DataMovimento = @DataMovimento, DataVencimento = @DataVencimento, CodCliente = @CodCliente, NomeCliente = @NomeCliente, Valor = @Valor, Parcela = @Parcela, TotalParcela = @TotalParcela, Observacao = @Observacao, DataPagamento = @DataPagamento, ValorPago = @ValorPago, DataHoraUltimaGravacao = getdate(), UsuarioUltimaGravacao = @Usuario, DebitoCredito = @DebitoCredito, CPFCNPJ = @CPFCNPJ, Agencia = @Agencia, Conta = @Conta, NumeroCheque = @NumeroCheque, NomeCheque = @NomeCheque where codigo = @Codigo";
+                        comando.CommandText = "update ContaReceber set CodTipoConta = @CodTipoConta, NomeTipoConta = @NomeTipoConta, DataMovimento = @DataMovimento, DataVencimento = @DataVencimento, CodCliente = @CodCliente, NomeCliente = @NomeCliente, Valor = @Valor, Parcela = @Parcela, TotalParcela = @TotalParcela, Observacao = @Observacao, TipoPagamento = @TipoPagamento, DataPagamento = @DataPagamento, ValorPago = @ValorPago, DataHoraUltimaGravacao = getdate(), UsuarioUltimaGravacao = @Usuario, DebitoCredito = @DebitoCredito, CPFCNPJ = @CPFCNPJ, Agencia = @Agencia, Conta = @Conta, NumeroCheque = @NumeroCheque, NomeCheque = @NomeCheque where codigo = @Codigo";
                         comando.ExecuteNonQuery();
                         conn.desconectar();
                     }
