@@ -33,7 +33,7 @@ namespace Principal.DAO
                 // The balance is the sum of credits minus the sum of debits, skipping reversed
                 // rows; isnull makes an account with no rows read as 0 instead of failing the
                 // parse.
-                float valorCred = float.Parse(rCred["Valor"].ToString());
+                decimal valorCred = decimal.Parse(rCred["Valor"].ToString());
                 conn.desconectar();
 
                 // Saldo anterior (débitos)
@@ -43,12 +43,12 @@ namespace Principal.DAO
                     "from movimentacaobancaria where estornado = 'N' and tipocreditodebito = 'D' and CodConta = '" + movimentacao.CodConta + "'";
                 var rDeb = comando.ExecuteReader();
                 rDeb.Read();
-                float valorDeb = float.Parse(rDeb["Valor"].ToString());
+                decimal valorDeb = decimal.Parse(rDeb["Valor"].ToString());
                 conn.desconectar();
 
                 // The prior balance is taken before the insert, so the new movement itself is
                 // never counted in SaldoAntComp.
-                float saldo = valorCred - valorDeb;
+                decimal saldo = valorCred - valorDeb;
                 // Strips "." and turns "," into "." so a comma-decimal culture string like
                 // "1.234,5" is sent as "1234.5"; under a culture with "." as decimal separator,
                 // "1234.5" would become "12345".
