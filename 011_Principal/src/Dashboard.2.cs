@@ -75,7 +75,7 @@ namespace Principal
                                         "pivot (sum(Valor)  for Mes in ([1],[2],[3],[4],[5],[6],[7],[8],[9],[10],[11],[12], [Total Cliente])) em_colunas " +
 
                                         "union all select * from ( " +
-                                        "select coalesce(cast(MONTH(c.DataMovimento)as varchar(50)), 'Total Cliente') as Mes,  coalesce('LUCRO', 'TOTAL MES') as   NomeCliente, SUM(D.PrecoTotal) - isnull(SUM(d.PrecoCusto * d.Quantidade),0)  as Valor  from VendaC c inner join VendaD d on c.Codigo = d.CodigoVendaC  where  YEAR(c.datamovimento) = @AnoBase " + empresaC + " group by GROUPING sets( (c.NomeCliente, MONTH(DataMovimento)),  () )) em_linhas " +
+                                        "select coalesce(cast(MONTH(c.DataMovimento)as varchar(50)), 'Total Cliente') as Mes,  coalesce('LUCRO', 'TOTAL MES') as   NomeCliente, SUM(d.PrecoTotal - d.DescontoTotal) - isnull(SUM(d.PrecoCusto * d.Quantidade),0)  as Valor  from VendaC c inner join VendaD d on c.Codigo = d.CodigoVendaC  where  YEAR(c.datamovimento) = @AnoBase " + empresaC + " group by GROUPING sets( (c.NomeCliente, MONTH(DataMovimento)),  () )) em_linhas " +
                                         "pivot (sum(Valor)  for Mes in ([1],[2],[3],[4],[5],[6],[7],[8],[9],[10],[11],[12], [Total Cliente])) em_colunas " +
 
                                         " union all select * from ( " +
@@ -274,7 +274,7 @@ namespace Principal
 
             conn.desconectar();
             //MELHOR DIA DE VENDAS NO MÊS
-            string CmdF = "SELECT TOP 1 day(DataMovimento) AS DiaMaiorVenda, SUM(TotalVenda) AS TotalVendaDia FROM VendaC where CodEmp = 1 GROUP BY CONVERT(DATE, DataMovimento) ORDER BY TotalVendaDia DESC";
+            string CmdF = "SELECT TOP 1 day(CONVERT(DATE, DataMovimento)) AS DiaMaiorVenda, SUM(TotalVenda) AS TotalVendaDia FROM VendaC where CodEmp = 1 GROUP BY CONVERT(DATE, DataMovimento) ORDER BY TotalVendaDia DESC";
             SqlCommand cmdFo = new SqlCommand(CmdF, conn.conectar());
             conn.conectar();
             SqlDataReader dtrF = cmdFo.ExecuteReader();
@@ -307,13 +307,13 @@ namespace Principal
                                     "AND DAY(DataMovimento) <= DAY(GETDATE()) " +
                                 "THEN TotalVenda ELSE 0 END) AS TotalVendaAtual, " +
                                 "SUM(CASE WHEN " +
-                                    "YEAR(DataMovimento) = YEAR(GETDATE()) " +
-                                    "AND MONTH(DataMovimento) = MONTH(GETDATE()) - 1 " +
+                                    "YEAR(DataMovimento) = YEAR(DATEADD(MONTH, -1, GETDATE())) " +
+                                    "AND MONTH(DataMovimento) = MONTH(DATEADD(MONTH, -1, GETDATE())) " +
                                     "AND DAY(DataMovimento) <= DAY(GETDATE()) " +
                                 "THEN TotalVenda ELSE 0 END) AS TotalVendaAnterior, " +
                                 "CASE " +
-                                "WHEN SUM(CASE WHEN YEAR(DataMovimento) = YEAR(GETDATE()) " +
-                                    "AND MONTH(DataMovimento) = MONTH(GETDATE()) - 1 " +
+                                "WHEN SUM(CASE WHEN YEAR(DataMovimento) = YEAR(DATEADD(MONTH, -1, GETDATE())) " +
+                                    "AND MONTH(DataMovimento) = MONTH(DATEADD(MONTH, -1, GETDATE())) " +
                                     "AND DAY(DataMovimento) <= DAY(GETDATE()) " +
                                 "THEN TotalVenda ELSE 0 END) = 0 " +
                                 "THEN NULL " +
@@ -321,12 +321,12 @@ namespace Principal
                                     "AND MONTH(DataMovimento) = MONTH(GETDATE()) " +
                                     "AND DAY(DataMovimento) <= DAY(GETDATE()) " +
                                 "THEN TotalVenda ELSE 0 END) - " +
-                                "SUM(CASE WHEN YEAR(DataMovimento) = YEAR(GETDATE()) " +
-                                    "AND MONTH(DataMovimento) = MONTH(GETDATE()) - 1 " +
+                                "SUM(CASE WHEN YEAR(DataMovimento) = YEAR(DATEADD(MONTH, -1, GETDATE())) " +
+                                    "AND MONTH(DataMovimento) = MONTH(DATEADD(MONTH, -1, GETDATE())) " +
                                     "AND DAY(DataMovimento) <= DAY(GETDATE()) " +
                                 "THEN TotalVenda ELSE 0 END)) / " +
-                                "SUM(CASE WHEN YEAR(DataMovimento) = YEAR(GETDATE()) " +
-                                 "AND MONTH(DataMovimento) = MONTH(GETDATE()) - 1 " +
+                                "SUM(CASE WHEN YEAR(DataMovimento) = YEAR(DATEADD(MONTH, -1, GETDATE())) " +
+                                 "AND MONTH(DataMovimento) = MONTH(DATEADD(MONTH, -1, GETDATE())) " +
                                     "AND DAY(DataMovimento) <= DAY(GETDATE()) " +
                                 "THEN TotalVenda ELSE 0 END)) * 100 END AS PercentualDiferenca " +
                             "FROM VendaC where CodEmp = 1";
@@ -436,12 +436,12 @@ namespace Principal
             string CmdF5 = "SELECT " +
                                     "SUM(CASE WHEN YEAR(DataVencimento) = YEAR(GETDATE()) AND MONTH(DataVencimento) = MONTH(GETDATE()) THEN Valor ELSE 0 END) AS TotalPrevisto, " +
                                     "SUM(CASE WHEN YEAR(DataVencimento) = YEAR(GETDATE()) AND MONTH(DataVencimento) = MONTH(GETDATE()) AND DataPagamento IS NOT NULL THEN Valor ELSE 0 END) AS TotalPago, " +
-                                    "SUM(CASE WHEN YEAR(DataVencimento) = YEAR(GETDATE()) AND MONTH(DataVencimento) = MONTH(GETDATE()) -1 AND DataPagamento IS NOT NULL THEN Valor ELSE 0 END) AS TotalPagoMesAnterior, " +
+                                    "SUM(CASE WHEN YEAR(DataVencimento) = YEAR(DATEADD(MONTH, -1, GETDATE())) AND MONTH(DataVencimento) = MONTH(DATEADD(MONTH, -1, GETDATE())) AND DataPagamento IS NOT NULL THEN Valor ELSE 0 END) AS TotalPagoMesAnterior, " +
                                     "CASE " +
-                                        "WHEN SUM(CASE WHEN YEAR(DataVencimento) = YEAR(GETDATE()) AND MONTH(DataVencimento) = MONTH(GETDATE()) -1 AND DataPagamento IS NOT NULL THEN Valor ELSE 0 END) = 0 THEN NULL  " +
+                                        "WHEN SUM(CASE WHEN YEAR(DataVencimento) = YEAR(DATEADD(MONTH, -1, GETDATE())) AND MONTH(DataVencimento) = MONTH(DATEADD(MONTH, -1, GETDATE())) AND DataPagamento IS NOT NULL THEN Valor ELSE 0 END) = 0 THEN NULL  " +
                                     "ELSE  ((SUM(CASE WHEN YEAR(DataVencimento) = YEAR(GETDATE()) AND MONTH(DataVencimento) = MONTH(GETDATE()) AND DataPagamento IS NOT NULL THEN Valor ELSE 0 END) - " +
-                                            "SUM(CASE WHEN YEAR(DataVencimento) = YEAR(GETDATE()) AND MONTH(DataVencimento) = MONTH(GETDATE()) -1 AND DataPagamento IS NOT NULL THEN Valor ELSE 0 END)) /  " +
-                                            "SUM(CASE WHEN YEAR(DataVencimento) = YEAR(GETDATE()) AND MONTH(DataVencimento) = MONTH(GETDATE()) -1 AND DataPagamento IS NOT NULL THEN Valor ELSE 0 END)) * 100  " +
+                                            "SUM(CASE WHEN YEAR(DataVencimento) = YEAR(DATEADD(MONTH, -1, GETDATE())) AND MONTH(DataVencimento) = MONTH(DATEADD(MONTH, -1, GETDATE())) AND DataPagamento IS NOT NULL THEN Valor ELSE 0 END)) /  " +
+                                            "SUM(CASE WHEN YEAR(DataVencimento) = YEAR(DATEADD(MONTH, -1, GETDATE())) AND MONTH(DataVencimento) = MONTH(DATEADD(MONTH, -1, GETDATE())) AND DataPagamento IS NOT NULL THEN Valor ELSE 0 END)) * 100  " +
                                     "END" +
 
                                     " AS PercentualDiferenca FROM ContaPagar\r\n where CodEmp = 1";
@@ -477,9 +477,9 @@ namespace Principal
             conn.desconectar();
             // TOP 1 with ORDER BY DESC picks one day. If two days share the highest total, which
             // one is returned is not fixed.
-            string CmdF6 = "SELECT TOP 1 day(DataMovimento) AS DiaMaiorVenda, SUM(TotalVenda) AS TotalVendaDia " +
+            string CmdF6 = "SELECT TOP 1 day(CONVERT(DATE, DataMovimento)) AS DiaMaiorVenda, SUM(TotalVenda) AS TotalVendaDia " +
                             "FROM VendaC " +
-                            "WHERE YEAR(DataMovimento) = YEAR(GETDATE()) AND MONTH(DataMovimento) = MONTH(GETDATE()) - 1 and CodEmp = 1 " +
+                            "WHERE YEAR(DataMovimento) = YEAR(DATEADD(MONTH, -1, GETDATE())) AND MONTH(DataMovimento) = MONTH(DATEADD(MONTH, -1, GETDATE())) and CodEmp = 1 " +
                             "GROUP BY CONVERT(DATE, DataMovimento) " +
                             "ORDER BY TotalVendaDia DESC ";
             SqlCommand cmdFo6 = new SqlCommand(CmdF6, conn.conectar());
