@@ -524,7 +524,7 @@ namespace Principal
                 // The fields are cleared after the loop, so every insert uses the same product
                 // code.
                 txbCodProduto.Text = "";
-                txbQuantidade.Text = "";
+                txbQuantidade.Text = "1";
                 txbNomeProduto.Text = "";
                 txbBuscaProduto.Focus();
 
