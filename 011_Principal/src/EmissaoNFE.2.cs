@@ -189,9 +189,15 @@ namespace Principal
             }
             else
             {
-                // Int32.Parse throws on non-numeric text, and that happens before
-                // buscaNotaFiscalC's own try block.
-                buscaNotaFiscalC(Int32.Parse(txbCodigo.Text));
+                // Non-numeric text is rejected here, before buscaNotaFiscalC's own try block.
+                int codigoNota;
+                if (!Int32.TryParse(txbCodigo.Text, out codigoNota))
+                {
+                    MessageBox.Show("Registro não encontrado!", "NFe", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    txbCodigo.Focus();
+                    return;
+                }
+                buscaNotaFiscalC(codigoNota);
                 buscaNotaFiscalPagamento();
                 buscaNotaFiscalD();
                 buscaNotaFiscalChaveReferenciada();
@@ -463,6 +469,8 @@ namespace Principal
             txbCEP.Text = "";
             txbNumeroEndereco.Text = "";
             txbEmail.Text = "";
+            txbObervacao.Text = "";
+            txbValorIPIDevolvido.Text = "0,00";
             // Item numbering for the next product starts again at 1.
             iten = 1;
             txbCodigo.Enabled = true;
