@@ -10,6 +10,7 @@ namespace Principal
 
 	public partial class EmissaoNFE : Form
 	{
+		private bool notaFiscalCGravada;
 
 		/// <summary>
 		/// With an empty CFOP, opens the lookup dialog and takes the chosen code; parametros.codigo
@@ -108,9 +109,8 @@ namespace Principal
 				decimal vend = decimal.Parse(dr["PrecoUnitario"].ToString());
 
 
-				// Other expenses are added once for every item row, not once per note. With two
-				// items and expenses of 10, the running total gets 20.
-				valortotalnota = valorvenda + valortotalnota + decimal.Parse(txbOutrasDespesas.Text);
+				// Other expenses are added once per note, on the first item row only.
+				valortotalnota = valorvenda + valortotalnota + (iten == 1 ? decimal.Parse(txbOutrasDespesas.Text) : 0);
 
 				totalprodutos = totalprodutos + valorvenda;
 
@@ -203,6 +203,7 @@ namespace Principal
 		/// </summary>
 		private void InsereNotaFiscalC()
 		{
+			notaFiscalCGravada = false;
 			if (dgvProduto.RowCount >= 1)
 			{
 
@@ -401,6 +402,7 @@ namespace Principal
 				conn.desconectar();
 				// The running total is cleared so the next note's item load starts from zero.
 				valortotalnota = 0;
+				notaFiscalCGravada = true;
 
 
 			}
@@ -585,6 +587,7 @@ namespace Principal
 
 
 					InsereNotaFiscalC();
+					if (!notaFiscalCGravada) return;
 					buscaCodigoNotaFiscal();
 					insereChaveReferenciada();
 					insereNotaFiscalPagamento();
