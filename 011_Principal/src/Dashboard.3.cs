@@ -121,6 +121,7 @@ namespace Principal
 
         private void dgvBancos_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (dgvBancos.SelectedRows.Count == 0) return;
             // Cells 0 and 1 of the selected row are passed to MovimentacaoBancaria in that order.
             MovimentacaoBancaria med = new MovimentacaoBancaria(dgvBancos.SelectedRows[0].Cells[0].Value.ToString(), dgvBancos.SelectedRows[0].Cells[1].Value.ToString());
             med.ShowDialog();
