@@ -1129,11 +1129,11 @@ namespace Principal.Aplicacoes
                 conn.desconectar();
 
                 conn.conectar();
-                // This CASE has no ELSE branch: a null sum gives 0, a positive sum gives its
-                // value, and a sum of zero or less gives NULL. NULL turns into empty text,
+                // This CASE has no ELSE branch: a null or zero sum gives 0, a positive sum gives
+                // its value, and a negative sum gives NULL. NULL turns into empty text,
                 // decimal.Parse throws, and the catch reports that there is no value and returns
                 // false. The same holds for RETIRADA and ACRESCIMO.
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
                 SqlDataReader dr3 = comando.ExecuteReader();
                 dr3.Read();
                 decimal RECEBIMENTO = decimal.Parse(dr3["Valor"].ToString());
@@ -1141,7 +1141,7 @@ namespace Principal.Aplicacoes
 
                 // BUSCA NO CAIXA O TOTAL DA RETIRADA.....
                 conn.conectar();
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RETIRADA'";
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RETIRADA'";
                 SqlDataReader dr5 = comando.ExecuteReader();
                 dr5.Read();
                 decimal RETIRADA = decimal.Parse(dr5["Valor"].ToString());
@@ -1149,7 +1149,7 @@ namespace Principal.Aplicacoes
 
                 // BUSCA NO CAIXA O TOTAL DO ACRESCIMO.....
                 conn.conectar();
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'ACRESCIMO'";
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'ACRESCIMO'";
                 SqlDataReader dr6 = comando.ExecuteReader();
                 dr6.Read();
                 decimal ACRESCIMO = decimal.Parse(dr6["Valor"].ToString());
