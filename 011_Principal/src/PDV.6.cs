@@ -102,7 +102,7 @@ namespace Principal
                 // When the sum is negative the CASE has no ELSE, so Valor comes back NULL and
                 // decimal.Parse of the empty string throws, which lands in the catch and yields 0
                 // instead of a balance.
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @terminal and CodCaixaC = @codCaixa and Tipo = 'RECEBIMENTO'";
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @terminal and CodCaixaC = @codCaixa and Tipo = 'RECEBIMENTO'";
                 SqlDataReader leitor3;
                 leitor3 = comando.ExecuteReader();
                 leitor3.Read();
@@ -110,7 +110,7 @@ namespace Principal
                 conn.desconectar();
 
                 conn.conectar();
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @terminal and CodCaixaC = @codCaixa and Tipo = 'RETIRADA'";
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @terminal and CodCaixaC = @codCaixa and Tipo = 'RETIRADA'";
                 SqlDataReader leitor4;
                 leitor4 = comando.ExecuteReader();
                 leitor4.Read();
@@ -118,7 +118,7 @@ namespace Principal
                 conn.desconectar();
 
                 conn.conectar();
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @terminal and CodCaixaC = @codCaixa and Tipo = 'ACRESCIMO'";
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @terminal and CodCaixaC = @codCaixa and Tipo = 'ACRESCIMO'";
                 SqlDataReader leitor5;
                 leitor5 = comando.ExecuteReader();
                 leitor5.Read();
@@ -188,7 +188,7 @@ namespace Principal
                 conn.desconectar();
 
                 conn.conectar();
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @terminal and CodCaixaC = @codCaixa and Tipo = 'RECEBIMENTO'";
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @terminal and CodCaixaC = @codCaixa and Tipo = 'RECEBIMENTO'";
                 SqlDataReader leitor3;
                 leitor3 = comando.ExecuteReader();
                 leitor3.Read();
@@ -196,7 +196,7 @@ namespace Principal
                 conn.desconectar();
 
                 conn.conectar();
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @terminal and CodCaixaC = @codCaixa and Tipo = 'RETIRADA'";
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @terminal and CodCaixaC = @codCaixa and Tipo = 'RETIRADA'";
                 SqlDataReader leitor4;
                 leitor4 = comando.ExecuteReader();
                 leitor4.Read();
@@ -204,7 +204,7 @@ namespace Principal
                 conn.desconectar();
 
                 conn.conectar();
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @terminal and CodCaixaC = @codCaixa and Tipo = 'ACRESCIMO'";
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @terminal and CodCaixaC = @codCaixa and Tipo = 'ACRESCIMO'";
                 SqlDataReader leitor5;
                 leitor5 = comando.ExecuteReader();
                 leitor5.Read();
