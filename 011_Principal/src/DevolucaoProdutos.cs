@@ -1144,7 +1144,7 @@ namespace Principal
 
             //Soma em Dinheiro
             conn.conectar();
-            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor " +
+            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor " +
                                   "from CaixaD where Terminal = '" + txbTerminal.Text + "' " +
                                   "and CodCaixaC = '" + this.CodigoCaixa + "' " +
                                   "and Tipo = 'VENDA'";
@@ -1157,7 +1157,7 @@ namespace Principal
 
             //Soma Crédito 
             conn.conectar();
-            comando.CommandText = "select case when sum(CRD) is null then 0 when sum(CRD) > 0 then sum(CRD)end as Valor " +
+            comando.CommandText = "select case when sum(CRD) is null then 0 when sum(CRD) > 0 then sum(CRD) when sum(CRD) = 0 then 0 end as Valor " +
                                   "from CaixaD where Terminal = '" + txbTerminal.Text + "' " +
                                   "and CodCaixaC = '" + this.CodigoCaixa + "' " +
                                   "and Tipo = 'VENDA'";
@@ -1170,7 +1170,7 @@ namespace Principal
 
             //Soma Cheque Vista
             conn.conectar();
-            comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV)end as Valor " +
+            comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV) when sum(CHV) = 0 then 0 end as Valor " +
                                   "from CaixaD where Terminal = '" + txbTerminal.Text + "' " +
                                   "and CodCaixaC = '" + this.CodigoCaixa + "' " +
                                   "and Tipo = 'VENDA'";
@@ -1183,7 +1183,7 @@ namespace Principal
 
             //Soma Cheque Prazo
             conn.conectar();
-            comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP)end as Valor " +
+            comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP) when sum(CHP) = 0 then 0 end as Valor " +
                                   "from CaixaD where Terminal = '" + txbTerminal.Text + "' " +
                                   "and CodCaixaC = '" + this.CodigoCaixa + "' " +
                                   "and Tipo = 'VENDA'";
@@ -1196,7 +1196,7 @@ namespace Principal
 
             //Soma Crediário
             conn.conectar();
-            comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC)end as Valor " +
+            comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC) when sum(CRC) = 0 then 0 end as Valor " +
                                   "from CaixaD where Terminal = '" + txbTerminal.Text + "' " +
                                   "and CodCaixaC = '" + this.CodigoCaixa + "' " +
                                   "and Tipo = 'VENDA'";
@@ -1209,7 +1209,7 @@ namespace Principal
 
 
             conn.conectar();
-            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor " +
+            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor " +
                                   "from CaixaD where Terminal = '" + txbTerminal.Text + "' " +
                                   "and CodCaixaC = '" + this.CodigoCaixa + "' " +
                                   "and Tipo = 'RECEBIMENTO'";
@@ -1222,7 +1222,7 @@ namespace Principal
 
             //Soma Cheque Vista
             conn.conectar();
-            comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV)end as Valor " +
+            comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV) when sum(CHV) = 0 then 0 end as Valor " +
                                   "from CaixaD where Terminal = '" + txbTerminal.Text + "' " +
                                   "and CodCaixaC = '" + this.CodigoCaixa + "' " +
                                   "and Tipo = 'RECEBIMENTO'";
@@ -1235,7 +1235,7 @@ namespace Principal
 
             //Soma Cheque Prazo
             conn.conectar();
-            comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP)end as Valor " +
+            comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP) when sum(CHP) = 0 then 0 end as Valor " +
                                   "from CaixaD where Terminal = '" + txbTerminal.Text + "' " +
                                   "and CodCaixaC = '" + this.CodigoCaixa + "' " +
                                   "and Tipo = 'RECEBIMENTO'";
@@ -1248,7 +1248,7 @@ namespace Principal
 
             //Soma Crediário
             conn.conectar();
-            comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC)end as Valor " +
+            comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC) when sum(CRC) = 0 then 0 end as Valor " +
                                   "from CaixaD where Terminal = '" + txbTerminal.Text + "' " +
                                   "and CodCaixaC = '" + this.CodigoCaixa + "' " +
                                   "and Tipo = 'RECEBIMENTO'";
@@ -1265,7 +1265,7 @@ namespace Principal
 
             //Soma Retirada de Dinheiro do caixa
             conn.conectar();
-            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor " +
+            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor " +
                                   "from CaixaD where Terminal = '" + txbTerminal.Text + "' " +
                                   "and CodCaixaC = '" + this.CodigoCaixa + "' " +
                                   "and Tipo = 'RETIRADA'";
@@ -1278,7 +1278,7 @@ namespace Principal
 
             //Soma Acrescimo(Taxa para pagamento no crédito) do caixa
             conn.conectar();
-            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor " +
+            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor " +
                                   "from CaixaD where Terminal = '" + txbTerminal.Text + "' " +
                                   "and CodCaixaC = '" + this.CodigoCaixa + "' " +
                                   "and Tipo = 'ACRESCIMO'";
