@@ -111,7 +111,7 @@ namespace Principal
 
             //Busca Saldo em Dinheiro Venda
             conn.conectar();
-            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
+            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
             SqlDataReader dr2 = comando.ExecuteReader();
             dr2.Read();
             decimal valordinvenda = decimal.Parse(dr2["Valor"].ToString());
@@ -119,7 +119,7 @@ namespace Principal
 
             //Busca Saldo cartão
             conn.conectar();
-            comando.CommandText = "select case when sum(CRD) is null then 0 when sum(CRD) > 0 then sum(CRD)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
+            comando.CommandText = "select case when sum(CRD) is null then 0 when sum(CRD) > 0 then sum(CRD) when sum(CRD) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
             SqlDataReader dr3 = comando.ExecuteReader();
             dr3.Read();
             decimal valorcardvenda = decimal.Parse(dr3["Valor"].ToString());
@@ -127,7 +127,7 @@ namespace Principal
 
             //Busca Saldo Cheque
             conn.conectar();
-            comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
+            comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV) when sum(CHV) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
             SqlDataReader dr4 = comando.ExecuteReader();
             dr4.Read();
             decimal valorchqvenda = decimal.Parse(dr4["Valor"].ToString());
@@ -135,7 +135,7 @@ namespace Principal
 
             //Busca Saldo Cheque a Prazo
             conn.conectar();
-            comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
+            comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP) when sum(CHP) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
             SqlDataReader dr5 = comando.ExecuteReader();
             dr5.Read();
             decimal valorchqpzvenda = decimal.Parse(dr5["Valor"].ToString());
@@ -145,7 +145,7 @@ namespace Principal
 
             //Busca Saldo Convenio
             conn.conectar();
-            comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
+            comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC) when sum(CRC) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
             SqlDataReader dr11 = comando.ExecuteReader();
             dr11.Read();
             decimal valorconvenvenda = decimal.Parse(dr11["Valor"].ToString());
@@ -153,7 +153,7 @@ namespace Principal
 
             //Busca Saldo Dinheiro Recebimento
             conn.conectar();
-            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
+            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
             SqlDataReader dr7 = comando.ExecuteReader();
             dr7.Read();
             decimal valordinrecebimento = decimal.Parse(dr7["Valor"].ToString());
@@ -161,7 +161,7 @@ namespace Principal
 
             //Busca Saldo Cheque Recebimento
             conn.conectar();
-            comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
+            comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV) when sum(CHV) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
             SqlDataReader dr8 = comando.ExecuteReader();
             dr8.Read();
             decimal valorchqrecebimento = decimal.Parse(dr8["Valor"].ToString());
@@ -169,7 +169,7 @@ namespace Principal
 
             //Busca Saldo Cheque Prazo Recebimento
             conn.conectar();
-            comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
+            comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP) when sum(CHP) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
             SqlDataReader dr9 = comando.ExecuteReader();
             dr9.Read();
             decimal valorchqpzrecebimento = decimal.Parse(dr9["Valor"].ToString());
@@ -177,7 +177,7 @@ namespace Principal
 
             //Busca Saldo Cheque Convenio Recebimento
             conn.conectar();
-            comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
+            comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC) when sum(CRC) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
             SqlDataReader dr10 = comando.ExecuteReader();
             dr10.Read();
             decimal valorconvrecebimento = decimal.Parse(dr10["Valor"].ToString());
@@ -190,7 +190,7 @@ namespace Principal
 
             //Busca o Saldo das Retiradas
             conn.conectar();
-            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RETIRADA'";
+            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RETIRADA'";
             SqlDataReader dr18 = comando.ExecuteReader();
             dr18.Read();
             decimal valorretiradacaixa = decimal.Parse(dr18["Valor"].ToString());
@@ -198,7 +198,7 @@ namespace Principal
 
             //Busca o Saldo Acrescimo
             conn.conectar();
-            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'ACRESCIMO'";
+            comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'ACRESCIMO'";
             SqlDataReader dr15 = comando.ExecuteReader();
             dr15.Read();
             decimal valoracrescimocaixa = decimal.Parse(dr15["Valor"].ToString());
