@@ -131,10 +131,10 @@ namespace Principal
 
                 //Pegando valor de Recebimentos
                 conn.conectar();
-                // Unlike the ABERTURA and VENDA queries, this CASE has no branch for a sum of zero
-                // or below. It then yields NULL, ToString gives an empty string, decimal.Parse
+                // Unlike the ABERTURA and VENDA queries, this CASE has no branch for a sum below
+                // zero. It then yields NULL, ToString gives an empty string, decimal.Parse
                 // throws, and control jumps to the catch with no limit shown.
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
                 SqlDataReader valorRecebimento = comando.ExecuteReader();
                 valorRecebimento.Read();
                 decimal recebimento = decimal.Parse(valorRecebimento["Valor"].ToString());
@@ -142,7 +142,7 @@ namespace Principal
 
                 //Pegando valor de retirados
                 conn.conectar();
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RETIRADA'";
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RETIRADA'";
                 SqlDataReader valorRetirada = comando.ExecuteReader();
                 valorRetirada.Read();
                 decimal retirada = decimal.Parse(valorRetirada["Valor"].ToString());
@@ -150,7 +150,7 @@ namespace Principal
 
                 //Pegando valor de acréscimos
                 conn.conectar();
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'ACRESCIMO'";
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'ACRESCIMO'";
                 SqlDataReader valorAcrescimo = comando.ExecuteReader();
                 valorAcrescimo.Read();
                 decimal Acrescimo = decimal.Parse(valorAcrescimo["Valor"].ToString());
