@@ -512,7 +512,7 @@ namespace Principal
             // "12,34". The later decimal.Parse calls expect a comma as the decimal separator, so
             // they depend on the current culture.
             int tamanhovalor = Int32.Parse(valoritenbalanca);
-            string insereponto = tamanhovalor.ToString().Insert(tamanhovalor.ToString().Length - 2, ",");
+            string insereponto = tamanhovalor.ToString().PadLeft(2, '0').Insert(tamanhovalor.ToString().PadLeft(2, '0').Length - 2, ",");
             conn.desconectar();
             string produtobalanca = "SELECT prd.Codigo, prd.Descricao, prd.Unidade, pre.PrecoVenda, pre.PrecoCusto, isnull(prd.TipoBalanca,'P') TipoBalanca FROM Produto as prd inner join ProdutoPreco as pre on pre.CodProduto = prd.Codigo where codigobalanca = '" + Int32.Parse(codigobalanca).ToString() + "' and Ativo = 'S' and ProdutoBal = 'S' and pre.CodEmp = '" + parametros.CodEmpresa.ToString() + "'";
             SqlCommand buscabalanca = new SqlCommand(produtobalanca, this.conn.conectar());
