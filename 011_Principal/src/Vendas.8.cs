@@ -647,8 +647,8 @@ namespace Principal
             string codigo = "";
             int peso = Int32.Parse(codshort);
             // A comma is inserted before the last two digits, e.g. "01250" parses to 1250 and
-            // becomes "12,50"; a value under 10 has too few digits and Insert throws.
-            string pesointeiro = peso.ToString().Insert(peso.ToString().Length - 2, ",");
+            // becomes "12,50"; a value under 10 is padded to two digits first, e.g. 5 gives ",05".
+            string pesointeiro = peso.ToString().PadLeft(2, '0').Insert(peso.ToString().PadLeft(2, '0').Length - 2, ",");
 
             conn.desconectar();
             // Int32.Parse drops leading zeros so the code matches codigobalanca stored without
