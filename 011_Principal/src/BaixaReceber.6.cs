@@ -543,7 +543,7 @@ namespace Principal
                             vencimento = DateTime.Parse(dgvCliente.Rows[chk.RowIndex].Cells[5].Value.ToString()).ToString("yyyy-MM-dd");
 
                             //baixa total
-                            if ((vlrcredito > 0) || (baixa.Desconto > 0))
+                            if ((vlrcredito > 0) || (baixa.Desconto > 0 && Math.Round(vlrcredito + double.Parse(baixa.Desconto.ToString("N2")), 2) >= double.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString())))
                             {
                                 codigoselecionado = codigoselecionado + (dgvCliente.Rows[chk.RowIndex].Cells[2].Value.ToString()) + ",";
 
@@ -551,7 +551,7 @@ namespace Principal
                                 double valorconta = double.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString());
 
                                 //baixa parcial
-                                if ((float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()) <= baixa.TotalBaixaDIN) && (valorconta > totalcomdesconto))
+                                if (valorconta > totalcomdesconto)
                                 {
                                     int codcredito = int.Parse(dgvCliente.Rows[chk.RowIndex].Cells[2].Value.ToString());
                                     string dataemissao = dgvCliente.Rows[chk.RowIndex].Cells[4].Value.ToString();
@@ -566,7 +566,7 @@ namespace Principal
                                     vlrstring = vlrstring.Replace(".", "");
                                     vlrstring = vlrstring.Replace(',', '.');
 
-                                    float restante = float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()) - vlrcredito;
+                                    float restante = float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()) - vlrcredito - baixa.Desconto;
 
                                     string restante2 = restante.ToString();
                                     restante2 = restante2.Replace(".", "");
