@@ -339,7 +339,7 @@ namespace Principal
 
         private void dgvCondicional_CellContentClick(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.ColumnIndex == dgvCondicional.Columns["x"].Index)
+            if (e.ColumnIndex == dgvCondicional.Columns["x"].Index && e.RowIndex >= 0)
             {
                 // Commits the pending checkbox edit so that Cells[0].Value reflects this click
                 // rather than the previous state.
