@@ -123,7 +123,7 @@ namespace Principal.Classes
         /// </summary>
         public SqlConnection NovaConexao()
         {
-            var nova = new SqlConnection(con.ConnectionString);
+            var nova = (SqlConnection)((ICloneable)con).Clone();
             nova.Open();
             return nova;
         }
