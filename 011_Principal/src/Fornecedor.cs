@@ -502,6 +502,8 @@ namespace Principal
             radioFisica.Checked = true;
             lblCPFCNPJ.Text = "CPF";
             lblRGIE.Text = "RG";
+            txbCpf.Mask = "999.999.999-99";
+            btnConsultar.Visible = false;
             toolUsuariodata.Text = "";
             txbCodPlanoContas.Text = "";
             txbDescricaoPlanoContas.Text = "";
