@@ -249,7 +249,7 @@ namespace Principal
                 {
                     conn.desconectar();
                     conn.conectar();
-                    comando.CommandText = @"INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, ValorPago, DataPagamento) VALUES ('1','VENDA', '" + dataFormatada + "', '" + dataFormatada3 + "', @CodCliente, @NomeCliente, @Valor, '1', '1', @Observacao, 'PIX', @CodEmp, '" + codigoVendaC + "', getdate(), @Usuario, @Valor, '" + dataFormatada3 + "')";
+                    comando.CommandText = @"INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, ValorPago, DataPagamento) VALUES ('1','VENDA', '" + dataFormatada + "', '" + dataFormatada3 + "', @CodCliente, @NomeCliente, @Valor, '1', '1', @Observacao, 'PIX', @CodEmp, '" + codigoVendaC + "', getdate(), @Usuario, @Valor, '" + dataFormatada3 + "'); SELECT CAST(SCOPE_IDENTITY() AS INT)";
                     comando.Parameters.Clear();
                     parametroSql(comando, "@CodCliente", formasPagamento[i].codCliente);
                     parametroSql(comando, "@NomeCliente", formasPagamento[i].nomeCliente);
@@ -257,13 +257,12 @@ namespace Principal
                     parametroSql(comando, "@Observacao", parametros.observacaovenda);
                     parametroSql(comando, "@CodEmp", parametros.CodEmpresa);
                     parametroSql(comando, "@Usuario", parametros.usuario);
-                    comando.ExecuteNonQuery();
+                    int codigoreceber = Convert.ToInt32(comando.ExecuteScalar());
                     conn.desconectar();
 
-                    // The steps run in this order. buscaCodigoReceber returns the highest
-                    // ContaReceber code, which is taken as the row just inserted. The balance is
-                    // read before the bank movement is written, so it does not include this PIX.
-                    int codigoreceber = buscaCodigoReceber();
+                    // The steps run in this order. The insert above returns the code of the row
+                    // it wrote. The balance is read before the bank movement is written, so it
+                    // does not include this PIX.
                     string saldoanterior = buscaSaldoAnterior(int.Parse(formasPagamento[i].codconta));
                     #region Grava Movimentacao Bancaria
                     // Bank movements are written only when inserepixmovimentacaobancaria is "S".
