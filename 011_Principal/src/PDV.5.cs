@@ -483,11 +483,11 @@ namespace Principal
 	                    executaComandoParametros("INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, ValorPago, DataPagamento, Troco, NSUHost, NSUPos, Bandeira)" +
 	                                          " VALUES ('1','VENDA', getdate(), @p0, @p1, @p2, @p3, '1', '1', 'VENDA PDV', 'PIX', @p4, @p5, getdate(), @p6, @p3, @p0, @p7, @p8, @p9, @p10)",
 	                                          data, int.Parse(listaPagamento[a].codCliente).ToString(), listaPagamento[a].nomeCliente, valor, parametros.CodEmpresa.ToString(), codigovenda.ToString(), parametros.usuario, trocoPagamento, listaPagamento[a].NSUHost, listaPagamento[a].NSUTef, listaPagamento[a].bandeira);
+	                    // This is read on the insert's own connection, before it closes, so the
+	                    // bank entries below can reference the new receivable in TitulosBaixa.
+	                    comando.CommandText = "SELECT CAST(@@IDENTITY AS INT)";
+	                    int idReceber = Convert.ToInt32(comando.ExecuteScalar());
 	                    conn.desconectar();
-
-	                    // This is read right after the receivable insert so the bank entries below
-	                    // can reference the new receivable in TitulosBaixa.
-	                    int idReceber = buscaCodigoReceber();
 
 	                    // The prior balance is always stored as 0 in the bank entry.
 	                    string saldoanterior = "0";
