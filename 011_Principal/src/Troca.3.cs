@@ -362,7 +362,7 @@ namespace Principal
                 {
                     conn.conectar();
                     comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, ValorPago, DataPagamento, CodTrocaC) " +
-                                       "VALUES ('1','VENDA', @Movimento, @Vencimento, @CodCliente, @NomeCliente, @Valor, '1', '1', @Observacao, 'PIX', @CodEmp, @CodVendaC, getdate(), @Usuario, @Valor, @Vencimento, @CodTrocaC)";
+                                       "VALUES ('1','VENDA', @Movimento, @Vencimento, @CodCliente, @NomeCliente, @Valor, '1', '1', @Observacao, 'PIX', @CodEmp, @CodVendaC, getdate(), @Usuario, @Valor, @Vencimento, @CodTrocaC); SELECT CAST(SCOPE_IDENTITY() AS INT)";
                     comando.Parameters.Clear();
                     comando.Parameters.AddWithValue("@Movimento", movimento);
                     comando.Parameters.AddWithValue("@Vencimento", vencimento);
@@ -375,12 +375,9 @@ namespace Principal
                     comando.Parameters.AddWithValue("@Usuario", parametros.usuario ?? "");
                     comando.Parameters.AddWithValue("@CodTrocaC", codigoTroca.ToString());
 
-                    comando.ExecuteNonQuery();
+                    // The insert returns the code of the receivable it wrote.
+                    int codigocr = Convert.ToInt32(comando.ExecuteScalar());
                     conn.desconectar();
-
-                    // Takes the highest receivable code as the one just inserted; this holds only
-                    // while no other insert reaches ContaReceber in between.
-                    int codigocr = buscaCodigoReceber();
 
                     // codconta must be numeric text; int.Parse throws otherwise, after the
                     // receivable has already been written.
