@@ -718,7 +718,7 @@ namespace Principal.Aplicacoes
                         "@Valor" +
                         ", @DataVencimento" +
                         " , @CodTrocaC" +
-                        ")";
+                        "); SELECT CAST(SCOPE_IDENTITY() AS INT)";
                             adicionaParametro(comando, "@DataVencimento", data2);
                             adicionaParametro(comando, "@CodCliente", int.Parse(listaPagamento[k].codCliente));
                             adicionaParametro(comando, "@NomeCliente", listaPagamento[k].nomeCliente);
@@ -727,13 +727,10 @@ namespace Principal.Aplicacoes
                             adicionaParametro(comando, "@CodVendaC", codigovenda.ToString());
                             adicionaParametro(comando, "@Usuario", parametros.usuario);
                             adicionaParametro(comando, "@CodTrocaC", codigotroca.ToString());
-                            comando.ExecuteNonQuery();
+                            // The insert returns the code of the PIX receivable it wrote. The
+                            // code is stored as TitulosBaixa on the bank movement.
+                            int codreceberpix = Convert.ToInt32(comando.ExecuteScalar());
                             conn.desconectar();
-
-                            // This must run right after the PIX receivable insert, so the code it
-                            // reads back belongs to that row. The code is stored as TitulosBaixa
-                            // on the bank movement.
-                            int codreceberpix = buscaCodigoReceber();
                             // The previous balance is read before the new movement is inserted, so
                             // SaldoAntComp holds the balance without this payment.
                             string saldoanterior = buscaSaldoAnterior(int.Parse(listaPagamento[k].codContaPIX));
