@@ -516,10 +516,10 @@ namespace Principal
         private void BuscaCodigoVenda()
         {
             conn.desconectar();
-            // This takes the highest sale code in the table, not one reserved for this screen. Two
-            // terminals reading at the same time get the same value.
-            string codv = "select isnull(max(codigo),0) as Codigo from vendac";
+            // This takes the highest sale code written by this terminal, the sale just inserted.
+            string codv = "select isnull(max(codigo),0) as Codigo from vendac where Terminal = @Terminal";
             SqlCommand cmdCodv = new SqlCommand(codv, conn.conectar());
+            cmdCodv.Parameters.AddWithValue("@Terminal", txbTerminal.Text);
             conn.conectar();
             SqlDataReader readCodv = cmdCodv.ExecuteReader();
             if (readCodv.HasRows)
