@@ -11,15 +11,16 @@ namespace Principal.Aplicacoes
     {
         #region funçoes
         /// <summary>
-        /// Returns the highest Codigo in VendaC as text, or "0" when the table is empty, because
+        /// Returns this terminal's highest Codigo in VendaC as text, or "0" when it has none, because
         /// isnull turns the NULL from max into 0. It returns on the first row read, so the closing
         /// desconectar below runs only when no row comes back.
         /// </summary>
         private string buscaCodigoVendaC()
         {
             conn.desconectar();
-            string sql = "select isnull(max(codigo),0) as Codigo from VendaC";
+            string sql = "select isnull(max(codigo),0) as Codigo from VendaC where Terminal = @Terminal";
             SqlCommand cmd = new SqlCommand(sql, conn.conectar());
+            adicionaParametro(cmd, "@Terminal", txbTerminal.Text);
             conn.conectar();
             SqlDataReader dr = cmd.ExecuteReader();
             if (dr.HasRows == true)
