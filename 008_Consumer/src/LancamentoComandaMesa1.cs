@@ -89,11 +89,12 @@ namespace Consumer
         }
         private void BuscaCodigoVenda()
         {
-            // The highest existing sale code is treated as the current sale. isnull gives 0 on an
-            // empty table.
-            string saldo = "select isnull(max(codigo),0) as Codigo from vendac";
+            // This terminal's highest sale code is treated as the current sale. isnull gives 0 when
+            // it has none.
+            string saldo = "select isnull(max(codigo),0) as Codigo from vendac where Terminal = @Terminal";
 
             SqlCommand command = new SqlCommand(saldo, conn.conectar());
+            command.Parameters.AddWithValue("@Terminal", txbTerminal.Text);
             conn.conectar();
             SqlDataReader reader = command.ExecuteReader();
             if (reader.HasRows == true)
