@@ -55,6 +55,14 @@ public class TarefasTests : IClassFixture<SqlServerStandIn>
     }
 
     [Fact]
+    public void ServidorDadoPeloEnderecoDeLoopbackContaComoEstaMaquina()
+    {
+        // Servidor=127.0.0.1 names this machine: the program must not exit at its start.
+        var local = typeof(Tarefas.Menu).GetMethod("ServidorConfiguradoEhLocal", BindingFlags.Static | BindingFlags.NonPublic);
+        Assert.True((bool)local.Invoke(null, new object[] { "127.0.0.1," + db.Port, Environment.MachineName }));
+    }
+
+    [Fact]
     public void RelatorioDiarioComResumoSaiPorEmailParaCadaDestinatarioComAImagemDoResumo()
     {
         db.CreateDatabase("TarefasRelatorio");
