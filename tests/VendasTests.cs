@@ -222,6 +222,28 @@ public class VendasTests : IClassFixture<SqlServerStandIn>
     }
 
     [Fact]
+    public void PedidoDeIntegracaoPagoComChequeAPrazoGravaAVendaComoChequeAPrazo()
+    {
+        string cs = Banco("IntegracaoChp");
+        // The cloud database gets a stand-in of its own, so the other integration case can still create its BancoVendas.
+        using var nuvem = new SqlServerStandIn();
+        nuvem.CreateDatabase("BancoVendas");
+        string ini = Path.Combine(Environment.CurrentDirectory, "Parametros.ini");
+        File.WriteAllText(ini, File.ReadAllText(ini).Replace("ServidorNuvem=127.0.0.1," + db.Port, "ServidorNuvem=127.0.0.1," + nuvem.Port));
+        Sql(cs, "insert into Cliente (Nome, Inativo, TipoCliente) values ('CONSUMIDOR', 'N', 'NORMAL'); insert into CaixaC (CodEmp, data, Status, Terminal) values (1, getdate(), 'A', 1);" +
+                "insert into ParametroDinamico (CodEmp, Parametro, Grupo, Valor) values (1, 'INCLUIR_VENDAS_INTEGRACAO_CAIXA', 'PDV', 'S');" +
+                "insert into VendaIntegracaoC (Plataforma, ID, Data, SubTotal, Entrega, Total, Cliente, Situacao, NumeroVenda, Tipo, CodEmp) values ('Ifood', 'P2', getdate(), 100, 5, 105, 'CARLOS', 'P', 4322, 'DELIVERY', 1);" +
+                "insert into VendaIntegracaoD (CodProduto, IDVendaIntegracaoC, NomeProduto, Plataforma, PrecoTotal, PrecoUnitario, Quantidade, Unidade) values (7, 'P2', 'CAMISA', 'Ifood', 100, 50, 2, 'UN')");
+        using var r = new Responde(("OpcoesIntegracao", f => Chama(f, "toolStripMenuItem2_Click", f, EventArgs.Empty)),
+                                   ("FormaPagamentoPDV", f => { Campo<ComboBox>(f, "cmbTipo").SelectedIndex = 2; Chama(f, "btnAdicionar_Click", f, EventArgs.Empty); }));
+        using var opcoes = new Principal.Aplic_Busca.OpcoesIntegracao("Ifood", "P2", false, "", false, "", false, "", 1, "ADMIN");
+        opcoes.ShowDialog();
+
+        int venda = Convert.ToInt32(Sql(cs, "select CodVendaC from VendaIntegracaoC where ID = 'P2'"));
+        Assert.Equal("CHP", Sql(cs, "select FormaPagamento from VendaC where Codigo = " + venda));
+    }
+
+    [Fact]
     public void OrcamentoComDoisProdutosImportadoNaVendaFechaAVendaEFicaImportado()
     {
         string cs = Banco("OrcamentoVenda");
