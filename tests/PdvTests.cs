@@ -143,4 +143,30 @@ public class PdvTests : IClassFixture<SqlServerStandIn>
         Assert.Equal("F", Executar(banco, "SELECT Status FROM VendaC"));
         Assert.Equal(8.5m, Convert.ToDecimal(Executar(banco, "SELECT sum(DIN) FROM CAIXAD WHERE Tipo = 'VENDA' AND CodCaixaC = " + caixa)));
     }
+
+    [Fact]
+    public void DevolucaoComAsVendasDoCaixaSoNoCartaoSaiDoDinheiro()
+    {
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+        string banco = Banco("DevolucaoPdv");
+        Executar(banco, "INSERT INTO Empresa (Fantasia) VALUES ('LOJA'); INSERT INTO Parametros_tb (Versao) VALUES (220201);" +
+                        "INSERT INTO Cliente (Nome, TipoCliente) VALUES ('CONSUMIDOR', 'NORMAL');" +
+                        "INSERT INTO Produto (Descricao, Unidade, Ativo) VALUES ('ARROZ', 'UN', 'S');" +
+                        "INSERT INTO ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda) VALUES (1, 1, 15, 25)");
+        parametros.CodEmpresa = 1;
+        string caixa = new AberturaCaixa(1, null).abreCaixa("3", 100m, "OPERADOR");
+        Executar(banco, "INSERT INTO CAIXAD (CodCaixaC, Tipo, DIN, CRD, Terminal, CodVenda) VALUES (" + caixa + ", 'VENDA', 0, 40, 3, 1)");
+        using var troca = new Principal.Aplicacoes.TrocaPDV("OPERADOR", null, null);
+        using var avisos = new Mensagens();
+        Forms.Evento(troca, "TrocaPDV_Load");
+        var produto = Forms.Campo<TextBox>(troca, "txbProduto");
+        Forms.Campo<RadioButton>(troca, "radioDevolucao").Checked = true;
+        produto.Text = "1";
+        Forms.Chama(troca, "txbProduto_KeyDown", produto, new KeyEventArgs(Keys.Return));
+        using var semCupom = new System.Windows.Forms.Timer { Interval = 50, Enabled = true };
+        semCupom.Tick += (s, e) => Application.OpenForms.OfType<ImpressaoPDV>().ToList().ForEach(f => f.Close());
+        Forms.Chama(troca, "toolStripMenuItem2_Click", troca, EventArgs.Empty);
+
+        Assert.Equal(25m, Convert.ToDecimal(Executar(banco, "SELECT sum(DIN) FROM CAIXAD WHERE Tipo = 'DEVOLUCAO' AND CodCaixaC = " + caixa)));
+    }
 }
