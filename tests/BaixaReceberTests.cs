@@ -27,7 +27,7 @@ public class BaixaReceberTests : IClassFixture<SqlServerStandIn>
 
     /// <summary>Answers the windows the write-off opens: the payment dialog with the amount paid,
     /// the print choice closed (no print), message boxes with OK.</summary>
-    private static void ComDialogos(string pago, string conta, Action act)
+    private static void ComDialogos(string pago, string conta, Action act, string desconto = null)
     {
         var abertos = Application.OpenForms.Cast<Form>().ToList();
         var timer = new Timer { Interval = 50 };
@@ -39,6 +39,7 @@ public class BaixaReceberTests : IClassFixture<SqlServerStandIn>
                 if (f is FormaPagamentoBaixaReceber fp)
                 {
                     if (conta != null) fp.cmbConta.SelectedIndex = fp.cmbConta.Items.Cast<object>().ToList().FindIndex(i => i.ToString() == conta);
+                    if (desconto != null) fp.txbDesconto.Text = desconto;
                     fp.txbValorPago.Text = pago;
                     fp.Confirmar();
                 }
@@ -75,6 +76,51 @@ public class BaixaReceberTests : IClassFixture<SqlServerStandIn>
         Assert.Equal(30m, Convert.ToDecimal(Valor("SELECT DIN FROM CaixaD WHERE Tipo = 'RECEBIMENTO'")));
         Assert.Equal(30m, Convert.ToDecimal(Valor("SELECT ValorBaixa FROM BaixaReceber")));
         Assert.Equal(2, grid.Rows.Count);
+    }
+
+    [Fact]
+    public void BaixaEmDinheiroDeParteDeUmTituloComDescontoAbreORestanteMenosODesconto()
+    {
+        int cliente = Convert.ToInt32(Valor("INSERT INTO Cliente (Nome, TipoCliente) VALUES ('CLIENTE DESCONTO', 'NORMAL'); SELECT max(Codigo) FROM Cliente"));
+        BancoLoja.Executa(db, Banco, "INSERT INTO CaixaC (CodEmp, Terminal, Status, data) VALUES (1, 1, 'A', getdate())");
+        BancoLoja.Executa(db, Banco, $"INSERT INTO ContaReceber (CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, TipoPagamento, CodEmp) VALUES (1, 'VENDA', getdate(), dateadd(day, 10, getdate()), {cliente}, 'CLIENTE DESCONTO', 100, 1, 1, 'CRD', 1)");
+
+        using var form = new BaixaReceber(1, null);
+        Forms.Evento(form, "BaixaReceber_Load");
+        Forms.Campo<TextBox>(form, "txbCodCliente").Text = cliente.ToString();
+        Forms.Campo<TextBox>(form, "txbNomeCliente").Text = "CLIENTE DESCONTO";
+        Forms.Evento(form, "button1_Click");
+        var grid = Forms.Campo<DataGridView>(form, "dgvCliente");
+        grid.Rows[0].Cells[0].Value = true;
+        Forms.Chama(form, "dgvCliente_CellContentClick", grid, new DataGridViewCellEventArgs(0, 0));
+        ComDialogos("50,00", null, () => Forms.Evento(form, "dinheiroToolStripMenuItem_Click"), "10,00");
+
+        Assert.Equal(50m, Convert.ToDecimal(Valor($"SELECT ValorPago FROM ContaReceber WHERE CodCliente = {cliente} and DataPagamento is not null")));
+        Assert.Equal(40m, Convert.ToDecimal(Valor($"SELECT Valor FROM ContaReceber WHERE CodCliente = {cliente} and ValorPago is null")));
+    }
+
+    [Fact]
+    public void BaixaEmDinheiroComDescontoQueAcabaNoPrimeiroTituloDeixaOSegundoEmAberto()
+    {
+        int cliente = Convert.ToInt32(Valor("INSERT INTO Cliente (Nome, TipoCliente) VALUES ('CLIENTE DOIS', 'NORMAL'); SELECT max(Codigo) FROM Cliente"));
+        BancoLoja.Executa(db, Banco, "INSERT INTO CaixaC (CodEmp, Terminal, Status, data) VALUES (1, 1, 'A', getdate())");
+        BancoLoja.Executa(db, Banco, $"INSERT INTO ContaReceber (CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, TipoPagamento, CodEmp) VALUES (1, 'VENDA', getdate(), dateadd(day, 10, getdate()), {cliente}, 'CLIENTE DOIS', 100, 1, 2, 'CRD', 1), (1, 'VENDA', getdate(), dateadd(day, 40, getdate()), {cliente}, 'CLIENTE DOIS', 100, 2, 2, 'CRD', 1)");
+
+        using var form = new BaixaReceber(1, null);
+        Forms.Evento(form, "BaixaReceber_Load");
+        Forms.Campo<TextBox>(form, "txbCodCliente").Text = cliente.ToString();
+        Forms.Campo<TextBox>(form, "txbNomeCliente").Text = "CLIENTE DOIS";
+        Forms.Evento(form, "button1_Click");
+        var grid = Forms.Campo<DataGridView>(form, "dgvCliente");
+        for (int i = 0; i < 2; i++)
+        {
+            grid.Rows[i].Cells[0].Value = true;
+            Forms.Chama(form, "dgvCliente_CellContentClick", grid, new DataGridViewCellEventArgs(0, i));
+        }
+        ComDialogos("90,00", null, () => Forms.Evento(form, "dinheiroToolStripMenuItem_Click"), "10,00");
+
+        Assert.Equal(0, Convert.ToInt32(Valor($"SELECT count(*) FROM ContaReceber WHERE CodCliente = {cliente} and (Valor < 0 or ValorPago < 0)")));
+        Assert.Equal(100m, Convert.ToDecimal(Valor($"SELECT Valor FROM ContaReceber WHERE CodCliente = {cliente} and ValorPago is null")));
     }
 
     [Fact]
