@@ -66,6 +66,43 @@ public class JanelasTests : IClassFixture<SqlServerStandIn>
     }
 
     [Fact]
+    public void CartaoMarcadoELimpoNaoBaixaNadaNemQuebra()
+    {
+        BancoLoja.Executa(db, Banco, "INSERT INTO Cliente (Nome, TipoCliente, TaxaCartao) VALUES ('ELO LIMPAR', 'CARTAO', 2); INSERT INTO ContaBancaria (Descricao, Inativo) VALUES ('BANCO LIMPAR', 'N')");
+        int cartao = Convert.ToInt32(BancoLoja.Valor(db, Banco, "SELECT Codigo FROM Cliente WHERE Nome = 'ELO LIMPAR'"));
+        BancoLoja.Executa(db, Banco, $"INSERT INTO ContaReceber (CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, TipoPagamento, CodEmp, CodVendaC) VALUES (1, 'VENDA', getdate(), dateadd(day, 30, getdate()), {cartao}, 'ELO LIMPAR', 50, 1, 1, 'CRC', 1, 3)");
+
+        using var form = new BaixaCartao();
+        form.Show();
+        Forms.Campo<TextBox>(form, "txbNomeCliente").Text = "ELO LIMPAR";
+        Forms.Evento(form, "txbNomeCliente_Leave");
+        Forms.Evento(form, "btnBuscar_Click");
+        var grid = Forms.Campo<DataGridView>(form, "dgvCliente");
+        grid.CurrentCell = grid.Rows[0].Cells[0];
+        grid.BeginEdit(false);
+        ((IDataGridViewEditingCell)grid.CurrentCell).EditingCellFormattedValue = true;
+        form.dgvCliente_CellContentClick(grid, new DataGridViewCellEventArgs(0, 0));
+        Forms.Evento(form, "toolLimpar_Click");
+
+        Forms.Campo<TextBox>(form, "txbNomeConta").Text = "BANCO LIMPAR";
+        Forms.Evento(form, "txbNomeConta_Leave");
+        var abertos = Application.OpenForms.Cast<Form>().ToList();
+        using (var timer = new Timer { Interval = 50 })
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !abertos.Contains(f)).ToList())
+                    if (f is Principal.Aplicacoes.MensagemCompensarBanco m) { m.opcao = "S"; f.Close(); }
+                    else f.DialogResult = DialogResult.Yes;
+            };
+            timer.Start();
+            Forms.Evento(form, "btnDin_Click");
+        }
+
+        Assert.Equal(DBNull.Value, BancoLoja.Valor(db, Banco, $"SELECT ValorPago FROM ContaReceber WHERE CodCliente = {cartao}"));
+    }
+
+    [Fact]
     public void PdvComImpressaoCentralizadaFecha()
     {
         BancoLoja.Executa(db, Banco, "INSERT INTO ParametroDinamico (CodEmp, Parametro, Grupo, Valor) VALUES (1, 'UTILIZA_IMPRESSAO_CENTRALIZADOR', 'PDV', 'S')");
