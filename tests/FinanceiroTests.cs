@@ -98,6 +98,26 @@ public class FinanceiroTests : IClassFixture<SqlServerStandIn>
     }
 
     [Fact]
+    public void ContaReceberPagaGravaOTipoDePagamentoEscolhido()
+    {
+        parametros.CodEmpresa = 1; parametros.usuario = "TESTE";
+        Executar("INSERT INTO ContaBancaria (Descricao) VALUES ('BANCO TIPO')");
+        int conta = Convert.ToInt32(Escalar("SELECT max(Codigo) FROM ContaBancaria"));
+        using var form = new ContasReceber();
+        Chamar(form, "ContasReceber_Load", form, EventArgs.Empty);
+        Campo<TextBox>(form, "txbCodCliente").Text = "1";
+        Campo<TextBox>(form, "txbNomeCliente").Text = "DORA";
+        Campo<TextBox>(form, "txbValor2").Text = "40,00";
+        Campo<TextBox>(form, "txbCodTipoConta").Text = "1";
+        Campo<TextBox>(form, "txbNomeTipoConta").Text = "MENSALIDADE";
+        Campo<TextBox>(form, "txbCodConta").Text = conta.ToString();
+        Campo<ComboBox>(form, "cmbTipoPagamento").SelectedItem = "PIX";
+        ComDialogos("S", () => Chamar(form, "salvarToolStripMenuItem_Click", form, EventArgs.Empty));
+
+        Assert.Equal("PIX", Escalar("SELECT TipoPagamento FROM ContaReceber WHERE NomeCliente = 'DORA'"));
+    }
+
+    [Fact]
     public void TipoDeContaGravadoNaoSeExcluiEnquantoUmTituloOUsa()
     {
         using var form = new TipoContasPagar();
