@@ -51,4 +51,23 @@ public class DashboardTests : IClassFixture<SqlServerStandIn>
         Assert.Equal("60", lucro.Cells[DateTime.Now.Month].Value);
         Assert.Equal(0, mensagens);
     }
+
+    [Fact]
+    public void LucroDoMesDescontaOsDescontosDosItens()
+    {
+        BancoLoja.Cria(db, "PainelDesconto");
+        parametros.CodEmpresa = 1;
+        string hoje = DateTime.Now.ToString("yyyy-MM-dd");
+        BancoLoja.Executa(db, "PainelDesconto",
+            "DELETE FROM Parametros_tb; INSERT INTO Parametros_tb (TodasEmpresasPainelComercial) VALUES ('N');" +
+            "INSERT INTO VendaC (CodEmp, DataMovimento, TotalVenda, Status, NomeCliente) VALUES (1, '" + hoje + "', 90.00, 'F', 'ANA');" +
+            "INSERT INTO VendaD (CodEmp, CodigoVendaC, CodProduto, Quantidade, PrecoTotal, DescontoTotal, PrecoCusto) VALUES (1, 1, 1, 2, 100.00, 10.00, 30.00);");
+
+        using var painel = new Dashboard();
+        painel.Show();
+        Application.DoEvents();
+
+        var lucro = Forms.Campo<DataGridView>(painel, "dgvResultadoMensal").Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "LUCRO");
+        Assert.Equal("30", lucro.Cells[DateTime.Now.Month].Value);
+    }
 }
