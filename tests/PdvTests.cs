@@ -169,4 +169,25 @@ public class PdvTests : IClassFixture<SqlServerStandIn>
 
         Assert.Equal(25m, Convert.ToDecimal(Executar(banco, "SELECT sum(DIN) FROM CAIXAD WHERE Tipo = 'DEVOLUCAO' AND CodCaixaC = " + caixa)));
     }
+
+    [Fact]
+    public void ExtratoDoCrediarioTemComoCompraSoAParteNoCrediario()
+    {
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+        string banco = Banco("ExtratoPdv");
+        Executar(banco, "INSERT INTO Empresa (Fantasia) VALUES ('LOJA'); INSERT INTO Cliente (Nome) VALUES ('JOAO');" +
+                        "INSERT INTO VendaC (CodEmp, CodCliente, TotalVenda) VALUES (1, 1, 150);" +
+                        "INSERT INTO ContaReceber (CodCliente, CodVendaC, TipoPagamento, Valor) VALUES (1, 1, 'CRD', 100);" +
+                        "INSERT INTO ContaReceber (CodCliente, CodVendaC, TipoPagamento, Valor, DataPagamento, ValorPago) VALUES (1, 1, 'DIN', 50, getdate(), 50)");
+        parametros.CodEmpresa = 1;
+        string porta = Path.Combine(Path.GetTempPath(), "extrato-" + Guid.NewGuid().ToString("N") + ".txt");
+        var impressora = new ACBrLib.PosPrinter.ACBrPosPrinter();
+        impressora.Config.Porta = porta;
+        impressora.Ativar();
+
+        Assert.Equal("OK", new ImpressaoACBR().impressaoExtratoClienteACBR("1", impressora));
+        string texto = File.ReadAllText(porta);
+        Assert.Contains("Saldo Anterior: R$ 0,00", texto);
+        Assert.Contains("Valor da Compra: R$ 100,00", texto);
+    }
 }
