@@ -101,4 +101,33 @@ public class TarefasTests : IClassFixture<SqlServerStandIn>
         Assert.Contains("filename=\"Resumo.bmp\"", eml);
         Assert.NotNull(Consultar("select DataUltimoEnvioDiario from EnvioRelatorioC", "TarefasRelatorio"));
     }
+
+    [Fact]
+    public void RelatorioDiarioDeCadaConfiguracaoVaiSoParaOsSeusDestinatarios()
+    {
+        db.CreateDatabase("TarefasDuasConfig");
+        using (var con = new SqlConnection(db.ConnectionString("TarefasDuasConfig")))
+        {
+            con.Open();
+            new SqlCommand("CREATE TABLE Parametros_tb (Codigo int)", con).ExecuteNonQuery();
+            new SqlCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "Versao220201.sql")), con).ExecuteNonQuery();
+            new SqlCommand("insert into Empresa (Razao, NomeReduzido, Inativo) values ('LOJA MATRIZ LTDA', 'MATRIZ', 'N');" +
+                "insert into EnvioRelatorioC (Canal, CodEmp, Descricao, Inativo, Quando) values ('E', 1, 'FINANCEIRO', 'N', 'D'), ('E', 1, 'COMPRAS', 'N', 'D');" +
+                "insert into EnvioRelatorioD (CodEnvioRelatorioC, Relatorio) values (1, 'Pagar_Atraso'), (2, 'Pagar_Atraso');" +
+                "insert into EnvioRelatorioEmail (CodEnvioRelatorioC, Email) values (1, 'financeiro@loja.example'), (2, 'compras@loja.example')", con).ExecuteNonQuery();
+        }
+        File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CONEXAO]\r\nServidor=localhost," + db.Port + "\r\nBanco=TarefasDuasConfig\r\n");
+        string pasta = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Unidanfe", "Email");
+        int antes = Directory.Exists(pasta) ? Directory.GetFiles(pasta, "*.eml").Length : 0;
+
+        CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+        try { new Principal.Classes.EnvioRelatorio().envioRelatorioDiario(1, "MATRIZ"); }
+        finally { Thread.CurrentThread.CurrentCulture = cultura; }
+
+        string[] emails = Directory.GetFiles(pasta, "*.eml").OrderBy(File.GetLastWriteTime).Skip(antes).Select(File.ReadAllText).ToArray();
+        Assert.Equal(2, emails.Length);
+        Assert.Single(emails, e => e.Contains("To: financeiro@loja.example\r\n"));
+        Assert.Single(emails, e => e.Contains("To: compras@loja.example\r\n"));
+    }
 }
