@@ -221,6 +221,20 @@ public class EstoqueTests : IClassFixture<SqlServerStandIn>
     }
 
     // The rows the query gives, separated by ';'.
+    [Fact]
+    public void CancelarVendaDeKitTrocadoDesfazSoAsSaidasDaVenda()
+    {
+        BancoLoja.Cria(db, "EstoqueKit");
+        BancoLoja.Executa(db, "EstoqueKit", "insert into ProdutoComponentes (CodProdutoBase, CodProduto, Quantidade) values (1, 2, 2)");
+        parametros.usuario = "USUARIO";
+        var componentes = new Principal.Classes.VerificaComponentes();
+        componentes.insereEstoqueProdutosComponentes(1, "1", "7", "2026-01-10", 1);
+        componentes.entradaEstoqueProdutosComponentesTroca(1, "1", "7", "2026-01-10", 1, "DEVOLUÇÃO DA TROCA: 1", 1);
+        componentes.retiraEstoqueProdutosComponentes(1, "1", "7", "2026-01-10", 1);
+
+        Assert.Equal("2.000", Linha("select sum(case TipoMovimento when 'E' then Quantidade else -Quantidade end) from Estoque where CodProduto = 2", "EstoqueKit"));
+    }
+
     private string Linha(string sql, string banco = "EstoqueEntrada")
     {
         using var c = new SqlConnection(db.ConnectionString(banco));
