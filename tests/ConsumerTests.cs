@@ -208,4 +208,16 @@ public class ConsumerTests : IClassFixture<SqlServerStandIn>
         Assert.Equal(new[] { "4|L", "7|O" }, Linhas("select NumeroComanda, Situacao from ComandaC order by NumeroComanda"));
         Assert.Equal(new[] { "1|7", "2|7" }, Linhas("select d.CodProduto, c.NumeroComanda from ComandaD d join ComandaC c on c.Codigo = d.CodComandaC order by d.CodProduto"));
     }
+
+    [Fact]
+    public void ChequeAPrazoGravaAVendaComoCHPEONumeroDoChequeNaSuaColuna()
+    {
+        var f = AbreMesa(6);
+        Lanca(f, "1");
+        ComDialogos(() => Chama(f, "chequeAPrazoToolStripMenuItem_Click", null, EventArgs.Empty),
+            d => { if (d is Principal.Aplicacoes.FormaPagamentoPDV) { d.Controls.Find("txbDocumento", true)[0].Text = "000123"; d.GetType().GetMethod("btnAdicionar_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(d, new object[] { null, EventArgs.Empty }); } else d.Close(); });
+
+        Assert.Equal(new[] { "CHP|20.00" }, Linhas("select FormaPagamento, TotalVenda from VendaC"));
+        Assert.Equal(new[] { "CHP||000123" }, Linhas("select TipoPagamento, Conta, NumeroCheque from ContaReceber"));
+    }
 }
