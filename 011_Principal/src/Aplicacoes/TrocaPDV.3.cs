@@ -334,10 +334,8 @@ namespace Principal.Aplicacoes
                             adicionaParametro(comando, "@Valor", tratavalord);
                             adicionaParametro(comando, "@CPFCNPJ", listaPagamento[k].cpfCheque);
                             adicionaParametro(comando, "@Agencia", listaPagamento[k].agenciaCheque);
-                            // @Conta receives numeroCheque and @NumeroCheque receives contaCheque.
-                            // The prazo cheque block below maps them the same way.
-                            adicionaParametro(comando, "@Conta", listaPagamento[k].numeroCheque);
-                            adicionaParametro(comando, "@NumeroCheque", listaPagamento[k].contaCheque);
+                            adicionaParametro(comando, "@Conta", listaPagamento[k].contaCheque);
+                            adicionaParametro(comando, "@NumeroCheque", listaPagamento[k].numeroCheque);
                             adicionaParametro(comando, "@NomeCheque", listaPagamento[k].nomeCheque);
                             adicionaParametro(comando, "@CodEmp", parametros.CodEmpresa.ToString());
                             adicionaParametro(comando, "@CodVendaC", codigovenda.ToString());
@@ -422,8 +420,8 @@ namespace Principal.Aplicacoes
                             adicionaParametro(comando, "@Valor", tratavalord);
                             adicionaParametro(comando, "@CPFCNPJ", listaPagamento[k].cpfCheque);
                             adicionaParametro(comando, "@Agencia", listaPagamento[k].agenciaCheque);
-                            adicionaParametro(comando, "@Conta", listaPagamento[k].numeroCheque);
-                            adicionaParametro(comando, "@NumeroCheque", listaPagamento[k].contaCheque);
+                            adicionaParametro(comando, "@Conta", listaPagamento[k].contaCheque);
+                            adicionaParametro(comando, "@NumeroCheque", listaPagamento[k].numeroCheque);
                             adicionaParametro(comando, "@NomeCheque", listaPagamento[k].nomeCheque);
                             adicionaParametro(comando, "@CodEmp", parametros.CodEmpresa.ToString());
                             adicionaParametro(comando, "@CodVendaC", codigovenda.ToString());
