@@ -687,12 +687,13 @@ namespace Consumer
 
             if (_cashback.valorCashBack != "")
             {
-                desconto = decimal.Parse(_cashback.valorCashBack);
+                decimal novodesconto = decimal.Parse(_cashback.valorCashBack);
 
                 // The discount must be strictly lower than the sale total. An equal or larger
                 // value is refused, and the total stays as it was.
-                if (desconto < valortotalvenda)
+                if (novodesconto < valortotalvenda)
                 {
+                    desconto = novodesconto;
                     lblDesconto.Text = desconto.ToString("N2");
                     totalcomdesconto = valortotalvenda - desconto;
                     txbValorTotalVenda.Text = totalcomdesconto.ToString("N2");
