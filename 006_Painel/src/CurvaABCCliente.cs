@@ -373,7 +373,7 @@ namespace Painel
                 "( NomeCliente, month(DataMovimento))," +
                 "( NomeCliente)," +
                 "()" +
-                ")";
+                ") ORDER BY NomeCliente, MES";
             
             SqlCommand comd = new SqlCommand(query, conn.conectar());
             comd.Parameters.AddWithValue("@CodEmp", Principal.parametros.CodEmpresaPainel.ToString());
@@ -467,8 +467,8 @@ namespace Painel
                         }
 
                         // On a client's total row the sum collected for that client is added to
-                        // totalgeral and the month sums start again; this relies on the detail
-                        // rows coming before their client's total row.
+                        // totalgeral and the month sums start again; the query's ORDER BY puts the
+                        // detail rows before their client's total row.
                         if (Convert.ToInt32(reader["MES"].ToString()) == 53 && reader["NomeCliente"].ToString() != "63")
                         {
                             totalgeral = totalgeral + total;
