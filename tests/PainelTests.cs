@@ -88,4 +88,17 @@ public class PainelTests : IClassFixture<SqlServerStandIn>
         var vendas = Forms.Campo<DataGridView>(painel, "dgvVendas").Rows[0];
         Assert.Equal(new object[] { "Total", 2f, 1f, 3f }, new[] { vendas.Cells[0].Value, vendas.Cells[1].Value, vendas.Cells[2].Value, vendas.Cells[13].Value });
     }
+
+    [Fact]
+    public void ContasAPagarPorPlanoMostramOsCentavosDeValoresAltos()
+    {
+        BancoLoja.Executa(db, "Painel", "delete from PlanoContas; delete from ContaPagar; " +
+            "insert into PlanoContas (Codigo, Descricao) values ('2.01', 'FORNECEDORES'), ('2.02', 'ENERGIA'); " +
+            "insert into ContaPagar (CodEmp, CodPlanoContas, DataVencimento, Valor) values (1, '2.01', '2025-01-10', 1234567.89), (1, '2.02', '2025-01-15', 250.50)");
+        using var painel = new Painel.PagarTipoConta();
+        Busca(painel, 2025);
+
+        var linhas = Forms.Campo<DataGridView>(painel, "dgvReceber").Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " " + r.Cells[1].Value + " " + r.Cells[13].Value).ToArray();
+        Assert.Equal(new[] { "2.01-FORNECEDORES 1.234.567,89 1.234.567,89", "2.02-ENERGIA 250,50 250,50", "TOTAL >> 1.234.818,39 <<<" }, linhas);
+    }
 }
