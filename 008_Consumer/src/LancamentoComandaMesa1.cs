@@ -89,11 +89,12 @@ namespace Consumer
         }
         private void BuscaCodigoVenda()
         {
-            // The highest existing sale code is treated as the current sale. isnull gives 0 on an
-            // empty table.
-            string saldo = "select isnull(max(codigo),0) as Codigo from vendac";
+            // This terminal's highest sale code is treated as the current sale. isnull gives 0 when
+            // it has none.
+            string saldo = "select isnull(max(codigo),0) as Codigo from vendac where Terminal = @Terminal";
 
             SqlCommand command = new SqlCommand(saldo, conn.conectar());
+            command.Parameters.AddWithValue("@Terminal", txbTerminal.Text);
             conn.conectar();
             SqlDataReader reader = command.ExecuteReader();
             if (reader.HasRows == true)
@@ -686,12 +687,13 @@ namespace Consumer
 
             if (_cashback.valorCashBack != "")
             {
-                desconto = decimal.Parse(_cashback.valorCashBack);
+                decimal novodesconto = decimal.Parse(_cashback.valorCashBack);
 
                 // The discount must be strictly lower than the sale total. An equal or larger
                 // value is refused, and the total stays as it was.
-                if (desconto < valortotalvenda)
+                if (novodesconto < valortotalvenda)
                 {
+                    desconto = novodesconto;
                     lblDesconto.Text = desconto.ToString("N2");
                     totalcomdesconto = valortotalvenda - desconto;
                     txbValorTotalVenda.Text = totalcomdesconto.ToString("N2");

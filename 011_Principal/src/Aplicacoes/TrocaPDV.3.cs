@@ -334,10 +334,8 @@ namespace Principal.Aplicacoes
                             adicionaParametro(comando, "@Valor", tratavalord);
                             adicionaParametro(comando, "@CPFCNPJ", listaPagamento[k].cpfCheque);
                             adicionaParametro(comando, "@Agencia", listaPagamento[k].agenciaCheque);
-                            // @Conta receives numeroCheque and @NumeroCheque receives contaCheque.
-                            // The prazo cheque block below maps them the same way.
-                            adicionaParametro(comando, "@Conta", listaPagamento[k].numeroCheque);
-                            adicionaParametro(comando, "@NumeroCheque", listaPagamento[k].contaCheque);
+                            adicionaParametro(comando, "@Conta", listaPagamento[k].contaCheque);
+                            adicionaParametro(comando, "@NumeroCheque", listaPagamento[k].numeroCheque);
                             adicionaParametro(comando, "@NomeCheque", listaPagamento[k].nomeCheque);
                             adicionaParametro(comando, "@CodEmp", parametros.CodEmpresa.ToString());
                             adicionaParametro(comando, "@CodVendaC", codigovenda.ToString());
@@ -422,8 +420,8 @@ namespace Principal.Aplicacoes
                             adicionaParametro(comando, "@Valor", tratavalord);
                             adicionaParametro(comando, "@CPFCNPJ", listaPagamento[k].cpfCheque);
                             adicionaParametro(comando, "@Agencia", listaPagamento[k].agenciaCheque);
-                            adicionaParametro(comando, "@Conta", listaPagamento[k].numeroCheque);
-                            adicionaParametro(comando, "@NumeroCheque", listaPagamento[k].contaCheque);
+                            adicionaParametro(comando, "@Conta", listaPagamento[k].contaCheque);
+                            adicionaParametro(comando, "@NumeroCheque", listaPagamento[k].numeroCheque);
                             adicionaParametro(comando, "@NomeCheque", listaPagamento[k].nomeCheque);
                             adicionaParametro(comando, "@CodEmp", parametros.CodEmpresa.ToString());
                             adicionaParametro(comando, "@CodVendaC", codigovenda.ToString());
@@ -718,7 +716,7 @@ namespace Principal.Aplicacoes
                         "@Valor" +
                         ", @DataVencimento" +
                         " , @CodTrocaC" +
-                        ")";
+                        "); SELECT CAST(SCOPE_IDENTITY() AS INT)";
                             adicionaParametro(comando, "@DataVencimento", data2);
                             adicionaParametro(comando, "@CodCliente", int.Parse(listaPagamento[k].codCliente));
                             adicionaParametro(comando, "@NomeCliente", listaPagamento[k].nomeCliente);
@@ -727,13 +725,10 @@ namespace Principal.Aplicacoes
                             adicionaParametro(comando, "@CodVendaC", codigovenda.ToString());
                             adicionaParametro(comando, "@Usuario", parametros.usuario);
                             adicionaParametro(comando, "@CodTrocaC", codigotroca.ToString());
-                            comando.ExecuteNonQuery();
+                            // The insert returns the code of the PIX receivable it wrote. The
+                            // code is stored as TitulosBaixa on the bank movement.
+                            int codreceberpix = Convert.ToInt32(comando.ExecuteScalar());
                             conn.desconectar();
-
-                            // This must run right after the PIX receivable insert, so the code it
-                            // reads back belongs to that row. The code is stored as TitulosBaixa
-                            // on the bank movement.
-                            int codreceberpix = buscaCodigoReceber();
                             // The previous balance is read before the new movement is inserted, so
                             // SaldoAntComp holds the balance without this payment.
                             string saldoanterior = buscaSaldoAnterior(int.Parse(listaPagamento[k].codContaPIX));
@@ -1129,11 +1124,11 @@ namespace Principal.Aplicacoes
                 conn.desconectar();
 
                 conn.conectar();
-                // This CASE has no ELSE branch: a null sum gives 0, a positive sum gives its
-                // value, and a sum of zero or less gives NULL. NULL turns into empty text,
+                // This CASE has no ELSE branch: a null or zero sum gives 0, a positive sum gives
+                // its value, and a negative sum gives NULL. NULL turns into empty text,
                 // decimal.Parse throws, and the catch reports that there is no value and returns
                 // false. The same holds for RETIRADA and ACRESCIMO.
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
                 SqlDataReader dr3 = comando.ExecuteReader();
                 dr3.Read();
                 decimal RECEBIMENTO = decimal.Parse(dr3["Valor"].ToString());
@@ -1141,7 +1136,7 @@ namespace Principal.Aplicacoes
 
                 // BUSCA NO CAIXA O TOTAL DA RETIRADA.....
                 conn.conectar();
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RETIRADA'";
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RETIRADA'";
                 SqlDataReader dr5 = comando.ExecuteReader();
                 dr5.Read();
                 decimal RETIRADA = decimal.Parse(dr5["Valor"].ToString());
@@ -1149,7 +1144,7 @@ namespace Principal.Aplicacoes
 
                 // BUSCA NO CAIXA O TOTAL DO ACRESCIMO.....
                 conn.conectar();
-                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN)end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'ACRESCIMO'";
+                comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'ACRESCIMO'";
                 SqlDataReader dr6 = comando.ExecuteReader();
                 dr6.Read();
                 decimal ACRESCIMO = decimal.Parse(dr6["Valor"].ToString());
