@@ -492,32 +492,6 @@ namespace Principal
             }
 
         }
-        /// <summary>
-        /// Returns the largest ContaPagar code, or 0 when the table has no rows, because isnull
-        /// turns the empty max into 0.
-        /// </summary>
-        private int buscaCodigoPagar()
-        {
-            conn.desconectar();
-            string sql8 = "select isnull(max(codigo),0) as Codigo from ContaPagar";
-            SqlCommand cmd8 = new SqlCommand(sql8, conn.conectar());
-            conn.conectar();
-            SqlDataReader dr8 = cmd8.ExecuteReader();
-            if (dr8.HasRows)
-            {
-                while (dr8.Read())
-                {
-                    return Convert.ToInt32(dr8["Codigo"]);
-                }
-            }
-            else
-            {
-                conn.desconectar();
-                return 0;
-            }
-            conn.desconectar();
-            return 0;
-        }
         private void txbDataFinal_KeyDown(object sender, KeyEventArgs e)
         {
         }

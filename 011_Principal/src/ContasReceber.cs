@@ -602,33 +602,6 @@ namespace Principal
         }
 
         /// <summary>
-        /// Returns the highest Codigo in ContaReceber across all companies, or 0 when the table is
-        /// empty (isnull). Only the first row is read.
-        /// </summary>
-        private int buscaCodigoReceber()
-        {
-            conn.desconectar();
-
-            string sql = "select isnull(max(codigo),0) as Codigo from ContaReceber";
-
-            SqlCommand cmd = new SqlCommand(sql, conn.conectar());
-
-            conn.conectar();          
-
-            SqlDataReader reader = cmd.ExecuteReader();
-
-            if (reader.HasRows)
-            {
-                while (reader.Read())
-                {
-                    return int.Parse(reader["Codigo"].ToString()); 
-                }                
-            }
-            return 0;
-   
-        }
-
-        /// <summary>
         /// Esc closes the form when no record is loaded and clears it otherwise. Enter moves focus
         /// like Tab, and Shift+Enter like Shift+Tab.
         /// </summary>

@@ -516,25 +516,6 @@ namespace Principal
             txbQuantidade.Text = vprodut.ToString("N4");
             txbProduto.Focus();
         }
-        private int buscaCodigoReceber()
-        {
-            conn.desconectar();
-            // Returns the highest receivable code, or 0 when the table is empty, and the caller
-            // works out the next code. The value is not reserved, so two terminals reading at the
-            // same moment get the same number.
-            string sql = "select isnull(max(codigo),0) as Codigo from ContaReceber";
-            SqlCommand comandoBuscaCodigo = new SqlCommand(sql, conn.conectar());
-            conn.conectar();
-            SqlDataReader dr = comandoBuscaCodigo.ExecuteReader();
-            if (dr.HasRows)
-            {
-                while (dr.Read())
-                {
-                    return Convert.ToInt32(dr["Codigo"]);
-                }
-            }
-            return 0;
-        }
         private void cancelaVenda()
         {
 

@@ -434,33 +434,6 @@ namespace Principal
             }
         }
         /// <summary>
-        /// Returns the highest ContaReceber code, or 0 when the table is empty, because of isnull.
-        /// The early return inside the loop skips the disconnect below.
-        /// </summary>
-        private int buscaCodigoReceber()
-        {
-            conn.desconectar();
-            string querySelect = "select isnull(max(codigo),0) as Codigo from ContaReceber";
-            SqlCommand command = new SqlCommand(querySelect, conn.conectar());
-            conn.conectar();
-            SqlDataReader reader = command.ExecuteReader();
-            if (!reader.HasRows)
-            {
-
-            }
-            else
-            {
-                while (reader.Read())
-                {
-                    int retorno = Convert.ToInt32(reader["Codigo"]);
-                    return retorno;
-                }
-            }
-            conn.desconectar();
-
-            return 0;
-        }
-        /// <summary>
         /// Asks for the copy count, then prints by the configured mode. "GRÁFICA" shows the report
         /// viewer once; "CUPOM" prints through the ACBr centralizer or directly to the printer from
         /// the ini. Any other value prints nothing. The copy count is used only by the centralizer

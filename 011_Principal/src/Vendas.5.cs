@@ -424,29 +424,6 @@ namespace Principal
         }
 
         /// <summary>
-        /// Returns the highest ContaReceber code, or 0 when the table is empty. Like
-        /// buscaCodigoPagar, it returns before disconnecting.
-        /// </summary>
-        private int buscaCodigoReceber()
-        {
-            conn.desconectar();
-            string str2 = "select isnull(max(codigo),0) as Codigo from ContaReceber";
-            SqlCommand sc2 = new SqlCommand(str2, conn.conectar());
-            conn.conectar();
-            SqlDataReader dr2 = sc2.ExecuteReader();
-            if (dr2.HasRows)
-            {
-                while (dr2.Read())
-                {
-                    return Convert.ToInt32(dr2["Codigo"]);
-                }
-            }
-            conn.desconectar();
-
-            return 0;
-        }
-
-        /// <summary>
         /// Writes one CAIXAD register row per payment entry. The amount goes in the column named
         /// after the method, so a register total per method is a sum of that column. Entries whose
         /// pagto is not one of the four methods are skipped.

@@ -2252,24 +2252,6 @@ namespace Principal.Aplic_Busca
             conn.desconectar();
         }
 
-        private int buscaCodigoReceber()
-        {
-            conn.desconectar();
-            string sql = "select isnull(max(codigo),0) as Codigo from ContaReceber";
-            System.Data.SqlClient.SqlCommand querylist = new System.Data.SqlClient.SqlCommand(sql, conn.conectar());
-            conn.conectar();
-            System.Data.SqlClient.SqlDataReader drList = querylist.ExecuteReader();
-            if (drList.HasRows)
-            {
-                while (drList.Read())
-                {
-                    return Convert.ToInt32(drList["Codigo"]);
-                }
-            }
-            conn.desconectar();
-            return 0;
-        }
-
         public void VerificaCaixa()
         {
             conn.desconectar();

@@ -450,24 +450,6 @@ namespace Principal.Aplicacoes
             connCotacao.desconectar();
         }
 
-        private int buscaCodigoCotacao()
-        {
-            conn.desconectar();
-            string sqlEntrada = "select isnull(max(codigo),0) as Codigo from CotacaoC";
-            SqlCommand myCommandEntrada = new SqlCommand(sqlEntrada, conn.conectar());
-            conn.conectar();
-            SqlDataReader dr = myCommandEntrada.ExecuteReader();
-            if (dr.HasRows)
-            {
-                while (dr.Read())
-                {
-                    return Convert.ToInt32(dr["Codigo"]);
-                }
-            }
-            conn.desconectar();
-            return 0;
-        }
-
         /// <summary>
         /// Replaces the local supplier rows of this quotation with the grid rows, each marked
         /// Finalizado 'N'. On an insert error a message is shown, and rows already inserted stay.

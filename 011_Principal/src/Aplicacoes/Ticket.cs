@@ -307,45 +307,6 @@ namespace Principal.Aplicacoes
                 txbTicket.Enabled = false;
         }
 
-        /// <summary>
-        /// Highest TicketC Codigo across all companies, or 0 for an empty table.
-        /// </summary>
-        private int buscaCodigoTicket()
-        {
-            conn.desconectar();
-            string sql1 = "select isnull(max(codigo),0) as Codigo from TicketC";
-            SqlCommand exec1 = new SqlCommand(sql1, conn.conectar());
-            conn.conectar();
-            SqlDataReader reader1 = exec1.ExecuteReader();
-            if (reader1.HasRows)
-            {
-                while (reader1.Read())
-                {
-                    return Convert.ToInt32(reader1["Codigo"]);
-                }
-            }
-            conn.desconectar();
-            return 0;
-        }
-
-        private int buscaCodigoTicketD()
-        {
-            conn.desconectar();
-            string sql1 = "select isnull(max(codigo),0) as Codigo from TicketD";
-            SqlCommand exec1 = new SqlCommand(sql1, conn.conectar());
-            conn.conectar();
-            SqlDataReader reader1 = exec1.ExecuteReader();
-            if (reader1.HasRows)
-            {
-                while (reader1.Read())
-                {
-                    return Convert.ToInt32(reader1["Codigo"]);
-                }
-            }
-            conn.desconectar();
-            return 0;
-        }
-
         private void txbTicket_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
@@ -1218,27 +1179,6 @@ namespace Principal.Aplicacoes
         }
 
 
-
-        /// <summary>
-        /// Highest Codigo in ContaReceber, or 0 for an empty table. It must be called straight
-        /// after the insert it is meant to find.
-        /// </summary>
-        private int buscaCodigoReceber()
-        {
-            conn.desconectar();
-            string sql1 = "select isnull(max(codigo),0) as Codigo from ContaReceber";
-            SqlCommand exec1 = new SqlCommand(sql1, conn.conectar());
-            conn.conectar();
-            SqlDataReader reader1 = exec1.ExecuteReader();
-            if (reader1.HasRows)
-            {
-                while (reader1.Read())
-                {
-                    return Convert.ToInt32(reader1["Codigo"]);
-                }
-            }
-            return 0;
-        }
 
         /// <summary>
         /// Account balance as the sum of all non-reversed credits minus debits, returned as

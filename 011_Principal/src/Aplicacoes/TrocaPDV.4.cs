@@ -76,26 +76,6 @@ namespace Principal.Aplicacoes
             return totfinal;
         }
         /// <summary>
-        /// Highest Codigo in ContaReceber, or 0 for an empty table because of isnull. The first row
-        /// read decides the result.
-        /// </summary>
-        private int buscaCodigoReceber()
-        {
-            conn.desconectar();
-            string sql = "select isnull(max(codigo),0) as Codigo from ContaReceber";
-            SqlCommand cmd = new SqlCommand(sql, conn.conectar());
-            conn.conectar();
-            SqlDataReader dr1 = cmd.ExecuteReader();
-            if (dr1.HasRows == true)
-            {
-                while (dr1.Read())
-                {
-                    return Convert.ToInt32(dr1["Codigo"]);
-                }
-            }
-            return 0;
-        }
-        /// <summary>
         /// Looks up the open register (Status 'A') for this terminal and company. If several rows
         /// match, the last one read wins. If none match, CodigoCaixa keeps whatever value it
         /// already had.

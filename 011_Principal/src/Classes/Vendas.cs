@@ -561,26 +561,6 @@ namespace Principal.Classes
         }
 
         /// <summary>
-        /// Returns the highest ContaReceber code, or 0 for an empty table because of isnull.
-        /// </summary>
-        private int buscaCodigoReceber()
-        {
-            conn.desconectar();
-            String query = "select isnull(max(codigo),0) as Codigo from ContaReceber";
-            SqlCommand comando = new SqlCommand(query, conn.conectar());
-            conn.conectar();
-            SqlDataReader resultado = comando.ExecuteReader();
-            if (resultado.HasRows)
-            {
-                while (resultado.Read())
-                {
-                    return Convert.ToInt32(resultado["Codigo"]);
-                }
-            }
-            return 0;
-        }
-
-        /// <summary>
         /// Updates price and line total of one item. The item is matched on sale, item number and
         /// product together, so a mismatched product updates nothing and still returns true.
         /// </summary>
