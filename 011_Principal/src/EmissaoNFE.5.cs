@@ -114,10 +114,10 @@ namespace Principal
         {
             if (txbDesconto.Text == "")
                 txbDesconto.Text = "0,00";
-            // The discount has to be strictly below the product total, so a discount equal to the
-            // total is refused as well. Totals are only recalculated once a valid discount has
-            // been entered.
-            if (decimal.Parse(txbDesconto.Text) >= totalprodutos)
+            // A non-zero discount has to be strictly below the product total, so a discount equal
+            // to the total is refused as well. Totals are only recalculated once a valid discount
+            // has been entered.
+            if (decimal.Parse(txbDesconto.Text) > 0 && decimal.Parse(txbDesconto.Text) >= totalprodutos)
             {
                 MessageBox.Show("Desconto maior que o valor total da nota!");
                 txbDesconto.Focus();
