@@ -123,7 +123,10 @@ namespace Principal
                             txbCodTipoNotaFiscal.Text = parametros.codigo.ToString();
                         }
                         else
+                        {
+                            txbCodTipoNotaFiscal.Text = "";
                             txbNomeTipoNotaFiscal.Focus();
+                        }
                     }
                 }
 
@@ -377,7 +380,22 @@ namespace Principal
                             txbEmail.Text = parametros.emailcliente;
                         }
                         else
+                        {
+                            txbCodCliente.Text = "";
+                            txbCPF.Text = "";
+                            txbRG.Text = "";
+                            txbEndereco.Text = "";
+                            txbCidade.Text = "";
+                            txbBairro.Text = "";
+                            txbEstado.Text = "";
+                            txbContribuinteICMS.Text = "";
+                            txbCodTipoContribuinte.Text = "";
+                            txbNomeTipoContribuinte.Text = "";
+                            txbNumeroEndereco.Text = "";
+                            txbCEP.Text = "";
+                            txbEmail.Text = "";
                             txbNomeCliente.Focus();
+                        }
                     }
                 }
 
@@ -598,7 +616,22 @@ namespace Principal
                             txbNomeTipoContribuinte.Text = parametros.nometipocontribuintenotafiscal;
                         }
                         else
+                        {
+                            txbCodCliente.Text = "";
+                            txbCPF.Text = "";
+                            txbRG.Text = "";
+                            txbEndereco.Text = "";
+                            txbCidade.Text = "";
+                            txbBairro.Text = "";
+                            txbEstado.Text = "";
+                            txbNumeroEndereco.Text = "";
+                            txbCEP.Text = "";
+                            txbEmail.Text = "";
+                            txbContribuinteICMS.Text = "";
+                            txbCodTipoContribuinte.Text = "";
+                            txbNomeTipoContribuinte.Text = "";
                             txbNomeCliente.Focus();
+                        }
                     }
                 }
 
