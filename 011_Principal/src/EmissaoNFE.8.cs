@@ -400,7 +400,16 @@ namespace Principal
 
             var certificadoDigital = new CertificadoDigital();
 
-            X509Certificate2 cert = certificadoDigital.BuscarCertificadoDigital(aux);
+            X509Certificate2 cert;
+            try
+            {
+                cert = certificadoDigital.BuscarCertificadoDigital(aux);
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+                return;
+            }
 
             if (!IsConnected())
             {
