@@ -289,7 +289,7 @@ namespace Principal
                     precocusto = precocusto.Replace(".", "");
                     precocusto = precocusto.Replace(',', '.');
 
-                    string preco1 = txbPrecoVenda.Text;
+                    string preco1 = Convert.ToString(dgvProduto.Rows[t].Cells[8].Value);
                     preco1 = preco1.Replace(".", "");
                     preco1 = preco1.Replace(',', '.');
 
