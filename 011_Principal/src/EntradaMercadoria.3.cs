@@ -189,8 +189,8 @@ namespace Principal
                         prod.Add(classe);
                     }
                 }
-                // All reversal and deletion steps are inside this block, so an entry with no stock
-                // rows is never deleted, nor are its payables or bank movements reversed.
+                // Only the stock reversal is inside this block, so an entry with no stock rows
+                // still has its payables, bank movements and lines removed.
                 if (prod.Count > 0)
                 {
                     conn.desconectar();
@@ -234,7 +234,10 @@ namespace Principal
                     catch (Exception erro)
                     {
                         MessageBox.Show(erro.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        conn.desconectar();
+                        return;
                     }
+                }
                     conn.desconectar();
                     //estorna financeiro
                     string sqlContaReceber = "select Codigo from ContaPagar where CodigoEntradaC = @CodigoEntradaC";
@@ -286,7 +289,6 @@ namespace Principal
                     fun.insereLog(txbFornecedor.Text, "ENTRADA", "DELETE", txbFornecedor.Text);
                     limpatela();
                     liberacampos();
-                }
             }
         }
 
@@ -326,9 +328,9 @@ namespace Principal
                 decimal quantidade = 0;
                 if (txbQuantidade.Text == "") MessageBox.Show("Quantidade não pode ficar em brando", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 else quantidade = decimal.Parse(txbQuantidade.Text);
-                // An empty cost field is not replaced here as it is in calculaPrecoUnitario, so
-                // leaving the quantity before a cost is entered throws.
-                decimal PrecoCusto = decimal.Parse(txbPrecoCusto.Text);
+                // An empty cost field counts as zero here, without being replaced as it is in
+                // calculaPrecoUnitario.
+                decimal PrecoCusto = txbPrecoCusto.Text == "" ? 0 : decimal.Parse(txbPrecoCusto.Text);
                 decimal total = quantidade * PrecoCusto;
                 txbPrecoCustoTotal.Text = total.ToString("N2");
                 txbCustoTotal.Text = total.ToString("N2");
@@ -623,7 +625,11 @@ namespace Principal
                     nota = (NFeB.NfeProc)serializer.Deserialize(sr);
                 }
             }
-            catch { }
+            catch (Exception erro)
+            {
+                MessageBox.Show(erro.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                nota = null;
+            }
             if (nota != null)
             {
                 criaEntrada(nota, xmlnew);
