@@ -210,12 +210,11 @@ namespace Principal
                             descontoimportaxml = "0";
                             outrasdespesasimportaxml = "0";
 
-                            // Formats the pack size with two decimals in the current culture, then
-                            // strips "." and turns "," into ".". This assumes a culture using "."
-                            // for thousands and "," for decimals. Example: 1.234,50 becomes
-                            // 1234.50. Under a culture with "," for thousands it gives a wrong
-                            // value.
-                            string embalagem = parametros.quantidadeembalagementrada.ToString("N2");
+                            // Formats the pack size with two decimals using "." for thousands and
+                            // "," for decimals, whatever the Windows regional settings, then
+                            // strips "." and turns "," into ".". Example: 1.234,50 becomes
+                            // 1234.50.
+                            string embalagem = parametros.quantidadeembalagementrada.ToString("N2", new NumberFormatInfo { NumberGroupSeparator = ".", NumberDecimalSeparator = "," });
                             embalagem = embalagem.Replace(".", "");
                             embalagem = embalagem.Replace(',', '.');
 
