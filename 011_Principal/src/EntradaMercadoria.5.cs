@@ -244,7 +244,14 @@ namespace Principal
         }
         private void txbMargem_Leave(object sender, EventArgs e)
         {
-            calculaVendaMargem();
+            try
+            {
+                calculaVendaMargem();
+            }
+            catch (FormatException Ex)
+            {
+                MessageBox.Show(Ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         /// <summary>
         /// Sale price = cost + cost × margin / 100. For example, a cost of 10,00 with a margin of
