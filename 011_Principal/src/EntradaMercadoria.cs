@@ -310,14 +310,14 @@ namespace Principal
 
                 NfeProc nfeproc = new NfeProc();
 
-                // This read is outside the try, so a missing or unreadable file throws from Load
-                // rather than showing the message below.
-                string xml = File.ReadAllText(nomeArquivo);
+                // The file text is kept so it can be passed to criaEntrada.
+                string xml = "";
 
                 try
                 {
                     //CARREGA O XML
-                    var XML = File.ReadAllText(nomeArquivo);
+                    xml = File.ReadAllText(nomeArquivo);
+                    var XML = xml;
 
                     // CRIA O OBJETO DE SERIALIZAÇÃO INDICANDO A CLASSE CORRESPONDENTE AO XML
                     var xmlSerializer = new System.Xml.Serialization.XmlSerializer(typeof(NfeProc));
@@ -506,11 +506,10 @@ namespace Principal
 
                     conn.desconectar();
                     // The duplicate check compares the invoice number with dots, dashes and
-                    // slashes removed on the database side only, while the typed number is passed
-                    // as is, so "1.234" on file matches "1234" typed but not "1.234" typed.
+                    // slashes removed on both the database side and the typed number.
                     string strverificanf = "select Codigo from EntradaC where REPLACE(REPLACE(REPLACE(NumeroNota, '.', ''), '-', ''), '/', '') = @NumeroNota and CodFornecedor = @CodFornecedor and CodEmp = @CodEmp";
                     SqlCommand comandoverificanf = new SqlCommand(strverificanf, conn.conectar());
-                    comandoverificanf.Parameters.AddWithValue("@NumeroNota", txbNumeroNota.Text);
+                    comandoverificanf.Parameters.AddWithValue("@NumeroNota", txbNumeroNota.Text.Replace(".", "").Replace("-", "").Replace("/", ""));
                     comandoverificanf.Parameters.AddWithValue("@CodFornecedor", txbCodFornecedor.Text);
                     comandoverificanf.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresa.ToString());
                     conn.conectar();
@@ -647,7 +646,7 @@ namespace Principal
                                 SqlDataReader sqldrensql = sqlensql.ExecuteReader();
                                 // When no row comes back, for example because the product has no
                                 // price or stock record for this company, nothing is added to the
-                                // grid, but the fields are still cleared below.
+                                // grid, a warning is shown and the typed fields are kept.
                                 if (sqldrensql.Read())
                                 {
                                     DecimalProduto = sqldrensql["PermiteDecimal"].ToString();
@@ -712,6 +711,12 @@ namespace Principal
                                     // Scrolls so the row just added is visible at the bottom of
                                     // the grid.
                                     dgvProduto.FirstDisplayedScrollingRowIndex = (dgvProduto.RowCount - 1); //Scrolla para o final do grid
+                                }
+                                else
+                                {
+                                    MessageBox.Show("Produto sem preço ou estoque cadastrado para esta empresa!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                    conn.desconectar();
+                                    return;
                                 }
 
                                 calculaValores();
