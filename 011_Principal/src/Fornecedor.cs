@@ -1483,12 +1483,13 @@ namespace Principal
                         String codigoCidadeInsert = "";
                         conn.desconectar();
                         // No local row holds this CEP, so the city the service returns is matched
-                        // by exact name. A match gets its UF, IBGE code, CEP and CodUF refreshed,
+                        // by exact name and UF. A match gets its UF, IBGE code, CEP and CodUF refreshed,
                         // so the next lookup of this CEP is answered from the Cidade table. No
                         // match inserts a new Cidade row.
-                        String sql1 = "select Codigo, Nome, UF, CEP from Cidade where Nome = @nome";
+                        String sql1 = "select Codigo, Nome, UF, CEP from Cidade where Nome = @nome and UF = @uf";
                         SqlCommand command1 = new SqlCommand(sql1, conn.conectar());
                         command1.Parameters.AddWithValue("@nome", cidade ?? "");
+                        command1.Parameters.AddWithValue("@uf", uf ?? "");
                         conn.conectar();
                         SqlDataReader dr1;
 
@@ -1535,6 +1536,8 @@ namespace Principal
                             comando.Parameters.AddWithValue("@cep", cep);
                             comando.Parameters.AddWithValue("@codUF", codUF ?? "");
                             comando.ExecuteNonQuery();
+                            comando.CommandText = "select max(Codigo) from Cidade where CEP = @cep";
+                            codigoCidadeInsert = Convert.ToString(comando.ExecuteScalar());
                             conn.desconectar();
 
                             txbCodCidade.Text = codigoCidadeInsert;
