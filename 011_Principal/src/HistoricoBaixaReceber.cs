@@ -166,8 +166,13 @@ namespace Principal
 
         private void btnBuscar_Click(object sender, EventArgs e)
         {
-            DateTime dataInicio = Convert.ToDateTime(dateInicio.Text);
-            DateTime dataFim = Convert.ToDateTime(dateFim.Text);
+            DateTime dataInicio;
+            DateTime dataFim;
+            if (!DateTime.TryParse(dateInicio.Text, out dataInicio) || !DateTime.TryParse(dateFim.Text, out dataFim))
+            {
+                MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
             buscaReceber();
         }
 
@@ -518,6 +523,8 @@ namespace Principal
         /// </summary>
         private void dgvVendas_CellClick(object sender, DataGridViewCellEventArgs e)
         {
+            if (e.RowIndex < 0)
+                return;
             this.codigobaixa = int.Parse(dgvVendas.Rows[e.RowIndex].Cells[0].Value.ToString());
             this.titulos = dgvVendas.Rows[e.RowIndex].Cells[7].Value.ToString();
             this.valor = dgvVendas.Rows[e.RowIndex].Cells[4].Value.ToString();
