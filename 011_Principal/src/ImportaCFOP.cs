@@ -61,10 +61,10 @@ namespace Principal
         {
             try
             {
+                i = 0;
                 string linha = "";
                 string[] vetorEndereco = null;
-                StreamReader txt = new StreamReader(@txbPasta.Text, Encoding.UTF8, true);
-
+                using (StreamReader txt = new StreamReader(@txbPasta.Text, Encoding.UTF8, true))
                 while ((linha = txt.ReadLine()) != null)
                 {
                     // Every line, header included, must have at least seven fields, or indexing
