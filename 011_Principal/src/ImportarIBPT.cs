@@ -80,6 +80,12 @@ namespace Principal
                     {
                         linhas_atualizacao = dado.Split(';');
 
+                        if (linhas_atualizacao.Length < 8)
+                        {
+                            i++;
+                            continue;
+                        }
+
                         var insert = string.Format(linhas_atualizacao[0], linhas_atualizacao[1], linhas_atualizacao[2],
                             linhas_atualizacao[3], linhas_atualizacao[4], linhas_atualizacao[5],
                             linhas_atualizacao[6], linhas_atualizacao[7]);
@@ -140,9 +146,9 @@ namespace Principal
                                 conn.desconectar();
                             }
 
-                            // Tracks the file line count, skipped lines included, against the
-                            // maximum of 20000 set when the file was picked.
-                            progressBar1.Value = i + 1;
+                            // Tracks the file line count, skipped lines included, capped at the
+                            // progress bar's current maximum.
+                            progressBar1.Value = Math.Min(i + 1, progressBar1.Maximum);
                         }
                         conn.desconectar();
                         i++;
