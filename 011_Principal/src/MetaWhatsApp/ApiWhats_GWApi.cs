@@ -75,10 +75,9 @@ namespace MetaWhatsApp
             }
             else
             {
-                // The failure branch still parses the reply as RetornoRecebimento, so a non-JSON
-                // error page throws here instead of returning a result; an empty reply parses to a
-                // null Result.
-                result.Result = JsonConvert.DeserializeObject<RetornoRecebimento>(response.Content);
+                // The failure branch still parses the reply as RetornoRecebimento; a non-JSON,
+                // empty or missing reply leaves a null Result.
+                result.Result = ParseRetorno(response.Content);
                 result.Success = false;
                 result.Json = response.Content;
             }
@@ -139,7 +138,7 @@ namespace MetaWhatsApp
             }
             else
             {
-                result.Result = JsonConvert.DeserializeObject<RetornoRecebimento>(response.Content);
+                result.Result = ParseRetorno(response.Content);
                 result.Success = false;
                 result.Json = response.Content;
             }
@@ -199,7 +198,7 @@ namespace MetaWhatsApp
             }
             else
             {
-                result.Result = JsonConvert.DeserializeObject<RetornoRecebimento>(response.Content);
+                result.Result = ParseRetorno(response.Content);
                 result.Success = false;
                 result.Json = response.Content;
             }
@@ -207,6 +206,20 @@ namespace MetaWhatsApp
             result.StatusCode = response.StatusCode;
 
             return result;
+        }
+
+        private static RetornoRecebimento ParseRetorno(string content)
+        {
+            if (string.IsNullOrEmpty(content))
+                return null;
+            try
+            {
+                return JsonConvert.DeserializeObject<RetornoRecebimento>(content);
+            }
+            catch (JsonException)
+            {
+                return null;
+            }
         }
 
 
