@@ -992,6 +992,7 @@ namespace Principal
 
 						if(dados.Count > 0)
 						{
+							Dictionary<string, int> vistos = new Dictionary<string, int>();
 							for(int p = 0; p < dados.Count; p++)
 							{
 								string dt_lancamento = dados[p].DataLacamento;
@@ -1011,11 +1012,21 @@ namespace Principal
 								valornew = valornew.Replace(".", "");
 								valornew = valornew.Replace(",", ".");
 								
+								string chave = saveDate + "|" + valornew;
+								int ocorrencias;
+								vistos.TryGetValue(chave, out ocorrencias);
+								if(operacao < 0)
+								{
+									ocorrencias = ocorrencias + 1;
+									vistos[chave] = ocorrencias;
+								}
+								
 								conn.desconectar();
 								int codigomovseek = 0;
-								// Any movement on this account with the same date and absolute
-								// amount counts as already imported, whatever its type or reversal
-								// state, so that statement line is skipped.
+								// Movements on this account with the same date and absolute
+								// amount count as already imported, whatever their type or reversal
+								// state. The line is skipped unless they are fewer than the debit
+								// lines with that date and amount read so far in this file.
 								string myQueryMov = "SELECT Count(Codigo) Codigo from MovimentacaoBancaria where CodConta = @CodConta and DataVencimento = '" + saveDate + "' and ValorMovimento = " + valornew;
 								SqlCommand ExecutaMov = new SqlCommand(myQueryMov, conn.conectar());
 								ExecutaMov.Parameters.AddWithValue("@CodConta", txbCodConta.Text);
@@ -1034,7 +1045,7 @@ namespace Principal
 								conn.desconectar();
 								
 								//Se não existe o registro cadastra
-								if(codigomovseek == 0)
+								if(codigomovseek < ocorrencias)
 								{
 									// Only negative amounts (money out) become payables. Positive
 									// lines are read but never stored.
