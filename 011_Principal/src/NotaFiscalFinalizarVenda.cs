@@ -221,7 +221,10 @@ namespace Principal
 
                         }
                         else
+                        {
+                            txbCodTipoNotaFiscal.Text = "";
                             txbNomeTipoNotaFiscal.Focus();
+                        }
                     }
                     else
                     {
