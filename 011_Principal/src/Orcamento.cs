@@ -296,7 +296,12 @@ namespace Principal
         /// </summary>
         private void verificaDesconto()
         {
-            decimal precodigitado = decimal.Parse(txbPrecoVenda.Text);
+            decimal precodigitado;
+            if (!decimal.TryParse(txbPrecoVenda.Text, out precodigitado))
+            {
+                controladordesconto = false;
+                return;
+            }
             // A typed price above the reference price never counts as a discount and is accepted
             // with no limit.
             if (precodigitado > precovendadigitado)
@@ -309,7 +314,7 @@ namespace Principal
                 // Discount is a percentage of the reference price, and Math.Abs keeps it positive.
                 // Example: reference 50,00 and typed 45,00 give 45 / 50 * 100 - 100 = -10, so a
                 // 10% discount.
-                decimal desconto = (precodigitado / precovendadigitado) * 100 - 100;
+                decimal desconto = precovendadigitado == 0 ? 0 : (precodigitado / precovendadigitado) * 100 - 100;
                 desconto = Math.Abs(desconto);
                 // A discount up to percentualdescontovendas passes. Above it, another user must
                 // authorize it through the credential dialog.
@@ -611,7 +616,7 @@ namespace Principal
                         comando.Parameters.Clear();
                         // New quotes always start with status ABERTO. buscaOrcamento allows
                         // editing only while the status is still ABERTO.
-                        comando.CommandText = "INSERT INTO OrcamentoC(CodCliente, NomeCliente, TotalOrcamento, DataMovimento, Status, CodEmp, CodVendedor, NomeVendedor, DataHora, Usuario, Placa, DescricaoCliente, Observacao) VALUES (@CodCliente, @NomeCliente, @TotalOrcamento, @DataMovimento, 'ABERTO', @CodEmp, @CodVendedor, @NomeVendedor, getdate(), @Usuario, @Placa, @DescricaoCliente, @Observacao)";
+                        comando.CommandText = "INSERT INTO OrcamentoC(CodCliente, NomeCliente, TotalOrcamento, DataMovimento, Status, CodEmp, CodVendedor, NomeVendedor, DataHora, Usuario, Placa, DescricaoCliente, Observacao) VALUES (@CodCliente, @NomeCliente, @TotalOrcamento, @DataMovimento, 'ABERTO', @CodEmp, @CodVendedor, @NomeVendedor, getdate(), @Usuario, @Placa, @DescricaoCliente, @Observacao); SELECT CAST(SCOPE_IDENTITY() AS int)";
                         comando.Parameters.AddWithValue("@CodCliente", txbCodCliente.Text);
                         comando.Parameters.AddWithValue("@NomeCliente", txbNomeCliente.Text);
                         comando.Parameters.AddWithValue("@TotalOrcamento", vendatot);
@@ -623,7 +628,7 @@ namespace Principal
                         comando.Parameters.AddWithValue("@Placa", txbPlaca.Text);
                         comando.Parameters.AddWithValue("@DescricaoCliente", txbDecricaoCliente.Text);
                         comando.Parameters.AddWithValue("@Observacao", txbObservacao.Text);
-                        comando.ExecuteNonQuery();
+                        codigoorcamento = Convert.ToInt32(comando.ExecuteScalar());
                         conn.desconectar();
                     }
                     catch (Exception erro)
@@ -780,10 +785,10 @@ namespace Principal
                 int qtd = dgvProduto.Rows.Count;
                 if (qtd > 0 && qtd <= 1000)
                 {
-                    // PaperSize is in hundredths of an inch: 285 wide and 390 plus 20 per row
-                    // tall. For example, 5 rows give 490, about 4.9 inches. Outside 1 to 1000
+                    // PaperSize is in hundredths of an inch: 285 wide and 390 plus 30 per row
+                    // tall. For example, 5 rows give 540, about 5.4 inches. Outside 1 to 1000
                     // rows, the printer's default size stays.
-                    p.DefaultPageSettings.PaperSize = new PaperSize("Cupom", 285, 390 + (qtd * 20));
+                    p.DefaultPageSettings.PaperSize = new PaperSize("Cupom", 285, 390 + (qtd * 30));
                 }
                 // With UTILIZA_IMPRESSAO_CENTRALIZADOR = "S", ImpressaoACBR prints the receipt on
                 // the POS printer passed to the constructor, using the saved quote code. The
@@ -1013,6 +1018,7 @@ namespace Principal
             if (parametros.codigo != 0)
             {
                 LimpaTela();
+                ativacampos();
                 txbCodigo.Text = parametros.codigo.ToString();
             }
         }
@@ -1467,12 +1473,13 @@ namespace Principal
         }
 
         /// <summary>
-        /// Takes the highest quote code as the one just inserted, so it must run right after the
-        /// header INSERT. isnull turns an empty table into 0.
+        /// Reads back the code of the quote just inserted, which the header INSERT stored in
+        /// codigoorcamento, and shows it in txbVenda.
         /// </summary>
         private void BuscaCodigoOrcamento()
         {
-            SqlCommand Scmd = new SqlCommand("select isnull(max(codigo),0) as Codigo from orcamentoc", conn.conectar());
+            SqlCommand Scmd = new SqlCommand("select Codigo from orcamentoc where Codigo = @Codigo", conn.conectar());
+            Scmd.Parameters.AddWithValue("@Codigo", codigoorcamento);
             conn.conectar();
             SqlDataReader objreader = Scmd.ExecuteReader();
 
@@ -1605,6 +1612,7 @@ namespace Principal
                 txbCodigo.Focus();
                 return;
             }
+            codigoorcamento = Convert.ToInt32(txbCodigo.Text);
             impressaocrediario("0", txbCodigo.Text);
         }
 
@@ -1680,7 +1688,7 @@ namespace Principal
                 else
                 {
                     conn.desconectar();
-                    string sql = "SELECT Codigo, Nome FROM Cliente WHERE Inativo = 'N' and nome like  '%' + @Nome + '%' or Apelido like  '%' + @Nome + '%' and TipoCliente = 'NORMAL'";
+                    string sql = "SELECT Codigo, Nome FROM Cliente WHERE Inativo = 'N' and (nome like  '%' + @Nome + '%' or Apelido like  '%' + @Nome + '%') and TipoCliente = 'NORMAL'";
                     SqlCommand cmd = new SqlCommand(sql, conn.conectar());
                     cmd.Parameters.AddWithValue("@Nome", txbNomeCliente.Text);
                     conn.conectar();
