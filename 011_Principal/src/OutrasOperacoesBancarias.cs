@@ -58,13 +58,11 @@ namespace Principal
         {
             txbCodigo.Focus();
 
-            comando.Connection = conn.conectar();
-
             radioCredito.Checked = true;
 
             try
             {
-                conn.conectar();
+                comando.Connection = conn.conectar();
             }
             catch (SqlException erro)
             {
