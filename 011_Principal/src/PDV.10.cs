@@ -100,7 +100,7 @@ namespace Principal
 
             if (descontoTotal > 0)
             {
-                decimal percentualDescontoPorItem = descontoTotal / totalQuantidade;
+                decimal percentualDescontoPorItem = totalQuantidade > 0 ? descontoTotal / totalQuantidade : 0;
 
                 foreach (var produto in produtosDesconto)
                 {
@@ -160,7 +160,7 @@ namespace Principal
 
             decimal descontoTotal = valorDesconto;
 
-            decimal percentualDescontoPorItem = descontoTotal / totalQuantidade;
+            decimal percentualDescontoPorItem = totalQuantidade > 0 ? descontoTotal / totalQuantidade : 0;
 
             foreach (var produto in produtosPresenteAtt)
             {
@@ -177,9 +177,9 @@ namespace Principal
                     }
                     decimal novoDesconto = (produto.precounitario * qtdDesc);
                     produto.desconto = novoDesconto;
-                    // The remainder drops by the whole line quantity parsed as an int. A
-                    // fractional quantity such as 1.5 does not parse and throws here.
-                    TotalCombos -= int.Parse(produto.qtd.ToString());
+                    // The remainder drops by the whole line quantity, rounded up to a whole
+                    // number.
+                    TotalCombos -= (int)Math.Ceiling(produto.qtd);
 
                 }
             }
@@ -219,7 +219,7 @@ namespace Principal
 
             decimal quantidadeTotalDaPromocao = QuantidadeNecessariaPorCombo * TotalCombos;
 
-            decimal percentualDescontoPorItem = descontoTotal / totalQuantidade;
+            decimal percentualDescontoPorItem = totalQuantidade > 0 ? descontoTotal / totalQuantidade : 0;
 
             foreach (var produto in produtosPresenteAtt)
             {
@@ -236,7 +236,7 @@ namespace Principal
                     // price. Units beyond the remaining combos stay at full price.
                     decimal novoDesconto = (produto.precounitario * valorDesconto) / 100 * qtdDesc;
                     produto.desconto = novoDesconto;
-                    TotalCombos -= int.Parse(produto.qtd.ToString());
+                    TotalCombos -= (int)Math.Ceiling(produto.qtd);
 
                 }
             }
@@ -567,6 +567,7 @@ namespace Principal
                         // Other bonus types are loaded but not processed here.
                         if (bonificao[i].tipo == "Leve X e ganhe Y")
                         {
+                            bonificacaoProdutos.Clear();
                             conn.desconectar();
                             string buscaBonificacaoProdutos = "select CodProduto, Quantidade from BonificacaoProduto where CodBonificacaoC = @codBonificacao";
                             conn.conectar();
