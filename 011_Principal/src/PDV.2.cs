@@ -543,7 +543,7 @@ namespace Principal
                     // In quantity mode, the same five digits are read as a weight with three
                     // decimals. For example, 1234 becomes "1,234" kg, and the line price is the
                     // unit price times that weight: 10,00 × 1,234 = 12,34.
-                    valorkgbalanca = tamanhovalor.ToString().Insert(tamanhovalor.ToString().Length - 3, ",");
+                    valorkgbalanca = tamanhovalor.ToString().PadLeft(4, '0').Insert(tamanhovalor.ToString().PadLeft(4, '0').Length - 3, ",");
                     quantidade = decimal.Parse(valorkgbalanca);
                     precoencontrado = preco * quantidade;
                 }
