@@ -491,6 +491,14 @@ namespace Principal
                 catch (Exception ex)
                 {
                     MessageBox.Show(ex.Message, "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
+
+                if (decimal.Parse(txbValorTotalVenda.Text) - decimal.Parse(dgvProdutoaa.Rows[achou].Cells[6].Value.ToString()) <= 0)
+                {
+                    MessageBox.Show("Desconto maior que o valor da venda!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    txbProduto.Focus();
+                    return;
                 }
 
                 bool canItem = vendas.cancelaIten(txbVenda.Text, codigo.ToString(), parametros.CodEmpresa.ToString());
@@ -506,8 +514,8 @@ namespace Principal
                     decimal valordesconto = decimal.Parse(dgvProdutoaa.Rows[achou].Cells[6].Value.ToString());
 
                     // The cancel is refused in the grid when removing the line total would leave
-                    // the sale at zero or below. This check runs after vendas.cancelaIten has
-                    // already returned success.
+                    // the sale at zero or below. The same check also runs before
+                    // vendas.cancelaIten is called.
                     if (valorvenda - valordesconto <= 0)
                     {
                         MessageBox.Show("Desconto maior que o valor da venda!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
