@@ -106,6 +106,7 @@ namespace Principal
                         if (saldoCaixa < decimal.Parse(listaPagamento[z].trocoPagamentoMaior))
                         {
                             MessageBox.Show("Saldo insuficiente para retornar troco!");
+                            panelProcessando.Visible = false;
                             return;
                         }
                     }
