@@ -789,6 +789,7 @@ namespace Principal
             valor = valor.Replace("\n", "");
             valor = valor.Replace("\r", "");
             txbProduto.Text = valor;
+            if (valor == "") return;
 
             // Only input starting with a digit is treated as a quantity; other text stays in the
             // box.
