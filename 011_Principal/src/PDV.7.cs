@@ -497,7 +497,7 @@ namespace Principal
                                 return;
                             }
                         }
-                        else if (estoquenegativo == "A")
+                        else if (estoquenegativo == "A" && decimal.Parse(est.buscarEstoque(codigo, "")) <= 0)
                         {
                             MessageBox.Show("AVISO: Estoque do produto: " + dtr2["Descricao"].ToString() + " zerado!", "Estoque", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
@@ -589,11 +589,12 @@ namespace Principal
 
                             string numvendalocal = vendas.insereVendaC(clientevenda, txbNomeClienteInivioVendas.Text, "DIN", "0", "0", "0", parametros.CodEmpresa.ToString(), parametros.usuario, "", "0", "", "A", txbTerminal.Text, "", "");
                             txbVenda.Text = numvendalocal; //coloca o numero da venda na barra
-                            // "0" means the header insert failed. The sale number box has already
-                            // been set to it at this point.
+                            // "0" means the header insert failed. The sale number box, already set
+                            // to it, is emptied again so the next item creates a new header.
                             if (numvendalocal == "0")
                             {
                                 MessageBox.Show("Não foi possível inserir o pedido, verifique com o suporte!");
+                                txbVenda.Text = "";
                                 return;
                             }
                         }
