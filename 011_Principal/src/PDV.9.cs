@@ -266,10 +266,10 @@ namespace Principal
                                                     listaCodigoProdutos.Add(listaProdutosPromocao[k].EAN);
                                                 }
 
-                                                // int.Parse of the decimal's string fails when the
-                                                // quantity has a fractional part or uses a decimal
-                                                // separator, for example 2.5, or 2 stored as 2.000.
-                                                AplicarDescontoPrecoFixo(listaProdutos, listaCodigoProdutos, int.Parse(listaProdutosPromocao[0].quantidade.ToString()), listaPromocaoScantech[i].limite, listaPromocaoScantech[i].preco);
+                                                // The decimal quantity is converted to int directly,
+                                                // so 2 stored as 2.000 is passed as 2. A fractional
+                                                // part is dropped.
+                                                AplicarDescontoPrecoFixo(listaProdutos, listaCodigoProdutos, decimal.ToInt32(listaProdutosPromocao[0].quantidade), listaPromocaoScantech[i].limite, listaPromocaoScantech[i].preco);
 
                                                 // Every item of the sale is updated, not only the
                                                 // ones in this promotion. Items outside it get
@@ -278,13 +278,11 @@ namespace Principal
                                                 // they have none.
                                                 for (int j = 0; j < listaProdutos.Count; j++)
                                                 {
-                                                    // "N2" uses the current culture's separators. The
-                                                    // two Replace calls assume '.' for thousands and ','
-                                                    // for decimals. For example, 1.234,50 becomes
-                                                    // 1234.50, which SQL Server can convert. In a
-                                                    // culture that uses ',' for thousands the result is
-                                                    // wrong.
-                                                    string desconto1 = listaProdutos[j].desconto.ToString("N2");
+                                                    // "N2" is formatted with pt-BR separators, '.' for
+                                                    // thousands and ',' for decimals, which the two
+                                                    // Replace calls expect. For example, 1.234,50
+                                                    // becomes 1234.50, which SQL Server can convert.
+                                                    string desconto1 = listaProdutos[j].desconto.ToString("N2", System.Globalization.CultureInfo.GetCultureInfo("pt-BR"));
                                                     desconto1 = desconto1.Replace(".", "");
                                                     desconto1 = desconto1.Replace(',', '.');
 
@@ -373,7 +371,7 @@ namespace Principal
                                                 // Leva_Paga is called without the promotion's paga
                                                 // value that was read above. Only the items, the
                                                 // EANs, the quantity and the limit are passed.
-                                                AplicarDescontoLevaPaga(listaProdutos, listaCodigoProdutos, int.Parse(listaProdutosPromocao[0].quantidade.ToString()), listaPromocaoScantech[i].limite);
+                                                AplicarDescontoLevaPaga(listaProdutos, listaCodigoProdutos, decimal.ToInt32(listaProdutosPromocao[0].quantidade), listaPromocaoScantech[i].limite);
 
                                                 for (int j = 0; j < listaProdutos.Count; j++)
                                                 {
@@ -460,7 +458,7 @@ namespace Principal
                                                     listaCodigoProdutos.Add(listaProdutosPromocao[k].EAN);
                                                 }
 
-                                                AplicarDescontoDescontoVariavelPercentual(listaProdutos, listaCodigoProdutos, int.Parse(listaProdutosPromocao[0].quantidade.ToString()), listaPromocaoScantech[i].limite, listaPromocaoScantech[i].desconto);
+                                                AplicarDescontoDescontoVariavelPercentual(listaProdutos, listaCodigoProdutos, decimal.ToInt32(listaProdutosPromocao[0].quantidade), listaPromocaoScantech[i].limite, listaPromocaoScantech[i].desconto);
 
 
                                                 for (int j = 0; j < listaProdutos.Count; j++)
@@ -625,7 +623,7 @@ namespace Principal
 
 
 
-                                                    AplicarDescontoDescontoPresente(listaProdutos, listaCodigoProdutos, int.Parse(listaProdutosPromocao[0].quantidade.ToString()), listaPromocaoScantech[i].limite, listaPromocaoScantech[i].desconto, listaCodigoProdutosPresente);
+                                                    AplicarDescontoDescontoPresente(listaProdutos, listaCodigoProdutos, decimal.ToInt32(listaProdutosPromocao[0].quantidade), listaPromocaoScantech[i].limite, listaPromocaoScantech[i].desconto, listaCodigoProdutosPresente);
 
 
                                                     for (int j = 0; j < listaProdutos.Count; j++)
@@ -790,7 +788,7 @@ namespace Principal
 
 
 
-                                                    AplicarDescontoDescontoPercentual(listaProdutos, listaCodigoProdutos, int.Parse(listaProdutosPromocao[0].quantidade.ToString()), listaPromocaoScantech[i].limite, listaPromocaoScantech[i].desconto, listaCodigoProdutosPresente);
+                                                    AplicarDescontoDescontoPercentual(listaProdutos, listaCodigoProdutos, decimal.ToInt32(listaProdutosPromocao[0].quantidade), listaPromocaoScantech[i].limite, listaPromocaoScantech[i].desconto, listaCodigoProdutosPresente);
 
 
                                                     for (int j = 0; j < listaProdutos.Count; j++)
@@ -877,7 +875,7 @@ namespace Principal
                                                     listaCodigoProdutos.Add(listaProdutosPromocao[k].EAN);
                                                 }
 
-                                                AplicarDescontoDescontoFixo(listaProdutos, listaCodigoProdutos, int.Parse(listaProdutosPromocao[0].quantidade.ToString()), listaPromocaoScantech[i].limite, listaPromocaoScantech[i].desconto);
+                                                AplicarDescontoDescontoFixo(listaProdutos, listaCodigoProdutos, decimal.ToInt32(listaProdutosPromocao[0].quantidade), listaPromocaoScantech[i].limite, listaPromocaoScantech[i].desconto);
 
                                                 for (int j = 0; j < listaProdutos.Count; j++)
                                                 {
