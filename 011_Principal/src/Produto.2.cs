@@ -376,6 +376,14 @@ namespace Principal
                     // empty combo makes Remove throw.
                     string tipoproduto = cmbTipoProduto.Text.Remove(1, cmbTipoProduto.Text.Length - 1);
 
+                    int multiploValidado;
+                    if (!int.TryParse(cmbMultiplo.Text, out multiploValidado))
+                    {
+                        MessageBox.Show("Múltiplo inválido, verifique!", "Cadastro", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        cmbMultiplo.Focus();
+                        return;
+                    }
+
                     try
                     {
                         conn.desconectar();
@@ -473,8 +481,8 @@ namespace Principal
                     {
                         for (int inc = 1; inc <= qemp; inc++)
                         {
-                            // cmbMultiplo must hold an integer, or int.Parse throws after the
-                            // product is already inserted.
+                            // cmbMultiplo was checked to hold an integer before the product
+                            // was inserted.
                             atualizaPreco(precocustoa, precovendaa, precoVendaPrazoa, precopromocaoa, precopromocao, datafimpromocao, preco, cpp, codigoproduto, inc, int.Parse(cmbMultiplo.Text), txbDescontoMultiplo.Text);
                         }
                     }
@@ -940,7 +948,7 @@ namespace Principal
                         // ncmAtual, codTributacaoAtual and cstPisCofinsAtual hold the values as
                         // loaded, and pending invoices are searched only if one of them changed.
                         // Each changed item is updated separately, and a false return from any
-                        // update is ignored.
+                        // update is reported instead of the success message.
                         if (ncmAtual != txbNCM.Text || codTributacaoAtual != txbCodTributacao.Text || cstPisCofinsAtual != cmbCSTPISCOFINS.Text)
                         {
                             notasPendentesVerificar = documento.verificaProdutoPendenteNFE(txbCodigo.Text, codigoempresa);
@@ -949,11 +957,12 @@ namespace Principal
                                 if (MessageBox.Show("Existem notas fiscais pendentes com este produto, deseja atualizar os dados fiscais das notas?", "Nota Fiscal Eletrônica", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1).ToString().ToUpper() == "YES")
                                 {
                                     string notasAfetadas = "";
+                                    bool falhaAtualizacao = false;
                                     if (ncmAtual != txbNCM.Text)
                                     {
                                         if (!documento.atualizaNCMProdutosNotas(notasPendentesVerificar, txbCodigo.Text, codigoempresa))
                                         {
-
+                                            falhaAtualizacao = true;
                                         }
 
                                     }
@@ -962,7 +971,7 @@ namespace Principal
                                     {
                                         if (!documento.atualizaCSTPisCofinsProdutosNotas(notasPendentesVerificar, txbCodigo.Text, codigoempresa))
                                         {
-
+                                            falhaAtualizacao = true;
                                         }
                                     }
 
@@ -970,7 +979,7 @@ namespace Principal
                                     {
                                         if (!documento.atualizaDadosFiscaisProdutoNota(notasPendentesVerificar, txbCodigo.Text, codigoempresa))
                                         {
-
+                                            falhaAtualizacao = true;
                                         }
                                     }
                                     // The message lists the invoice numbers joined with " / ", for
@@ -979,7 +988,10 @@ namespace Principal
                                     {
                                         notasAfetadas = notasAfetadas + " / " + notasPendentesVerificar[n].numeroNota;
                                     }
-                                    MessageBox.Show("Atualização dos produtos realizadas com sucesso! \nLista de Notas Afetadas: \n\n" + notasAfetadas + "\n\nBUSQUE A NOTA NOVAMENTE NO EMISSOR PARA ATUALIZAR AS INFORMAÇÕES", "Atualização");
+                                    if (falhaAtualizacao)
+                                        MessageBox.Show("Erro ao atualizar os dados fiscais das notas pendentes! \nLista de Notas: \n\n" + notasAfetadas, "Atualização", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    else
+                                        MessageBox.Show("Atualização dos produtos realizadas com sucesso! \nLista de Notas Afetadas: \n\n" + notasAfetadas + "\n\nBUSQUE A NOTA NOVAMENTE NO EMISSOR PARA ATUALIZAR AS INFORMAÇÕES", "Atualização");
                                 }
                             }
                         }
