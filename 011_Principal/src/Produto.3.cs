@@ -37,8 +37,10 @@ namespace Principal
             conn.desconectar();
             for (int i = 0; i < dgvDescontoAcrescimo.RowCount; i++)
             {
-                // Cells[0] and Cells[1] are assumed to be non-null. An empty cell makes ToString
-                // throw here, after the delete has already run.
+                // Rows with an empty payment or value cell, such as one the user cleared in the
+                // grid, are skipped, so Cells[0] and Cells[1] are non-null below.
+                if (Convert.ToString(dgvDescontoAcrescimo.Rows[i].Cells[0].Value) == "" || Convert.ToString(dgvDescontoAcrescimo.Rows[i].Cells[1].Value) == "")
+                    continue;
                 string valor = dgvDescontoAcrescimo.Rows[i].Cells[1].Value.ToString();
 
                 // The grid holds the value in the display format, with '.' as the thousands
