@@ -175,6 +175,7 @@ namespace Principal
         {
             // This stores the value of the row's first cell, not the row index. The delete button
             // searches the grid for that value.
+            if (e.RowIndex < 0 || dgvProdutoFornecedor.Rows[e.RowIndex].Cells[0].Value == null) return;
             linhaprodutofornecedor = int.Parse(dgvProdutoFornecedor.Rows[e.RowIndex].Cells[0].Value.ToString());
         }
 
@@ -760,10 +761,10 @@ namespace Principal
                             conn.conectar();
                             comando.Parameters.Clear();
                             // A new NCM is stored with an empty description and the first CEST
-                            // returned by the query.
+                            // returned by the query, or an empty CEST when none is returned.
                             comando.CommandText = "insert into NCM(NCM, CEST, Descricao) values (@ncm, @cest, '')";
                             comando.Parameters.AddWithValue("@ncm", ncm);
-                            comando.Parameters.AddWithValue("@cest", ccgconsGTIN.Result.CEST[0]);
+                            comando.Parameters.AddWithValue("@cest", ccgconsGTIN.Result.CEST.Count >= 1 ? (object)ccgconsGTIN.Result.CEST[0] : "");
                             comando.ExecuteNonQuery();
                             comando.Parameters.Clear();
                             conn.desconectar();
@@ -832,10 +833,8 @@ namespace Principal
                 // goes on.
                 if (MessageBox.Show("Confirma substituição da imagem:", "Produto", MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1).ToString().ToUpper() == "YES")
                 {
-                    // The old image is disposed and cleared before reloading, so the picture box
-                    // never shows a disposed image.
-                    picImagemProduto.Image.Dispose();
-                    picImagemProduto.Image = null;
+                    // The old image stays until CarregarImagem has read a new one, so an empty
+                    // link or a failed download keeps it.
                     // The task is not awaited. The click handler returns at the first await, and
                     // errors from the download are shown by CarregarImagem's own catch.
                     CarregarImagem();
@@ -849,16 +848,8 @@ namespace Principal
         private async Task CarregarImagem()
         {
             // The stored image file is named after the product code on the server share, and it is
-            // deleted before the link is checked. An empty link then leaves the product with no
-            // stored image.
+            // deleted only after a new image has been downloaded and read.
             string arquivo = @"\\" + Servidor + @"\\ObvaNo\\ImagensProdutos\\" + txbCodigo.Text + ".jpg";
-            if (File.Exists(arquivo))
-            {
-                // The picture box is cleared before deleting, so it no longer shows an image taken
-                // from that file.
-                picImagemProduto.Image = null;
-                File.Delete(arquivo);
-            }
           
             string url = txbLinkImagem.Text;
 
@@ -885,7 +876,17 @@ namespace Principal
                     // Nothing here writes them to the server share.
                     using (MemoryStream ms = new MemoryStream(imageBytes))
                     {
-                        picImagemProduto.Image = Image.FromStream(ms);
+                        Image novaImagem = Image.FromStream(ms);
+                        Image imagemAnterior = picImagemProduto.Image;
+                        if (File.Exists(arquivo))
+                        {
+                            // The picture box is cleared before deleting, so it no longer shows an image taken
+                            // from that file.
+                            picImagemProduto.Image = null;
+                            File.Delete(arquivo);
+                        }
+                        picImagemProduto.Image = novaImagem;
+                        imagemAnterior?.Dispose();
                     }
                 }
             }
