@@ -318,7 +318,12 @@ namespace Principal
                 MessageBox.Show("Valor não pode ficar em branco");
                 txbValorAcrescimoDesconto.Focus();
             }
-            else if (float.Parse(txbValorAcrescimoDesconto.Text) == 0)
+            else if (!float.TryParse(txbValorAcrescimoDesconto.Text, out float valorAcrescimoDesconto))
+            {
+                MessageBox.Show("Valor inválido");
+                txbValorAcrescimoDesconto.Focus();
+            }
+            else if (valorAcrescimoDesconto == 0)
             {
                 MessageBox.Show("Valor não pode ser zero");
                 txbValorAcrescimoDesconto.Focus();
