@@ -327,8 +327,7 @@ namespace Principal
                         cfop = "5405";
                         break;
                     // For any other prefix the search text is empty, so the LIKE pattern becomes
-                    // "%%". That pattern matches every row, so the first row returned is taken as
-                    // the suggestion.
+                    // "%%". That pattern would match every row, so no row is taken as the suggestion.
                     default:
                         cfop = "";
                         break;
@@ -348,7 +347,7 @@ namespace Principal
                 SqlDataReader retorno = abrir.ExecuteReader();
                 // When nothing matches, the tax fields keep whatever they held before, which is
                 // empty on a new form.
-                if (retorno.HasRows)
+                if (cfop != "" && retorno.HasRows)
                 {
                     retorno.Read();
                     txbCodTributacao.Text = retorno["Codigo"].ToString();
@@ -376,8 +375,8 @@ namespace Principal
 
         /// <summary>
         /// Applies company and global settings to the form's fields and visibility. The constructor
-        /// runs before this, so defaults set here can overwrite values it filled in, such as the
-        /// unit.
+        /// runs before this, so defaults set here must not overwrite values it filled in, such as
+        /// the unit.
         /// </summary>
         private void Produto_Load(object sender, EventArgs e)
         {
@@ -482,8 +481,8 @@ namespace Principal
             txbMargemPrazo.Text = "0,00";
             txbPrecoPromocao.Text = "0,00";
             txbDiasValidade.Text = "0";
-            // This always sets "UN", overwriting the unit passed to the constructor.
-            txbUnidade.Text = "UN";
+            // Sets "UN" only when no unit was passed to the constructor.
+            if (txbUnidade.Text == "") txbUnidade.Text = "UN";
             radioPeso.Checked = true;
 
             // Reads the company's fiscal flags and state. emiteFiscal becomes "S" if any of SAT,
