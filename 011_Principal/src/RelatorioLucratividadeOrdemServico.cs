@@ -119,7 +119,7 @@ namespace Principal
             // inclusive. The closing date comes back as text in style 103 (dd/mm/yyyy).
             string sSql = "select CodOrdemServicoC, CodProduto, NomeProduto, convert(varchar, DataFechamento, 103) as DataFechamento, " +
                 "isnull(PrecoCusto,0) * isnull(Quantidade,0) as Custo, ISNULL(PrecoTotal, 0) as Venda, " +
-                "PrecoTotal - PrecoCusto * Quantidade as Lucro from OrdemServicoP as p " +
+                "isnull(PrecoTotal,0) - isnull(PrecoCusto,0) * isnull(Quantidade,0) as Lucro from OrdemServicoP as p " +
                 "inner join OrdemServicoC as c on p.CodOrdemServicoC = c.Codigo " +
                 "where c.Status = 'F' and c.DataFechamento between @dataI and @dataF " +
                 "and c.CodEmp = @codEmp";
@@ -174,7 +174,7 @@ namespace Principal
             // appended after the product total row.
             string sSql5 = "select CodOrdemServicoC, CodServico, NomeServico, DataFechamento, " +
                 "isnull(PrecoCusto,0) * isnull(Quantidade,0) as Custo, ISNULL(PrecoTotal, 0) as Venda, " +
-                "PrecoTotal - PrecoCusto * Quantidade as Lucro from OrdemServicoS as p " +
+                "isnull(PrecoTotal,0) - isnull(PrecoCusto,0) * isnull(Quantidade,0) as Lucro from OrdemServicoS as p " +
                 "inner join OrdemServicoC as c on p.CodOrdemServicoC = c.Codigo " +
                 "where c.Status = 'F' and c.DataFechamento between @dataI and @dataF " +
                 "and c.CodEmp = @codEmp";
@@ -218,11 +218,11 @@ namespace Principal
 
             // The totals are read back from their N2 strings. Parsing uses the current culture, so
             // group separators are accepted.
-            float totalVendaGeral = float.Parse(totalVenda) + float.Parse(totalVendaS);
-            float totalCustoGeral = float.Parse(totalCusto) + float.Parse(totalCustoS);
-            float totalLucroGeral = float.Parse(totalLucro) + float.Parse(totalLucroS);
+            decimal totalVendaGeral = decimal.Parse(totalVenda) + decimal.Parse(totalVendaS);
+            decimal totalCustoGeral = decimal.Parse(totalCusto) + decimal.Parse(totalCustoS);
+            decimal totalLucroGeral = decimal.Parse(totalLucro) + decimal.Parse(totalLucroS);
 
-            dgvVendas.Rows.Add(">>>", ">>>", "TOTAL GERAL", ">>>", totalCustoGeral, totalVendaGeral, totalLucroGeral);
+            dgvVendas.Rows.Add(">>>", ">>>", "TOTAL GERAL", ">>>", totalCustoGeral.ToString("N2"), totalVendaGeral.ToString("N2"), totalLucroGeral.ToString("N2"));
             this.dgvVendas.ClearSelection();
             #endregion
 
