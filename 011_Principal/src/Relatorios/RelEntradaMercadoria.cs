@@ -253,9 +253,9 @@ namespace Principal.Relatorios
 
                 conn.desconectar();
 
-                float totalQntdGeralDoc = 0;
-                float totalCustoGeralDoc = 0;
-                float custoTotalGeralDoc = 0;
+                decimal totalQntdGeralDoc = 0;
+                decimal totalCustoGeralDoc = 0;
+                decimal custoTotalGeralDoc = 0;
 
                 if (fornecedores.Count > 0)
                 {
@@ -263,9 +263,9 @@ namespace Principal.Relatorios
 
                     for (int i = 0; i < fornecedores.Count; i++)
                     {
-                        float totalQntdFornecedor = 0;
-                        float totalCustoFornecedor = 0;
-                        float custoTotalFornecedor = 0;
+                        decimal totalQntdFornecedor = 0;
+                        decimal totalCustoFornecedor = 0;
+                        decimal custoTotalFornecedor = 0;
 
                         conn.desconectar();
                         string sqlProdutos = "select CodProduto, NomeProduto, Quantidade, PrecoCusto, isnull(CustoTotal,0) CustoTotal from EntradaD d inner join EntradaC c " +
@@ -314,9 +314,9 @@ namespace Principal.Relatorios
                         {
                             // Values go through text in the current culture both ways, so the
                             // parse matches the conversion just before it.
-                            float precoCusto = float.Parse(dr["PrecoCusto"].ToString());
-                            float quantidade = float.Parse(dr["Quantidade"].ToString());
-                            float custoTotal = float.Parse(dr["CustoTotal"].ToString());
+                            decimal precoCusto = decimal.Parse(dr["PrecoCusto"].ToString());
+                            decimal quantidade = decimal.Parse(dr["Quantidade"].ToString());
+                            decimal custoTotal = decimal.Parse(dr["CustoTotal"].ToString());
 
                             custoTotalFornecedor += custoTotal;
                             // The unit-cost total is a plain sum of unit costs, not weighted by
@@ -340,9 +340,18 @@ namespace Principal.Relatorios
                             insereLinha(tabelafornecedores, "", "", totalQntdFornecedor.ToString("N3"), totalCustoFornecedor.ToString("N2"), custoTotalFornecedor.ToString("N2"));
 
                         // The grand total row is added to the last receipt's table, so it prints
-                        // as the line after that receipt's subtotal.
+                        // as the line after that receipt's subtotal. Without items there, it gets
+                        // a table of its own.
                         if (i == fornecedores.Count - 1)
                         {
+                            if (!temfornecedor)
+                            {
+                                tabelafornecedores = new PdfPTable(5);
+                                tabelafornecedores.SetWidths(new float[] { 0.6f, 2f, 1f, 1f, 1f });
+                                tabelafornecedores.DefaultCell.BorderWidth = 0;
+                                tabelafornecedores.WidthPercentage = 100;
+                                temfornecedor = true;
+                            }
                             insereLinha(tabelafornecedores, "", "", totalQntdGeralDoc.ToString("N3"), totalCustoGeralDoc.ToString("N2"), custoTotalGeralDoc.ToString("N2"));
                         }
                         if (temfornecedor)
@@ -438,7 +447,7 @@ namespace Principal.Relatorios
                 CriarCelulaTexto(tabelafornecedores, "Data Entrada", 1, true, false, 8, 15);
                 CriarCelulaTexto(tabelafornecedores, "Total Entrada", 1, true, false, 8, 15);
 
-                float custoTotalFornecedor = 0;
+                decimal custoTotalFornecedor = 0;
 
                 conn.desconectar();
                 // Style 103 turns DataEntrada into dd/mm/yyyy text in SQL, so it prints as
@@ -461,7 +470,7 @@ namespace Principal.Relatorios
 
                 while (dr.Read())
                 {
-                    float totProdutos = float.Parse(dr["TotalEntrada"].ToString());
+                    decimal totProdutos = decimal.Parse(dr["TotalEntrada"].ToString());
                     custoTotalFornecedor += totProdutos;
 
                     insereLinhaResumido(tabelafornecedores, dr["Codigo"].ToString(), dr["CodFornecedor"].ToString(), dr["NomeFornecedor"].ToString(), dr["DataEntrada"].ToString(),
