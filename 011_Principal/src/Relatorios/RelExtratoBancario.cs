@@ -189,8 +189,13 @@ namespace Principal.Relatorios
                 return;
             }
 
-            DateTime Newdate = Convert.ToDateTime(dateInicio.Text);
-            DateTime Newdate1 = Convert.ToDateTime(dateFim.Text);
+            DateTime Newdate;
+            DateTime Newdate1;
+            if (!DateTime.TryParse(dateInicio.Text, out Newdate) || !DateTime.TryParse(dateFim.Text, out Newdate1))
+            {
+                MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
 
             // Only a start date after the end date is rejected; equal dates give a single-day
             // statement.
@@ -255,7 +260,7 @@ namespace Principal.Relatorios
                 conn.desconectar();
                 // DataCompensacao comes back as text in style 103 (dd/mm/yyyy) for display only.
                 // BETWEEN includes both the start and the end date.
-                string query = "select Historico, TipoCreditoDebito, ValorMovimento, convert(varchar, DataCompensacao, 103) as DataCompensacao, SaldoAntComp from MovimentacaoBancaria where CodConta = @codConta and Estornado = 'N' and Compensado = 'S' and DataCompensacao between @dataInicio and @dataFim";
+                string query = "select Historico, TipoCreditoDebito, ValorMovimento, convert(varchar, DataCompensacao, 103) as DataCompensacao, SaldoAntComp from MovimentacaoBancaria where CodConta = @codConta and Estornado = 'N' and Compensado = 'S' and DataCompensacao between @dataInicio and @dataFim order by MovimentacaoBancaria.DataCompensacao";
                 SqlCommand comando = new SqlCommand(query, conn.conectar());
                 comando.Parameters.AddWithValue("@codConta", txbCodConta.Text);
                 comando.Parameters.AddWithValue("@dataInicio", data);
@@ -285,7 +290,7 @@ namespace Principal.Relatorios
                 }
 
                 int contLinha = 0;
-                float saldoAnt = 0;
+                decimal saldoAnt = 0;
                 // The day before the start date marks where the opening balance stops, so
                 // movements on the start date are not counted twice.
                 DateTime diaAnterior = DateTime.Parse(dateInicio.Text);
@@ -295,26 +300,26 @@ namespace Principal.Relatorios
 
                 while (registros.Read())
                 {
-                    float credito = 0;
-                    float debito = 0;
-                    float saldo = 0;
+                    decimal credito = 0;
+                    decimal debito = 0;
+                    decimal saldo = 0;
 
                     // The opening balance is fetched once, on the first row: the reconciled
                     // balance up to the day before the start date. Every later row starts from the
                     // previous row's closing balance. For example, opening 1000.00, then a credit
                     // of 200.00 gives 1200.00, then a debit of 50.00 gives 1150.00.
-                    if (contLinha == 0) saldoAnt = movimentacao.SaldoConciliado(int.Parse(txbCodConta.Text), anterior);
+                    if (contLinha == 0) saldoAnt = movimentacao.SaldoConciliadoDecimal(int.Parse(txbCodConta.Text), anterior);
 
                     if (registros["TipoCreditoDebito"].ToString() == "C")
                     {
-                        credito = float.Parse(registros["ValorMovimento"].ToString());
+                        credito = decimal.Parse(registros["ValorMovimento"].ToString());
                         debito = 0;
                         saldo = saldoAnt + credito;
                     }
                     else if (registros["TipoCreditoDebito"].ToString() == "D")
                     {
                         credito = 0;
-                        debito = float.Parse(registros["ValorMovimento"].ToString());
+                        debito = decimal.Parse(registros["ValorMovimento"].ToString());
                         saldo = saldoAnt - debito;
                     }
 
@@ -420,7 +425,7 @@ namespace Principal.Relatorios
             String anterior = diaAnterior.ToString("yyy-MM-dd");
 
             conn.desconectar();
-            string query = "select Historico, TipoCreditoDebito, ValorMovimento, convert(varchar, DataCompensacao, 103) as DataCompensacao, SaldoAntComp from MovimentacaoBancaria where CodConta = @codConta and Estornado = 'N' and Compensado = 'S' and DataCompensacao between @dataInicio and @dataFim";
+            string query = "select Historico, TipoCreditoDebito, ValorMovimento, convert(varchar, DataCompensacao, 103) as DataCompensacao, SaldoAntComp from MovimentacaoBancaria where CodConta = @codConta and Estornado = 'N' and Compensado = 'S' and DataCompensacao between @dataInicio and @dataFim order by MovimentacaoBancaria.DataCompensacao";
             SqlCommand comando = new SqlCommand(query, conn.conectar());
             comando.Parameters.AddWithValue("@codConta", txbCodConta.Text);
             comando.Parameters.AddWithValue("@dataInicio", data);
@@ -431,26 +436,26 @@ namespace Principal.Relatorios
             if (registros.HasRows)
             {
                 int cont = 0;
-                float saldoAnt = 0;
+                decimal saldoAnt = 0;
 
                 while (registros.Read())
                 {
-                    float credito = 0;
-                    float debito = 0;
-                    float saldo = 0;
+                    decimal credito = 0;
+                    decimal debito = 0;
+                    decimal saldo = 0;
 
-                    if (cont == 0) saldoAnt = movimentacao.SaldoConciliado(int.Parse(txbCodConta.Text), anterior);
+                    if (cont == 0) saldoAnt = movimentacao.SaldoConciliadoDecimal(int.Parse(txbCodConta.Text), anterior);
 
                     if (registros["TipoCreditoDebito"].ToString() == "C")
                     {
-                        credito = float.Parse(registros["ValorMovimento"].ToString());
+                        credito = decimal.Parse(registros["ValorMovimento"].ToString());
                         debito = 0;
                         saldo = saldoAnt + credito;
                     }
                     else if (registros["TipoCreditoDebito"].ToString() == "D")
                     {
                         credito = 0;
-                        debito = float.Parse(registros["ValorMovimento"].ToString());
+                        debito = decimal.Parse(registros["ValorMovimento"].ToString());
                         saldo = saldoAnt - debito;
                     }
 
