@@ -54,8 +54,13 @@ namespace Principal.Relatorios
 
         private void btnImprimir_Click(object sender, EventArgs e)
         {
-            DateTime data1 = Convert.ToDateTime(dateInicio.Text);
-            DateTime data2 = Convert.ToDateTime(dateFim.Text);
+            DateTime data1;
+            DateTime data2;
+            if (!DateTime.TryParse(dateInicio.Text, out data1) || !DateTime.TryParse(dateFim.Text, out data2))
+            {
+                MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
 
             // Equal dates pass. A start after the end only shows a warning, and no report is
             // built.
