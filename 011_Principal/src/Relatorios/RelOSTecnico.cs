@@ -124,10 +124,10 @@ namespace Principal.Relatorios
                 {
                     decimal pVenda = decimal.Parse(reader["Total"].ToString());
                     
-                    // The percentage is read for every row. An empty box would fail to parse,
-                    // which is why Leave resets it to "0". Example: a Total of 250.00 at 10 gives
-                    // a commission of 25.00.
-                    decimal comiss = decimal.Parse(txbComissao.Text);
+                    // The percentage is read for every row; a text that is no number counts as 0.
+                    // Example: a Total of 250.00 at 10 gives a commission of 25.00.
+                    decimal comiss;
+                    decimal.TryParse(txbComissao.Text, out comiss);
                     decimal valcom = 0;
                     if (comiss != 0)
                         valcom = pVenda * comiss / 100;
