@@ -62,8 +62,11 @@ namespace Principal.Relatorios
         {
             DateTime data1;
             DateTime data2;
-            data1 = Convert.ToDateTime(dateInicio.Text);
-            data2 = Convert.ToDateTime(dateFim.Text);
+            if (!DateTime.TryParse(dateInicio.Text, out data1) || !DateTime.TryParse(dateFim.Text, out data2))
+            {
+                MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
 
             // Equal dates are accepted. Only a start date later than the end date is rejected.
             if (DateTime.Compare(Convert.ToDateTime(data1), data2) > 0)
@@ -234,8 +237,8 @@ namespace Principal.Relatorios
                 conn.desconectar();
 
 
-                float totalValor = 0;
-                float totalPago = 0;
+                decimal totalValor = 0;
+                decimal totalPago = 0;
 
                 // Starts as a one-column table so the variable is never null. It is replaced with
                 // a nine-column table for each account that has rows.
@@ -245,8 +248,8 @@ namespace Principal.Relatorios
                 {
                     for (int tipo = 0; tipo < listCentroCusto.Count; tipo++)
                     {
-                        float totalValorSub = 0;
-                        float totalPagoSub = 0;
+                        decimal totalValorSub = 0;
+                        decimal totalPagoSub = 0;
 
                         conn.desconectar();
                         // Style 103 formats the dates as dd/mm/yyyy text for display. A null
@@ -303,10 +306,10 @@ namespace Principal.Relatorios
                         {
 
                             // isnull(...,0) in the query keeps Valor and ValorPago from being
-                            // empty strings, which float.Parse would reject. Parsing follows the
+                            // empty strings, which decimal.Parse would reject. Parsing follows the
                             // current culture, the same one that formats the decimal.
-                            float valorConvertido = float.Parse(dr2["Valor"].ToString());
-                            float valorConvertidoV = float.Parse(dr2["ValorPago"].ToString());
+                            decimal valorConvertido = decimal.Parse(dr2["Valor"].ToString());
+                            decimal valorConvertidoV = decimal.Parse(dr2["ValorPago"].ToString());
                             totalValorSub = totalValorSub +  valorConvertido;
                             totalPagoSub = totalPagoSub + valorConvertidoV; 
                             totalValor += valorConvertido;
@@ -330,7 +333,16 @@ namespace Principal.Relatorios
                         // sums of every account's rows.
                         if (tipo == listCentroCusto.Count - 1)
                         {
+                            if (!tituloCon)
+                            {
+                                tabela = new PdfPTable(9);
+                                tabela.SetWidths(new float[] { 0.6f, 0.3f, 2.5f, 1f, 1f, 1f, 1f, 1f, 2f });
+                                tabela.DefaultCell.BorderWidth = 0;
+                                tabela.WidthPercentage = 100;
+                            }
                             insereLinha(tabela, "", "", "", totalValor.ToString("N2"), "","", "",totalPago.ToString("N2"), "");
+                            if (!tituloCon)
+                                documento.Add(tabela);
                             
                         }
                         
