@@ -158,6 +158,7 @@ namespace Principal.Relatorios
         }
         private void gerarRelatorioPDF()
         {
+            FileStream file = null;
             try
             {
                 int pagina = 1;
@@ -176,7 +177,7 @@ namespace Principal.Relatorios
 
                 // FileMode.Create overwrites the previous report. If a viewer still holds the file
                 // open, this throws and the catch shows the "close the PDF" message.
-                FileStream file = new FileStream("C:\\ObvaNo\\" + nomeArquivo, FileMode.Create);
+                file = new FileStream("C:\\ObvaNo\\" + nomeArquivo, FileMode.Create);
                 PdfWriter writer = PdfWriter.GetInstance(doc, file);
                 writer.PageEvent = new Principal.Relatorios.EventosDePagina(pagina);
 
@@ -290,6 +291,11 @@ namespace Principal.Relatorios
             catch
             {
                 System.Windows.Forms.MessageBox.Show("Verifique se o PDF já está aberto, se estiver, feche e gere novamente!");
+            }
+            finally
+            {
+                if (file != null)
+                    file.Close();
             }
         }
 
