@@ -402,7 +402,9 @@ namespace Principal.Relatorios
                     }
                     else
                     {
-                        // On cancel, txbCodSecao keeps whatever code it held before.
+                        // On cancel, both boxes are cleared, so a later print covers all sections.
+                        txbSecao.Text = "";
+                        txbCodSecao.Text = "";
                         txbSecao.Focus();
                         return;
                     }
