@@ -157,8 +157,13 @@ namespace Principal.Relatorios
 
         private void btnImprimir_Click(object sender, EventArgs e)
         {
-            DateTime dateTemp1 = Convert.ToDateTime(dateInicio.Text);
-            DateTime dateTemp2 = Convert.ToDateTime(dateFim.Text);
+            DateTime dateTemp1;
+            DateTime dateTemp2;
+            if (!DateTime.TryParse(dateInicio.Text, out dateTemp1) || !DateTime.TryParse(dateFim.Text, out dateTemp2))
+            {
+                MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
 
             // Equal dates pass; only a start later than the end is rejected. Both texts are parsed
             // with the current culture, the same one ToShortDateString used on load.
@@ -179,6 +184,7 @@ namespace Principal.Relatorios
 
         private void gerarRelatorioPDF()
         {
+            FileStream filestream = null;
             try
             {
                 // First page fits 49 lines, later pages 29. For example, 107 lines gives 1 +
@@ -196,7 +202,7 @@ namespace Principal.Relatorios
                 string strarquivo = "ReceberCliente.pdf";
                 // FileMode.Create overwrites the previous report. If the file is held open by a
                 // viewer, this throws and the catch below shows its message.
-                FileStream filestream = new FileStream(@"C:\ObvaNo\" + strarquivo, FileMode.Create);
+                filestream = new FileStream(@"C:\ObvaNo\" + strarquivo, FileMode.Create);
                 PdfWriter writer = PdfWriter.GetInstance(doc, filestream);
 
                 //Adiciona Nro página
@@ -256,9 +262,9 @@ namespace Principal.Relatorios
                 if (chkDecrescente.Checked)
                     chkOrdenar = " desc ";
 
-                // Only the six texts below produce an ORDER BY; any other text leaves the rows
-                // unordered. DESC applies to that single column. The same clause orders the client
-                // list and each client's entries.
+                // Only the six texts below produce an ORDER BY; any other text leaves the entries
+                // unordered. DESC applies to that single column. The clause orders each client's
+                // entries, and the client list too when Cliente is chosen; otherwise the list is by name.
                 string ordenar = "";
                 if (cmbOrdenar.Text == "Cliente")
                     ordenar = " order by cli.Nome " + chkOrdenar;
@@ -282,7 +288,7 @@ namespace Principal.Relatorios
                                 "inner join Cliente cli on cli.Codigo = rec.CodCliente " +
                                 "where rec.CodEmp = @codEmp " + whereCliente + " " + whereData + " " + whereStatus +
                                 " group by cli.Codigo, cli.Nome " +
-                                ordenar;
+                                (cmbOrdenar.Text == "Cliente" ? ordenar : " order by cli.Nome ");
                 SqlCommand cmd = new SqlCommand(strsql, conn.conectar());
                 cmd.Parameters.AddWithValue("@codEmp", parametros.CodEmpresa);
                 cmd.Parameters.AddWithValue("@dataInicio", dataInicio);
@@ -303,18 +309,18 @@ namespace Principal.Relatorios
                 conn.desconectar();
 
                 //Corpo
-                float valorTotal = 0;
-                float valorPagoTotal = 0;
+                decimal valorTotal = 0;
+                decimal valorPagoTotal = 0;
                 if (clientesReceber.Count > 0)
                 {
                     PdfPTable table = new PdfPTable(1);
                     for (int i = 0; i < clientesReceber.Count; i++)
                     {
-                        float valorTotalCliente = 0;
-                        float valorPagoTotalCliente = 0;
+                        decimal valorTotalCliente = 0;
+                        decimal valorPagoTotalCliente = 0;
 
                         conn.desconectar();
-                        // ISNULL turns missing amounts into 0, so float.Parse always gets a
+                        // ISNULL turns missing amounts into 0, so decimal.Parse always gets a
                         // number. Style 103 turns the dates into dd/mm/yyyy text, and a null
                         // payment date prints as an empty cell.
                         string strsql2 = "select rec.Codigo, rec.CodCliente, rec.NomeCliente, " +
@@ -373,8 +379,8 @@ namespace Principal.Relatorios
 
                         while (reader2.Read())
                         {
-                            float valor = float.Parse(reader2["Valor"].ToString());
-                            float valorPago = float.Parse(reader2["ValorPago"].ToString());
+                            decimal valor = decimal.Parse(reader2["Valor"].ToString());
+                            decimal valorPago = decimal.Parse(reader2["ValorPago"].ToString());
 
                             valorTotalCliente += valor;
                             valorPagoTotalCliente += valorPago;
@@ -461,10 +467,15 @@ namespace Principal.Relatorios
                 // being open.
                 MessageBox.Show("Verifique se o PDF já está aberto, se estiver, feche e gere novamente!");
             }
+            finally
+            {
+                filestream?.Close();
+            }
         }
 
         private void gerarRelatorioPDFResumido()
         {
+            FileStream filestream = null;
             try
             {
                 int linhaMAX = 1;// no caso quando só tiver 1 linha
@@ -477,7 +488,7 @@ namespace Principal.Relatorios
                 Document doc = new Document(PageSize.A4, 8 * mm, 8 * mm, 8 * mm, 8 * mm);//margens personalizadas
 
                 string strarquivo = "ReceberCliente.pdf";
-                FileStream filestream = new FileStream(@"C:\ObvaNo\" + strarquivo, FileMode.Create);
+                filestream = new FileStream(@"C:\ObvaNo\" + strarquivo, FileMode.Create);
                 PdfWriter writer = PdfWriter.GetInstance(doc, filestream);
 
                 //Adiciona Nro página
@@ -543,8 +554,8 @@ namespace Principal.Relatorios
                     ordenar = " order by rec.ValorPago " + chkOrdenar;
 
 
-                float valorTotal = 0;
-                float valorPagoTotal = 0;
+                decimal valorTotal = 0;
+                decimal valorPagoTotal = 0;
                 PdfPTable table = new PdfPTable(1);
                 table = new PdfPTable(4);
                 // Also sums to 5.6, so the client-name column takes about 53.6% of the width.
@@ -558,8 +569,8 @@ namespace Principal.Relatorios
                 CriarCelulaTexto(table, "Valor Receber", alinhamentoHorz: PdfPCell.ALIGN_CENTER, negrito: true, tamanhoFonte: 8, alturaCelula: 15);
                 CriarCelulaTexto(table, "Valor Pago", alinhamentoHorz: PdfPCell.ALIGN_CENTER, negrito: true, tamanhoFonte: 8, alturaCelula: 15);
 
-                float totalTotal = 0;
-                float totalPago = 0;
+                decimal totalTotal = 0;
+                decimal totalPago = 0;
                 conn.desconectar();
                 // Groups by the name stored on each receivable, not the client record. A client
                 // whose entries carry different NomeCliente values gets one line per distinct
@@ -592,8 +603,8 @@ namespace Principal.Relatorios
 
                 while (reader2.Read())
                 {
-                    float valor = float.Parse(reader2["Valor"].ToString());
-                    float valorPago = float.Parse(reader2["ValorPago"].ToString());
+                    decimal valor = decimal.Parse(reader2["Valor"].ToString());
+                    decimal valorPago = decimal.Parse(reader2["ValorPago"].ToString());
 
                     totalTotal += valor;
                     totalPago += valorPago;
@@ -644,6 +655,10 @@ namespace Principal.Relatorios
             catch
             {
                 MessageBox.Show("Verifique se o PDF já está aberto, se estiver, feche e gere novamente!");
+            }
+            finally
+            {
+                filestream?.Close();
             }
         }
 
