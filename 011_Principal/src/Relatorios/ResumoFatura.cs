@@ -71,8 +71,13 @@ namespace Principal.Relatorios
 
         private void btnImprimir_Click(object sender, EventArgs e)
         {
-            // Throws if the text is not a date in the current culture, before any file is opened.
-            DateTime dataLimite = Convert.ToDateTime(dateInicio.Text);
+            // A text that is not a date in the current culture stops here, before any file is opened.
+            DateTime dataLimite;
+            if (!DateTime.TryParse(dateInicio.Text, out dataLimite))
+            {
+                MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
             gerarRelatorioPDF();
 
         }
@@ -130,9 +135,9 @@ namespace Principal.Relatorios
             tablerodape4.DefaultCell.BorderWidth = 0f;
             tablerodape4.WidthPercentage = 100;
 
-            float vencida = 0;
-            float vencer = 0;
-            float total = 0;
+            decimal vencida = 0;
+            decimal vencer = 0;
+            decimal total = 0;
 
 
             conn.desconectar();
@@ -158,7 +163,7 @@ namespace Principal.Relatorios
                 while (drOrc.Read())
                 {
                     // SUM over no matching rows gives NULL, which is shown as 0.
-                    float valor = drOrc["Vencida"] == DBNull.Value ? 0f : float.Parse(drOrc["Vencida"].ToString());
+                    decimal valor = drOrc["Vencida"] == DBNull.Value ? 0m : Convert.ToDecimal(drOrc["Vencida"]);
 
                     if (cont == 0)
                         vencida = valor;
