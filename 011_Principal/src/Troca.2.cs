@@ -229,7 +229,7 @@ namespace Principal
         }
         /// <summary>
         /// Saves the returned items in TrocaD under the current codigotroca. This must run after
-        /// BuscaCodigoTroca has set that code, or every row is stored under 0.
+        /// insereTroca has set that code, or every row is stored under 0.
         /// </summary>
         public void InsereTrocaD()
         {
@@ -484,54 +484,6 @@ namespace Principal
         }
 
         /// <summary>
-        /// Returns the highest code in VendaC, or 0 if the table is empty. It is called right after
-        /// the insert to find the new sale's code, so it assumes no other station has inserted a
-        /// sale in between. Returning from inside the loop skips desconectar.
-        /// </summary>
-        private int BuscaCodigoVenda()
-        {
-            string SQL = "select isnull(max(codigo),0) as Codigo from VendaC";
-            SqlCommand comand = new SqlCommand(SQL, conn.conectar());
-            conn.conectar();
-
-            SqlDataReader sqlReader = comand.ExecuteReader();
-
-            if (sqlReader.HasRows)
-            {
-                while (sqlReader.Read())
-                {
-                    return Convert.ToInt32(sqlReader["Codigo"]);
-                }
-            }
-            conn.desconectar();
-            return 0;
-        }
-
-        /// <summary>
-        /// Loads the highest TrocaC code into both the text box and codigotroca. insereTroca calls
-        /// it right after its insert to learn the code of the new exchange.
-        /// </summary>
-        private void BuscaCodigoTroca()
-        {
-            conn.desconectar();
-            string SQL = "select isnull(max(codigo),0) as Codigo from TrocaC";
-            SqlCommand comand = new SqlCommand(SQL, conn.conectar());
-            conn.conectar();
-
-            SqlDataReader sqlReader = comand.ExecuteReader();
-
-            if (sqlReader.HasRows)
-            {
-                while (sqlReader.Read())
-                {
-                    txbTroca.Text = Convert.ToString(sqlReader["Codigo"]);
-                    codigotroca = Convert.ToInt32(sqlReader["Codigo"]);
-                }
-            }
-            conn.desconectar();
-        }
-
-        /// <summary>
         /// Asks for a user and password and checks the "PermCancelarVenda" permission before
         /// deleting the sale whose code is in txbCodigo. If the dialog is closed with both fields
         /// empty, the method quits without showing a message.
@@ -753,6 +705,7 @@ namespace Principal
                                     // The exchange header and its item rows are written before the
                                     // sale, because the sale stores codigotroca.
                                     insereTroca(devolucao, venda, datamovimento, resultado, tipo);
+                                    if (codigotroca == 0) return;
 
                                     conn.desconectar();
                                     conn.conectar();
@@ -775,15 +728,14 @@ namespace Principal
                                         " Usuario, SubTotal, Desconto, CodTrocaC, Observacao) VALUES (@CodCliente" +
                                         ", @NomeCliente, @TotalVenda, @DataMovimento, @DataMovimento, @CodEmp," +
                                         " @CodVendedor, @NomeVendedor, getdate(), @Usuario, @TotalVenda, 0, " +
-                                        "@CodTrocaC, @Observacao)";
-                                    comando.ExecuteNonQuery();
+                                        "@CodTrocaC, @Observacao); select SCOPE_IDENTITY()";
+                                    codigoVendaUltimo = Convert.ToInt32(comando.ExecuteScalar());
                                     comando.Parameters.Clear();
                                     conn.desconectar();
 
 
-                                    // The code of the new sale is read back as MAX(codigo) and
+                                    // The code of the new sale is read back from the insert and
                                     // then linked in TrocaC, receivables, cash, items and stock.
-                                    codigoVendaUltimo = BuscaCodigoVenda();
 
                                     conn.desconectar();
                                     conn.conectar();
@@ -844,6 +796,7 @@ namespace Principal
                                 return;
                             }
                             insereTroca(devolucao, venda, datamovimento, resultado, tipo);
+                            if (codigotroca == 0) return;
                             conn.desconectar();
                             conn.conectar();
                             comando.Parameters.Clear();
@@ -871,6 +824,7 @@ namespace Principal
                         else if (frmOpTD.opcaoretornado == 2)//gera conta a paagar
                         {
                             insereTroca(devolucao, venda, datamovimento, resultado, tipo);
+                            if (codigotroca == 0) return;
                             // A minus sign is put in front of the invariant text ("150.00" becomes
                             // "-150.00"), so the credit is stored as a negative, still open
                             // receivable of type 'CRE' with DebitoCredito 'C'.
@@ -913,6 +867,7 @@ namespace Principal
                     {
 
                         insereTroca(devolucao, venda, datamovimento, resultado, tipo);
+                        if (codigotroca == 0) return;
 
                         InsereEstoqueEntra(0);
                         InsereEstoqueSai(0);
@@ -931,9 +886,9 @@ namespace Principal
 
 
         /// <summary>
-        /// Inserts the TrocaC header, then reads its code through BuscaCodigoTroca and writes the
+        /// Inserts the TrocaC header, reads its code back from the insert and writes the
         /// returned and sold item rows under it. If the header insert fails, the method returns
-        /// before the item rows, but the caller still goes on with its own writes.
+        /// before the item rows with codigotroca still 0, and the caller stops.
         /// </summary>
         private void insereTroca(string totaldevolucao, string totalvenda, string datamovimento, string totaltroca, string tipo)
         {
@@ -959,8 +914,9 @@ namespace Principal
                     "TotalDevolucao, TotalVenda, DataMovimento,  CodEmp, CodVendedor, NomeVendedor, DataHoraUltimaGravacao, UsuarioUltimaGravacao" +
                     ", TotalTroca, TipoTroca) VALUES (@CodCliente" +
                     ", @NomeCliente, @TotalDevolucao, @TotalVenda, @DataMovimento, @CodEmp, " +
-                    "@CodVendedor, @NomeVendedor, getdate(), @Usuario, @TotalTroca, @TipoTroca)";
-                comando.ExecuteNonQuery();
+                    "@CodVendedor, @NomeVendedor, getdate(), @Usuario, @TotalTroca, @TipoTroca); select SCOPE_IDENTITY()";
+                codigotroca = Convert.ToInt32(comando.ExecuteScalar());
+                txbTroca.Text = codigotroca.ToString();
                 comando.Parameters.Clear();
                 conn.desconectar();
             }
@@ -969,9 +925,8 @@ namespace Principal
                 MessageBox.Show(ex.Message);
                 return;
             }
-            // This must come before InsereTrocaD and InsereTrocaV, because they use codigotroca as
-            // the foreign key.
-            BuscaCodigoTroca();
+            // codigotroca is set by the insert above, before InsereTrocaD and InsereTrocaV, because
+            // they use it as the foreign key.
 
             InsereTrocaD();
             InsereTrocaV();
