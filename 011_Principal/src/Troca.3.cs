@@ -656,14 +656,15 @@ namespace Principal
                 aux2 = 190 + (i * 30);
             }
 
+            aux3 = aux2;
             for (int i = 0; i < dgvProdutoVenda.RowCount; i++)
             {
-                // In this grid cell 3 holds the unit and cell 5 the quantity, so the VrUnit and
-                // VrTotal columns show those values, not the prices used for saving.
-                String valorTotal = Convert.ToString(dgvProdutoVenda.Rows[i].Cells[3].Value);
-                String unitario = Convert.ToString(dgvProdutoVenda.Rows[i].Cells[5].Value);
+                // In this grid cell 4 holds the unit price, cell 5 the quantity and cell 6 the
+                // line total, the same columns used for saving.
+                String valorTotal = Convert.ToString(dgvProdutoVenda.Rows[i].Cells[6].Value);
+                String unitario = Convert.ToString(dgvProdutoVenda.Rows[i].Cells[4].Value);
                 ev.Graphics.DrawString("V - " + dgvProdutoVenda.Rows[i].Cells[2].Value?.ToString(), fonte3, Brushes.Black, new Point(5, 15 + (aux2 + (i * 30))));
-                ev.Graphics.DrawString(dgvProdutoVenda.Rows[i].Cells[4].Value?.ToString(), fonte3, Brushes.Black, new Point(110, 30 + (aux2 + (i * 30))));
+                ev.Graphics.DrawString(dgvProdutoVenda.Rows[i].Cells[5].Value?.ToString(), fonte3, Brushes.Black, new Point(110, 30 + (aux2 + (i * 30))));
                 ev.Graphics.DrawString(unitario, fonte3, Brushes.Black, new Point(160, 30 + (aux2 + (i * 30))));
                 ev.Graphics.DrawString(valorTotal, fonte3, Brushes.Black, new Point(220, 30 + (aux2 + (i * 30))));
                 aux3 = 30 + aux2 + (i * 30);
