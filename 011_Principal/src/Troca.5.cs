@@ -149,7 +149,8 @@ namespace Principal
                         }
                         else if (estoquenegativo == "A")
                         {
-                            MessageBox.Show("AVISO: Estoque do produto: " + rdn["Descricao"].ToString() + " zerado!", "Estoque", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                            if (decimal.Parse(est.buscarEstoque(Convert.ToInt32(rdn["Codigo"]), "")) <= 0)
+                                MessageBox.Show("AVISO: Estoque do produto: " + rdn["Descricao"].ToString() + " zerado!", "Estoque", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         }
 
                         // These running sums are kept alongside the labels, which atualizaTotais
