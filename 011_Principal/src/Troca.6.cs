@@ -355,6 +355,10 @@ namespace Principal
         //BUSCAR A VENDA A SER DEVOLVIDA PARA DAR ENTRADA-------------------------
         private void btnBuscarVendas_Click(object sender, EventArgs e)
         {
+            if (!txbVendaTroca.Enabled)
+            {
+                return;
+            }
             // Reset so that closing the sales dialog without a choice leaves 0, which then fills
             // the sale box and is looked up as sale 0.
             parametros.codigo = 0;
