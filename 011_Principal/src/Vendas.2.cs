@@ -446,7 +446,7 @@ namespace Principal
         private void verificaDesconto()
         {
             // CASO O PREÇO SEJA MAIOR QUE O DIGITADO INICIALMENTE PODE CONTINUAR
-            if (decimal.Parse(txbPrecoVenda.Text) > precovendadigitado)
+            if (decimal.Parse(txbPrecoVenda.Text) > precovendadigitado || precovendadigitado == 0)
             {
                 controladordesconto = true;
             }
@@ -516,6 +516,20 @@ namespace Principal
         #region EVENTOS Btn INSERIR
         private void btnInserir_Click(object sender, EventArgs e)
         {
+            if (txbQuantidade.Text == "")
+            {
+                MessageBox.Show("Não é permitido quantidade vazia!");
+                txbQuantidade.Focus();
+                return;
+            }
+
+            if (!panelAlterandoItem.Visible && txbCodProduto.Text == "")
+            {
+                MessageBox.Show("Produto não pode ficar em branco !!!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                txbBuscaProduto.Focus();
+                return;
+            }
+
             // verificaDesconto only sets controladordesconto, so this check must come right after
             // it and before anything else is done with the item.
             verificaDesconto();
@@ -582,7 +596,7 @@ namespace Principal
                         dgvProduto.Rows[a].Cells[1].Value = txbCodProduto.Text;
                         dgvProduto.Rows[a].Cells[2].Value = txbNomeProduto.Text;                        
                         dgvProduto.Rows[a].Cells[4].Value = txbPrecoVenda.Text;
-                        dgvProduto.Rows[a].Cells[5].Value = qtdaltera.ToString("N2");
+                        dgvProduto.Rows[a].Cells[5].Value = qtdaltera.ToString("N3");
                         dgvProduto.Rows[a].Cells[6].Value = txbPrecoVendaTotal.Text;
                         // Column 11 holds the line discount, and atualizaTotais sums it into
                         // lblDesconto.
