@@ -41,6 +41,7 @@ namespace Principal
             try
             {
                 dgvProduto.Rows.Clear();
+                dgvParcelas.Rows.Clear();
                 qtdentrada = 0;
                 conn.desconectar();
                 //busca cliente
