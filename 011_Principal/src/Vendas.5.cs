@@ -66,14 +66,14 @@ namespace Principal
                         codcliente = dr["CodCliente"].ToString();
                     }
                     conn.desconectar();
-                    // This warning does not stop the code. A positive commission still goes on to
-                    // the insert below, with an empty CodCliente.
+                    // This warning is shown when the agent has no linked customer, and no credit
+                    // is written below in that case.
                     if (codcliente == "")
                     {
                         MessageBox.Show("Agente vendedor sem dados do cliente no cadastro para gerar o crédito!\nNão foi gerado o crédito para o agente vendedor!");
                     }
                     // A zero or negative Comissao percentage writes no credit row.
-                    if (comissao > 0)
+                    if (comissao > 0 && codcliente != "")
                     {
                         string dataFormatada2 = "";
                         DateTime dat = DateTime.Now;
