@@ -40,7 +40,7 @@ namespace Principal
 
         private void clienteToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            dgvCliente.DataSource = ObterLista(dgvCliente.Text);  
+            dgvCliente.DataSource = ObterLista(txbRazao.Text);  
 
         }
 
