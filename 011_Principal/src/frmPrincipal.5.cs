@@ -192,7 +192,7 @@ namespace Principal
                 {
                     caixaToolStripMenuItem.Visible = false;
                 }
-                if (bu.permissaoUsuario("AcertoEstoque", "MODULO", "ACERTO_ESTOQUE", usuario, senha, "ESTOQUE", "ACESSAR APLICAÇÃO DE ACERTO DE ESTOQUE") == "")
+                if (bu.permissaoUsuario("AcertoEstoque", "MODULO", "ACERTO_ESTOQUE", usuario, senha, "ESTOQUE", "ACESSAR APLICAÇÃO DE ACERTO DE ESTOQUE") == "N")
                 {
                     acertoDeEstoqueToolStripMenuItem.Visible = false;
                 }
