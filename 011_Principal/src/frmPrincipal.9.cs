@@ -762,7 +762,7 @@ namespace Principal
                             cest = "0" + cest;
 
                         // Atualizar tabela de NCM
-                        SalvarOuAtualizarNCM(ncm, cest);
+                        this.Invoke((Action)(() => SalvarOuAtualizarNCM(ncm, cest)));
 
                         return true;
                     }
