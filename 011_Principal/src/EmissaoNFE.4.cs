@@ -854,9 +854,9 @@ namespace Principal
         {
             if (e.KeyCode == Keys.Return)
             {
-                // The discount must be strictly below the products total, so a discount equal to
-                // the total is refused.
-                if (txbDesconto.Text != "" && decimal.Parse(txbDesconto.Text) >= totalprodutos )
+                // A non-zero discount must be strictly below the products total, so a discount
+                // equal to the total is refused.
+                if (txbDesconto.Text != "" && decimal.Parse(txbDesconto.Text) > 0 && decimal.Parse(txbDesconto.Text) >= totalprodutos )
                 {
                     MessageBox.Show("Desconto maior que o valor total da nota!");
                     txbDesconto.Focus();
