@@ -123,6 +123,24 @@ public class NFeTests : IClassFixture<SqlServerStandIn>
         Assert.Equal(0, Forms.Campo<DataGridView>(nfe, "dgvProduto").Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow));
     }
 
+    [Fact]
+    public void PesquisaDeClienteFechadaSemEscolhaNaoDeixaOClienteAnterior()
+    {
+        Cadastros(db, "LojaNFeCli");
+        BancoLoja.Executa(db, "LojaNFeCli", "insert into Cliente (CodCidade, Nome, Cpf, UF, Inativo, TipoCliente) values (1, 'MARIA SOUZA', '111.444.777-35', 'SP', 'N', 'NORMAL'), (1, 'MARIA LIMA', '390.533.447-05', 'SP', 'N', 'NORMAL')");
+        using var fecha = new Timer { Interval = 50 };
+        fecha.Tick += (s, e) => { foreach (var f in Application.OpenForms.OfType<PesquisaCliente>().ToList()) f.Close(); };
+        fecha.Start();
+        using var nfe = new EmissaoNFE("");
+        nfe.Show();
+        PreencheNota(nfe);
+        Forms.Campo<TextBox>(nfe, "txbNomeCliente").Text = "MARIA";
+        Forms.Evento(nfe, "txbNomeCliente_Leave");
+
+        Assert.Equal("", Forms.Campo<TextBox>(nfe, "txbCodCliente").Text);
+        Assert.Equal("", Forms.Campo<TextBox>(nfe, "txbCPF").Text);
+    }
+
     /// <summary>
     /// Answers the windows the cancel and correction jobs open as the user does: the reason and the
     /// correction text are typed and confirmed, "cancel the NF-e?" gets Yes, other messages are closed.
