@@ -141,6 +141,20 @@ public class NFeTests : IClassFixture<SqlServerStandIn>
         Assert.Equal("", Forms.Campo<TextBox>(nfe, "txbCPF").Text);
     }
 
+    [Fact]
+    public void InformacoesDeCertificadoForaDoRepositorioAvisaSemErro()
+    {
+        Cadastros(db, "LojaNFeCert");
+        BancoLoja.Executa(db, "LojaNFeCert", "update Empresa set CertificadoDigital = '00AA11BB22CC'");
+        using var mensagens = new Mensagens();
+        using var nfe = new EmissaoNFE("");
+        nfe.Show();
+
+        Forms.Evento(nfe, "informaçõesDoCertificadoToolStripMenuItem_Click");
+
+        Assert.Contains(mensagens.Textos, t => t.Contains("00AA11BB22CC"));
+    }
+
     /// <summary>
     /// Answers the windows the cancel and correction jobs open as the user does: the reason and the
     /// correction text are typed and confirmed, "cancel the NF-e?" gets Yes, other messages are closed.
