@@ -53,4 +53,26 @@ public class IBPTTests : IClassFixture<SqlServerStandIn>, IClassFixture<ApiIBPTS
             CultureInfo.DefaultThreadCurrentUICulture = null;
         }
     }
+
+    [Fact]
+    public void ImportacaoDoArquivoPassaPorUmaLinhaEmBranco()
+    {
+        BancoLoja.Cria(db, "IbptArquivo");
+        BancoLoja.Executa(db, "IbptArquivo", "insert into Empresa (Razao, NomeReduzido, Estado, Inativo) values ('LOJA MATRIZ LTDA', 'MATRIZ', 'SP', 'N')");
+        Principal.parametros.CodEmpresa = 1;
+        string csv = Path.Combine(Path.GetTempPath(), "ibpt-" + db.Port + ".csv");
+        File.WriteAllLines(csv, new[] { "codigo;ex;tipo;descricao;nacionalfederal;importadosfederal;estadual;municipal;vigenciainicio;vigenciafim;chave;versao;fonte",
+            "22021000;;0;Aguas minerais;13.45;17.21;18.00;0.00;01/01/2026;31/03/2026;A1B2C3;26.1.A;IBPT",
+            "",
+            "19053100;;0;Bolachas e biscoitos;7.85;9.90;12.00;0.00;01/01/2026;31/03/2026;A1B2C3;26.1.A;IBPT" });
+        using var mensagens = new Mensagens();
+        using var importar = new Principal.ImportarIBPT(false);
+        importar.Show();
+        Forms.Campo<CheckBox>(importar, "chkAPI").Checked = false;
+        Forms.Campo<TextBox>(importar, "txbPasta").Text = csv;
+        Forms.Evento(importar, "btnImportar_Click");
+
+        Assert.Contains("Terminou a importação!", mensagens.Textos);
+        Assert.Equal("BOLACHAS E BISCOITOS", BancoLoja.Valor(db, "IbptArquivo", "select Descricao from NCM where NCM = '19053100'"));
+    }
 }
