@@ -173,6 +173,7 @@ namespace Principal.Relatorios
         /// </summary>
         private void gerarRelatorioPDF()
         {
+            FileStream file = null;
             try
             {
                 int nrPaginaInicial = 1;
@@ -187,7 +188,7 @@ namespace Principal.Relatorios
                 string relatorio = "RelEntradaMercadoria.pdf";
                 // FileMode.Create overwrites the previous report. If that file is still open in a
                 // viewer, this throws, which is the case the catch message below describes.
-                FileStream file = new FileStream("C:\\ObvaNo\\" + relatorio, FileMode.Create);
+                file = new FileStream("C:\\ObvaNo\\" + relatorio, FileMode.Create);
                 PdfWriter writer = PdfWriter.GetInstance(pdfDoc, file);
                 writer.PageEvent = new EventosDePagina(nrPaginaInicial);
                 pdfDoc.Open();
@@ -379,6 +380,11 @@ namespace Principal.Relatorios
                 // same message.
                 MessageBox.Show("Verifique se o PDF já está aberto, se estiver, feche e gere novamente!");
             }
+            finally
+            {
+                if (file != null)
+                    file.Close();
+            }
         }
 
         /// <summary>
@@ -387,6 +393,7 @@ namespace Principal.Relatorios
         /// </summary>
         private void gerarRelatorioPDFResumido()
         {
+            FileStream file = null;
             try
             {
                 int nrPaginaInicial = 1;
@@ -398,7 +405,7 @@ namespace Principal.Relatorios
                 float cm = 72 / 25.2f;
                 Document pdfDoc = new Document(PageSize.A4, 8 * cm, 8 * cm, 8 * cm, 8 * cm);
                 string relatorio = "RelEntradaMercadoria.pdf";
-                FileStream file = new FileStream("C:\\ObvaNo\\" + relatorio, FileMode.Create);
+                file = new FileStream("C:\\ObvaNo\\" + relatorio, FileMode.Create);
                 PdfWriter writer = PdfWriter.GetInstance(pdfDoc, file);
                 writer.PageEvent = new EventosDePagina(nrPaginaInicial);
                 pdfDoc.Open();
@@ -503,6 +510,11 @@ namespace Principal.Relatorios
             catch
             {
                 MessageBox.Show("Verifique se o PDF já está aberto, se estiver, feche e gere novamente!");
+            }
+            finally
+            {
+                if (file != null)
+                    file.Close();
             }
         }
 
