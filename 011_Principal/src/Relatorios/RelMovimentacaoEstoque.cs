@@ -196,6 +196,7 @@ namespace Principal.Relatorios
         private static BaseFont fonteBase = BaseFont.CreateFont("Helvetica", "Cp1252", false);
         private void gerarRelatorioPDF()
         {
+            FileStream stream = null;
             try
             {
                 //numero de paginas - necessario para contabilizar o rodape das paginas
@@ -213,7 +214,7 @@ namespace Principal.Relatorios
                 string nomeFatura = "MovimentacaoEstoque.pdf";
                 // FileMode.Create overwrites the previous report. If that file is still open in a
                 // viewer, this throws and the catch asks the user to close it.
-                FileStream stream = new FileStream(@"C:\ObvaNo\" + nomeFatura, FileMode.Create);
+                stream = new FileStream(@"C:\ObvaNo\" + nomeFatura, FileMode.Create);
                 PdfWriter pdfw = PdfWriter.GetInstance(doc, stream);
 
                 //adiciona o manipulador de eventos, necessario para formatar o cabeçalho e rodapé das páginas
@@ -349,6 +350,11 @@ namespace Principal.Relatorios
                 // Every failure while building or opening the report ends here. The message names
                 // the usual cause, a PDF still open.
                 MessageBox.Show("Verifique se o PDF já está aberto, se estiver, feche e gere novamente! " + ex.Message);
+            }
+            finally
+            {
+                if (stream != null)
+                    stream.Close();
             }
         }
 
