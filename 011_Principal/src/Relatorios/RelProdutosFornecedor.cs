@@ -236,17 +236,17 @@ namespace Principal.Relatorios
                 }
 
                 //Totalizadores
-                float custo = 0.00F, custoTotal = 0.00F;
-                float estoqueAtual = 0.00F;
+                decimal custo = 0, custoTotal = 0;
+                decimal estoqueAtual = 0;
 
                 while (dr.Read())
                 {
                     // ToString and Parse both use the current culture, so the decimal separator
                     // matches. An empty value makes Parse throw and ends in the catch below.
-                    float custoProduto = float.Parse(dr["PrecoCusto"].ToString());
-                    float estoqueProduto = float.Parse(dr["EstoqueAtual"].ToString());
+                    decimal custoProduto = decimal.Parse(dr["PrecoCusto"].ToString());
+                    decimal estoqueProduto = decimal.Parse(dr["EstoqueAtual"].ToString());
                     // For example, stock 12.5 × unit cost 3.40 gives 42.50.
-                    float custoTotalProduto = (estoqueProduto * custoProduto);
+                    decimal custoTotalProduto = (estoqueProduto * custoProduto);
 
                     // The totals row shows the sum of unit costs, not an average.
                     custo += custoProduto;
