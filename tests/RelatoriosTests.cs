@@ -78,6 +78,23 @@ public class RelatoriosTests : IClassFixture<SqlServerStandIn>
     }
 
     [Fact]
+    public void EntradaDeMercadoriaSomaOsCustosEmCentavosEImprimeOTotalGeralAposUmaEntradaSemItens()
+    {
+        Sql($"INSERT INTO EntradaC (CodEmp, CodFornecedor, NomeFornecedor, DataEntrada) VALUES (1, 1, 'DISTRIBUIDORA ABC', '{Hoje}'), (1, 1, 'DISTRIBUIDORA ABC', '{Hoje}')");
+        Sql("INSERT INTO EntradaD (CodigoEntradaC, CodProduto, NomeProduto, Quantidade, PrecoCusto, CustoTotal) VALUES (1, 1, 'ARROZ', 1, 123456.78, 123456.78), (1, 2, 'FEIJAO', 1, 234567.89, 234567.89)");
+        File.Delete("C:/ObvaNo/RelEntradaMercadoria.pdf");
+
+        using var form = new Principal.Relatorios.RelEntradaMercadoria();
+        form.Show();
+        using (new Mensagens()) Forms.Evento(form, "btnImprimir_Click");
+
+        // The receipt's subtotal and, after the second receipt (no items), the grand total: unit costs and total costs alike.
+        var pdf = new iTextSharp.text.pdf.PdfReader("C:/ObvaNo/RelEntradaMercadoria.pdf");
+        string texto = Encoding.GetEncoding(1252).GetString(pdf.GetPageContent(1));
+        Assert.Equal(4, texto.Split(new[] { "(358.024,67)" }, StringSplitOptions.None).Length - 1);
+    }
+
+    [Fact]
     public void MapaDeCalorContaAsVendasPorHoraEPintaPelaParteDoPico()
     {
         Sql("INSERT INTO VendaC (CodEmp, DataMovimento, DataHora, Status) VALUES " +
