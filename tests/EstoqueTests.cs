@@ -110,6 +110,8 @@ public class EstoqueTests : IClassFixture<SqlServerStandIn>
         Assert.Equal("ContaPagarEntradaMercadoria", vistos[0]);
         Assert.Equal("1|12345|240.00", Linha("select CodFornecedor, NumeroNota, TotalEntrada from EntradaC"));
         Assert.Equal("1|12.000|20.00|28.00|40.00", Linha("select CodProduto, Quantidade, PrecoCusto, NovaVenda, NovaMargem from EntradaD"));
+        // The line's own sale price, not the price box, which is emptied once the item is in the grid.
+        Assert.Equal("28.00", Linha("select PrecoVenda from EntradaD"));
         Assert.Equal("1|E|12.000|1", Linha("select CodProduto, TipoMovimento, Quantidade, Entrada from Estoque where Entrada = 1"));
         Assert.Equal("22.000", Linha("select EstoqueAtual from ProdutoEstoque"));
         Assert.Equal("20.00|28.00", Linha("select PrecoCusto, PrecoVenda from ProdutoPreco"));
