@@ -146,8 +146,13 @@ namespace Principal.Relatorios
 
         private void btnImprimir_Click(object sender, EventArgs e)
         {
-            DateTime dataI = Convert.ToDateTime(dateInicio.Text);
-            DateTime dataF = (Convert.ToDateTime(dateFim.Text));
+            DateTime dataI;
+            DateTime dataF;
+            if (!DateTime.TryParse(dateInicio.Text, out dataI) || !DateTime.TryParse(dateFim.Text, out dataF))
+            {
+                MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
 
             // A start after the end is rejected. Equal dates are allowed and give a single day.
             if (DateTime.Compare(Convert.ToDateTime(dataI), dataF) > 0)
