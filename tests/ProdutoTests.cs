@@ -51,4 +51,31 @@ public class ProdutoTests : IClassFixture<SqlServerStandIn>
         Assert.Equal(9.00m, BancoLoja.Valor(db, "Produto", "select PrecoVenda from ProdutoPreco where CodProduto = 1 and CodEmp = 1"));
         Assert.Empty(mensagens.Textos);
     }
+
+    [Fact]
+    public void AbertoPelaEntradaDeMercadoriaMantemAUnidadeDoFornecedor()
+    {
+        using var form = new Produto("SEM GTIN", "ARROZ TIPO 1 5KG", "", "KG", 20m, "", 1, true);
+        form.Show();
+        Assert.Equal("KG", Forms.Campo<ComboBox>(form, "txbUnidade").Text);
+    }
+
+    [Fact]
+    public void MultiploInvalidoNaoGravaOProdutoSemPrecos()
+    {
+        using var mensagens = new Mensagens();
+        using (var form = new Produto(null, null, null, null, 0, null, 1, false))
+        {
+            form.Show();
+            Forms.Campo<TextBox>(form, "txbDescricao").Text = "SUCO UVA 1L";
+            Forms.Campo<TextBox>(form, "txbCodSecao").Text = "1";
+            Forms.Campo<TextBox>(form, "txbSecao").Text = "BEBIDAS";
+            Forms.Campo<TextBox>(form, "txbPrecoCusto").Text = "4,00";
+            Forms.Campo<TextBox>(form, "txbPrecoVenda").Text = "7,00";
+            Forms.Campo<ComboBox>(form, "cmbMultiplo").Text = "";
+            Forms.Evento(form, "salvarToolStripMenuItem_Click");
+        }
+        Assert.Contains("Múltiplo inválido, verifique!", mensagens.Textos);
+        Assert.Equal(0L, System.Convert.ToInt64(BancoLoja.Valor(db, "Produto", "select count(*) from Produto where Descricao = 'SUCO UVA 1L'")));
+    }
 }
