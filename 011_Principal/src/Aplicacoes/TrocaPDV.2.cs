@@ -290,8 +290,7 @@ namespace Principal.Aplicacoes
                     if (estoquenegativo == "N")
                     {
                         // With "N", zero or negative stock blocks the item. With "A", the operator
-                        // is only warned, and that warning is shown without checking the stock
-                        // level at all.
+                        // is only warned of it.
                         if (decimal.Parse(est.buscarEstoque(codigo, "")) <= 0)
                         {
                             MessageBox.Show("Produto: " + LR["Descricao"].ToString() + " não possui estoque, sistema configurado para não permitir a venda desse produto, verifique!", "Estoque", MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -300,7 +299,7 @@ namespace Principal.Aplicacoes
                             return;
                         }
                     }
-                    else  if (estoquenegativo == "A")
+                    else  if (estoquenegativo == "A" && decimal.Parse(est.buscarEstoque(codigo, "")) <= 0)
                         {
                             MessageBox.Show("AVISO: Estoque do produto: " + LR["Descricao"].ToString() + " zerado!", "Estoque", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
