@@ -121,8 +121,8 @@ namespace CRM
                             // check, so a line refused for stock has already been counted here.
                             qtdentrada = qtdentrada + qtd;
 
-                            // "N" blocks the line when stock is zero or below. "A" only warns and
-                            // still adds the line. Any other value adds the line without checking
+                            // "N" blocks the line when stock is zero or below. "A" only warns then
+                            // and still adds the line. Any other value adds the line without checking
                             // stock.
                             if (estoquenegativo == "N")
                             {
@@ -133,7 +133,7 @@ namespace CRM
                                     return;
                                 }
                             }
-                            else if (estoquenegativo == "A")
+                            else if (estoquenegativo == "A" && decimal.Parse(est.buscarEstoque(int.Parse(reader["Codigo"].ToString()), "")) <= 0)
                             {
                                 MessageBox.Show("AVISO: Estoque do produto: " + reader["Descricao"].ToString() + " zerado!", "Estoque", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             }
