@@ -133,6 +133,26 @@ public class PdvTests : IClassFixture<SqlServerStandIn>
     }
 
     [Fact]
+    public void PromocaoPrecoFixoGravaODescontoDoCombo()
+    {
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+        string banco = Banco("PromocaoPdv");
+        Executar(banco, "INSERT INTO Empresa (Fantasia) VALUES ('LOJA'); INSERT INTO Parametros_tb (Versao) VALUES (220201);" +
+                        "INSERT INTO Scanntech (CodEmp, UtilizaScanntech) VALUES (1, 'S');" +
+                        "INSERT INTO PromocoesScanntechC (ID, TipoFinal, Preco, Desconto, Status, VigenciaDesde, VigenciaAte) VALUES ('1', 'Preco_Fixo', 15, 0, 'A', getdate() - 1, getdate() + 1);" +
+                        "INSERT INTO PromocoesscanntechD (CodPromocoesScanntechC, EAN, Quantidade) VALUES (1, '7891234567895', 2);" +
+                        "INSERT INTO VendaD (CodigoVendaC, CodProduto, NomeProduto, CodigoBarras, Quantidade, PrecoVenda, PrecoTotal, DescontoTotal, Iten) VALUES (1, 1, 'ARROZ', '7891234567895', 2, 10, 20, 0, 1)");
+        parametros.CodEmpresa = 1;
+        using var pdv = new PDV(false, null, null, false);
+        using var avisos = new Mensagens();
+        Forms.Evento(pdv, "PDV_Load");
+        Forms.Campo<TextBox>(pdv, "txbVenda").Text = "1";
+        Forms.Chama(pdv, "verificaDescontoScanntech", "1");
+
+        Assert.Equal(5m, Convert.ToDecimal(Executar(banco, "SELECT DescontoTotal FROM VendaD")));
+    }
+
+    [Fact]
     public void TrocaComDiferencaAPagarFechaComOPagamentoNoCaixa()
     {
         Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
