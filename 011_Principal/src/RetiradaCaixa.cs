@@ -164,7 +164,8 @@ namespace Principal
             catch
             {
                 // Any failure in the five queries or their parsing lands here, and the available
-                // amount field is left as it was.
+                // amount field is set to zero.
+                txbValorRetirar.Text = 0m.ToString("N2");
                 MessageBox.Show("Não existe valor a ser retirado");
             }
         }
@@ -354,9 +355,16 @@ namespace Principal
                         txbDataAtual.Text = DateTime.Now.ToString("dd/MM/yyyy hh:mm:ss");                        
 
                         // Printing runs before the success flag is set, so retirou only turns true
-                        // after the print dialog and printing have returned. The rows are already
-                        // saved whatever the print outcome.
-                        impressaoretirada();
+                        // after the print dialog and printing have finished or failed. The rows are
+                        // already saved whatever the print outcome.
+                        try
+                        {
+                            impressaoretirada();
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        }
                         retirou = true;
                         // This is read after the insert so the highest CaixaD code includes the
                         // new row.
