@@ -147,6 +147,7 @@ namespace Principal.Aplicacoes
                 // The exchange is recorded before the sale header. Every row written below carries
                 // codigotroca, which this step is expected to set.
                 insereTroca(tratavalor, tratavalor2, data, tratavalorValorInformado, completarTexto, codCli, nomeCli);
+                if (codigotroca == 0) return;
 
                 // Each statement disconnects, reconnects and clears the parameters of the shared
                 // command. Without the Clear, parameters from the previous statement would remain

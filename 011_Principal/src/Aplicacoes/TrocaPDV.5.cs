@@ -373,16 +373,17 @@ namespace Principal.Aplicacoes
         /// <summary>
         /// Writes the exchange header, then its returned lines. Sold lines are written only when
         /// the sale grid has rows. If the header insert fails, the method returns before any detail
-        /// is written.
+        /// is written and codigotroca stays 0, which the callers check.
         /// </summary>
         private void insereTroca(string totaldevolucao, string totalvenda, string datamovimento, string totaltroca, string tipo, string codigoCliente, string NomeCliente)
         {
+            codigotroca = 0;
             try
             {
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = "INSERT INTO TrocaC(CodCliente, NomeCliente, TotalDevolucao, TotalVenda, DataMovimento,  CodEmp, CodVendedor, NomeVendedor, DataHoraUltimaGravacao, UsuarioUltimaGravacao, TotalTroca, TipoTroca)" +
-                   "VALUES (@CodCliente, @NomeCliente, @TotalDevolucao, @TotalVenda, @DataMovimento, @CodEmp, 0, '', getdate(), @UsuarioUltimaGravacao, @TotalTroca, @TipoTroca)";
+                   "VALUES (@CodCliente, @NomeCliente, @TotalDevolucao, @TotalVenda, @DataMovimento, @CodEmp, 0, '', getdate(), @UsuarioUltimaGravacao, @TotalTroca, @TipoTroca); select SCOPE_IDENTITY()";
                 comando.Parameters.Clear();
                 comando.Parameters.AddWithValue("@CodCliente", codigoCliente + "");
                 comando.Parameters.AddWithValue("@NomeCliente", NomeCliente + "");
@@ -393,7 +394,8 @@ namespace Principal.Aplicacoes
                 comando.Parameters.AddWithValue("@UsuarioUltimaGravacao", parametros.usuario + "");
                 comando.Parameters.AddWithValue("@TotalTroca", totaltroca + "");
                 comando.Parameters.AddWithValue("@TipoTroca", tipo + "");
-                comando.ExecuteNonQuery();
+                codigotroca = Convert.ToInt32(comando.ExecuteScalar());
+                txbTroca.Text = codigotroca.ToString();
                 conn.desconectar();
             }
             catch (Exception erro)
@@ -402,9 +404,8 @@ namespace Principal.Aplicacoes
                 return;
             }
 
-            // The new exchange code is taken as the highest code in TrocaC. This must run right
-            // after the insert above, and before the detail rows, which reference codigotroca.
-            BuscaCodigoTroca();
+            // The new exchange code is read back from the insert above, before the detail rows,
+            // which reference codigotroca.
             InsereTrocaD();
             // TrocaV is written only when items were sold in the exchange. A pure return leaves it
             // empty.
@@ -412,28 +413,9 @@ namespace Principal.Aplicacoes
                 InsereTrocaV();
         }
 
-        private void BuscaCodigoTroca()
-        {
-            conn.desconectar();
-            // isnull gives 0 when TrocaC has no rows.
-            string buscaCodigo = "select isnull(max(codigo),0) as Codigo from TrocaC";
-            SqlCommand cmd = new SqlCommand(buscaCodigo, conn.conectar());
-            conn.conectar();
-            SqlDataReader dr = cmd.ExecuteReader();
-            if (dr.HasRows)
-            {
-                while (dr.Read())
-                {
-                    txbTroca.Text = Convert.ToString(dr["Codigo"]);
-                    codigotroca = Convert.ToInt32(dr["Codigo"]);
-                }
-            }
-            conn.desconectar();
-        }
-
         /// <summary>
-        /// Stores each returned row under the exchange code held in codigotroca. BuscaCodigoTroca
-        /// must have run first.
+        /// Stores each returned row under the exchange code held in codigotroca. insereTroca
+        /// must have set it first.
         /// </summary>
         public void InsereTrocaD()
         {
@@ -607,6 +589,7 @@ namespace Principal.Aplicacoes
             }
 
             insereTroca(totdevolucao, totvenda, datanova, tottroca, tipo, "1", "VENDA A VISTA");
+            if (codigotroca == 0) return;
 
             conn.desconectar();
             conn.conectar();

@@ -200,6 +200,7 @@ namespace Principal.Aplicacoes
             // Unlike geraDevolucao, an exchange checks neither the register status nor the cash
             // balance and adds no CAIXAD row.
             insereTroca(valordevolucao, valorvenda, horario, valortotal, sinal, "1", "VENDA A VISTA");
+            if (codigotroca == 0) return;
             InsereEstoque();
             InsereEstoqueRetirada();
             ImpressaoPDV venda = new ImpressaoPDV("0");
@@ -292,6 +293,7 @@ namespace Principal.Aplicacoes
                     // The CAIXAD insert and the TrocaC update below use codigotroca, read after
                     // insereTroca has run.
                     insereTroca(valordevolucao, valorvenda, horario, valortotal, sinal, "1", "VENDA A VISTA");
+                    if (codigotroca == 0) return;
                     conn.desconectar();
                     conn.conectar();
                     comando.Parameters.Clear();
