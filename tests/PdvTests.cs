@@ -212,6 +212,27 @@ public class PdvTests : IClassFixture<SqlServerStandIn>
     }
 
     [Fact]
+    public void RetiradaComImpressoraAusenteFicaGravadaEFechaATela()
+    {
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+        string banco = Banco("RetiradaPdv");
+        File.AppendAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[IMPRESSORA]\r\nIMPRESSORA=NAO EXISTE\r\n");
+        Executar(banco, "INSERT INTO Empresa (Fantasia) VALUES ('LOJA')");
+        string caixa = new AberturaCaixa(1, null).abreCaixa("3", 100m, "OPERADOR");
+        using var retirada = new RetiradaCaixa("OPERADOR", 1, null);
+        using var avisos = new Mensagens();
+        using var imprimir = new System.Windows.Forms.Timer { Interval = 50, Enabled = true };
+        imprimir.Tick += (s, e) => Application.OpenForms.OfType<Principal.Aplicacoes.Imprimir>().ToList().ForEach(f => f.Controls.OfType<Button>().First(b => b.Text == "Sim").PerformClick());
+        Forms.Evento(retirada, "RetiradaCaixa_Load");
+        Forms.Campo<TextBox>(retirada, "txbMotivo").Text = "TROCO";
+        Forms.Campo<TextBox>(retirada, "txbValorAbertura").Text = "30,00";
+        Forms.Evento(retirada, "btnAbrirCaixa_Click");
+
+        Assert.True(retirada.retirou);
+        Assert.Equal(30m, Convert.ToDecimal(Executar(banco, "SELECT sum(DIN) FROM CAIXAD WHERE Tipo = 'RETIRADA' AND CodCaixaC = " + caixa)));
+    }
+
+    [Fact]
     public void ExtratoDoCrediarioTemComoCompraSoAParteNoCrediario()
     {
         Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
