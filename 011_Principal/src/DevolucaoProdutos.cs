@@ -1568,7 +1568,7 @@ namespace Principal
                 else
                 {
                     conn.desconectar();
-                    string consulta = "SELECT Codigo, Nome FROM Cliente WHERE Inativo = 'N' and nome like @Pesquisa or Apelido like @Pesquisa and TipoCliente = 'NORMAL'";
+                    string consulta = "SELECT Codigo, Nome FROM Cliente WHERE Inativo = 'N' and (nome like @Pesquisa or Apelido like @Pesquisa) and TipoCliente = 'NORMAL'";
                     SqlCommand comando = new SqlCommand(consulta, conn.conectar());
                     comando.Parameters.AddWithValue("@Pesquisa", "%" + txbNomeCliente.Text + "%");
                     conn.conectar();
