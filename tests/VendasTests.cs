@@ -171,6 +171,38 @@ public class VendasTests : IClassFixture<SqlServerStandIn>
     }
 
     [Fact]
+    public void InserirDeNovoSemProdutoAvisaEVendaComAgenteSemClienteNaoGravaCredito()
+    {
+        string cs = Banco("VendaAgenteSemCliente");
+        Sql(cs, "insert into Cliente (Nome, Inativo, TipoCliente) values ('JOAO DA SILVA', 'N', 'NORMAL'); insert into Vendedor (Nome, Inativo) values ('MARIA', 'N');" +
+                "insert into AgenteVendedor (Nome, Inativo, Comissao) values ('PEDRO', 'N', 5);" +
+                "insert into Produto (Descricao, Ativo, Unidade) values ('CAMISA', 'S', 'UN'); insert into ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda) values (1, 1, 20, 50);" +
+                "insert into CaixaC (CodEmp, data, Status, Terminal) values (1, getdate(), 'A', 1);" +
+                "insert into ParametroDinamico (CodEmp, Parametro, Grupo, Valor) values (1, 'UTILIZA_IMPRESSAO_VENDAS', 'VENDA', 'N')");
+        parametros.CodEmpresa = 1;
+        parametros.usuario = "ADMIN";
+        using var r = new Responde(("FormaPagamentoVendas", f => { Chama(f, "btnAdicionar_Click", f, EventArgs.Empty); Chama(f, "btnConfirmar_Click", f, EventArgs.Empty); }));
+        using var venda = new Vendas(null, null);
+        venda.Show();
+        Campo<TextBox>(venda, "txbFornecedor").Text = "JOAO";
+        Chama(venda, "txbFornecedor_Leave", venda, EventArgs.Empty);
+        Campo<TextBox>(venda, "txbNomeVendedor").Text = "MARIA";
+        Chama(venda, "txbNomeVendedor_Leave", venda, EventArgs.Empty);
+        Campo<TextBox>(venda, "txbNomeAgenteVendedor").Text = "PEDRO";
+        Chama(venda, "txbNomeAgenteVendedor_Leave", venda, EventArgs.Empty);
+        Campo<TextBox>(venda, "txbBuscaProduto").Text = "1";
+        Chama(venda, "txbBuscaProduto_KeyDown", venda, new KeyEventArgs(Keys.Return));
+        Chama(venda, "btnInserir_Click", venda, EventArgs.Empty);
+        // The cleared product line leaves the price box empty; a second Inserir only warns.
+        Chama(venda, "btnInserir_Click", venda, EventArgs.Empty);
+        Assert.Equal(1, Campo<DataGridView>(venda, "dgvProduto").RowCount);
+        Chama(venda, "dinheiroToolStripMenuItem_Click", venda, EventArgs.Empty);
+
+        Assert.Equal(50m, Convert.ToDecimal(Sql(cs, "select TotalVenda from VendaC")));
+        Assert.Equal(0, Convert.ToInt32(Sql(cs, "select count(*) from ContaReceber where TipoPagamento = 'CRE'")));
+    }
+
+    [Fact]
     public void CargaDeTicketNovoGravaOTicketEAEntradaEOSaldoSomaAsCargas()
     {
         string cs = Banco("TicketCarga");
