@@ -318,6 +318,27 @@ public class VendasTests : IClassFixture<SqlServerStandIn>
         Assert.Equal("IMPORTADO", Sql(cs, "select Status from OrcamentoC where Codigo = 1"));
     }
 
+    [Fact]
+    public void OrcamentoNaoAchaClienteInativoPeloApelidoEInserirDeNovoSemProdutoAvisa()
+    {
+        string cs = Banco("OrcamentoInativo");
+        Sql(cs, "insert into Cliente (Nome, Apelido, Inativo, TipoCliente) values ('ANTONIO', 'TOTO', 'S', 'NORMAL');" +
+                "insert into Produto (Descricao, Ativo, Unidade, PermiteDecimal) values ('CAMISA', 'S', 'UN', 'N'); insert into ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda) values (1, 1, 20, 50)");
+        parametros.CodEmpresa = 1;
+        using var orc = new Orcamento(null);
+        orc.Show();
+        Campo<TextBox>(orc, "txbNomeCliente").Text = "TOTO";
+        using (new FechaMensagens()) Chama(orc, "txbFornecedor_Leave", orc, EventArgs.Empty);
+        Assert.Equal("", Campo<TextBox>(orc, "txbCodCliente").Text);
+
+        Campo<TextBox>(orc, "txbBuscaProduto").Text = "1";
+        Chama(orc, "txbBuscaProduto_KeyDown", orc, new KeyEventArgs(Keys.Return));
+        Chama(orc, "Quantidade");
+        Chama(orc, "btnInserir_Click", orc, EventArgs.Empty);
+        using (new FechaMensagens()) Chama(orc, "btnInserir_Click", orc, EventArgs.Empty);
+        Assert.Equal(1, Campo<DataGridView>(orc, "dgvProduto").RowCount);
+    }
+
     /// <summary>Answers each named dialog once when it opens and closes any other modal window.</summary>
     private sealed class Responde : IDisposable
     {
