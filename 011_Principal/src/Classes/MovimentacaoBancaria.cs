@@ -100,6 +100,14 @@ namespace Principal.Classes {
         /// </summary>
         public float SaldoConciliado(int codigoconta, string dataSaldo)
         {
+            return (float)SaldoConciliadoDecimal(codigoconta, dataSaldo);
+        }
+
+        /// <summary>
+        /// The cleared balance of SaldoConciliado, exact to the cent.
+        /// </summary>
+        public decimal SaldoConciliadoDecimal(int codigoconta, string dataSaldo)
+        {
             comando.Connection = conn.conectar();
             // Clear the parameters so a @dataSaldo left from an earlier call is not sent with a
             // query that no longer references it.
@@ -123,7 +131,7 @@ namespace Principal.Classes {
 
             ret.Read();
 
-            float MovimentacaoCredito = float.Parse(ret["Valor"].ToString());
+            decimal MovimentacaoCredito = decimal.Parse(ret["Valor"].ToString());
 
             conn.desconectar();
 
@@ -133,7 +141,7 @@ namespace Principal.Classes {
             SqlDataReader ret1 = comando.ExecuteReader();
 
             ret1.Read();
-            float MovimentacaoDebito = float.Parse(ret1["Valor"].ToString());
+            decimal MovimentacaoDebito = decimal.Parse(ret1["Valor"].ToString());
 
             conn.desconectar();
 
