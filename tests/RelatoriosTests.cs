@@ -95,6 +95,27 @@ public class RelatoriosTests : IClassFixture<SqlServerStandIn>
     }
 
     [Fact]
+    public void ExtratoSegueAsDatasESaldosGrandesSemPerderCentavos()
+    {
+        int conta = Conta("BANCO GRANDE");
+        string anteontem = DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd");
+        Sql("INSERT INTO movimentacaobancaria (CodConta, Historico, TipoCreditoDebito, ValorMovimento, DataCompensacao, Compensado, estornado) VALUES " +
+            $"({conta}, 'SALDO', 'C', 1234567.89, '{anteontem}', 'S', 'N'), ({conta}, 'TARIFA', 'D', 0.05, '{Hoje}', 'S', 'N'), ({conta}, 'DEPOSITO', 'C', 100.01, '{Ontem}', 'S', 'N')");
+        File.Delete("C:/ObvaNo/ExtratoBancario.pdf");
+
+        using var extrato = new Principal.Relatorios.RelExtratoBancario();
+        extrato.Show();
+        Forms.Campo<TextBox>(extrato, "txbNomeConta").Text = conta.ToString();
+        Forms.Evento(extrato, "txbNomeConta_Leave");
+        Forms.Campo<TextBox>(extrato, "dateInicio").Text = DateTime.Now.AddDays(-1).ToString("dd/MM/yyyy");
+        using (new Mensagens()) Forms.Evento(extrato, "btnImprimir_Click");
+
+        var pdf = new iTextSharp.text.pdf.PdfReader("C:/ObvaNo/ExtratoBancario.pdf");
+        string texto = Encoding.GetEncoding(1252).GetString(pdf.GetPageContent(1));
+        Assert.Matches(@"\(DEPOSITO\).*\(1\.234\.567,89\).*\(100,01\).*\(1\.234\.667,90\).*\(TARIFA\).*\(1\.234\.667,90\).*\(0,05\).*\(1\.234\.667,85\)", texto.Replace("\n", " "));
+    }
+
+    [Fact]
     public void MapaDeCalorContaAsVendasPorHoraEPintaPelaParteDoPico()
     {
         Sql("INSERT INTO VendaC (CodEmp, DataMovimento, DataHora, Status) VALUES " +
