@@ -124,9 +124,6 @@ namespace Principal
         private void ContasReceber_Load(object sender, EventArgs e)
         {
             txbCodigo.Focus();
-            // The shared command is bound to a connection once, here; later writes only reopen
-            // through conn.
-            comando.Connection = conn.conectar();
             cmbTipoPagamento.Text = "CRD";
             txbDataMovimento.Text = DateTime.Now.ToShortDateString();
             txbDataVencimento.Text = DateTime.Now.ToShortDateString();
@@ -136,7 +133,9 @@ namespace Principal
             // closed again, and each handler opens it when needed.
             try
             {
-                conn.conectar();
+                // The shared command is bound to a connection once, here; later writes only reopen
+                // through conn.
+                comando.Connection = conn.conectar();
             }
             catch (SqlException ec)
             {
