@@ -20,15 +20,14 @@ namespace Principal
         private void Cartao_Load(object sender, EventArgs e)
         {
             txbCodigo.Focus();
-            // comando keeps the connection returned here for the whole life of the form. The save
-            // and delete handlers call conn.conectar() before executing and conn.desconectar()
-            // after.
-            comando.Connection = conn.conectar();
             cmbTipoCartao.Text = "Crédito";
 
             try
             {
-                conn.conectar();
+                // comando keeps the connection returned here for the whole life of the form. The save
+                // and delete handlers call conn.conectar() before executing and conn.desconectar()
+                // after.
+                comando.Connection = conn.conectar();
             }
             catch (SqlException ex)
             {
