@@ -55,11 +55,10 @@ namespace Principal.Aplicacoes
         private void CadMotorista_Load(object sender, EventArgs e)
         {
             txbCodigo.Focus();
-            comando.Connection = conn.conectar();
             
             try
             {
-                conn.conectar();                
+                comando.Connection = conn.conectar();
             }
             catch (SqlException ex)
             {
