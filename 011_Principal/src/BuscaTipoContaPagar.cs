@@ -95,7 +95,7 @@ namespace Principal
         /// </summary>
         private void clienteToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            dgvTipo.DataSource = ObterLista(dgvTipo.Text);
+            dgvTipo.DataSource = ObterLista(txbTipo.Text);
         }
 
         private void BuscaTipoContaPagar_KeyDown(object sender, KeyEventArgs e)
