@@ -161,4 +161,21 @@ public class RelatoriosTests : IClassFixture<SqlServerStandIn>
                                          "LucroExterna: R$ 40,00", "CustoGeral: R$ 100,00", "LucroGeral: R$ 86,00", "PercentualLucroGeral: % 45,26" })
             Assert.Contains(esperado, parametrosDoRelatorio);
     }
+
+    [Fact]
+    public void LucratividadeDaOSAceitaServicoSemCustoESomaOTotalGeral()
+    {
+        // A service line carries no cost price or quantity; company 5 keeps other tests' orders out.
+        Sql($"INSERT INTO OrdemServicoC (CodEmp, Status, DataFechamento) VALUES (5, 'F', '{Hoje}')");
+        int os = Convert.ToInt32(BancoLoja.Valor(db, "Relatorios", "SELECT max(Codigo) FROM OrdemServicoC"));
+        Sql($"INSERT INTO OrdemServicoP (CodOrdemServicoC, CodProduto, NomeProduto, PrecoCusto, Quantidade, PrecoTotal) VALUES ({os}, 1, 'FILTRO', 10, 2, 50)");
+        Sql($"INSERT INTO OrdemServicoS (CodOrdemServicoC, CodServico, NomeServico, PrecoTotal) VALUES ({os}, 1, 'TROCA', 40)");
+
+        using var form = new RelatorioLucratividadeOrdemServico(5);
+        form.Show();
+        Forms.Evento(form, "btnBuscar_Click");
+
+        var geral = Forms.Campo<DataGridView>(form, "dgvVendas").Rows.Cast<DataGridViewRow>().Last();
+        Assert.Equal(("TOTAL GERAL", "20,00", "90,00", "70,00"), (geral.Cells[2].Value.ToString(), geral.Cells["TotalCusto"].Value.ToString(), geral.Cells["TotalVenda"].Value.ToString(), geral.Cells["Lucro"].Value.ToString()));
+    }
 }
