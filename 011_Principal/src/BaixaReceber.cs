@@ -262,10 +262,15 @@ namespace Principal
         /// </summary>
         private void clienteToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Convert.ToDateTime uses the current culture, so the "dd/MM/yyyy" text set on load
+            // DateTime.TryParse uses the current culture, so the "dd/MM/yyyy" text set on load
             // depends on a day-first locale.
-            DateTime data1 = Convert.ToDateTime(dateInicio.Text);
-            DateTime data2 = Convert.ToDateTime(dateFim.Text);
+            DateTime data1;
+            DateTime data2;
+            if (!DateTime.TryParse(dateInicio.Text, out data1) || !DateTime.TryParse(dateFim.Text, out data2))
+            {
+                System.Windows.Forms.MessageBox.Show("Data inválida!", "Aviso", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                return;
+            }
             // Equal start and end dates are allowed. Only a start later than the end is refused.
             if (System.DateTime.Compare(Convert.ToDateTime(data1), data2) > 0)
             {
@@ -363,6 +368,13 @@ namespace Principal
             }
             else
             {
+                DateTime data1;
+                DateTime data2;
+                if (!DateTime.TryParse(dateInicio.Text, out data1) || !DateTime.TryParse(dateFim.Text, out data2))
+                {
+                    System.Windows.Forms.MessageBox.Show("Data inválida!", "Aviso", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                    return;
+                }
                 limpatela();
                 atualizaTotais();
                 // Clearing Select All before the search keeps the new rows from arriving
@@ -418,8 +430,6 @@ namespace Principal
 
                     }
                 }
-                DateTime data1 = Convert.ToDateTime(dateInicio.Text);
-                DateTime data2 = Convert.ToDateTime(dateFim.Text);
                 if (System.DateTime.Compare(Convert.ToDateTime(data1), data2) > 0)
                 {
                     System.Windows.Forms.MessageBox.Show("Data1 maior que a data2!", "Aviso", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
