@@ -154,10 +154,14 @@ namespace Principal
         /// </summary>
         private void salvarToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Both dates must parse in the current culture; text that does not parse throws before
-            // any message is shown.
-            DateTime d1 = Convert.ToDateTime(txbDataMovimento.Text);
-            DateTime d2 = Convert.ToDateTime(txbDataVencimento.Text);
+            // Both dates must parse in the current culture; otherwise a message stops the save.
+            DateTime d1;
+            DateTime d2;
+            if (!DateTime.TryParse(txbDataMovimento.Text, out d1) || !DateTime.TryParse(txbDataVencimento.Text, out d2))
+            {
+                MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
             // The movement date may equal the due date but may not be later. The else-if chain
             // means nothing is written after this message.
             if (DateTime.Compare(Convert.ToDateTime(d1), d2) > 0)
