@@ -826,8 +826,13 @@ namespace Principal
             chkSelecionarTodos.Checked = false;
             // Both dates must parse. A start date after the end date stops the search, and so does
             // an empty card operator name.
-            DateTime data1 = Convert.ToDateTime(dateInicio.Text);
-            DateTime data2 = Convert.ToDateTime(dateFim.Text);
+            DateTime data1;
+            DateTime data2;
+            if (!DateTime.TryParse(dateInicio.Text, out data1) || !DateTime.TryParse(dateFim.Text, out data2))
+            {
+                MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             if (DateTime.Compare(Convert.ToDateTime(data1), data2) > 0)
             {
                 MessageBox.Show("Data1 maior que a data2!", "Aviso",
