@@ -311,9 +311,14 @@ namespace Principal
                     // Today goes through its short date string to drop the time of day, so a due
                     // date equal to today compares as 0 and passes, while yesterday compares as 1
                     // and is refused. Both sides parse with the current culture, and text that is
-                    // not a date throws out of the handler.
+                    // not a date shows a message.
                     DateTime d1 = Convert.ToDateTime(DateTime.Now.ToShortDateString());
-                    DateTime d2 = Convert.ToDateTime(dateInicio.Text);
+                    DateTime d2;
+                    if (!DateTime.TryParse(dateInicio.Text, out d2))
+                    {
+                        MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
+                    }
 
                     int dias = DateTime.Compare(Convert.ToDateTime(d1), d2);
 
