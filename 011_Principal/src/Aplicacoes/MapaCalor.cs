@@ -288,8 +288,13 @@ namespace Principal.Aplicacoes
 
         private void btnBuscar_Click(object sender, EventArgs e)
         {
-            DateTime dataInicio = Convert.ToDateTime(dateInicio.Text);
-            DateTime dataFim = Convert.ToDateTime(dateFim.Text);
+            DateTime dataInicio;
+            DateTime dataFim;
+            if (!DateTime.TryParse(dateInicio.Text, out dataInicio) || !DateTime.TryParse(dateFim.Text, out dataFim))
+            {
+                MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
 
             // A start date later than the end date is rejected before querying. Only blank hour
             // fields are checked here.
