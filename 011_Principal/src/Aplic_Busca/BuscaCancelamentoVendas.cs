@@ -109,8 +109,13 @@ namespace Principal.Aplic_Busca
         }
         private void buscaVenda()
         {
-            DateTime data1 = Convert.ToDateTime(dateInicio.Text);
-            DateTime data2 = Convert.ToDateTime(dateFim.Text);
+            DateTime data1;
+            DateTime data2;
+            if (!DateTime.TryParse(dateInicio.Text, out data1) || !DateTime.TryParse(dateFim.Text, out data2))
+            {
+                MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             // Returns before any grid is cleared, so the previous results stay on screen when the
             // period is reversed.
             if (DateTime.Compare(Convert.ToDateTime(data1), data2) > 0)
