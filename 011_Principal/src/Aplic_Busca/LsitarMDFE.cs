@@ -79,8 +79,13 @@ namespace Principal.Aplic_Busca
         {
             // Both boxes are parsed with the current culture, the same culture ToShortDateString
             // used to fill them.
-            DateTime data1 = Convert.ToDateTime(dateInicio.Text);
-            DateTime data2 = Convert.ToDateTime(dateFim.Text);
+            DateTime data1;
+            DateTime data2;
+            if (!DateTime.TryParse(dateInicio.Text, out data1) || !DateTime.TryParse(dateFim.Text, out data2))
+            {
+                MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
 
             // A start date later than the end date only shows a warning, and the grid keeps its
             // previous rows.
