@@ -358,8 +358,13 @@ namespace Principal
         {
             codigocondicional = "";
             codigocliente = "";
-            DateTime datadeU = Convert.ToDateTime(dateInicio.Text);
-            DateTime datadeA = Convert.ToDateTime(dateFim.Text);
+            DateTime datadeU;
+            DateTime datadeA;
+            if (!DateTime.TryParse(dateInicio.Text, out datadeU) || !DateTime.TryParse(dateFim.Text, out datadeA))
+            {
+                MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
 
             // A start date later than the end date is rejected. Equal dates are allowed and search
             // a single day.
