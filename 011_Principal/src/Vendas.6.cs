@@ -333,8 +333,13 @@ namespace Principal
        
         private void btnGerar_Click(object sender, EventArgs e)
         {
-            DateTime DtInicio = Convert.ToDateTime(txbDataAtual.Text);
-            DateTime DtVencimento = Convert.ToDateTime(txbVencimentoCrediario.Text);
+            DateTime DtInicio;
+            DateTime DtVencimento;
+            if (!DateTime.TryParse(txbDataAtual.Text, out DtInicio) || !DateTime.TryParse(txbVencimentoCrediario.Text, out DtVencimento))
+            {
+                MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
 
             // The sale date and the instalment start date are parsed with the current culture
             // here, but with a fixed dd/MM/yyyy further down.
