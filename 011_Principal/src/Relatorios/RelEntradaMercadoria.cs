@@ -146,8 +146,13 @@ namespace Principal.Relatorios
 
         private void btnImprimir_Click(object sender, EventArgs e)
         {
-            DateTime dataInicio1 = Convert.ToDateTime(dateInicio.Text);
-            DateTime dataFim1 = Convert.ToDateTime(dateFim.Text);
+            DateTime dataInicio1;
+            DateTime dataFim1;
+            if (!DateTime.TryParse(dateInicio.Text, out dataInicio1) || !DateTime.TryParse(dateFim.Text, out dataFim1))
+            {
+                MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             // Equal dates pass; only a start after the end is rejected.
             if (DateTime.Compare(Convert.ToDateTime(dataInicio1), dataFim1) > 0)
             {
