@@ -66,8 +66,13 @@ namespace Principal.Relatorios
         private void btnBuscar_Click(object sender, EventArgs e)
         {
 
-            DateTime valor1 = Convert.ToDateTime(dateInicio.Text);
-            DateTime valor2 = Convert.ToDateTime(dateFim.Text);
+            DateTime valor1;
+            DateTime valor2;
+            if (!DateTime.TryParse(dateInicio.Text, out valor1) || !DateTime.TryParse(dateFim.Text, out valor2))
+            {
+                MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
 
             // The search runs only when the start date is not after the end date and a technician
             // is set.
