@@ -83,8 +83,13 @@ namespace Principal
         #region BuscarButao
         private void btnBuscar_Click(object sender, EventArgs e)
         {
-            DateTime dataIni = Convert.ToDateTime(dateInicio.Text);
-            DateTime dataFim = Convert.ToDateTime(dateFim.Text);
+            DateTime dataIni;
+            DateTime dataFim;
+            if (!DateTime.TryParse(dateInicio.Text, out dataIni) || !DateTime.TryParse(dateFim.Text, out dataFim))
+            {
+                MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
 
             // A start date later than the end date only shows a warning, and the grid is left as
             // it was.
