@@ -213,6 +213,7 @@ namespace Principal.Relatorios
 
         private void gerarRelatorioPDF()
         {
+            FileStream stream = null;
             try
             {
                 #region ConfigurandoDocumentos
@@ -228,7 +229,7 @@ namespace Principal.Relatorios
                 var nomeArquivo = "ExtratoBancario.pdf";
                 // FileMode.Create overwrites the previous report. If the file is held open
                 // elsewhere, this throws and the catch below shows the "close the PDF" message.
-                var stream = new FileStream(@"C:\ObvaNo\" + nomeArquivo, FileMode.Create);
+                stream = new FileStream(@"C:\ObvaNo\" + nomeArquivo, FileMode.Create);
                 var pdfWriter = PdfWriter.GetInstance(pdfDoc, stream);
                 pdfWriter.PageEvent = new EventosDePagina(quantidadePaginas);
                 pdfDoc.Open();
@@ -353,6 +354,11 @@ namespace Principal.Relatorios
             catch
             {
                 MessageBox.Show("Verifique se o PDF já está aberto, se estiver, feche e gere novamente!");
+            }
+            finally
+            {
+                if (stream != null)
+                    stream.Close();
             }
         }
 
