@@ -47,6 +47,7 @@ namespace Principal.Relatorios
         //---------------------- GERAR RELATÓRIO ---------------------------------------
         private void gerarRelatorioPDF()
         {
+            FileStream fs = null;
             try
             {
                 int numeroTotalDePaginas = 1;
@@ -68,7 +69,7 @@ namespace Principal.Relatorios
                 string arquivoPdf = "ProdutosSecao.pdf";
                 // FileMode.Create overwrites the previous report. If that file is still open in a
                 // viewer, this throws and the catch below shows its message.
-                FileStream fs = new FileStream(@"C:\ObvaNo\" + arquivoPdf, FileMode.Create);
+                fs = new FileStream(@"C:\ObvaNo\" + arquivoPdf, FileMode.Create);
                 PdfWriter writer = PdfWriter.GetInstance(doc, fs);
                 // The total page count has to be known before any content is written, because it
                 // goes to the page event handler when the document is set up.
@@ -185,6 +186,11 @@ namespace Principal.Relatorios
                 // Every exception in this method, including database errors, ends up in this one
                 // message.
                 MessageBox.Show("Verifique se o PDF já está aberto, se estiver, feche e gere novamente!");
+            }
+            finally
+            {
+                if (fs != null)
+                    fs.Close();
             }
         }
 
