@@ -84,6 +84,7 @@ namespace Principal.Relatorios
         /// </summary>
         private void gerarRelatorioPDF()
         {
+            FileStream arquivoGerado = null;
             try
             {
                 int numeroRegistros = 0;
@@ -109,7 +110,7 @@ namespace Principal.Relatorios
                 string nomeArquivo = "PagarPlanoContas.pdf";
                 // FileMode.Create truncates any earlier report. If a viewer still holds the file
                 // open, this throws and the catch below shows the "close the PDF" message.
-                FileStream arquivoGerado = new FileStream(@"C:\ObvaNo\" + nomeArquivo, FileMode.Create);
+                arquivoGerado = new FileStream(@"C:\ObvaNo\" + nomeArquivo, FileMode.Create);
                 PdfWriter writer = PdfWriter.GetInstance(documento, arquivoGerado);
                 
                 // Adicionar os eventos de página
@@ -377,6 +378,11 @@ namespace Principal.Relatorios
             catch
             {
                 MessageBox.Show("Verifique se o PDF já está aberto, se estiver, feche e gere novamente!");
+            }
+            finally
+            {
+                if (arquivoGerado != null)
+                    arquivoGerado.Close();
             }
 
         }
