@@ -30,6 +30,7 @@ namespace Principal.Classes
         /// </summary>
         public void imprimePedidoCompra(int codigoPedidoCompra)
         {
+            FileStream arquivoPDF = null;
             try
             {
                 int totalPaginas = 1;
@@ -51,7 +52,7 @@ namespace Principal.Classes
                 string nomeArquivo = "PedidoCompra.pdf";
                 // FileMode.Create overwrites the previous PDF. It throws if a viewer still holds
                 // the file open or if the folder is missing.
-                FileStream arquivoPDF = new FileStream(@"C:\ObvaNo\" + nomeArquivo, FileMode.Create);
+                arquivoPDF = new FileStream(@"C:\ObvaNo\" + nomeArquivo, FileMode.Create);
                 PdfWriter pdfWriter = PdfWriter.GetInstance(doc, arquivoPDF);
                 pdfWriter.PageEvent = new EventosDePagina(totalPaginas);
                 doc.Open();
@@ -196,6 +197,11 @@ namespace Principal.Classes
             catch
             {
                 MessageBox.Show("Verifique se o PDF já está aberto, se estiver, feche e gere novamente!");
+            }
+            finally
+            {
+                if (arquivoPDF != null)
+                    arquivoPDF.Close();
             }
         }
 
