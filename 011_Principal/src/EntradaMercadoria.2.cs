@@ -452,6 +452,7 @@ namespace Principal
                 return;
             }
 
+            FileStream fs = null;
             try
             {
                 string dataento = txbDataEntrada.Text;
@@ -473,7 +474,7 @@ namespace Principal
                 string nomefile = "EntradaMercadoria.pdf";
                 // FileMode.Create overwrites the previous file. If a viewer still has it open,
                 // this throws, and the catch at the end shows the "close the PDF" message.
-                FileStream fs = new FileStream(@"C:\ObvaNo\" + nomefile, FileMode.Create);
+                fs = new FileStream(@"C:\ObvaNo\" + nomefile, FileMode.Create);
 
                 PdfWriter wri = PdfWriter.GetInstance(doc, fs);
 
@@ -561,6 +562,11 @@ namespace Principal
             catch
             {
                 MessageBox.Show("Verifique se o PDF já está aberto, se estiver, feche e gere novamente!");
+            }
+            finally
+            {
+                if (fs != null)
+                    fs.Close();
             }
         }
 
