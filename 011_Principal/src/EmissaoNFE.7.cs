@@ -780,7 +780,10 @@ namespace Principal
                             txbCodTransportadora.Text = parametros.codigo.ToString();
                         }
                         else
+                        {
+                            txbCodTransportadora.Text = "";
                             txbNomeTransportadora.Focus();
+                        }
                     }
                 }
 
