@@ -1730,7 +1730,10 @@ namespace Principal
                             txbCodCliente.Text = parametros.codigo.ToString();
                         }
                         else
+                        {
+                            txbCodCliente.Text = "";
                             txbNomeCliente.Focus();
+                        }
                     }
                     else
                     {
@@ -1838,7 +1841,10 @@ namespace Principal
                             txbCodVendedor.Text = parametros.codigo.ToString();
                         }
                         else
+                        {
+                            txbCodVendedor.Text = "";
                             txbNomeVendedor.Focus();
+                        }
                     }
                     else
                     {
