@@ -526,7 +526,10 @@ namespace Principal
                                 txbProduto.Focus();
                             }
                             else
+                            {
+                                txbCodClienteInicioVendas.Text = "";
                                 txbNomeClienteInivioVendas.Focus();
+                            }
                         }
                         else
                         {
@@ -740,7 +743,10 @@ namespace Principal
                             txbCodClienteInicioVendas.Text = parametros.codigo.ToString();
                         }
                         else
+                        {
+                            txbCodClienteInicioVendas.Text = "";
                             txbNomeClienteInivioVendas.Focus();
+                        }
                     }
                     else
                     {
