@@ -1608,7 +1608,11 @@ namespace Principal
                             txbNomeCliente.Text = parametros.pesquisa;
                             txbCodCliente.Text = parametros.codigo.ToString();
                         }
-                        else txbNomeCliente.Focus();
+                        else
+                        {
+                            txbCodCliente.Text = "";
+                            txbNomeCliente.Focus();
+                        }
                     }
                     else
                     {
@@ -1746,7 +1750,11 @@ namespace Principal
                             txbNomeVendedor.Text = parametros.pesquisa;
                             txbCodVendedor.Text = parametros.codigo.ToString();
                         }
-                        else txbNomeVendedor.Focus();
+                        else
+                        {
+                            txbCodVendedor.Text = "";
+                            txbNomeVendedor.Focus();
+                        }
                     }
                     else
                     {
