@@ -101,7 +101,11 @@ namespace Principal
 
                         }
                         else
+                        {
+                            txbCodFornecedor.Text = "";
+                            limpaInformacoesCliente();
                             txbFornecedor.Focus();
+                        }
                     }
                     else
                     {
@@ -212,7 +216,10 @@ namespace Principal
 
                         }
                         else
+                        {
+                            txbCodVendedor.Text = "";
                             txbNomeVendedor.Focus();
+                        }
                     }
                     else
                     {
@@ -750,7 +757,10 @@ namespace Principal
 
                         }
                         else
+                        {
+                            txbCodAgenteVendedor.Text = "";
                             txbNomeAgenteVendedor.Focus();
+                        }
                     }
                     else
                     {
