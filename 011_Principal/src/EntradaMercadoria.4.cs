@@ -743,15 +743,18 @@ namespace Principal
                         parametros.pesquisa = txbFornecedor.Text;
                         PesquisaFornecedor ps = new PesquisaFornecedor();
                         ps.ShowDialog();
-                        // A code of 0 from the dialog means nothing was chosen. The fields keep
-                        // the typed text and focus returns to them.
+                        // A code of 0 from the dialog means nothing was chosen. The code is
+                        // cleared, the name keeps the typed text and focus returns to it.
                         if (parametros.codigo != 0)
                         {
                             txbFornecedor.Text = parametros.pesquisa;
                             txbCodFornecedor.Text = parametros.codigo.ToString();
                         }
                         else
+                        {
+                            txbCodFornecedor.Text = "";
                             txbFornecedor.Focus();
+                        }
                     }
                     else
                     {
