@@ -513,7 +513,7 @@ namespace Principal
                                 conn.desconectar();
                                 // The search form reports the chosen code through
                                 // parametros.codigo. It is reset to 0 so that closing the form
-                                // without a choice leaves the fields unchanged.
+                                // without a choice can be told apart and clears the code.
                                 parametros.codigo = 0; //armazena o código do registro selecionado na tela de pesquisa
                                 parametros.pesquisa = txbNomeTributacao.Text; //armazena a descrição pesquisada
                                 PesquisaTributacao frmconsulta = new PesquisaTributacao();
@@ -525,6 +525,8 @@ namespace Principal
                                     txbCodTributacao.Text = parametros.codigo.ToString();
                                     SendKeys.Send((e.Shift ? "+" : "") + "{TAB}");
                                 }
+                                else
+                                    txbCodTributacao.Text = "";
                             }
                             else
                             {
