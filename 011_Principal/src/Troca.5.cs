@@ -483,6 +483,7 @@ namespace Principal
                         }
                         else
                         {
+                            txbCodFornecedor.Text = "";
                             txbFornecedor.Focus();
                         }
                     }
@@ -618,6 +619,7 @@ namespace Principal
                         }
                         else
                         {
+                            txbCodVendedor.Text = "";
                             txbNomeVendedor.Focus();
                         }
 
