@@ -989,8 +989,10 @@ namespace Principal
                             txbCodTipoConta.Text = parametros.codigo.ToString();
                         }
                         else
-
+                        {
+                            txbCodTipoConta.Text = "";
                             txbNomeTipoConta.Focus();
+                        }
 
                     }
                     else
@@ -1090,8 +1092,10 @@ namespace Principal
                             txbCodCliente.Text = parametros.codigo.ToString();
                         }
                         else
-
+                        {
+                            txbCodCliente.Text = "";
                             txbNomeCliente.Focus();
+                        }
 
                     }
                     else
@@ -1192,8 +1196,10 @@ namespace Principal
                             txbCodConta.Text = parametros.codigo.ToString();
                         }
                         else
-
+                        {
+                            txbCodConta.Text = "";
                             txbNomeConta.Focus();
+                        }
 
                     }
                     else
