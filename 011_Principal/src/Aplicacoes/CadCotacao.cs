@@ -949,7 +949,10 @@ namespace Principal.Aplicacoes
                                 txbCodFornecedor.Text = parametros.codigo.ToString();
                             }
                             else
+                            {
+                                txbCodFornecedor.Text = "";
                                 txbFornecedor.Focus();
+                            }
                         }
                         else
                         {
