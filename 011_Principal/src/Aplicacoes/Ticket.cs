@@ -1577,7 +1577,11 @@ namespace Principal.Aplicacoes
                             txbNomeCliente.Text = parametros.pesquisa;
                             txbCodCliente.Text = parametros.codigo.ToString();
                         }
-                        else txbNomeCliente.Focus();
+                        else
+                        {
+                            txbCodCliente.Text = "";
+                            txbNomeCliente.Focus();
+                        }
                     }
                     else
                     {
@@ -1673,7 +1677,11 @@ namespace Principal.Aplicacoes
                                 txbNomeCliente.Text = parametros.pesquisa;
                                 txbCodCliente.Text = parametros.codigo.ToString();
                             }
-                            else txbNomeCliente.Focus();
+                            else
+                            {
+                                txbCodCliente.Text = "";
+                                txbNomeCliente.Focus();
+                            }
                         }
                         else
                         {
