@@ -370,7 +370,11 @@ namespace Principal.Aplicacoes
                             txbFornecedor.Text = parametros.pesquisa;
                             txbCodFornecedor.Text = parametros.codigo.ToString();
                         }
-                        else txbFornecedor.Focus();
+                        else
+                        {
+                            txbCodFornecedor.Text = "";
+                            txbFornecedor.Focus();
+                        }
                     }
                     else
                     {
