@@ -1116,7 +1116,10 @@ namespace Principal
                             this.txbCodConta.Text = Principal.parametros.codigo.ToString();
                         }
                         else
+                        {
+                            this.txbCodConta.Text = "";
                             txbNomeConta.Focus();
+                        }
                     }
                     else
                     {
