@@ -809,7 +809,10 @@ namespace Principal
 							txbCodConta.Text = parametros.codigo.ToString();
 						}
 						else
+						{
+							txbCodConta.Text = "";
 							txbNomeConta.Focus();
+						}
 					}
 					else
 					{
