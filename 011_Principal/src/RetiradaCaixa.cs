@@ -667,8 +667,11 @@ namespace Principal
                                     txbDescricaoPlanoContas.Text = parametros.pesquisa;
                                     txbCodPlanoContas.Text = parametros.codigoplanocontas;
                                 }
-                                else                                
-                                txbDescricaoPlanoContas.Focus();
+                                else
+                                {
+                                    txbCodPlanoContas.Text = "";
+                                    txbDescricaoPlanoContas.Focus();
+                                }
                             }
 
                         }
@@ -772,7 +775,10 @@ namespace Principal
                                     txbCodCentroCusto.Text = parametros.codigo.ToString();
                                 }
                                 else
+                                {
+                                    txbCodCentroCusto.Text = "";
                                     txbDescricaoCentroCusto.Focus();
+                                }
                             }
 
                         }
@@ -875,6 +881,7 @@ namespace Principal
                                 }
                                 else
                                 {
+                                    txbCodFornecedor.Text = "";
                                     txbFornecedor.Focus();
                                 }
                             }
