@@ -644,8 +644,7 @@ namespace Principal
                             {
                                 // Several matches: the search dialog receives the typed text in
                                 // parametros.pesquisa and reports the choice in parametros.codigo.
-                                // A code of 0 means nothing was picked, and the boxes keep what
-                                // was typed.
+                                // A code of 0 means nothing was picked, and the code is cleared.
                                 conn.desconectar();
 
                                 parametros.codigo = 0;
@@ -659,6 +658,8 @@ namespace Principal
                                     txbNomeCliente.Text = parametros.pesquisa;
                                     txbCodCliente.Text = parametros.codigo.ToString();
                                 }
+                                else
+                                    txbCodCliente.Text = "";
                             }
                         }
                     }
