@@ -534,7 +534,10 @@ namespace Principal
                                 txbCodPlanoContas.Text = parametros.codigoplanocontas;
                             }
                             else
+                            {
+                                txbCodPlanoContas.Text = "";
                                 txbDescricaoPlanoContas.Focus();
+                            }
                         }
                         else
                         {
@@ -639,7 +642,10 @@ namespace Principal
                                 txbCodCentroCusto.Text = parametros.codigo.ToString();
                             }
                             else
+                            {
+                                txbCodCentroCusto.Text = "";
                                 txbDescricaoCentroCusto.Focus();
+                            }
                         }
                         else
                         {
@@ -740,7 +746,10 @@ namespace Principal
                                 txbCodFornecedor.Text = parametros.codigo.ToString();
                             }
                             else
+                            {
+                                txbCodFornecedor.Text = "";
                                 txbFornecedor.Focus();
+                            }
                         }
                         else
                         {
