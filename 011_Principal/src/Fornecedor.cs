@@ -912,7 +912,10 @@ namespace Principal
                             txbCodTipoContribuinte.Text = parametros.codigo.ToString();
                         }
                         else
+                        {
+                            txbCodTipoContribuinte.Text = "";
                             txbNomeTipoContribuinte.Focus();
+                        }
 
                     }
                     else
@@ -1271,7 +1274,10 @@ namespace Principal
                             txbCodPlanoContas.Text = parametros.codigoplanocontas;
                         }
                         else
+                        {
+                            txbCodPlanoContas.Text = "";
                             txbDescricaoPlanoContas.Focus();
+                        }
 
                     }
                     else
@@ -1377,7 +1383,10 @@ namespace Principal
                             txbCodCentroCusto.Text = parametros.codigo.ToString();
                         }
                         else
+                        {
+                            txbCodCentroCusto.Text = "";
                             txbDescricaoCentroCusto.Focus();
+                        }
 
                     }
                     else
@@ -1698,7 +1707,10 @@ namespace Principal
                             cmbUF.Text = parametros.uf;
                         }
                         else
+                        {
+                            txbCodCidade.Text = "";
                             txbNomeCidade.Focus();
+                        }
 
                     }
                     else
