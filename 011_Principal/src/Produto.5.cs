@@ -336,8 +336,8 @@ namespace Principal
                     PesquisaSecao frm = new PesquisaSecao();
                     frm.ShowDialog();
 
-                    // A cancelled dialog returns here with codigo still 0. The method then ends
-                    // before the margin step, and both fields keep the typed text.
+                    // A cancelled dialog returns here with codigo still 0. The code is cleared,
+                    // the name keeps the typed text, and the method ends before the margin step.
                     if (parametros.codigo != 0)
                     {
                         txbSecao.Text = parametros.pesquisa;
@@ -345,6 +345,7 @@ namespace Principal
                     }
                     else
                     {
+                        txbCodSecao.Text = "";
                         txbSecao.Focus();
                         return;
                     }
@@ -484,7 +485,10 @@ namespace Principal
                             txbCodFamilia.Text = parametros.codigo.ToString();
                         }
                         else
+                        {
+                            txbCodFamilia.Text = "";
                             txbNomeFamilia.Focus();
+                        }
                     }
                     else
                     {
