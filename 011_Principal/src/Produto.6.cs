@@ -121,6 +121,7 @@ namespace Principal
                             }
                             else
                             {
+                                this.txbCodPontoImpressao.Text = "";
                                 this.txbNomePontoImpressao.Focus();
                             }
                         }
