@@ -612,6 +612,8 @@ namespace Principal
                                 txbCodTributacao.Text = parametros.codigo.ToString();
                                 SendKeys.Send((e.Shift ? "+" : string.Empty) + "{TAB}");
                             }
+                            else
+                                txbCodTributacao.Text = "";
                         }
                         else
                         {
