@@ -188,6 +188,7 @@ namespace Principal.Aplicacoes
                     }
                     else
                     {
+                        txbCodSecao.Text = "";
                         txbSecao.Focus();
                         return;
                     }
@@ -432,6 +433,7 @@ namespace Principal.Aplicacoes
                         }
                         else
                         {
+                            txbCodFamilia.Text = "";
                             txbNomeFamilia.Focus();
                         }
                     }
