@@ -836,8 +836,10 @@ namespace Principal
                             }
                             else
                             {
-                                // Several matches open the card search with the typed text. On no
-                                // match, the return above skips the button update below.
+                                // Several matches clear the code and open the card search with the
+                                // typed text, so a search closed without a choice leaves no code. On
+                                // no match, the return above skips the button update below.
+                                txbCodCartao.Text = "";
                                 buscaCartoesDisponiveis();
                             }
                         }
@@ -965,7 +967,9 @@ namespace Principal
                             }
                             else
                             {
-                                // Several matches open the PIX search with the typed text.
+                                // Several matches clear the code and open the PIX search with the
+                                // typed text, so a search closed without a choice leaves no code.
+                                txbCodPix.Text = "";
                                 buscaPixDisponiveis();
                             }
                         }
