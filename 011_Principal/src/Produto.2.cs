@@ -157,6 +157,13 @@ namespace Principal
                     }
                 }
 
+                DateTime dataPromocao;
+                if ((txbDataInicialPromocao.Text != "" && !DateTime.TryParse(txbDataInicialPromocao.Text, out dataPromocao)) || (txbDataFinalPromocao.Text != "" && !DateTime.TryParse(txbDataFinalPromocao.Text, out dataPromocao)))
+                {
+                    MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    return;
+                }
+
                 VericaRegistro registro = new VericaRegistro();
                 // An empty code means a new product. Both the EAN and the description duplicate
                 // checks pass "" as the code to exclude.
