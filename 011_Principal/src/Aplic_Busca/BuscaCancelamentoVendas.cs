@@ -212,8 +212,6 @@ namespace Principal.Aplic_Busca
             dgvProdutos.DataSource = null;
             dgvProdutos.Rows.Clear();
             dgvProdutos.Refresh();
-            String dataEmissaoFormatadoDe = DateTime.Parse(dateInicio.Text).ToString("yyy-MM-dd");
-            String dataEmissaoFormatadoAte = DateTime.Parse(dateFim.Text).ToString("yyy-MM-dd");
             conn.desconectar();
             // Product lines come only from the cancelled sale's code, not from the date period.
             String sql = "SELECT CodProduto, NomeProduto,  Quantidade, isnull(REPLACE(PrecoVenda, '.', ','),0) as PrecoVenda, isnull(REPLACE(PrecoTotal, '.', ','),0) as PrecoTotal, Unidade FROM VendaCancelamentoD where CodVendaC = '" + codigo.ToString() + "' ";
