@@ -252,6 +252,12 @@ namespace Principal
             }
             else
             {
+                DateTime data;
+                if (!DateTime.TryParse(txbDataBaixa.Text, out data) || !DateTime.TryParse(dateInicio.Text, out data) || !DateTime.TryParse(dateFim.Text, out data))
+                {
+                    MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
                 Principal.Classes.MovimentacaoBancaria movbanc = new Principal.Classes.MovimentacaoBancaria();
                 // The settlement date must fall inside the period allowed for bank movements;
                 // otherwise nothing is written.
