@@ -154,10 +154,12 @@ namespace Principal
         /// </summary>
         private void salvarToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Both dates must parse in the current culture; otherwise a message stops the save.
+            // Both dates, and the payment date when filled, must parse in the current culture;
+            // otherwise a message stops the save.
             DateTime d1;
             DateTime d2;
-            if (!DateTime.TryParse(txbDataMovimento.Text, out d1) || !DateTime.TryParse(txbDataVencimento.Text, out d2))
+            DateTime d3;
+            if (!DateTime.TryParse(txbDataMovimento.Text, out d1) || !DateTime.TryParse(txbDataVencimento.Text, out d2) || (txbDataPagamento.Text != "" && !DateTime.TryParse(txbDataPagamento.Text, out d3)))
             {
                 MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
