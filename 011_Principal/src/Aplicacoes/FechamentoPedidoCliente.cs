@@ -495,6 +495,12 @@ namespace Principal.Aplicacoes
                     return;
                 }
             }
+            DateTime data;
+            if (!DateTime.TryParse(txbVencimentoFruta.Text, out data) || !DateTime.TryParse(txbDataVencimento.Text, out data) || !DateTime.TryParse(txbDataFechamento.Text, out data))
+            {
+                MessageBox.Show("Data inválida!");
+                return;
+            }
             // Dates are parsed under the current culture and sent as yyyy-MM-dd text, which SQL
             // Server reads the same regardless of its language setting.
             String dataVencimento = DateTime.Parse(txbVencimentoFruta.Text).ToString("yyyy-MM-dd");
