@@ -239,6 +239,11 @@ namespace Principal.Aplicacoes {
             gravaAgendamento();
         }
         private void gravaAgendamento() {
+            DateTime data;
+            if (!DateTime.TryParse(dateAgendamento.Text, out data)) {
+                MessageBox.Show("Data inválida!");
+                return;
+            }
             string dataformatadaentregafinal = dateAgendamento.Text;
             // The date is read in the current culture and rewritten as yyyy-MM-dd, so the
             // invariant ParseExact below matches it.
