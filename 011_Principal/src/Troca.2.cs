@@ -598,6 +598,10 @@ namespace Principal
                 MessageBox.Show("Vendedor não pode ficar vazio!");
                 txbNomeVendedor.Focus();
             }
+            else if (!DateTime.TryParse(txbDataAtual.Text, out DateTime dataTroca))
+            {
+                MessageBox.Show("Data inválida!");
+            }
             else
             {
                 // In the PDVOFF application only even exchanges are allowed, with a result of
