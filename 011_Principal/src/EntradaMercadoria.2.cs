@@ -54,6 +54,12 @@ namespace Principal
                 return;
             }
 
+            if (!DateTime.TryParse(txbDataAtual.Text, out DateTime dataEntrada))
+            {
+                MessageBox.Show("Data inválida!");
+                return;
+            }
+
             List<produtosEntrada> list = new List<produtosEntrada>();
 
             // Codes and descriptions are copied first so the reactivation dialogs below work from
