@@ -555,6 +555,11 @@ namespace Principal
                 return;
             }
 
+            if (!DateTime.TryParse(txbDataAtual.Text, out DateTime dataValida))
+            {
+                MessageBox.Show("Data inválida!");
+                return;
+            }
 
             FormaPagamentoBaixaReceber fpbr = new FormaPagamentoBaixaReceber(codigoempresa, valorselecionado, valorselecionadocomjuros, "CHV", txbCodCliente.Text, valorjuros, txbTerminal.Text);
             fpbr.ShowDialog();
