@@ -30,6 +30,10 @@ namespace Principal
             {
                 MessageBox.Show("Selecione um título para efetuar a baixa!");
             }
+            else if (!DateTime.TryParse(txbDataAtual.Text, out DateTime dataValida))
+            {
+                MessageBox.Show("Data inválida!");
+            }
             else
             {
                 // Verifica se há pelo menos uma linha selecionada com valor negativo na coluna de número 6
