@@ -56,6 +56,11 @@ namespace Principal
                 MessageBox.Show($"Selecione um título para efetuar a baixa!");
                 return;
             }
+            if (!DateTime.TryParse(txbDataAtual.Text, out DateTime dataValida))
+            {
+                MessageBox.Show("Data inválida!");
+                return;
+            }
             // VERIFICANDO SE NÃO ESTÁ MARCADO NEGATIVO
             bool existeCreditoSelecionado = false;
             foreach (DataGridViewRow row in dgvCliente.Rows)
