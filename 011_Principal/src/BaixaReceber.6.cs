@@ -389,6 +389,11 @@ namespace Principal
                 return;
             }
 
+            if (!DateTime.TryParse(txbDataAtual.Text, out DateTime dataValida))
+            {
+                MessageBox.Show("Data inválida!");
+                return;
+            }
             FormaPagamentoBaixaReceber tela1 = new FormaPagamentoBaixaReceber(codigoempresa, valorselecionado, valorselecionadocomjuros, "PIX", txbCodCliente.Text, valorjuros, txbTerminal.Text);
             tela1.ShowDialog();
 
