@@ -20,6 +20,10 @@ namespace Principal
                 {
                     MessageBox.Show("Selecione um título para efetuar a baixa!");
                 }
+                else if (!DateTime.TryParse(txbDataAtual.Text, out DateTime dataValida))
+                {
+                    MessageBox.Show("Data inválida!");
+                }
                 else
                 {                    
 
