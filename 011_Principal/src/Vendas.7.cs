@@ -462,7 +462,7 @@ namespace Principal
                                 PesquisaCartao pesquisaCartao = new PesquisaCartao(txbNomeCartao.Text);
                                 pesquisaCartao.ShowDialog();
                                 // When the search dialog closes without a choice, codigoCart stays
-                                // null and the fields keep what they held before.
+                                // null and the card code is cleared.
                                 if (pesquisaCartao.codigoCart != null)
                                 {
                                     txbNomeCartao.Text = pesquisaCartao.descricaoCart;
@@ -476,6 +476,8 @@ namespace Principal
                                     // moves forward or back as the key press asked.
                                     SendKeys.Send((e.Shift ? "+" : "") + "{TAB}");
                                 }
+                                else
+                                    txbCodCartao.Text = "";
 
                             }
                             else
