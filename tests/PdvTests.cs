@@ -112,6 +112,47 @@ public class PdvTests : IClassFixture<SqlServerStandIn>
     }
 
     [Fact]
+    public void EtiquetaDeBalancaComMenosDeCemGramasVendeOPeso()
+    {
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+        string banco = Banco("PesoLevePdv");
+        Executar(banco, "INSERT INTO Empresa (Fantasia) VALUES ('LOJA'); INSERT INTO Parametros_tb (Versao) VALUES (220201);" +
+                        "INSERT INTO Produto (Descricao, Unidade, Ativo, ProdutoBal, TipoBalanca, CodigoBalanca) VALUES ('QUEIJO', 'KG', 'S', 'S', 'P', 7);" +
+                        "INSERT INTO ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda) VALUES (1, 1, 20, 40);" +
+                        "INSERT INTO ParametroDinamico (CodEmp, Parametro, Grupo, Valor) VALUES (1, 'TIPO_LEITURA_ETIQUETA_BALANCA', 'PDV', 'Q')");
+        parametros.CodEmpresa = 1;
+        using var pdv = new PDV(false, null, null, false);
+        using var avisos = new Mensagens();
+        Forms.Evento(pdv, "PDV_Load");
+        Forms.Campo<TextBox>(pdv, "txbProduto").Text = "2000700000805";
+        Forms.Chama(pdv, "txbProduto_KeyDown", pdv, new KeyEventArgs(Keys.Return));
+
+        Assert.Empty(avisos.Textos);
+        Assert.Equal(0.08m, Convert.ToDecimal(Executar(banco, "SELECT Quantidade FROM VendaD")));
+        Assert.Equal(3.2m, Convert.ToDecimal(Executar(banco, "SELECT PrecoTotal FROM VendaD")));
+    }
+
+    [Fact]
+    public void PromocaoPrecoFixoGravaODescontoDoCombo()
+    {
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+        string banco = Banco("PromocaoPdv");
+        Executar(banco, "INSERT INTO Empresa (Fantasia) VALUES ('LOJA'); INSERT INTO Parametros_tb (Versao) VALUES (220201);" +
+                        "INSERT INTO Scanntech (CodEmp, UtilizaScanntech) VALUES (1, 'S');" +
+                        "INSERT INTO PromocoesScanntechC (ID, TipoFinal, Preco, Desconto, Status, VigenciaDesde, VigenciaAte) VALUES ('1', 'Preco_Fixo', 15, 0, 'A', getdate() - 1, getdate() + 1);" +
+                        "INSERT INTO PromocoesscanntechD (CodPromocoesScanntechC, EAN, Quantidade) VALUES (1, '7891234567895', 2);" +
+                        "INSERT INTO VendaD (CodigoVendaC, CodProduto, NomeProduto, CodigoBarras, Quantidade, PrecoVenda, PrecoTotal, DescontoTotal, Iten) VALUES (1, 1, 'ARROZ', '7891234567895', 2, 10, 20, 0, 1)");
+        parametros.CodEmpresa = 1;
+        using var pdv = new PDV(false, null, null, false);
+        using var avisos = new Mensagens();
+        Forms.Evento(pdv, "PDV_Load");
+        Forms.Campo<TextBox>(pdv, "txbVenda").Text = "1";
+        Forms.Chama(pdv, "verificaDescontoScanntech", "1");
+
+        Assert.Equal(5m, Convert.ToDecimal(Executar(banco, "SELECT DescontoTotal FROM VendaD")));
+    }
+
+    [Fact]
     public void TrocaComDiferencaAPagarFechaComOPagamentoNoCaixa()
     {
         Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
@@ -168,6 +209,27 @@ public class PdvTests : IClassFixture<SqlServerStandIn>
         Forms.Chama(troca, "toolStripMenuItem2_Click", troca, EventArgs.Empty);
 
         Assert.Equal(25m, Convert.ToDecimal(Executar(banco, "SELECT sum(DIN) FROM CAIXAD WHERE Tipo = 'DEVOLUCAO' AND CodCaixaC = " + caixa)));
+    }
+
+    [Fact]
+    public void RetiradaComImpressoraAusenteFicaGravadaEFechaATela()
+    {
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+        string banco = Banco("RetiradaPdv");
+        File.AppendAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[IMPRESSORA]\r\nIMPRESSORA=NAO EXISTE\r\n");
+        Executar(banco, "INSERT INTO Empresa (Fantasia) VALUES ('LOJA')");
+        string caixa = new AberturaCaixa(1, null).abreCaixa("3", 100m, "OPERADOR");
+        using var retirada = new RetiradaCaixa("OPERADOR", 1, null);
+        using var avisos = new Mensagens();
+        using var imprimir = new System.Windows.Forms.Timer { Interval = 50, Enabled = true };
+        imprimir.Tick += (s, e) => Application.OpenForms.OfType<Principal.Aplicacoes.Imprimir>().ToList().ForEach(f => f.Controls.OfType<Button>().First(b => b.Text == "Sim").PerformClick());
+        Forms.Evento(retirada, "RetiradaCaixa_Load");
+        Forms.Campo<TextBox>(retirada, "txbMotivo").Text = "TROCO";
+        Forms.Campo<TextBox>(retirada, "txbValorAbertura").Text = "30,00";
+        Forms.Evento(retirada, "btnAbrirCaixa_Click");
+
+        Assert.True(retirada.retirou);
+        Assert.Equal(30m, Convert.ToDecimal(Executar(banco, "SELECT sum(DIN) FROM CAIXAD WHERE Tipo = 'RETIRADA' AND CodCaixaC = " + caixa)));
     }
 
     [Fact]

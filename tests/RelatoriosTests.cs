@@ -78,6 +78,44 @@ public class RelatoriosTests : IClassFixture<SqlServerStandIn>
     }
 
     [Fact]
+    public void EntradaDeMercadoriaSomaOsCustosEmCentavosEImprimeOTotalGeralAposUmaEntradaSemItens()
+    {
+        Sql($"INSERT INTO EntradaC (CodEmp, CodFornecedor, NomeFornecedor, DataEntrada) VALUES (1, 1, 'DISTRIBUIDORA ABC', '{Hoje}'), (1, 1, 'DISTRIBUIDORA ABC', '{Hoje}')");
+        Sql("INSERT INTO EntradaD (CodigoEntradaC, CodProduto, NomeProduto, Quantidade, PrecoCusto, CustoTotal) VALUES (1, 1, 'ARROZ', 1, 123456.78, 123456.78), (1, 2, 'FEIJAO', 1, 234567.89, 234567.89)");
+        File.Delete("C:/ObvaNo/RelEntradaMercadoria.pdf");
+
+        using var form = new Principal.Relatorios.RelEntradaMercadoria();
+        form.Show();
+        using (new Mensagens()) Forms.Evento(form, "btnImprimir_Click");
+
+        // The receipt's subtotal and, after the second receipt (no items), the grand total: unit costs and total costs alike.
+        var pdf = new iTextSharp.text.pdf.PdfReader("C:/ObvaNo/RelEntradaMercadoria.pdf");
+        string texto = Encoding.GetEncoding(1252).GetString(pdf.GetPageContent(1));
+        Assert.Equal(4, texto.Split(new[] { "(358.024,67)" }, StringSplitOptions.None).Length - 1);
+    }
+
+    [Fact]
+    public void ExtratoSegueAsDatasESaldosGrandesSemPerderCentavos()
+    {
+        int conta = Conta("BANCO GRANDE");
+        string anteontem = DateTime.Now.AddDays(-2).ToString("yyyy-MM-dd");
+        Sql("INSERT INTO movimentacaobancaria (CodConta, Historico, TipoCreditoDebito, ValorMovimento, DataCompensacao, Compensado, estornado) VALUES " +
+            $"({conta}, 'SALDO', 'C', 1234567.89, '{anteontem}', 'S', 'N'), ({conta}, 'TARIFA', 'D', 0.05, '{Hoje}', 'S', 'N'), ({conta}, 'DEPOSITO', 'C', 100.01, '{Ontem}', 'S', 'N')");
+        File.Delete("C:/ObvaNo/ExtratoBancario.pdf");
+
+        using var extrato = new Principal.Relatorios.RelExtratoBancario();
+        extrato.Show();
+        Forms.Campo<TextBox>(extrato, "txbNomeConta").Text = conta.ToString();
+        Forms.Evento(extrato, "txbNomeConta_Leave");
+        Forms.Campo<TextBox>(extrato, "dateInicio").Text = DateTime.Now.AddDays(-1).ToString("dd/MM/yyyy");
+        using (new Mensagens()) Forms.Evento(extrato, "btnImprimir_Click");
+
+        var pdf = new iTextSharp.text.pdf.PdfReader("C:/ObvaNo/ExtratoBancario.pdf");
+        string texto = Encoding.GetEncoding(1252).GetString(pdf.GetPageContent(1));
+        Assert.Matches(@"\(DEPOSITO\).*\(1\.234\.567,89\).*\(100,01\).*\(1\.234\.667,90\).*\(TARIFA\).*\(1\.234\.667,90\).*\(0,05\).*\(1\.234\.667,85\)", texto.Replace("\n", " "));
+    }
+
+    [Fact]
     public void MapaDeCalorContaAsVendasPorHoraEPintaPelaParteDoPico()
     {
         Sql("INSERT INTO VendaC (CodEmp, DataMovimento, DataHora, Status) VALUES " +
@@ -122,5 +160,22 @@ public class RelatoriosTests : IClassFixture<SqlServerStandIn>
         foreach (var esperado in new[] { "TotalLucroProduto: R$ 30,00", "PercentualLucroProduto: % 60,00", "LucroInterna: R$ 16,00", "PercentualLucroInterna: % 40,00",
                                          "LucroExterna: R$ 40,00", "CustoGeral: R$ 100,00", "LucroGeral: R$ 86,00", "PercentualLucroGeral: % 45,26" })
             Assert.Contains(esperado, parametrosDoRelatorio);
+    }
+
+    [Fact]
+    public void LucratividadeDaOSAceitaServicoSemCustoESomaOTotalGeral()
+    {
+        // A service line carries no cost price or quantity; company 5 keeps other tests' orders out.
+        Sql($"INSERT INTO OrdemServicoC (CodEmp, Status, DataFechamento) VALUES (5, 'F', '{Hoje}')");
+        int os = Convert.ToInt32(BancoLoja.Valor(db, "Relatorios", "SELECT max(Codigo) FROM OrdemServicoC"));
+        Sql($"INSERT INTO OrdemServicoP (CodOrdemServicoC, CodProduto, NomeProduto, PrecoCusto, Quantidade, PrecoTotal) VALUES ({os}, 1, 'FILTRO', 10, 2, 50)");
+        Sql($"INSERT INTO OrdemServicoS (CodOrdemServicoC, CodServico, NomeServico, PrecoTotal) VALUES ({os}, 1, 'TROCA', 40)");
+
+        using var form = new RelatorioLucratividadeOrdemServico(5);
+        form.Show();
+        Forms.Evento(form, "btnBuscar_Click");
+
+        var geral = Forms.Campo<DataGridView>(form, "dgvVendas").Rows.Cast<DataGridViewRow>().Last();
+        Assert.Equal(("TOTAL GERAL", "20,00", "90,00", "70,00"), (geral.Cells[2].Value.ToString(), geral.Cells["TotalCusto"].Value.ToString(), geral.Cells["TotalVenda"].Value.ToString(), geral.Cells["Lucro"].Value.ToString()));
     }
 }

@@ -311,9 +311,14 @@ namespace Principal
                     // Today goes through its short date string to drop the time of day, so a due
                     // date equal to today compares as 0 and passes, while yesterday compares as 1
                     // and is refused. Both sides parse with the current culture, and text that is
-                    // not a date throws out of the handler.
+                    // not a date shows a message.
                     DateTime d1 = Convert.ToDateTime(DateTime.Now.ToShortDateString());
-                    DateTime d2 = Convert.ToDateTime(dateInicio.Text);
+                    DateTime d2;
+                    if (!DateTime.TryParse(dateInicio.Text, out d2))
+                    {
+                        MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
+                    }
 
                     int dias = DateTime.Compare(Convert.ToDateTime(d1), d2);
 
@@ -639,8 +644,7 @@ namespace Principal
                             {
                                 // Several matches: the search dialog receives the typed text in
                                 // parametros.pesquisa and reports the choice in parametros.codigo.
-                                // A code of 0 means nothing was picked, and the boxes keep what
-                                // was typed.
+                                // A code of 0 means nothing was picked, and the code is cleared.
                                 conn.desconectar();
 
                                 parametros.codigo = 0;
@@ -654,6 +658,8 @@ namespace Principal
                                     txbNomeCliente.Text = parametros.pesquisa;
                                     txbCodCliente.Text = parametros.codigo.ToString();
                                 }
+                                else
+                                    txbCodCliente.Text = "";
                             }
                         }
                     }
@@ -830,8 +836,10 @@ namespace Principal
                             }
                             else
                             {
-                                // Several matches open the card search with the typed text. On no
-                                // match, the return above skips the button update below.
+                                // Several matches clear the code and open the card search with the
+                                // typed text, so a search closed without a choice leaves no code. On
+                                // no match, the return above skips the button update below.
+                                txbCodCartao.Text = "";
                                 buscaCartoesDisponiveis();
                             }
                         }
@@ -959,7 +967,9 @@ namespace Principal
                             }
                             else
                             {
-                                // Several matches open the PIX search with the typed text.
+                                // Several matches clear the code and open the PIX search with the
+                                // typed text, so a search closed without a choice leaves no code.
+                                txbCodPix.Text = "";
                                 buscaPixDisponiveis();
                             }
                         }

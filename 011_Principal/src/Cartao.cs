@@ -20,15 +20,14 @@ namespace Principal
         private void Cartao_Load(object sender, EventArgs e)
         {
             txbCodigo.Focus();
-            // comando keeps the connection returned here for the whole life of the form. The save
-            // and delete handlers call conn.conectar() before executing and conn.desconectar()
-            // after.
-            comando.Connection = conn.conectar();
             cmbTipoCartao.Text = "Crédito";
 
             try
             {
-                conn.conectar();
+                // comando keeps the connection returned here for the whole life of the form. The save
+                // and delete handlers call conn.conectar() before executing and conn.desconectar()
+                // after.
+                comando.Connection = conn.conectar();
             }
             catch (SqlException ex)
             {
@@ -535,7 +534,10 @@ namespace Principal
                                 txbCodPlanoContas.Text = parametros.codigoplanocontas;
                             }
                             else
+                            {
+                                txbCodPlanoContas.Text = "";
                                 txbDescricaoPlanoContas.Focus();
+                            }
                         }
                         else
                         {
@@ -640,7 +642,10 @@ namespace Principal
                                 txbCodCentroCusto.Text = parametros.codigo.ToString();
                             }
                             else
+                            {
+                                txbCodCentroCusto.Text = "";
                                 txbDescricaoCentroCusto.Focus();
+                            }
                         }
                         else
                         {
@@ -741,7 +746,10 @@ namespace Principal
                                 txbCodFornecedor.Text = parametros.codigo.ToString();
                             }
                             else
+                            {
+                                txbCodFornecedor.Text = "";
                                 txbFornecedor.Focus();
+                            }
                         }
                         else
                         {

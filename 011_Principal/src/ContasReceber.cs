@@ -124,9 +124,6 @@ namespace Principal
         private void ContasReceber_Load(object sender, EventArgs e)
         {
             txbCodigo.Focus();
-            // The shared command is bound to a connection once, here; later writes only reopen
-            // through conn.
-            comando.Connection = conn.conectar();
             cmbTipoPagamento.Text = "CRD";
             txbDataMovimento.Text = DateTime.Now.ToShortDateString();
             txbDataVencimento.Text = DateTime.Now.ToShortDateString();
@@ -136,7 +133,9 @@ namespace Principal
             // closed again, and each handler opens it when needed.
             try
             {
-                conn.conectar();
+                // The shared command is bound to a connection once, here; later writes only reopen
+                // through conn.
+                comando.Connection = conn.conectar();
             }
             catch (SqlException ec)
             {
@@ -155,10 +154,16 @@ namespace Principal
         /// </summary>
         private void salvarToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Both dates must parse in the current culture; text that does not parse throws before
-            // any message is shown.
-            DateTime d1 = Convert.ToDateTime(txbDataMovimento.Text);
-            DateTime d2 = Convert.ToDateTime(txbDataVencimento.Text);
+            // Both dates, and the payment date when filled, must parse in the current culture;
+            // otherwise a message stops the save.
+            DateTime d1;
+            DateTime d2;
+            DateTime d3;
+            if (!DateTime.TryParse(txbDataMovimento.Text, out d1) || !DateTime.TryParse(txbDataVencimento.Text, out d2) || (txbDataPagamento.Text != "" && !DateTime.TryParse(txbDataPagamento.Text, out d3)))
+            {
+                MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
             // The movement date may equal the due date but may not be later. The else-if chain
             // means nothing is written after this message.
             if (DateTime.Compare(Convert.ToDateTime(d1), d2) > 0)
@@ -986,8 +991,10 @@ namespace Principal
                             txbCodTipoConta.Text = parametros.codigo.ToString();
                         }
                         else
-
+                        {
+                            txbCodTipoConta.Text = "";
                             txbNomeTipoConta.Focus();
+                        }
 
                     }
                     else
@@ -1087,8 +1094,10 @@ namespace Principal
                             txbCodCliente.Text = parametros.codigo.ToString();
                         }
                         else
-
+                        {
+                            txbCodCliente.Text = "";
                             txbNomeCliente.Focus();
+                        }
 
                     }
                     else
@@ -1189,8 +1198,10 @@ namespace Principal
                             txbCodConta.Text = parametros.codigo.ToString();
                         }
                         else
-
+                        {
+                            txbCodConta.Text = "";
                             txbNomeConta.Focus();
+                        }
 
                     }
                     else

@@ -1568,7 +1568,7 @@ namespace Principal
                 else
                 {
                     conn.desconectar();
-                    string consulta = "SELECT Codigo, Nome FROM Cliente WHERE Inativo = 'N' and nome like @Pesquisa or Apelido like @Pesquisa and TipoCliente = 'NORMAL'";
+                    string consulta = "SELECT Codigo, Nome FROM Cliente WHERE Inativo = 'N' and (nome like @Pesquisa or Apelido like @Pesquisa) and TipoCliente = 'NORMAL'";
                     SqlCommand comando = new SqlCommand(consulta, conn.conectar());
                     comando.Parameters.AddWithValue("@Pesquisa", "%" + txbNomeCliente.Text + "%");
                     conn.conectar();
@@ -1608,7 +1608,11 @@ namespace Principal
                             txbNomeCliente.Text = parametros.pesquisa;
                             txbCodCliente.Text = parametros.codigo.ToString();
                         }
-                        else txbNomeCliente.Focus();
+                        else
+                        {
+                            txbCodCliente.Text = "";
+                            txbNomeCliente.Focus();
+                        }
                     }
                     else
                     {
@@ -1746,7 +1750,11 @@ namespace Principal
                             txbNomeVendedor.Text = parametros.pesquisa;
                             txbCodVendedor.Text = parametros.codigo.ToString();
                         }
-                        else txbNomeVendedor.Focus();
+                        else
+                        {
+                            txbCodVendedor.Text = "";
+                            txbNomeVendedor.Focus();
+                        }
                     }
                     else
                     {

@@ -54,6 +54,12 @@ namespace Principal
                 return;
             }
 
+            if (!DateTime.TryParse(txbDataAtual.Text, out DateTime dataEntrada))
+            {
+                MessageBox.Show("Data inválida!");
+                return;
+            }
+
             List<produtosEntrada> list = new List<produtosEntrada>();
 
             // Codes and descriptions are copied first so the reactivation dialogs below work from
@@ -289,7 +295,7 @@ namespace Principal
                     precocusto = precocusto.Replace(".", "");
                     precocusto = precocusto.Replace(',', '.');
 
-                    string preco1 = txbPrecoVenda.Text;
+                    string preco1 = Convert.ToString(dgvProduto.Rows[t].Cells[8].Value);
                     preco1 = preco1.Replace(".", "");
                     preco1 = preco1.Replace(',', '.');
 
@@ -452,6 +458,7 @@ namespace Principal
                 return;
             }
 
+            FileStream fs = null;
             try
             {
                 string dataento = txbDataEntrada.Text;
@@ -473,7 +480,7 @@ namespace Principal
                 string nomefile = "EntradaMercadoria.pdf";
                 // FileMode.Create overwrites the previous file. If a viewer still has it open,
                 // this throws, and the catch at the end shows the "close the PDF" message.
-                FileStream fs = new FileStream(@"C:\ObvaNo\" + nomefile, FileMode.Create);
+                fs = new FileStream(@"C:\ObvaNo\" + nomefile, FileMode.Create);
 
                 PdfWriter wri = PdfWriter.GetInstance(doc, fs);
 
@@ -561,6 +568,11 @@ namespace Principal
             catch
             {
                 MessageBox.Show("Verifique se o PDF já está aberto, se estiver, feche e gere novamente!");
+            }
+            finally
+            {
+                if (fs != null)
+                    fs.Close();
             }
         }
 

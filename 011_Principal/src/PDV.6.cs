@@ -526,7 +526,10 @@ namespace Principal
                                 txbProduto.Focus();
                             }
                             else
+                            {
+                                txbCodClienteInicioVendas.Text = "";
                                 txbNomeClienteInivioVendas.Focus();
+                            }
                         }
                         else
                         {
@@ -740,7 +743,10 @@ namespace Principal
                             txbCodClienteInicioVendas.Text = parametros.codigo.ToString();
                         }
                         else
+                        {
+                            txbCodClienteInicioVendas.Text = "";
                             txbNomeClienteInivioVendas.Focus();
+                        }
                     }
                     else
                     {
@@ -789,6 +795,7 @@ namespace Principal
             valor = valor.Replace("\n", "");
             valor = valor.Replace("\r", "");
             txbProduto.Text = valor;
+            if (valor == "") return;
 
             // Only input starting with a digit is treated as a quantity; other text stays in the
             // box.

@@ -109,8 +109,13 @@ namespace Principal.Aplic_Busca
         }
         private void buscaVenda()
         {
-            DateTime data1 = Convert.ToDateTime(dateInicio.Text);
-            DateTime data2 = Convert.ToDateTime(dateFim.Text);
+            DateTime data1;
+            DateTime data2;
+            if (!DateTime.TryParse(dateInicio.Text, out data1) || !DateTime.TryParse(dateFim.Text, out data2))
+            {
+                MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
             // Returns before any grid is cleared, so the previous results stay on screen when the
             // period is reversed.
             if (DateTime.Compare(Convert.ToDateTime(data1), data2) > 0)
@@ -207,8 +212,6 @@ namespace Principal.Aplic_Busca
             dgvProdutos.DataSource = null;
             dgvProdutos.Rows.Clear();
             dgvProdutos.Refresh();
-            String dataEmissaoFormatadoDe = DateTime.Parse(dateInicio.Text).ToString("yyy-MM-dd");
-            String dataEmissaoFormatadoAte = DateTime.Parse(dateFim.Text).ToString("yyy-MM-dd");
             conn.desconectar();
             // Product lines come only from the cancelled sale's code, not from the date period.
             String sql = "SELECT CodProduto, NomeProduto,  Quantidade, isnull(REPLACE(PrecoVenda, '.', ','),0) as PrecoVenda, isnull(REPLACE(PrecoTotal, '.', ','),0) as PrecoTotal, Unidade FROM VendaCancelamentoD where CodVendaC = '" + codigo.ToString() + "' ";

@@ -370,7 +370,11 @@ namespace Principal.Aplicacoes
                             txbFornecedor.Text = parametros.pesquisa;
                             txbCodFornecedor.Text = parametros.codigo.ToString();
                         }
-                        else txbFornecedor.Focus();
+                        else
+                        {
+                            txbCodFornecedor.Text = "";
+                            txbFornecedor.Focus();
+                        }
                     }
                     else
                     {
@@ -490,6 +494,12 @@ namespace Principal.Aplicacoes
                     limpaTela();
                     return;
                 }
+            }
+            DateTime data;
+            if (!DateTime.TryParse(txbVencimentoFruta.Text, out data) || !DateTime.TryParse(txbDataVencimento.Text, out data) || !DateTime.TryParse(txbDataFechamento.Text, out data))
+            {
+                MessageBox.Show("Data inválida!");
+                return;
             }
             // Dates are parsed under the current culture and sent as yyyy-MM-dd text, which SQL
             // Server reads the same regardless of its language setting.

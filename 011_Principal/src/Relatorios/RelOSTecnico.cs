@@ -66,8 +66,13 @@ namespace Principal.Relatorios
         private void btnBuscar_Click(object sender, EventArgs e)
         {
 
-            DateTime valor1 = Convert.ToDateTime(dateInicio.Text);
-            DateTime valor2 = Convert.ToDateTime(dateFim.Text);
+            DateTime valor1;
+            DateTime valor2;
+            if (!DateTime.TryParse(dateInicio.Text, out valor1) || !DateTime.TryParse(dateFim.Text, out valor2))
+            {
+                MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
 
             // The search runs only when the start date is not after the end date and a technician
             // is set.
@@ -124,10 +129,10 @@ namespace Principal.Relatorios
                 {
                     decimal pVenda = decimal.Parse(reader["Total"].ToString());
                     
-                    // The percentage is read for every row. An empty box would fail to parse,
-                    // which is why Leave resets it to "0". Example: a Total of 250.00 at 10 gives
-                    // a commission of 25.00.
-                    decimal comiss = decimal.Parse(txbComissao.Text);
+                    // The percentage is read for every row; a text that is no number counts as 0.
+                    // Example: a Total of 250.00 at 10 gives a commission of 25.00.
+                    decimal comiss;
+                    decimal.TryParse(txbComissao.Text, out comiss);
                     decimal valcom = 0;
                     if (comiss != 0)
                         valcom = pVenda * comiss / 100;
