@@ -198,6 +198,27 @@ namespace Principal
         }
 
         /// <summary>
+        /// Empties the code and the details of the invoice's customer or supplier. The name box is
+        /// left as it is.
+        /// </summary>
+        private void limpaDestinatario()
+        {
+            txbCodCliente.Text = "";
+            txbCPF.Text = "";
+            txbRG.Text = "";
+            txbEndereco.Text = "";
+            txbCidade.Text = "";
+            txbBairro.Text = "";
+            txbEstado.Text = "";
+            txbContribuinteICMS.Text = "";
+            txbCodTipoContribuinte.Text = "";
+            txbNomeTipoContribuinte.Text = "";
+            txbNumeroEndereco.Text = "";
+            txbCEP.Text = "";
+            txbEmail.Text = "";
+        }
+
+        /// <summary>
         /// Resolves a customer into the shared counterpart fields, searching active rows only
         /// (Inativo = 'N'). It uses the same code-or-name rule and single-match/dialog flow as
         /// buscaTipoNotaFiscal, then loads the IBGE city code and person type.
@@ -248,20 +269,8 @@ namespace Principal
                     catch (Exception ex)
                     {
                         txbNomeCliente.Focus();
-                        txbCodCliente.Text = "";
                         txbNomeCliente.Text = "";
-                        txbCPF.Text = "";
-                        txbRG.Text = "";
-                        txbEndereco.Text = "";
-                        txbCidade.Text = "";
-                        txbBairro.Text = "";
-                        txbEstado.Text = "";
-                        txbCodTipoContribuinte.Text = "";
-                        txbNomeTipoContribuinte.Text = "";
-                        txbContribuinteICMS.Text = "";
-                        txbNumeroEndereco.Text = "";
-                        txbCEP.Text = "";
-                        txbEmail.Text = "";
+                        limpaDestinatario();
                         MessageBox.Show("Registro Não Encontrado !!!", "Aviso", MessageBoxButtons.OK,
                             MessageBoxIcon.Information);
                         txbNomeCliente.Focus();
@@ -281,19 +290,7 @@ namespace Principal
                         MessageBox.Show("Registro não encontrado!", "Aviso", MessageBoxButtons.OK,
                             MessageBoxIcon.Information);
                         txbNomeCliente.Text = "";
-                        txbCodCliente.Text = "";
-                        txbCPF.Text = "";
-                        txbRG.Text = "";
-                        txbEndereco.Text = "";
-                        txbCidade.Text = "";
-                        txbBairro.Text = "";
-                        txbEstado.Text = "";
-                        txbContribuinteICMS.Text = "";
-                        txbCodTipoContribuinte.Text = "";
-                        txbNomeTipoContribuinte.Text = "";
-                        txbNumeroEndereco.Text = "";
-                        txbCEP.Text = "";
-                        txbEmail.Text = "";
+                        limpaDestinatario();
                         conn.desconectar();
                         txbNomeCliente.Focus();
                         return;
@@ -381,19 +378,7 @@ namespace Principal
                         }
                         else
                         {
-                            txbCodCliente.Text = "";
-                            txbCPF.Text = "";
-                            txbRG.Text = "";
-                            txbEndereco.Text = "";
-                            txbCidade.Text = "";
-                            txbBairro.Text = "";
-                            txbEstado.Text = "";
-                            txbContribuinteICMS.Text = "";
-                            txbCodTipoContribuinte.Text = "";
-                            txbNomeTipoContribuinte.Text = "";
-                            txbNumeroEndereco.Text = "";
-                            txbCEP.Text = "";
-                            txbEmail.Text = "";
+                            limpaDestinatario();
                             txbNomeCliente.Focus();
                         }
                     }
@@ -486,20 +471,8 @@ namespace Principal
                     catch (Exception ex)
                     {
                         txbNomeCliente.Focus();
-                        txbCodCliente.Text = "";
                         txbNomeCliente.Text = "";
-                        txbCPF.Text = "";
-                        txbRG.Text = "";
-                        txbEndereco.Text = "";
-                        txbCidade.Text = "";
-                        txbBairro.Text = "";
-                        txbEstado.Text = "";
-                        txbCodTipoContribuinte.Text = "";
-                        txbNomeTipoContribuinte.Text = "";
-                        txbContribuinteICMS.Text = "";
-                        txbNumeroEndereco.Text = "";
-                        txbCEP.Text = "";
-                        txbEmail.Text = "";
+                        limpaDestinatario();
                         MessageBox.Show("Registro Não Encontrado !!!", "Aviso", MessageBoxButtons.OK,
                             MessageBoxIcon.Information);
                         txbNomeCliente.Focus();
@@ -519,19 +492,7 @@ namespace Principal
                         MessageBox.Show("Registro não encontrado!", "Aviso", MessageBoxButtons.OK,
                             MessageBoxIcon.Information);
                         txbNomeCliente.Text = "";
-                        txbCodCliente.Text = "";
-                        txbCPF.Text = "";
-                        txbRG.Text = "";
-                        txbEndereco.Text = "";
-                        txbCidade.Text = "";
-                        txbBairro.Text = "";
-                        txbEstado.Text = "";
-                        txbContribuinteICMS.Text = "";
-                        txbCodTipoContribuinte.Text = "";
-                        txbNomeTipoContribuinte.Text = "";
-                        txbNumeroEndereco.Text = "";
-                        txbCEP.Text = "";
-                        txbEmail.Text = "";
+                        limpaDestinatario();
                         conn.desconectar();
                         txbNomeCliente.Focus();
                         return;
@@ -617,19 +578,7 @@ namespace Principal
                         }
                         else
                         {
-                            txbCodCliente.Text = "";
-                            txbCPF.Text = "";
-                            txbRG.Text = "";
-                            txbEndereco.Text = "";
-                            txbCidade.Text = "";
-                            txbBairro.Text = "";
-                            txbEstado.Text = "";
-                            txbNumeroEndereco.Text = "";
-                            txbCEP.Text = "";
-                            txbEmail.Text = "";
-                            txbContribuinteICMS.Text = "";
-                            txbCodTipoContribuinte.Text = "";
-                            txbNomeTipoContribuinte.Text = "";
+                            limpaDestinatario();
                             txbNomeCliente.Focus();
                         }
                     }
