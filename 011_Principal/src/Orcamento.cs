@@ -82,7 +82,7 @@ namespace Principal
         BuscaProdutoCadastro buscaProd = new BuscaProdutoCadastro();
 
         /// <summary>
-        /// Code of the quote being saved. BuscaCodigoOrcamento sets it for new quotes and txbCodigo
+        /// Code of the quote being saved. The header INSERT sets it for new quotes and txbCodigo
         /// for updates, and the receipt prints it.
         /// </summary>
         int codigoorcamento = 0;
@@ -1473,25 +1473,12 @@ namespace Principal
         }
 
         /// <summary>
-        /// Reads back the code of the quote just inserted, which the header INSERT stored in
-        /// codigoorcamento, and shows it in txbVenda.
+        /// Shows in txbVenda the code of the quote just inserted, which the header INSERT stored in
+        /// codigoorcamento.
         /// </summary>
         private void BuscaCodigoOrcamento()
         {
-            SqlCommand Scmd = new SqlCommand("select Codigo from orcamentoc where Codigo = @Codigo", conn.conectar());
-            Scmd.Parameters.AddWithValue("@Codigo", codigoorcamento);
-            conn.conectar();
-            SqlDataReader objreader = Scmd.ExecuteReader();
-
-            if (objreader.HasRows)
-            {
-                while (objreader.Read())
-                {
-                    txbVenda.Text = Convert.ToString(objreader["Codigo"]);
-                    codigoorcamento = Convert.ToInt32(objreader["Codigo"]);
-                }
-            }
-            conn.desconectar();
+            txbVenda.Text = codigoorcamento.ToString();
         }
 
         private void txbCodigo_Leave(object sender, EventArgs e)
