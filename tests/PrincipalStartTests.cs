@@ -2,7 +2,6 @@ using System;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Principal;
 using Xunit;
@@ -35,11 +34,6 @@ public class PrincipalStartTests : IClassFixture<SqlServerStandIn>
         new Conexao().conectar();
         parametros.versaobanco = 0;
         new AtualizacaoVersao().ShowDialog();
-        // Under Mono the update's closing Application.ExitThread, on its worker thread, ends this
-        // dialog's loop before its Invoke(Close) runs: messages are pumped, as the program's next
-        // window does, so that the Invoke ends instead of leaving an error box on that thread.
-        for (int i = 0; i < 40; i++, Thread.Sleep(50))
-            Application.DoEvents();
 
         Assert.Equal(Principal.Variaveis.Versao.versao.ToString(), Versao("LojaNova").ToString());
     }

@@ -5939,8 +5939,6 @@ namespace Principal
 			// Reached only when no block returned early. A failed script skips this closing step.
 			try
 			{
-				// Ends the message loop of the calling thread and closes that thread's windows.
-				Application.ExitThread();
 				// Invoke runs Close on the thread that owns the form's handle. If that handle no
 				// longer exists, Invoke throws, and the catch below shows the error text.
 				this.Invoke((MethodInvoker)delegate
