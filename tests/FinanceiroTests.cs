@@ -194,32 +194,16 @@ public class FinanceiroTests : IClassFixture<SqlServerStandIn>
         Campo<CheckBox>(form, "chkMarco").Checked = true;
         ComDialogos("N", () => Chamar(form, "btnInserirServico_Click", form, EventArgs.Empty));
 
-        Assert.Equal(1, Campo<DataGridView>(form, "dgvServico").Rows.Count);
-        Assert.Equal("S 01/2026", Escalar("SELECT FaturaMarco + ' ' + InicioPeriodo FROM LancamentoEventos WHERE CodCliente = 7"));
-    }
-
-    [Fact]
-    public void LancamentoExcluidoDuranteAEdicaoEGravadoDeNovoAoSalvar()
-    {
-        Executar("INSERT INTO Servico (Descricao) VALUES ('CONSULTORIA')");
-        using var form = new Financeiro.Aplicacoes.LancamentoAutomatico();
-        Chamar(form, "LancamentoAutomatico_Load", form, EventArgs.Empty);
-        Campo<TextBox>(form, "txbCodCliente").Text = "8";
-        Campo<TextBox>(form, "txbCodServico").Text = Escalar("SELECT max(Codigo) FROM Servico").ToString();
-        Campo<TextBox>(form, "txbNomeServico").Text = "CONSULTORIA";
-        Campo<TextBox>(form, "txbPrecoUnitarioServico").Text = "200,00";
-        Campo<TextBox>(form, "txbInicioPeriodo").Text = "01/2026";
-        Campo<TextBox>(form, "txbFimPeriodo").Text = "12/2026";
-        Campo<TextBox>(form, "txbDiaMes").Text = "5";
-        Campo<CheckBox>(form, "chkMaio").Checked = true;
-        ComDialogos("N", () => Chamar(form, "btnInserirServico_Click", form, EventArgs.Empty));
-
         var grade = Campo<DataGridView>(form, "dgvServico");
+        Assert.Equal(1, grade.Rows.Count);
+        Assert.Equal("S 01/2026", Escalar("SELECT FaturaMarco + ' ' + InicioPeriodo FROM LancamentoEventos WHERE CodCliente = 7"));
+
+        // The line is opened for editing, deleted from the grid and saved again.
         Chamar(form, "dgvServico_CellDoubleClick", grade, new DataGridViewCellEventArgs(1, 0));
         grade.CurrentCell = grade.Rows[0].Cells[1];
         ComDialogos("N", () => Chamar(form, "dgvServico_KeyDown", grade, new KeyEventArgs(Keys.Delete)));
         ComDialogos("N", () => Chamar(form, "btnInserirServico_Click", form, EventArgs.Empty));
 
-        Assert.Equal(1, Convert.ToInt32(Escalar("SELECT count(*) FROM LancamentoEventos WHERE CodCliente = 8")));
+        Assert.Equal(1, Convert.ToInt32(Escalar("SELECT count(*) FROM LancamentoEventos WHERE CodCliente = 7")));
     }
 }

@@ -231,22 +231,10 @@ public class NFeTests : IClassFixture<SqlServerStandIn>
         string xml = (string)BancoLoja.Valor(db, "LojaNFeCCe", "select XMLCartaCorrecao from NotaFiscalC where NumeroNota = 1");
         Assert.Contains("ENDERECO DO CLIENTE E RUA B 20 FUNDOS", xml);
         Assert.Contains("<tpEvento>110110</tpEvento>", xml);
-    }
 
-    [Fact]
-    public void EnviaUmaSegundaCartaDeCorrecaoDaMesmaNFe()
-    {
-        Cadastros(db, "LojaNFeCCe2");
-        BancoLoja.Executa(db, "LojaNFeCCe2", "update Empresa set SerieNFe = 4"); // a key of its own: the authority refuses a second note 1 of series 1
-        var textos = new System.Collections.Generic.List<string>();
-        using var dialogos = Dialogos(textos, "ENDERECO DO CLIENTE E RUA B 20 FUNDOS");
-        using var nfe = new EmissaoNFE("");
-        nfe.Show();
-        PreencheNota(nfe);
-        Forms.Evento(nfe, "btnEnviar_Click");
-        Forms.Evento(nfe, "enviarCartaDeCorreçãoToolStripMenuItem_Click");
+        // A second letter for the same NF-e. A refused letter leaves its window open; it is closed
+        // so that the refusal is reported.
         textos.Clear();
-        // A refused letter leaves its window open; it is closed so that the refusal is reported.
         using var fecha = new Timer { Interval = 200 };
         fecha.Tick += (s, e) => { if (textos.Any(t => t.Contains("não enviada"))) foreach (var f in Application.OpenForms.OfType<CartaCorrecaoNFE>().ToList()) f.Close(); };
         fecha.Start();
@@ -254,7 +242,7 @@ public class NFeTests : IClassFixture<SqlServerStandIn>
         Forms.Evento(nfe, "enviarCartaDeCorreçãoToolStripMenuItem_Click");
 
         Assert.Contains("Carta de correção emitida com sucesso!", textos);
-        string xml = (string)BancoLoja.Valor(db, "LojaNFeCCe2", "select XMLCartaCorrecao from NotaFiscalC where NumeroNota = 1");
+        xml = (string)BancoLoja.Valor(db, "LojaNFeCCe", "select XMLCartaCorrecao from NotaFiscalC where NumeroNota = 1");
         Assert.Contains("<nSeqEvento>2</nSeqEvento>", xml);
     }
 }

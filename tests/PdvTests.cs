@@ -109,27 +109,14 @@ public class PdvTests : IClassFixture<SqlServerStandIn>
         Assert.Empty(avisos.Textos);
         Assert.Equal(1.25m, Convert.ToDecimal(Executar(banco, "SELECT Quantidade FROM VendaD")));
         Assert.Equal(50m, Convert.ToDecimal(Executar(banco, "SELECT PrecoTotal FROM VendaD")));
-    }
 
-    [Fact]
-    public void EtiquetaDeBalancaComMenosDeCemGramasVendeOPeso()
-    {
-        Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
-        string banco = Banco("PesoLevePdv");
-        Executar(banco, "INSERT INTO Empresa (Fantasia) VALUES ('LOJA'); INSERT INTO Parametros_tb (Versao) VALUES (220201);" +
-                        "INSERT INTO Produto (Descricao, Unidade, Ativo, ProdutoBal, TipoBalanca, CodigoBalanca) VALUES ('QUEIJO', 'KG', 'S', 'S', 'P', 7);" +
-                        "INSERT INTO ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda) VALUES (1, 1, 20, 40);" +
-                        "INSERT INTO ParametroDinamico (CodEmp, Parametro, Grupo, Valor) VALUES (1, 'TIPO_LEITURA_ETIQUETA_BALANCA', 'PDV', 'Q')");
-        parametros.CodEmpresa = 1;
-        using var pdv = new PDV(false, null, null, false);
-        using var avisos = new Mensagens();
-        Forms.Evento(pdv, "PDV_Load");
+        // A label under 100 grams sells its weight too.
         Forms.Campo<TextBox>(pdv, "txbProduto").Text = "2000700000805";
         Forms.Chama(pdv, "txbProduto_KeyDown", pdv, new KeyEventArgs(Keys.Return));
 
         Assert.Empty(avisos.Textos);
-        Assert.Equal(0.08m, Convert.ToDecimal(Executar(banco, "SELECT Quantidade FROM VendaD")));
-        Assert.Equal(3.2m, Convert.ToDecimal(Executar(banco, "SELECT PrecoTotal FROM VendaD")));
+        Assert.Equal(0.08m, Convert.ToDecimal(Executar(banco, "SELECT TOP 1 Quantidade FROM VendaD ORDER BY Codigo DESC")));
+        Assert.Equal(3.2m, Convert.ToDecimal(Executar(banco, "SELECT TOP 1 PrecoTotal FROM VendaD ORDER BY Codigo DESC")));
     }
 
     [Fact]
