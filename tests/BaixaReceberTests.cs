@@ -25,6 +25,23 @@ public class BaixaReceberTests : IClassFixture<SqlServerStandIn>
 
     private object Valor(string sql) => BancoLoja.Valor(db, Banco, sql);
 
+    /// <summary>Loads the window and lists the customer's open titles, as its search button does.</summary>
+    private static DataGridView Busca(BaixaReceber form, int cliente, string nome)
+    {
+        Forms.Evento(form, "BaixaReceber_Load");
+        Forms.Campo<TextBox>(form, "txbCodCliente").Text = cliente.ToString();
+        Forms.Campo<TextBox>(form, "txbNomeCliente").Text = nome;
+        Forms.Evento(form, "button1_Click");
+        return Forms.Campo<DataGridView>(form, "dgvCliente");
+    }
+
+    /// <summary>Ticks a title's box, as a click on it does.</summary>
+    private static void Marca(BaixaReceber form, DataGridView grid, int linha)
+    {
+        grid.Rows[linha].Cells[0].Value = true;
+        Forms.Chama(form, "dgvCliente_CellContentClick", grid, new DataGridViewCellEventArgs(0, linha));
+    }
+
     /// <summary>Answers the windows the write-off opens: the payment dialog with the amount paid,
     /// the print choice closed (no print), message boxes with OK.</summary>
     private static void ComDialogos(string pago, string conta, Action act, string desconto = null)
@@ -59,16 +76,11 @@ public class BaixaReceberTests : IClassFixture<SqlServerStandIn>
         BancoLoja.Executa(db, Banco, $"INSERT INTO ContaReceber (CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, TipoPagamento, CodEmp) VALUES (1, 'VENDA', getdate(), dateadd(day, 10, getdate()), {cliente}, 'CLIENTE BAIXA', 100, 1, 2, 'CRD', 1), (1, 'VENDA', getdate(), dateadd(day, 40, getdate()), {cliente}, 'CLIENTE BAIXA', 50, 2, 2, 'CRD', 1)");
 
         using var form = new BaixaReceber(1, null);
-        Forms.Evento(form, "BaixaReceber_Load");
-        Forms.Campo<TextBox>(form, "txbCodCliente").Text = cliente.ToString();
-        Forms.Campo<TextBox>(form, "txbNomeCliente").Text = "CLIENTE BAIXA";
-        Forms.Evento(form, "button1_Click");
-        var grid = Forms.Campo<DataGridView>(form, "dgvCliente");
+        var grid = Busca(form, cliente, "CLIENTE BAIXA");
         Assert.Equal(2, grid.Rows.Count);
         Assert.Equal("150,00", Forms.Campo<TextBox>(form, "lblTotal").Text);
 
-        grid.Rows[0].Cells[0].Value = true;
-        Forms.Chama(form, "dgvCliente_CellContentClick", grid, new DataGridViewCellEventArgs(0, 0));
+        Marca(form, grid, 0);
         ComDialogos("30,00", null, () => Forms.Evento(form, "dinheiroToolStripMenuItem_Click"));
 
         Assert.Equal(30m, Convert.ToDecimal(Valor("SELECT ValorPago FROM ContaReceber WHERE Valor = 30 and DataPagamento is not null")));
@@ -86,13 +98,8 @@ public class BaixaReceberTests : IClassFixture<SqlServerStandIn>
         BancoLoja.Executa(db, Banco, $"INSERT INTO ContaReceber (CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, TipoPagamento, CodEmp) VALUES (1, 'VENDA', getdate(), dateadd(day, 10, getdate()), {cliente}, 'CLIENTE DESCONTO', 100, 1, 1, 'CRD', 1)");
 
         using var form = new BaixaReceber(1, null);
-        Forms.Evento(form, "BaixaReceber_Load");
-        Forms.Campo<TextBox>(form, "txbCodCliente").Text = cliente.ToString();
-        Forms.Campo<TextBox>(form, "txbNomeCliente").Text = "CLIENTE DESCONTO";
-        Forms.Evento(form, "button1_Click");
-        var grid = Forms.Campo<DataGridView>(form, "dgvCliente");
-        grid.Rows[0].Cells[0].Value = true;
-        Forms.Chama(form, "dgvCliente_CellContentClick", grid, new DataGridViewCellEventArgs(0, 0));
+        var grid = Busca(form, cliente, "CLIENTE DESCONTO");
+        Marca(form, grid, 0);
         ComDialogos("50,00", null, () => Forms.Evento(form, "dinheiroToolStripMenuItem_Click"), "10,00");
 
         Assert.Equal(50m, Convert.ToDecimal(Valor($"SELECT ValorPago FROM ContaReceber WHERE CodCliente = {cliente} and DataPagamento is not null")));
@@ -107,16 +114,9 @@ public class BaixaReceberTests : IClassFixture<SqlServerStandIn>
         BancoLoja.Executa(db, Banco, $"INSERT INTO ContaReceber (CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, TipoPagamento, CodEmp) VALUES (1, 'VENDA', getdate(), dateadd(day, 10, getdate()), {cliente}, 'CLIENTE DOIS', 100, 1, 2, 'CRD', 1), (1, 'VENDA', getdate(), dateadd(day, 40, getdate()), {cliente}, 'CLIENTE DOIS', 100, 2, 2, 'CRD', 1)");
 
         using var form = new BaixaReceber(1, null);
-        Forms.Evento(form, "BaixaReceber_Load");
-        Forms.Campo<TextBox>(form, "txbCodCliente").Text = cliente.ToString();
-        Forms.Campo<TextBox>(form, "txbNomeCliente").Text = "CLIENTE DOIS";
-        Forms.Evento(form, "button1_Click");
-        var grid = Forms.Campo<DataGridView>(form, "dgvCliente");
-        for (int i = 0; i < 2; i++)
-        {
-            grid.Rows[i].Cells[0].Value = true;
-            Forms.Chama(form, "dgvCliente_CellContentClick", grid, new DataGridViewCellEventArgs(0, i));
-        }
+        var grid = Busca(form, cliente, "CLIENTE DOIS");
+        Marca(form, grid, 0);
+        Marca(form, grid, 1);
         ComDialogos("90,00", null, () => Forms.Evento(form, "dinheiroToolStripMenuItem_Click"), "10,00");
 
         Assert.Equal(0, Convert.ToInt32(Valor($"SELECT count(*) FROM ContaReceber WHERE CodCliente = {cliente} and (Valor < 0 or ValorPago < 0)")));
@@ -131,13 +131,8 @@ public class BaixaReceberTests : IClassFixture<SqlServerStandIn>
         BancoLoja.Executa(db, Banco, $"INSERT INTO ContaReceber (CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, TipoPagamento, CodEmp) VALUES (1, 'VENDA', getdate(), getdate(), {cliente}, 'CLIENTE BANCO', 80, 1, 1, 'CRD', 1)");
 
         using var form = new BaixaReceber(1, null);
-        Forms.Evento(form, "BaixaReceber_Load");
-        Forms.Campo<TextBox>(form, "txbCodCliente").Text = cliente.ToString();
-        Forms.Campo<TextBox>(form, "txbNomeCliente").Text = "CLIENTE BANCO";
-        Forms.Evento(form, "button1_Click");
-        var grid = Forms.Campo<DataGridView>(form, "dgvCliente");
-        grid.Rows[0].Cells[0].Value = true;
-        Forms.Chama(form, "dgvCliente_CellContentClick", grid, new DataGridViewCellEventArgs(0, 0));
+        var grid = Busca(form, cliente, "CLIENTE BANCO");
+        Marca(form, grid, 0);
         ComDialogos("100,00", "BANCO BAIXA", () => Forms.Evento(form, "dinheiroToolStripMenuItem_Click"));
 
         Assert.Equal(80m, Convert.ToDecimal(Valor($"SELECT ValorPago FROM ContaReceber WHERE CodCliente = {cliente}")));

@@ -22,6 +22,39 @@ public class JanelasTests : IClassFixture<SqlServerStandIn>
         parametros.CodEmpresa = 1; parametros.usuario = "TESTE";
     }
 
+    /// <summary>Lists the card's open titles and ticks the first, as a click on its box does: the
+    /// cell enters editing, its box turns on, then CellContentClick.</summary>
+    private static DataGridView MarcaOPrimeiro(BaixaCartao form, string cartao)
+    {
+        form.Show();
+        Forms.Campo<TextBox>(form, "txbNomeCliente").Text = cartao;
+        Forms.Evento(form, "txbNomeCliente_Leave");
+        Forms.Evento(form, "btnBuscar_Click");
+        var grid = Forms.Campo<DataGridView>(form, "dgvCliente");
+        grid.CurrentCell = grid.Rows[0].Cells[0];
+        grid.BeginEdit(false);
+        ((IDataGridViewEditingCell)grid.CurrentCell).EditingCellFormattedValue = true;
+        form.dgvCliente_CellContentClick(grid, new DataGridViewCellEventArgs(0, 0));
+        return grid;
+    }
+
+    /// <summary>Writes the ticked titles off into the bank account, answering Yes and "compensate".</summary>
+    private static void BaixaNaConta(BaixaCartao form, string conta)
+    {
+        Forms.Campo<TextBox>(form, "txbNomeConta").Text = conta;
+        Forms.Evento(form, "txbNomeConta_Leave");
+        var abertos = Application.OpenForms.Cast<Form>().ToList();
+        using var timer = new Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !abertos.Contains(f)).ToList())
+                if (f is Principal.Aplicacoes.MensagemCompensarBanco m) { m.opcao = "S"; f.Close(); }
+                else f.DialogResult = DialogResult.Yes;
+        };
+        timer.Start();
+        Forms.Evento(form, "btnDin_Click");
+    }
+
     [Fact]
     public void UmCartaoMarcadoSozinhoEBaixadoNaConta()
     {
@@ -30,34 +63,11 @@ public class JanelasTests : IClassFixture<SqlServerStandIn>
         BancoLoja.Executa(db, Banco, $"INSERT INTO ContaReceber (CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, TipoPagamento, CodEmp, CodVendaC) VALUES (1, 'VENDA', getdate(), dateadd(day, 30, getdate()), {cartao}, 'VISA JANELAS', 200, 1, 1, 'CRC', 1, 1), (1, 'VENDA', getdate(), dateadd(day, 30, getdate()), {cartao}, 'VISA JANELAS', 80, 1, 1, 'CRC', 1, 2)");
 
         using var form = new BaixaCartao();
-        form.Show();
-        Forms.Campo<TextBox>(form, "txbNomeCliente").Text = "VISA JANELAS";
-        Forms.Evento(form, "txbNomeCliente_Leave");
-        Forms.Evento(form, "btnBuscar_Click");
-        var grid = Forms.Campo<DataGridView>(form, "dgvCliente");
+        var grid = MarcaOPrimeiro(form, "VISA JANELAS");
         Assert.Equal(2, grid.Rows.Count);
-
-        // A click on the box: the cell enters editing, its box turns on, then CellContentClick.
-        grid.CurrentCell = grid.Rows[0].Cells[0];
-        grid.BeginEdit(false);
-        ((IDataGridViewEditingCell)grid.CurrentCell).EditingCellFormattedValue = true;
-        form.dgvCliente_CellContentClick(grid, new DataGridViewCellEventArgs(0, 0));
         Assert.Equal("195,00", Forms.Campo<TextBox>(form, "txbTotalLiquidoSelecionado").Text);
 
-        Forms.Campo<TextBox>(form, "txbNomeConta").Text = "BANCO JANELAS";
-        Forms.Evento(form, "txbNomeConta_Leave");
-        var abertos = Application.OpenForms.Cast<Form>().ToList();
-        using (var timer = new Timer { Interval = 50 })
-        {
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !abertos.Contains(f)).ToList())
-                    if (f is Principal.Aplicacoes.MensagemCompensarBanco m) { m.opcao = "S"; f.Close(); }
-                    else f.DialogResult = DialogResult.Yes;
-            };
-            timer.Start();
-            Forms.Evento(form, "btnDin_Click");
-        }
+        BaixaNaConta(form, "BANCO JANELAS");
 
         Assert.Equal(200m, Convert.ToDecimal(BancoLoja.Valor(db, Banco, $"SELECT ValorPago FROM ContaReceber WHERE CodCliente = {cartao} and Valor = 200")));
         Assert.Equal(DBNull.Value, BancoLoja.Valor(db, Banco, $"SELECT ValorPago FROM ContaReceber WHERE CodCliente = {cartao} and Valor = 80"));
@@ -73,31 +83,10 @@ public class JanelasTests : IClassFixture<SqlServerStandIn>
         BancoLoja.Executa(db, Banco, $"INSERT INTO ContaReceber (CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, TipoPagamento, CodEmp, CodVendaC) VALUES (1, 'VENDA', getdate(), dateadd(day, 30, getdate()), {cartao}, 'ELO LIMPAR', 50, 1, 1, 'CRC', 1, 3)");
 
         using var form = new BaixaCartao();
-        form.Show();
-        Forms.Campo<TextBox>(form, "txbNomeCliente").Text = "ELO LIMPAR";
-        Forms.Evento(form, "txbNomeCliente_Leave");
-        Forms.Evento(form, "btnBuscar_Click");
-        var grid = Forms.Campo<DataGridView>(form, "dgvCliente");
-        grid.CurrentCell = grid.Rows[0].Cells[0];
-        grid.BeginEdit(false);
-        ((IDataGridViewEditingCell)grid.CurrentCell).EditingCellFormattedValue = true;
-        form.dgvCliente_CellContentClick(grid, new DataGridViewCellEventArgs(0, 0));
+        MarcaOPrimeiro(form, "ELO LIMPAR");
         Forms.Evento(form, "toolLimpar_Click");
 
-        Forms.Campo<TextBox>(form, "txbNomeConta").Text = "BANCO LIMPAR";
-        Forms.Evento(form, "txbNomeConta_Leave");
-        var abertos = Application.OpenForms.Cast<Form>().ToList();
-        using (var timer = new Timer { Interval = 50 })
-        {
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !abertos.Contains(f)).ToList())
-                    if (f is Principal.Aplicacoes.MensagemCompensarBanco m) { m.opcao = "S"; f.Close(); }
-                    else f.DialogResult = DialogResult.Yes;
-            };
-            timer.Start();
-            Forms.Evento(form, "btnDin_Click");
-        }
+        BaixaNaConta(form, "BANCO LIMPAR");
 
         Assert.Equal(DBNull.Value, BancoLoja.Valor(db, Banco, $"SELECT ValorPago FROM ContaReceber WHERE CodCliente = {cartao}"));
     }
