@@ -86,7 +86,7 @@ namespace Ponto
                         txbNomeColaborador.Focus();
                         txbCodColaborador.Text = "";
                         txbNomeColaborador.Text = "";
-                        int num = (int)MessageBox.Show("Registro Não Encontrado !!!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show("Registro Não Encontrado !!!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         txbNomeColaborador.Focus();
                     }
                 }
@@ -102,28 +102,28 @@ namespace Ponto
                     SqlDataReader sqlDataReader = sqlCommand.ExecuteReader();
                     if (!sqlDataReader.HasRows)
                     {
-                        int num1 = (int)MessageBox.Show("Registro não encontrado!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        MessageBox.Show("Registro não encontrado!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         txbCodColaborador.Text = "";
                         txbNomeColaborador.Text = "";
                         conn.desconectar();
                         txbNomeColaborador.Focus();
                         return;
                     }
-                    int num2 = 0;
-                    int int32 = 0;
-                    string str2 = "";
+                    int encontrados = 0;
+                    int codigo = 0;
+                    string nome = "";
                     // The rows are counted, and the last code and name are kept for the case where
                     // there is only one match.
                     while (sqlDataReader.Read())
                     {
-                        int32 = Convert.ToInt32(sqlDataReader[0].ToString());
-                        str2 = sqlDataReader[1].ToString();
-                        ++num2;
+                        codigo = Convert.ToInt32(sqlDataReader[0].ToString());
+                        nome = sqlDataReader[1].ToString();
+                        ++encontrados;
                     }
                     // With more than one match, the search dialog is opened with the typed text.
                     // parametros.codigo is reset to 0 first, so 0 afterwards means nothing was
                     // picked.
-                    if (num2 != 1)
+                    if (encontrados != 1)
                     {
                         conn.desconectar();
                         parametros.codigo = 0;
@@ -139,15 +139,15 @@ namespace Ponto
                     }
                     else
                     {
-                        txbNomeColaborador.Text = str2;
-                        txbCodColaborador.Text = int32.ToString();
+                        txbNomeColaborador.Text = nome;
+                        txbCodColaborador.Text = codigo.ToString();
                     }
                 }
                 conn.desconectar();
             }
             catch (Exception ex)
             {
-                int num = (int)MessageBox.Show(ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
@@ -155,18 +155,18 @@ namespace Ponto
         {
             // "yyy" keeps every digit of the year, so 5/3/2024 becomes "2024-03-05"; the value is
             // sent as text for SQL Server to convert to the DataPonto column.
-            string str = DateTime.Parse(txbDataPonto.Text).ToString("yyy-MM-dd");
+            string dataPonto = DateTime.Parse(txbDataPonto.Text).ToString("yyy-MM-dd");
             conn.desconectar();
             string str1 = "SELECT Entrada1, Saida1, Entrada2, Saida2, Entrada3, Saida3 FROM Ponto WHERE CodColaborador = @codColaborador and DataPonto = @dataPonto";
             SqlCommand sqlCommand = new SqlCommand(str1, conn.conectar());
             sqlCommand.Parameters.AddWithValue("@codColaborador", txbCodColaborador.Text);
-            sqlCommand.Parameters.AddWithValue("@dataPonto", str);
+            sqlCommand.Parameters.AddWithValue("@dataPonto", dataPonto);
             conn.conectar();
             using (IDataReader dataReader = sqlCommand.ExecuteReader())
             {
                 if (!dataReader.Read())
                 {
-                    int num = (int)MessageBox.Show("Registro não encontrado!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                    MessageBox.Show("Registro não encontrado!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     conn.desconectar();
                     return;
                 }
@@ -210,7 +210,7 @@ namespace Ponto
         {
             if (txbCodColaborador.Text == "")
             {
-                int num = (int)MessageBox.Show("Deve escolher um colaborador para alterar!");
+                MessageBox.Show("Deve escolher um colaborador para alterar!");
                 txbNomeColaborador.Focus();
             }
             else
@@ -221,14 +221,14 @@ namespace Ponto
         {
             if (txbCodColaborador.Text == "")
             {
-                int num1 = (int)MessageBox.Show("Deve escolher um colaborador para alterar!");
+                MessageBox.Show("Deve escolher um colaborador para alterar!");
                 txbNomeColaborador.Focus();
             }
             else
             {
                 try
                 {
-                    string str1 = DateTime.Parse(txbDataPonto.Text).ToString("yyy-MM-dd");
+                    string dataPonto = DateTime.Parse(txbDataPonto.Text).ToString("yyy-MM-dd");
                     // When the delete box is checked, nothing in the hour fields is read or
                     // checked.
                     if (chkExcluirLancamento.Checked)
@@ -239,23 +239,23 @@ namespace Ponto
                         // names would be added twice.
                         comando.Parameters.Clear();
                         comando.CommandText = "delete from Ponto where DataPonto = @dataPonto and CodColaborador = @codColaborador";
-                        comando.Parameters.AddWithValue("@dataPonto", str1);
+                        comando.Parameters.AddWithValue("@dataPonto", dataPonto);
                         comando.Parameters.AddWithValue("@codColaborador", txbCodColaborador.Text);
                         comando.ExecuteNonQuery();
                         conn.desconectar();
                         limpaTela();
-                        int num2 = (int)MessageBox.Show("Ponto excluído com sucesso");
+                        MessageBox.Show("Ponto excluído com sucesso");
                     }
                     else
                     {
                         // A null value marks an hour field left blank. A field that passes the
                         // check replaces it with the typed text.
-                        string str2 = (string)null;
-                        string str3 = (string)null;
-                        string str4 = (string)null;
-                        string str5 = (string)null;
-                        string str6 = (string)null;
-                        string str7 = (string)null;
+                        string entrada1 = null;
+                        string saida1 = null;
+                        string entrada2 = null;
+                        string saida2 = null;
+                        string entrada3 = null;
+                        string saida3 = null;
                         // An untouched "00:00" mask reads back as "  :" because the prompt
                         // characters become spaces and the colon literal stays. Such a field is
                         // skipped and later saved as an empty string, not NULL.
@@ -263,61 +263,61 @@ namespace Ponto
                         {
                             if (!ValidaHora(txbEntrada1.Text))
                             {
-                                int num2 = (int)MessageBox.Show("Horas digitada inválida!");
+                                MessageBox.Show("Horas digitada inválida!");
                                 txbEntrada1.Focus();
                                 return;
                             }
-                            str2 = txbEntrada1.Text;
+                            entrada1 = txbEntrada1.Text;
                         }
                         if (txbSaida1.Text != "  :")
                         {
                             if (!ValidaHora(txbSaida1.Text))
                             {
-                                int num3 = (int)MessageBox.Show("Horas digitada inválida!");
+                                MessageBox.Show("Horas digitada inválida!");
                                 txbSaida1.Focus();
                                 return;
                             }
-                            str3 = txbSaida1.Text;
+                            saida1 = txbSaida1.Text;
                         }
                         if (txbEntrada2.Text != "  :")
                         {
                             if (!ValidaHora(txbEntrada2.Text))
                             {
-                                int num4 = (int)MessageBox.Show("Horas digitada inválida!");
+                                MessageBox.Show("Horas digitada inválida!");
                                 txbEntrada2.Focus();
                                 return;
                             }
-                            str4 = txbEntrada2.Text;
+                            entrada2 = txbEntrada2.Text;
                         }
                         if (txbSaida2.Text != "  :")
                         {
                             if (!ValidaHora(txbSaida2.Text))
                             {
-                                int num5 = (int)MessageBox.Show("Horas digitada inválida!");
+                                MessageBox.Show("Horas digitada inválida!");
                                 txbSaida2.Focus();
                                 return;
                             }
-                            str5 = txbSaida2.Text;
+                            saida2 = txbSaida2.Text;
                         }
                         if (txbEntrada3.Text != "  :")
                         {
                             if (!ValidaHora(txbEntrada3.Text))
                             {
-                                int num6 = (int)MessageBox.Show("Horas digitada inválida!");
+                                MessageBox.Show("Horas digitada inválida!");
                                 txbEntrada3.Focus();
                                 return;
                             }
-                            str6 = txbEntrada3.Text;
+                            entrada3 = txbEntrada3.Text;
                         }
                         if (txbSaida3.Text != "  :")
                         {
                             if (!ValidaHora(txbSaida3.Text))
                             {
-                                int num7 = (int)MessageBox.Show("Horas digitada inválida!");
+                                MessageBox.Show("Horas digitada inválida!");
                                 txbSaida3.Focus();
                                 return;
                             }
-                            str7 = txbSaida3.Text;
+                            saida3 = txbSaida3.Text;
                         }
                         conn.desconectar();
                         conn.conectar();
@@ -327,13 +327,13 @@ namespace Ponto
                         comando.CommandText = "update Ponto set Entrada1 = @entrada1, Saida1 = @saida1, Entrada2 = @entrada2, Saida2 = @saida2, Entrada3 = @entrada3, Saida3 = @saida3 where DataPonto = @dataPonto and CodColaborador = @codColaborador";
                         // A blank field is stored as "" so each of the six columns always gets a
                         // value.
-                        comando.Parameters.AddWithValue("@entrada1", str2 ?? "");
-                        comando.Parameters.AddWithValue("@saida1", str3 ?? "");
-                        comando.Parameters.AddWithValue("@entrada2", str4 ?? "");
-                        comando.Parameters.AddWithValue("@saida2", str5 ?? "");
-                        comando.Parameters.AddWithValue("@entrada3", str6 ?? "");
-                        comando.Parameters.AddWithValue("@saida3", str7 ?? "");
-                        comando.Parameters.AddWithValue("@dataPonto", str1);
+                        comando.Parameters.AddWithValue("@entrada1", entrada1 ?? "");
+                        comando.Parameters.AddWithValue("@saida1", saida1 ?? "");
+                        comando.Parameters.AddWithValue("@entrada2", entrada2 ?? "");
+                        comando.Parameters.AddWithValue("@saida2", saida2 ?? "");
+                        comando.Parameters.AddWithValue("@entrada3", entrada3 ?? "");
+                        comando.Parameters.AddWithValue("@saida3", saida3 ?? "");
+                        comando.Parameters.AddWithValue("@dataPonto", dataPonto);
                         comando.Parameters.AddWithValue("@codColaborador", txbCodColaborador.Text);
                         comando.ExecuteNonQuery();
                         conn.desconectar();
@@ -342,7 +342,7 @@ namespace Ponto
                 }
                 catch (Exception ex)
                 {
-                    int num2 = (int)MessageBox.Show("Não foi possível ajustar o ponto!");
+                    MessageBox.Show("Não foi possível ajustar o ponto!");
                 }
             }
         }

@@ -73,7 +73,7 @@ namespace Principal.Aplicacoes
         {
             if (this.txbDescricao.Text == "")
             {
-                int num = (int)MessageBox.Show("Descrição não pode ficar em branco!");
+                MessageBox.Show("Descrição não pode ficar em branco!");
                 this.txbDescricao.Focus();
             }
             else
@@ -89,12 +89,12 @@ namespace Principal.Aplicacoes
             decimal margem;
             if (!decimal.TryParse(this.txbMargem.Text, out margem) || margem < 0M)
             {
-                int num = (int)MessageBox.Show("Margem não permitida!");
+                MessageBox.Show("Margem não permitida!");
                 this.txbMargem.Focus();
             }
             else if (new VericaRegistro().buscaRegistro("Descricao", "Secao", this.txbDescricao.Text, this.codSecao))
             {
-                int num = (int)MessageBox.Show("Cadastro já existe, verifique!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show("Cadastro já existe, verifique!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             else
             {

@@ -198,10 +198,10 @@ namespace Principal.Aplicacoes
 				{
 					dgvPedidoCompra.Rows[e.RowIndex].Cells[5].Value = "0,00";
 				}
-				decimal num = decimal.Parse(dgvPedidoCompra.Rows[e.RowIndex].Cells[3].Value.ToString());
-				decimal num2 = decimal.Parse(dgvPedidoCompra.Rows[e.RowIndex].Cells[4].Value.ToString());
-				decimal num3 = num * num2;
-				dgvPedidoCompra.Rows[e.RowIndex].Cells[5].Value = num3.ToString("N2");
+				decimal precoUnitario = decimal.Parse(dgvPedidoCompra.Rows[e.RowIndex].Cells[3].Value.ToString());
+				decimal quantidade = decimal.Parse(dgvPedidoCompra.Rows[e.RowIndex].Cells[4].Value.ToString());
+				decimal total = precoUnitario * quantidade;
+				dgvPedidoCompra.Rows[e.RowIndex].Cells[5].Value = total.ToString("N2");
 			}
 			if (e.RowIndex >= 0 && dgvPedidoCompra.Columns[e.ColumnIndex].Name == "Quantidade")
 			{
@@ -217,10 +217,10 @@ namespace Principal.Aplicacoes
 				{
 					dgvPedidoCompra.Rows[e.RowIndex].Cells[5].Value = "0,00";
 				}
-				decimal num4 = decimal.Parse(dgvPedidoCompra.Rows[e.RowIndex].Cells[3].Value.ToString());
-				decimal num5 = decimal.Parse(dgvPedidoCompra.Rows[e.RowIndex].Cells[4].Value.ToString());
-				decimal num6 = num4 * num5;
-				dgvPedidoCompra.Rows[e.RowIndex].Cells[5].Value = num6.ToString("N2");
+				decimal precoUnitario = decimal.Parse(dgvPedidoCompra.Rows[e.RowIndex].Cells[3].Value.ToString());
+				decimal quantidade = decimal.Parse(dgvPedidoCompra.Rows[e.RowIndex].Cells[4].Value.ToString());
+				decimal total = precoUnitario * quantidade;
+				dgvPedidoCompra.Rows[e.RowIndex].Cells[5].Value = total.ToString("N2");
 			}
 			if (e.RowIndex >= 0 && dgvPedidoCompra.Columns[e.ColumnIndex].Name == "PrecoTotal")
 			{
@@ -236,10 +236,10 @@ namespace Principal.Aplicacoes
 				{
 					dgvPedidoCompra.Rows[e.RowIndex].Cells[5].Value = "0,00";
 				}
-				decimal num7 = decimal.Parse(dgvPedidoCompra.Rows[e.RowIndex].Cells[3].Value.ToString());
-				decimal num8 = decimal.Parse(dgvPedidoCompra.Rows[e.RowIndex].Cells[4].Value.ToString());
-				decimal num9 = num7 * num8;
-				dgvPedidoCompra.Rows[e.RowIndex].Cells[5].Value = num9.ToString("N2");
+				decimal precoUnitario = decimal.Parse(dgvPedidoCompra.Rows[e.RowIndex].Cells[3].Value.ToString());
+				decimal quantidade = decimal.Parse(dgvPedidoCompra.Rows[e.RowIndex].Cells[4].Value.ToString());
+				decimal total = precoUnitario * quantidade;
+				dgvPedidoCompra.Rows[e.RowIndex].Cells[5].Value = total.ToString("N2");
 			}
 			} finally { calculandoTotal = false; }
 		}
@@ -266,7 +266,7 @@ namespace Principal.Aplicacoes
 					MessageBox.Show("Sem itens para inserir no pedido de compra!");
 					return;
 				}
-				bool flag = false;
+				bool algumMarcado = false;
 				foreach (DataGridViewRow item in dgvPedidoCompra.Rows)
 				{
 					if (!item.IsNewRow)
@@ -274,11 +274,11 @@ namespace Principal.Aplicacoes
 						object value = item.Cells[0].Value;
 						if (value is bool && (bool)value)
 						{
-							flag = true;
+							algumMarcado = true;
 						}
 					}
 				}
-				if (!flag)
+				if (!algumMarcado)
 				{
 					MessageBox.Show("Sem itens para inserir no pedido de compra!");
 					return;
@@ -286,7 +286,7 @@ namespace Principal.Aplicacoes
 				conn.desconectar();
 				// Stays 0 when this quotation, supplier and company has no order yet. If several
 				// exist, the last one read is used.
-				int num = 0;
+				int codigoExistente = 0;
 				string cmdText = "select Codigo " +
 				    "from PedidoCompraC " +
 				    "where CodCotacaoC = @CodCotacaoC and CodFornecedor = @CodFornecedor and CodEmp = @CodEmp";
@@ -300,11 +300,11 @@ namespace Principal.Aplicacoes
 				{
 					while (sqlDataReader.Read())
 					{
-						num = Convert.ToInt32(sqlDataReader["Codigo"]);
+						codigoExistente = Convert.ToInt32(sqlDataReader["Codigo"]);
 					}
 				}
 				conn.desconectar();
-				if (num == 0)
+				if (codigoExistente == 0)
 				{
 					try
 					{
@@ -335,7 +335,7 @@ namespace Principal.Aplicacoes
 						comando.Parameters.Clear();
 						comando.CommandText = "update PedidoCompraC " +
 						    "set UsuarioUltimaGravacao = @Usuario, Data = getdate(), DataHoraUltimaGravacao = getdate() " +
-						    "where Codigo = '" + num + "'";
+						    "where Codigo = '" + codigoExistente + "'";
 						comando.Parameters.AddWithValue("@Usuario", (object)parametros.usuario ?? DBNull.Value);
 						comando.ExecuteNonQuery();
 						conn.desconectar();
@@ -349,20 +349,20 @@ namespace Principal.Aplicacoes
 				// For an existing order, its item lines are deleted and rewritten from the ticked
 				// rows, so unticked items leave the order. For a new order, the code is taken as
 				// the highest Codigo for this quotation, supplier and company after the insert.
-				int num2 = num;
-				if (num != 0)
+				int codigoPedido = codigoExistente;
+				if (codigoExistente != 0)
 				{
 					conn.desconectar();
 					conn.conectar();
 					comando.Parameters.Clear();
 					comando.CommandText = "delete from PedidoCompraD " +
-					    "where CodPedidoCompraC = '" + num + "'";
+					    "where CodPedidoCompraC = '" + codigoExistente + "'";
 					comando.ExecuteNonQuery();
 					conn.desconectar();
 				}
 				else
 				{
-					num2 = BuscaCodigoPedidoCompra();
+					codigoPedido = BuscaCodigoPedidoCompra();
 				}
 				foreach (DataGridViewRow row in dgvPedidoCompra.Rows)
 				{
@@ -371,32 +371,28 @@ namespace Principal.Aplicacoes
 						object value2 = row.Cells[0].Value;
 						if (value2 is bool && (bool)value2)
 						{
-							string text = row.Cells[1].Value?.ToString();
-							string value3 = row.Cells[4].Value?.ToString();
-							string value4 = row.Cells[3].Value?.ToString();
-							string value5 = row.Cells[5].Value?.ToString();
+							string codProduto = row.Cells[1].Value?.ToString();
 							// Turns the grid's display text into dot-decimal text for the
 							// parameters by dropping thousands dots and turning the comma into a
-							// dot. Example: "1.234,56" becomes "1234.56". Note that text2 holds
-							// the quantity (cell 4) and text3 the unit price (cell 3).
-							string text2 = value3;
-							text2 = text2.Replace(".", "");
-							text2 = text2.Replace(',', '.');
-							string text3 = value4;
-							text3 = text3.Replace(".", "");
-							text3 = text3.Replace(',', '.');
-							string text4 = value5;
-							text4 = text4.Replace(".", "");
-							text4 = text4.Replace(',', '.');
+							// dot. Example: "1.234,56" becomes "1234.56".
+							string quantidade = row.Cells[4].Value?.ToString();
+							quantidade = quantidade.Replace(".", "");
+							quantidade = quantidade.Replace(',', '.');
+							string precoUnitario = row.Cells[3].Value?.ToString();
+							precoUnitario = precoUnitario.Replace(".", "");
+							precoUnitario = precoUnitario.Replace(',', '.');
+							string precoTotal = row.Cells[5].Value?.ToString();
+							precoTotal = precoTotal.Replace(".", "");
+							precoTotal = precoTotal.Replace(',', '.');
 							conn.desconectar();
 							conn.conectar();
 							comando.Parameters.Clear();
 							comando.CommandText = "insert into PedidoCompraD (CodPedidoCompraC, CodProduto, PrecoUnitario, Quantidade, PrecoTotal) " +
-							    "values ('" + num2 + "', @CodProduto, @PrecoUnitario, @Quantidade, @PrecoTotal)";
-							comando.Parameters.AddWithValue("@CodProduto", (object)text ?? "");
-							comando.Parameters.AddWithValue("@PrecoUnitario", text3);
-							comando.Parameters.AddWithValue("@Quantidade", text2);
-							comando.Parameters.AddWithValue("@PrecoTotal", text4);
+							    "values ('" + codigoPedido + "', @CodProduto, @PrecoUnitario, @Quantidade, @PrecoTotal)";
+							comando.Parameters.AddWithValue("@CodProduto", codProduto ?? "");
+							comando.Parameters.AddWithValue("@PrecoUnitario", precoUnitario);
+							comando.Parameters.AddWithValue("@Quantidade", quantidade);
+							comando.Parameters.AddWithValue("@PrecoTotal", precoTotal);
 							comando.ExecuteNonQuery();
 							conn.desconectar();
 						}
@@ -404,7 +400,7 @@ namespace Principal.Aplicacoes
 				}
 				// Printing and closing happen only after every item line is written. Any exception
 				// shows its message and leaves the form open.
-				ped.imprimePedidoCompra(num2);
+				ped.imprimePedidoCompra(codigoPedido);
 				Close();
 			}
 			catch (Exception ex)
