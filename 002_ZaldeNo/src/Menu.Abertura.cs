@@ -544,10 +544,10 @@ namespace ZaldeNo
 
         private void buscaSugestaoCompra()
         {
-            int codEmp = 0;
+            int quantidade = 0;
 
-            string ct = pd.buscaParametroDinamico("EXIBE_SUGESTAO_COMPRA_MENU", parametros.CodEmpresa, "GERAL", "EXIBE SUGESTÃO DE COMPRA NA ABERTURA DO SISTEMA, S=SIM, N=NÃO, PADRÃO=S", "S");
-            if (ct == "N")
+            string exibeSugestao = pd.buscaParametroDinamico("EXIBE_SUGESTAO_COMPRA_MENU", parametros.CodEmpresa, "GERAL", "EXIBE SUGESTÃO DE COMPRA NA ABERTURA DO SISTEMA, S=SIM, N=NÃO, PADRÃO=S", "S");
+            if (exibeSugestao == "N")
             {
                 btnSugestaoCompra.Visible = false;
             }
@@ -575,25 +575,25 @@ FROM (
 
                     var value = cmd.ExecuteScalar();
                     // ExecuteScalar may give null or DBNull. Both are read as zero.
-                    codEmp = (value == null || value == DBNull.Value) ? 0 : Convert.ToInt32(value);
+                    quantidade = (value == null || value == DBNull.Value) ? 0 : Convert.ToInt32(value);
                 }
-                if (codEmp > 0)
+                if (quantidade > 0)
                 {
                     btnSugestaoCompra.Visible = true;
-                    btnSugestaoCompra.Text = codEmp.ToString() + " produtos em falta!";
+                    btnSugestaoCompra.Text = quantidade.ToString() + " produtos em falta!";
                     panelNotificacoes.Visible = true;
                 }
                 else
                 {
                     btnSugestaoCompra.Visible = false;
-                    btnSugestaoCompra.Text = codEmp.ToString() + " produtos em falta!";
+                    btnSugestaoCompra.Text = quantidade.ToString() + " produtos em falta!";
                 }
             }
         }
 
         private void buscaAlertaOS()
         {
-            int codEmp = 0;
+            int quantidade = 0;
             ConexaoNova _conn = new ConexaoNova();
 
             // DISTINCT counts each finished order once, even when several of its service lines
@@ -613,25 +613,25 @@ WHERE ISNULL(s.DiasAlerta, 0) > 0
                 cmd.Parameters.Add("@CodEmp", System.Data.SqlDbType.Int).Value = parametros.CodEmpresa;
 
                 var value = cmd.ExecuteScalar();
-                codEmp = (value == null || value == DBNull.Value) ? 0 : Convert.ToInt32(value);
+                quantidade = (value == null || value == DBNull.Value) ? 0 : Convert.ToInt32(value);
             }
-            if (codEmp > 0)
+            if (quantidade > 0)
             {
                 btnAlertaOS.Visible = true;
-                btnAlertaOS.Text = codEmp.ToString() + " alertas OS!";
+                btnAlertaOS.Text = quantidade.ToString() + " alertas OS!";
                 panelNotificacoes.Visible = true;
             }
             else
             {
                 btnAlertaOS.Visible = false;
-                btnAlertaOS.Text = codEmp.ToString() + " alertas OS!";
+                btnAlertaOS.Text = quantidade.ToString() + " alertas OS!";
             }
 
         }
 
         private void buscaProdutosSemGiro(int diasSemGiro)
         {
-            int codEmp = 0;
+            int quantidade = 0;
 
             ConexaoNova _conn = new ConexaoNova();
 
@@ -672,24 +672,24 @@ FROM (
                 cmd.Parameters.Add("@DiasSemGiro", System.Data.SqlDbType.Int).Value = diasSemGiro;
 
                 var value = cmd.ExecuteScalar();
-                codEmp = (value == null || value == DBNull.Value) ? 0 : Convert.ToInt32(value);
+                quantidade = (value == null || value == DBNull.Value) ? 0 : Convert.ToInt32(value);
             }
-            if (codEmp > 0)
+            if (quantidade > 0)
             {
                 btnProdutoSemGiro.Visible = true;
-                btnProdutoSemGiro.Text = codEmp.ToString() + " produtos sem giro!";
+                btnProdutoSemGiro.Text = quantidade.ToString() + " produtos sem giro!";
                 panelNotificacoes.Visible = true;
             }
             else
             {
                 btnProdutoSemGiro.Visible = false;
-                btnProdutoSemGiro.Text = codEmp.ToString() + " produtos sem giro!";
+                btnProdutoSemGiro.Text = quantidade.ToString() + " produtos sem giro!";
             }
         }
 
         private void buscaAlertaProdutoProximoVencimento(string diasValidade)
         {
-            int codEmp = 0;
+            int quantidade = 0;
             int diasParaAlerta;
 
 
@@ -720,25 +720,25 @@ WHERE DataValidade >= @DataInicio
                 cmd.Parameters.Add("@CodEmp", System.Data.SqlDbType.Int).Value = parametros.CodEmpresa;
 
                 var value = cmd.ExecuteScalar();
-                codEmp = (value == null || value == DBNull.Value) ? 0 : Convert.ToInt32(value);
+                quantidade = (value == null || value == DBNull.Value) ? 0 : Convert.ToInt32(value);
             }
-            if (codEmp > 0)
+            if (quantidade > 0)
             {
                 btnAlertaValidade.Visible = true;
-                btnAlertaValidade.Text = codEmp.ToString() + " Produtos Próximo ao Vencimento!";
+                btnAlertaValidade.Text = quantidade.ToString() + " Produtos Próximo ao Vencimento!";
                 panelNotificacoes.Visible = true;
             }
             else
             {
                 btnAlertaValidade.Visible = false;
-                btnAlertaValidade.Text = codEmp.ToString() + " Produtos Próximo ao Vencimento!";
+                btnAlertaValidade.Text = quantidade.ToString() + " Produtos Próximo ao Vencimento!";
             }
         }
 
         void buscaTitulosVencendo()
 
         {
-            int codemp = 0;
+            int quantidade = 0;
             DateTime dataInicio = DateTime.Today; // Hoje - meia-noite
 
             ConexaoNova _conn = new ConexaoNova();
@@ -762,18 +762,18 @@ WHERE rec.DataVencimento >= @DataInicio
 
 
                 var value = cmd.ExecuteScalar();
-                codemp = (value == null || value == DBNull.Value) ? 0 : Convert.ToInt32(value);
+                quantidade = (value == null || value == DBNull.Value) ? 0 : Convert.ToInt32(value);
             }
-            if (codemp > 0)
+            if (quantidade > 0)
             {
                 btnReceberAtraso.Visible = true;
-                btnReceberAtraso.Text = codemp.ToString() + " títulos a receber vencendo!";
+                btnReceberAtraso.Text = quantidade.ToString() + " títulos a receber vencendo!";
                 panelNotificacoes.Visible = true;
             }
             else
             {
                 btnReceberAtraso.Visible = false;
-                btnReceberAtraso.Text = codemp.ToString() + " títulos a receber vencendo!";
+                btnReceberAtraso.Text = quantidade.ToString() + " títulos a receber vencendo!";
             }
         }
     }

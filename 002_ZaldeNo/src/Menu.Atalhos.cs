@@ -469,13 +469,12 @@ namespace ZaldeNo
 
                         //se a data for diferente de hoje, tem que fechar o caixa do outro dia
                         bool podeabrir = true;
-                        DateTime databanco = DateTime.Now;
                         // Leading zeros are lost on both sides by the integer conversion, so the
                         // two values still compare equal only when day, month and year all match.
-                        int diabanco = Convert.ToInt32(databanco.ToString("ddMMyyyy"));
-                        int data1 = Convert.ToInt32(data.Replace("/", ""));
+                        int hoje = Convert.ToInt32(DateTime.Now.ToString("ddMMyyyy"));
+                        int diaCaixa = Convert.ToInt32(data.Replace("/", ""));
 
-                        if (data1 == diabanco)
+                        if (diaCaixa == hoje)
                             podeabrir = true;
                         else
                             podeabrir = false;

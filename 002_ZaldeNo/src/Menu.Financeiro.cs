@@ -14,7 +14,7 @@ namespace ZaldeNo
         /// </summary>
         private void buscaClientesAniversariantes()
         {
-            int teste = 0;
+            int quantidadeAniversariantes = 0;
             ConexaoNova conexao = new ConexaoNova();
             int diaAtual = DateTime.Today.Day;
             int mesAtual = DateTime.Today.Month;
@@ -33,23 +33,23 @@ WHERE DAY(Nascimento) = @Dia
                     comando.Parameters.Add("@Dia", System.Data.SqlDbType.Int).Value = diaAtual;
                     comando.Parameters.Add("@Mes", System.Data.SqlDbType.Int).Value = mesAtual;
                     var r = comando.ExecuteScalar();
-                    // COUNT(*) always returns one row. The guard keeps teste at 0 if the scalar
-                    // still comes back null or DBNull.
-                    teste = (r != null && r != DBNull.Value) ? Convert.ToInt32(r) : 0;
+                    // COUNT(*) always returns one row. The guard keeps quantidadeAniversariantes
+                    // at 0 if the scalar still comes back null or DBNull.
+                    quantidadeAniversariantes = (r != null && r != DBNull.Value) ? Convert.ToInt32(r) : 0;
                 }
             }
             // The panel is only ever made visible here. The else branch hides the button but
             // leaves panelNotificacoes as it was.
-            if (teste > 0)
+            if (quantidadeAniversariantes > 0)
             {
                 btnAniversariantes.Visible = true;
-                btnAniversariantes.Text = teste.ToString() + " clientes aniversariantes!";
+                btnAniversariantes.Text = quantidadeAniversariantes.ToString() + " clientes aniversariantes!";
                 panelNotificacoes.Visible = true;
             }
             else
             {
                 btnAniversariantes.Visible = false;
-                btnAniversariantes.Text = teste.ToString() + " clientes aniversariantes!";
+                btnAniversariantes.Text = quantidadeAniversariantes.ToString() + " clientes aniversariantes!";
             }
         }
 

@@ -60,7 +60,7 @@ namespace ZaldeNo
         private static readonly TimeSpan ATEND_INI_SABADO = new TimeSpan(08, 00, 00);
         private static readonly TimeSpan ATEND_FIM_SABADO = new TimeSpan(12, 00, 00);
 
-        private bool ai()
+        private bool verificaLiberacaoPendente()
         {
             return lib.verificaLiberacaoPendente(parametros.usuario, parametros.senhausuario);
         }

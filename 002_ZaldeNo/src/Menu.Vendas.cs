@@ -92,12 +92,11 @@ namespace ZaldeNo
                                 var datacaixa = datacaixaatual["data"].ToString();
                                 conn.desconectar();
                                 var fecharcaixa = true;
-                                var ddmmyyyy = DateTime.Now;
                                 // Both sides become integers, so a leading zero is dropped from
                                 // each in the same way. For example, "07/03/yyyy" and
                                 // "07032yyy..." both become 7032... and still compare equal. Only
                                 // the day matters, not the time.
-                                var hoje = Convert.ToInt32(ddmmyyyy.ToString("ddMMyyyy"));
+                                var hoje = Convert.ToInt32(DateTime.Now.ToString("ddMMyyyy"));
                                 var caixa = Convert.ToInt32(datacaixa.Replace("/", ""));
                                 if (caixa == hoje)
                                     fecharcaixa = false;
@@ -119,8 +118,8 @@ namespace ZaldeNo
                                     // stops without a message.
                                     if (usuario == "" && senha == "")
                                         return;
-                                    var permiteabriforcaredi = new buscaPermissaoUsuario();
-                                    if (permiteabriforcaredi.permissaoUsuario("PermAbrirFecharCaixa", "PERMISSAO",
+                                    var buscaPermissao = new buscaPermissaoUsuario();
+                                    if (buscaPermissao.permissaoUsuario("PermAbrirFecharCaixa", "PERMISSAO",
                                             "ABRIR_CAIXA", usuario, senha, "VENDAS",
                                             "PERMITE ABRIR O CAIXA") == "S")
                                     {
@@ -347,10 +346,9 @@ namespace ZaldeNo
                         var datacaixa = datacaixaatual["data"].ToString();
                         conn.desconectar();
                         var fecharcaixa = true;
-                        var ddmmyyyy = DateTime.Now;
                         // Same day comparison as in buscaVendas: both dates reduced to ddMMyyyy
                         // digits as integers.
-                        var hoje = Convert.ToInt32(ddmmyyyy.ToString("ddMMyyyy"));
+                        var hoje = Convert.ToInt32(DateTime.Now.ToString("ddMMyyyy"));
                         var caixa = Convert.ToInt32(datacaixa.Replace("/", ""));
                         if (caixa == hoje)
                             fecharcaixa = false;
@@ -367,8 +365,8 @@ namespace ZaldeNo
                             // flow silently.
                             if (usuario == "" && senha == "")
                                 return;
-                            var permiteabriforcaredi = new buscaPermissaoUsuario();
-                            if (permiteabriforcaredi.permissaoUsuario("PermAbrirFecharCaixa", "PERMISSAO", "ABRIR_CAIXA",
+                            var buscaPermissao = new buscaPermissaoUsuario();
+                            if (buscaPermissao.permissaoUsuario("PermAbrirFecharCaixa", "PERMISSAO", "ABRIR_CAIXA",
                                     usuario, senha, "VENDAS", "PERMITE ABRIR O CAIXA") == "S")
                             {
                                 Caixa caixa1 = new Caixa(parametros.CodEmpresa,

@@ -241,8 +241,8 @@ namespace CRM
                         return;
 
                     }
-                    int codProdutoBanco = 0;
-                    string nomeProdutoBanco = "";
+                    int codServicoBanco = 0;
+                    string nomeServicoBanco = "";
                     decimal precoVendaBanco = 0;
                     decimal precoCustoBanco = 0;
                     if (char.IsDigit(txbBuscaServico.Text[0]))
@@ -265,8 +265,8 @@ namespace CRM
                             using (var rd = cmd.ExecuteReader())
                             {
                                 rd.Read();
-                                codProdutoBanco = int.Parse(rd[0].ToString());
-                                nomeProdutoBanco = rd[1].ToString();
+                                codServicoBanco = int.Parse(rd[0].ToString());
+                                nomeServicoBanco = rd[1].ToString();
                                 precoVendaBanco = decimal.Parse(rd[3].ToString());
                                 precovendadigitado = decimal.Parse(rd[3].ToString());
                                 precoCustoBanco = decimal.Parse(rd[2].ToString());
@@ -288,8 +288,8 @@ namespace CRM
 
                         // Unlike products, services get no promotional price check before the
                         // fields are filled.
-                        txbNomeServico.Text = nomeProdutoBanco;
-                        txbCodServico.Text = codProdutoBanco.ToString();
+                        txbNomeServico.Text = nomeServicoBanco;
+                        txbCodServico.Text = codServicoBanco.ToString();
                         txbPrecoUnitarioServico.Text = precoVendaBanco.ToString("N2");
                         precovendadigitado = precoVendaBanco;
                         txbPrecoTotalServico.Text = precoVendaBanco.ToString("N2");
@@ -318,14 +318,14 @@ namespace CRM
                             return;
                         }
                         int cont = 0;
-                        int codProdutoBanco2 = 0;
-                        string nomeProdutoBanco2 = "";
+                        int codServicoBanco2 = 0;
+                        string nomeServicoBanco2 = "";
                         string precoCustoBanco2 = "";
                         string precoVendaBanco2 = "";
                         while (rd.Read())
                         {
-                            codProdutoBanco2 = Convert.ToInt32(rd[0].ToString());
-                            nomeProdutoBanco2 = rd[1].ToString();
+                            codServicoBanco2 = Convert.ToInt32(rd[0].ToString());
+                            nomeServicoBanco2 = rd[1].ToString();
                             precoCustoBanco2 = rd[2].ToString();
                             precoVendaBanco2 = rd[3].ToString();
                             precovendadigitado = decimal.Parse(rd[3].ToString());
@@ -366,8 +366,8 @@ namespace CRM
                         else
                         {
 
-                            txbNomeServico.Text = nomeProdutoBanco2;
-                            txbCodServico.Text = codProdutoBanco2.ToString();
+                            txbNomeServico.Text = nomeServicoBanco2;
+                            txbCodServico.Text = codServicoBanco2.ToString();
                             txbPrecoUnitarioServico.Text = precoVendaBanco2;
                             precovendadigitado = decimal.Parse(precoVendaBanco2);
                             txbPrecoTotalServico.Text = precoVendaBanco2;

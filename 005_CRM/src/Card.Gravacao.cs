@@ -312,7 +312,7 @@ namespace CRM
                     // These two strings are spliced into the UPDATE text to add extra SET columns.
                     // They only ever contain fixed column text. The values go in through
                     // parameters.
-                    string motivoingorerDtFinal = "";
+                    string perdidoDtFinal = "";
 
                     // When a card is marked PERDIDO, the user is asked for a reason through the
                     // shared parameter, which is cleared first. The card's open agenda entries are
@@ -326,7 +326,7 @@ namespace CRM
 
                         // @MotivoPerdido is always added below, even when this clause is absent.
                         // An unused parameter is harmless to SQL Server.
-                        motivoingorerDtFinal = " , DataFinalizacao = getdate(), MotivoPerdido = @MotivoPerdido";
+                        perdidoDtFinal = " , DataFinalizacao = getdate(), MotivoPerdido = @MotivoPerdido";
 
                         conn.desconectar();
                         conn.conectar();
@@ -337,12 +337,12 @@ namespace CRM
                         conn.desconectar();
                     }
 
-                    string conccludoDtFinal = "";
+                    string concluidoDtFinal = "";
                     // When a card is marked CONCLUIDO, a closing message is shown and its agenda
                     // entries are resolved, just as for PERDIDO.
                     if (cmbStatus.Text == "CONCLUIDO")
                     {
-                        conccludoDtFinal = " , DataFinalizacao = getdate()";
+                        concluidoDtFinal = " , DataFinalizacao = getdate()";
 
                         MensagemConluido mensagem = new MensagemConluido();
                         mensagem.ShowDialog();
@@ -364,7 +364,7 @@ namespace CRM
                         "update CRMC set Descricao = @Descricao, DataHoraUltimaGravacao = getdate()" +
                         ", UsuarioUltimaGravacao = @UsuarioUltimaGravacao, DataPrevisaoFechamento = @DataPrevisaoFechamento" +
                         ", Funil = @Funil, TotalServico = @TotalServico, TotalProduto = @TotalProduto, TotalGeral = @TotalGeral" +
-                        ", UsuarioCard = @UsuarioCard, Status = @Status, CodCliente = @CodCliente, NomeCliente = @NomeCliente, Whats = @Whats, Ligacao = @Ligacao, Email = @Email, Telegram = @Telegram, EmailCliente = @EmailCliente, Telefone = @Telefone, Celular = @Celular " + motivoingorerDtFinal + " " + conccludoDtFinal +
+                        ", UsuarioCard = @UsuarioCard, Status = @Status, CodCliente = @CodCliente, NomeCliente = @NomeCliente, Whats = @Whats, Ligacao = @Ligacao, Email = @Email, Telegram = @Telegram, EmailCliente = @EmailCliente, Telefone = @Telefone, Celular = @Celular " + perdidoDtFinal + " " + concluidoDtFinal +
                         " where Codigo = @Codigo";
                     comando.Parameters.AddWithValue("@Descricao", txbDescricaoCard.Text);
                     comando.Parameters.AddWithValue("@UsuarioUltimaGravacao", Principal.parametros.usuarioCRM ?? "");
@@ -454,9 +454,9 @@ namespace CRM
 
                     // A null cell gives an empty string here, and that empty text is passed as the
                     // value.
-                    string prcotale = Convert.ToString(dgvProduto.Rows[i].Cells[6].Value);
-                    prcotale = prcotale.Replace(".", "");
-                    prcotale = prcotale.Replace(',', '.');
+                    string precototal = Convert.ToString(dgvProduto.Rows[i].Cells[6].Value);
+                    precototal = precototal.Replace(".", "");
+                    precototal = precototal.Replace(',', '.');
 
                     string precovend = Convert.ToString(dgvProduto.Rows[i].Cells[4].Value);
                     precovend = precovend.Replace(".", "");
@@ -478,7 +478,7 @@ namespace CRM
                     cmd.Parameters.AddWithValue("@Unidade", (dgvProduto.Rows[i].Cells[3].Value));
                     cmd.Parameters.AddWithValue("@Iten", (dgvProduto.Rows[i].Cells[0].Value));
                     cmd.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresa);
-                    cmd.Parameters.AddWithValue("@PrecoTotal", (prcotale));
+                    cmd.Parameters.AddWithValue("@PrecoTotal", (precototal));
                     cmd.Parameters.AddWithValue("@PrecoCusto", (precocust));
                     // The discount is always saved as 0.
                     cmd.Parameters.AddWithValue("@DescontoTotal", 0);
@@ -522,9 +522,9 @@ namespace CRM
                 {
                     SqlCommand cmd = new SqlCommand(sqlServicos, conn.conectar());
 
-                    string prcotale = Convert.ToString(dgvServico.Rows[i].Cells[5].Value);
-                    prcotale = prcotale.Replace(".", "");
-                    prcotale = prcotale.Replace(',', '.');
+                    string precototal = Convert.ToString(dgvServico.Rows[i].Cells[5].Value);
+                    precototal = precototal.Replace(".", "");
+                    precototal = precototal.Replace(',', '.');
 
                     string precovend = Convert.ToString(dgvServico.Rows[i].Cells[3].Value);
                     precovend = precovend.Replace(".", "");
@@ -545,7 +545,7 @@ namespace CRM
                     cmd.Parameters.AddWithValue("@PrecoVenda", (precovend));
                     cmd.Parameters.AddWithValue("@Iten", (dgvServico.Rows[i].Cells[0].Value));
                     cmd.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresa);
-                    cmd.Parameters.AddWithValue("@PrecoTotal", (prcotale));
+                    cmd.Parameters.AddWithValue("@PrecoTotal", (precototal));
                     cmd.Parameters.AddWithValue("@PrecoCusto", (precocust));
 
                     cmd.CommandText = sqlServicos;

@@ -392,7 +392,7 @@ namespace CRM
             {
                 if (dgvServico.Rows[i].Cells[0].Value.ToString() == Convert.ToString(linhaservico))
                 {
-                    indexSelecionado = Convert.ToInt32(dgvServico.Rows[i].Index);
+                    indexSelecionado = dgvServico.Rows[i].Index;
                 }
             }
             if (indexSelecionado == -1)
@@ -750,12 +750,12 @@ namespace CRM
                     else
                     {
                         int cont = 0;
-                        int codususaz = 0;
-                        String funcusuasz = "";
+                        int codigoCliente = 0;
+                        String nomeCliente = "";
                         while (reader.Read())
                         {
-                            codususaz = Convert.ToInt32(reader[0].ToString());
-                            funcusuasz = reader[1].ToString();
+                            codigoCliente = Convert.ToInt32(reader[0].ToString());
+                            nomeCliente = reader[1].ToString();
                             cont++;
                         }
 
@@ -782,8 +782,8 @@ namespace CRM
                         }
                         else
                         {
-                            txbNomeCliente.Text = funcusuasz;
-                            txbCodCliente.Text = codususaz.ToString();
+                            txbNomeCliente.Text = nomeCliente;
+                            txbCodCliente.Text = codigoCliente.ToString();
                         }
                     }
                 }

@@ -120,19 +120,19 @@ namespace Consumer
             // The labels hold pt-BR formatted values. Thousands dots are removed and the decimal
             // comma becomes a dot, so "1.234,56" is stored as "1234.56". The result stays a string
             // parameter, and the server converts it.
-            var sub = Convert.ToString(lblSubTotal.Text);
+            var sub = lblSubTotal.Text;
             sub = sub.Replace(".", "");
             sub = sub.Replace(',', '.');
 
-            var taxa = Convert.ToString(txbTaxaServicoEntrega.Text);
+            var taxa = txbTaxaServicoEntrega.Text;
             taxa = taxa.Replace(".", "");
             taxa = taxa.Replace(',', '.');
 
-            var tot = Convert.ToString(txbValorTotalVenda.Text);
+            var tot = txbValorTotalVenda.Text;
             tot = tot.Replace(".", "");
             tot = tot.Replace(',', '.');
 
-            var desc = Convert.ToString(lblDesconto.Text);
+            var desc = lblDesconto.Text;
             desc = desc.Replace(".", "");
             desc = desc.Replace(',', '.');
 

@@ -698,9 +698,9 @@ namespace Consumer
                     // the fee box is saved unchanged.
                     if (percentualtaxaservico > 0)
                     {
-                        decimal porcentoDesconto = 0;
-                        porcentoDesconto = porcentoDesconto + (valortotal * percentualtaxaservico) / 100;
-                        txbTaxaServicoEntrega.Text = porcentoDesconto.ToString("N2");
+                        decimal valorTaxaServico = 0;
+                        valorTaxaServico = valorTaxaServico + (valortotal * percentualtaxaservico) / 100;
+                        txbTaxaServicoEntrega.Text = valorTaxaServico.ToString("N2");
                     }
                     acrescentaTaxa = true;
                     retiraTaxa = false;

@@ -663,7 +663,7 @@ namespace Consumer
                         {
                             string codPlanoPix = "";
                             string codCentroPix = "";
-                            string taxaPartePix = "";
+                            string codFornecedorPix = "";
                             string fornecedorPIX = "";
                             decimal taxaVenda = 0;
                             conn.desconectar();
@@ -682,10 +682,8 @@ namespace Consumer
                                 {
                                     codPlanoPix = lerpix["CodPlanoContas"].ToString();
                                     codCentroPix = lerpix["CodCentroCusto"].ToString();
-                                    // taxaPartePix holds the supplier code. It is later used as
-                                    // CodFornecedor.
-                                    taxaPartePix = lerpix["CodFornecedor"].ToString();
-                                    fornecedorPIX = campo.buscaCampoTabela("Nome", "Fornecedor", taxaPartePix);
+                                    codFornecedorPix = lerpix["CodFornecedor"].ToString();
+                                    fornecedorPIX = campo.buscaCampoTabela("Nome", "Fornecedor", codFornecedorPix);
                                     taxaVenda = decimal.Parse(lerpix["TaxaCartao"].ToString());
                                 }
                             }
@@ -728,7 +726,7 @@ namespace Consumer
                                 comando.CommandText = "INSERT INTO ContaPagar(DataMovimento, DataVencimento, CodFornecedor, NomeFornecedor, Valor, Parcela, TotalParcela, Observacao, CodEmp, DataHoraUltimaGravacao, UsuarioUltimaGravacao, CodCentroCusto, CodPlanoContas, CodConta, NomeConta, DataPagamento, ValorPago) " +
                                     "VALUES (@DataVencimento, @DataVencimento, @CodFornecedor, @NomeFornecedor, @Valor, 1, 1, @Observacao, @CodEmp, getdate(), @Usuario, @CodCentroCusto, @CodPlanoContas, @CodConta, @NomeConta, @DataVencimento, @Valor)";
                                 comando.Parameters.AddWithValue("@DataVencimento", DataVencimento);
-                                comando.Parameters.AddWithValue("@CodFornecedor", taxaPartePix);
+                                comando.Parameters.AddWithValue("@CodFornecedor", codFornecedorPix);
                                 comando.Parameters.AddWithValue("@NomeFornecedor", fornecedorPIX ?? "");
                                 comando.Parameters.AddWithValue("@Valor", vlr);
                                 comando.Parameters.AddWithValue("@Observacao", "TAXA DO PIX VENDA: " + codigovenda);

@@ -35,8 +35,7 @@ namespace ZaldeNo.Aplicacoes
                     // today's day number matches it. For example, a best day of 2023-03-15 gives
                     // 15, and the card shows on the 15th of any month.
                     int dia = int.Parse(dr["DiaMaiorVenda"].ToString());
-                    DateTime data = DateTime.Now;
-                    string dataAtual = data.ToString("dd");
+                    string dataAtual = DateTime.Now.ToString("dd");
                     if(int.Parse(dataAtual) == dia)
                     AdicionarAviso("", "Hoje é em média, o dia de maior vendas do mês! Aproveite!!", Color.FromArgb(0, 50,179));
                 }
@@ -310,10 +309,10 @@ namespace ZaldeNo.Aplicacoes
                 Left = 5
             };
 
-            int espaco = pnlAvisos.Controls.Count;
+            int indiceCard = pnlAvisos.Controls.Count;
             // Cards are placed 63 pixels apart (60 high plus 3 of spacing). For example, the third
             // card (index 2) gets Top = 126.
-            card.Top = (altura + espacamento) * espaco;
+            card.Top = (altura + espacamento) * indiceCard;
 
             // Desenhar bordas arredondadas
             card.Paint += (sender, e) =>

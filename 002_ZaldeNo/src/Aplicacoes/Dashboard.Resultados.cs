@@ -583,14 +583,14 @@ namespace ZaldeNo.Aplicacoes
                         // the row directly before RECEBIDOS.
                         if (leitor["NomeCliente"].ToString() == "RECEBIDOS")
                         {
-                            bool nop = false;
+                            bool temPagos = false;
                             for (int l = 0; l < dgvResultadoMensal.RowCount; l ++)
                             {
                                 if (dgvResultadoMensal.Rows[l].Cells[0].Value.ToString() == "PAGOS")
-                                    nop = true;
+                                    temPagos = true;
                             }
 
-                            if (nop == true)
+                            if (temPagos == true)
                             {
                                 // The cells hold N0 strings that are parsed back, so CAIXA works
                                 // from whole-number rounded values. Example: received 1.500, paid
