@@ -159,7 +159,7 @@ namespace Principal
 
 
                         //se começar com 2 e tiver 13 dígitos é balança
-                        if (codigotecladoshift.ToString().Substring(0, 1) == "2" && codigotecladoshift.Length == 13)
+                        if (codigotecladoshift.Substring(0, 1) == "2" && codigotecladoshift.Length == 13)
                         {
                             codProduto = buscaprodutobalanca(codigotecladoshift, out valorvendabalanca, out buscaprecobalanca, out buscaquantidade, out buscadescricaobalanca, out buscaunidadebalanca, out buscacustopbalanca);
                             if (codProduto > 0)
@@ -200,23 +200,23 @@ namespace Principal
 
 
                         conn.desconectar();
-                        string selectProdutoPrecoDecimal = "SELECT prd.Codigo " +
+                        string selectProdutoCodigo = "SELECT prd.Codigo " +
                             "from Produto as prd " +
                             "inner join ProdutoPreco as pre on pre.CodProduto = prd.Codigo " +
                             "where prd.Codigo = " + codBusca + " and Ativo = 'S' and pre.CodEmp = @codEmp";
 
 
-                        SqlCommand cmdVerifaPrecoDecimal = new SqlCommand(selectProdutoPrecoDecimal, conn.conectar());
-                        cmdVerifaPrecoDecimal.Parameters.AddWithValue("@codEmp", parametros.CodEmpresa.ToString());
+                        SqlCommand cmdProdutoCodigo = new SqlCommand(selectProdutoCodigo, conn.conectar());
+                        cmdProdutoCodigo.Parameters.AddWithValue("@codEmp", parametros.CodEmpresa.ToString());
 
                         conn.conectar();
-                        SqlDataReader dtrVerificaPeso = cmdVerifaPrecoDecimal.ExecuteReader();
-                        if (dtrVerificaPeso.HasRows)
+                        SqlDataReader dtrProdutoCodigo = cmdProdutoCodigo.ExecuteReader();
+                        if (dtrProdutoCodigo.HasRows)
                         {
                             // If several rows come back, the last one read sets codProduto.
-                            while (dtrVerificaPeso.Read())
+                            while (dtrProdutoCodigo.Read())
                             {
-                                codProduto = int.Parse(dtrVerificaPeso["Codigo"].ToString());
+                                codProduto = int.Parse(dtrProdutoCodigo["Codigo"].ToString());
                             }
                         }
                         conn.desconectar();
@@ -250,8 +250,8 @@ namespace Principal
 
                         if (!dtr.HasRows)
                         {
-                            MensagemProdutoNaoEncontradoPDV originai = new MensagemProdutoNaoEncontradoPDV();
-                            originai.ShowDialog();
+                            MensagemProdutoNaoEncontradoPDV naoEncontrado = new MensagemProdutoNaoEncontradoPDV();
+                            naoEncontrado.ShowDialog();
                             txbProduto.Text = "";
                             conn.desconectar();
                             return;
@@ -682,8 +682,8 @@ namespace Principal
                     }
                     else
                     {
-                        MensagemProdutoNaoEncontradoPDV origem = new MensagemProdutoNaoEncontradoPDV();
-                        origem.ShowDialog();
+                        MensagemProdutoNaoEncontradoPDV naoEncontrado = new MensagemProdutoNaoEncontradoPDV();
+                        naoEncontrado.ShowDialog();
                         txbProduto.Text = "";
                         txbProduto.Focus();
                     }

@@ -807,8 +807,8 @@ namespace Principal
         private void cadastroDeClienteToolStripMenuItem_Click(object sender, EventArgs e)
         {
             Principal.Classes.buscaPermissaoUsuario buscaPermissao = new buscaPermissaoUsuario();
-            string vendaTicket = buscaPermissao.permissaoUsuario("cliente", "MODULO", "CLIENTE", parametros.usuario, parametros.senhausuario, "CADASTROS", "ACESSAR APLICAÇÃO DE CADASTRO DE CLIENTES");
-            if (vendaTicket == "S")
+            string permissaoCliente = buscaPermissao.permissaoUsuario("cliente", "MODULO", "CLIENTE", parametros.usuario, parametros.senhausuario, "CADASTROS", "ACESSAR APLICAÇÃO DE CADASTRO DE CLIENTES");
+            if (permissaoCliente == "S")
             {
                 CadClienteBasico cadCliente = new CadClienteBasico("");
                 cadCliente.ShowDialog();

@@ -42,17 +42,17 @@ namespace Principal
         {
             
             conn.desconectar();
-            String selectProximo = "select isnull(count(Codigo),0) Codigo  fRom VendaC where Status = 'A' and Terminal = @Terminal and CodEmp = " + parametros.CodEmpresa + "";
+            String selectVendaEspera = "select isnull(count(Codigo),0) Codigo  fRom VendaC where Status = 'A' and Terminal = @Terminal and CodEmp = " + parametros.CodEmpresa + "";
             this.conn.desconectar();
-            SqlCommand buscaproximodocumentoelectronico = new SqlCommand(selectProximo, this.conn.conectar());
-            buscaproximodocumentoelectronico.Parameters.AddWithValue("@Terminal", this.txbTerminal.Text);
+            SqlCommand comandoVendaEspera = new SqlCommand(selectVendaEspera, this.conn.conectar());
+            comandoVendaEspera.Parameters.AddWithValue("@Terminal", this.txbTerminal.Text);
             this.conn.conectar();
-            SqlDataReader leituraproximodocumentoelectronico = buscaproximodocumentoelectronico.ExecuteReader();
-            if (leituraproximodocumentoelectronico.HasRows)
+            SqlDataReader leituraVendaEspera = comandoVendaEspera.ExecuteReader();
+            if (leituraVendaEspera.HasRows)
             {
-                while (leituraproximodocumentoelectronico.Read())
+                while (leituraVendaEspera.Read())
                 {
-                    decimal qtdVendaEspera = decimal.Parse(leituraproximodocumentoelectronico["Codigo"].ToString());
+                    decimal qtdVendaEspera = decimal.Parse(leituraVendaEspera["Codigo"].ToString());
                     if(qtdVendaEspera > 0)
                         {
                         btnVendaEspera.Visible = true;
@@ -498,9 +498,9 @@ namespace Principal
             // character and runs for the configured digit count, and the five characters from
             // position 7 hold either the price or the weight. The label must therefore be at least
             // 12 characters long.
-            string codigobalanca = codigoprodutodigitado.ToString().Substring(1, pdQuantidadeDigitoCodigoProdutoBalanca);
-            string valoritenbalanca = codigoprodutodigitado.ToString().Substring(7, 5);
-            string valorkgbalanca = codigoprodutodigitado.ToString().Substring(7, 5);
+            string codigobalanca = codigoprodutodigitado.Substring(1, pdQuantidadeDigitoCodigoProdutoBalanca);
+            string valoritenbalanca = codigoprodutodigitado.Substring(7, 5);
+            string valorkgbalanca = codigoprodutodigitado.Substring(7, 5);
             string tipobalanca = "";
             quantidade = 0;
             precoprodutobalanca = 0;

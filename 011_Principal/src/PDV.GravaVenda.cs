@@ -539,9 +539,9 @@ namespace Principal
 		                    {
                                 // This parses the display-format valorPago in the current culture,
                                 // not the normalized valor.
-                                decimal Dif = decimal.Parse(listaPagamento[a].valorPago);
+                                decimal valorPago = decimal.Parse(listaPagamento[a].valorPago);
 
-                                decimal calPorcentagem = (Dif * porcentagemCartao) / 100;
+                                decimal calPorcentagem = (valorPago * porcentagemCartao) / 100;
                                 // N2 formats with group separators in the current culture, so the
                                 // same dot and comma normalization is applied again. For example
                                 // "1.234,50" becomes "1234.50".

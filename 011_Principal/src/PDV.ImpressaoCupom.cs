@@ -37,8 +37,7 @@ namespace Principal
             SolidBrush corpreta = new SolidBrush(Color.Black);
             SolidBrush corvermelha = new SolidBrush(Color.Red);
             Rectangle posicao = new Rectangle(0, 10, largura, 30);
-            string teste = " . ";
-            SizeF tamanhostr = ev.Graphics.MeasureString(teste, fonteSilver10Regu);
+            SizeF tamanhostr = ev.Graphics.MeasureString(" . ", fonteSilver10Regu);
 
             posicao.Width = 527;
             StringFormat alinhamentodireita = new StringFormat() { Alignment = StringAlignment.Far, LineAlignment = StringAlignment.Far };

@@ -470,7 +470,7 @@ namespace Principal
                     {
                         if (dgvProdutoaa.Rows[i].Cells[0].Value.ToString() == Convert.ToString(codigo))
                         {
-                            achou = Convert.ToInt32(dgvProdutoaa.Rows[i].Index);
+                            achou = dgvProdutoaa.Rows[i].Index;
 
                             if (pdGravaLogCancelamentoItem == "S")
                             {

@@ -262,11 +262,11 @@ namespace Principal
             // Net total is the sum of the item subtotals in column 6, plus the surcharge, minus
             // the sale discount, minus the per-item amounts in column 13. For example, 100.00 +
             // 2.00 - 5.00 - 3.00 = 94.00. Both sums are rounded to two places before parsing.
-            decimal total = decimal.Parse(dgvProdutoaa.Rows.Cast<DataGridViewRow>().Sum(i => Convert.ToDecimal(i.Cells[13].Value ?? 0)).ToString("N2"));
+            decimal descontoItens = decimal.Parse(dgvProdutoaa.Rows.Cast<DataGridViewRow>().Sum(i => Convert.ToDecimal(i.Cells[13].Value ?? 0)).ToString("N2"));
             decimal desconto = decimal.Parse(lblDesconto.Text);
             decimal acrescimo = decimal.Parse(txbAcrescimo.Text);
             decimal subtotal = decimal.Parse(dgvProdutoaa.Rows.Cast<DataGridViewRow>().Sum(i => Convert.ToDecimal(i.Cells[6].Value ?? 0)).ToString("N2"));
-            decimal valorFinal = subtotal + acrescimo - desconto - total;
+            decimal valorFinal = subtotal + acrescimo - desconto - descontoItens;
             txbValorTotalVenda.Text = valorFinal.ToString("N2");
             lblSubTotal.Text = subtotal.ToString("N2");
         }

@@ -374,7 +374,7 @@ namespace Principal
         {
             if (nome.Length > 21)
             {
-                string color = " ";
+                string iniciais = " ";
                 string[] words = nome.Split(' ');
                 // The loop skips the first and last words, which are always kept whole. A
                 // single-word name therefore comes back with its first and last word being the
@@ -386,11 +386,11 @@ namespace Principal
                             && !(words[i].Equals("do", StringComparison.OrdinalIgnoreCase))
                                 && !(words[i].Equals("das", StringComparison.OrdinalIgnoreCase))
                                     && !(words[i].Equals("dos", StringComparison.OrdinalIgnoreCase)))
-                        color += words[i][0].ToString() + ". ";
+                        iniciais += words[i][0].ToString() + ". ";
                 }
 
                 // The result can still exceed 21 characters, so callers truncate it afterwards.
-                return words[0] + color + words[words.Length - 1];
+                return words[0] + iniciais + words[words.Length - 1];
             }
             else
                 return nome;

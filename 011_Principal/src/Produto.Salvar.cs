@@ -169,10 +169,10 @@ namespace Principal
                 // checks pass "" as the code to exclude.
                 if (txbCodigo.Text == "")
                 {
-                    int codigoProdutoaTUAL = buscaProd.verificaEANExiste(txbEAN.Text, "");
-                    if (codigoProdutoaTUAL != 0)
+                    int codigoProdutoAtual = buscaProd.verificaEANExiste(txbEAN.Text, "");
+                    if (codigoProdutoAtual != 0)
                     {
-                        MessageBox.Show("EAN já existente para o produto " + codigoProdutoaTUAL);
+                        MessageBox.Show("EAN já existente para o produto " + codigoProdutoAtual);
                         return;
                     }
 
@@ -186,13 +186,13 @@ namespace Principal
                     }
 
 
-                    // Despite the name, this holds the promotion start date in yyyy-MM-dd form, or
+                    // This holds the promotion start date in yyyy-MM-dd form, or
                     // "" when none is set. This branch does not check that the end date comes
                     // after the start date.
-                    string precopromocao = txbDataInicialPromocao.Text;
+                    string datainicialpromocao = txbDataInicialPromocao.Text;
                     if (txbDataInicialPromocao.Text != "")
                     {
-                        precopromocao = DateTime.Parse(txbDataInicialPromocao.Text).ToString("yyyy-MM-dd");
+                        datainicialpromocao = DateTime.Parse(txbDataInicialPromocao.Text).ToString("yyyy-MM-dd");
                     }
 
                     string datafimpromocao = txbDataFinalPromocao.Text;
@@ -377,7 +377,7 @@ namespace Principal
                     // The NCM description is cut to its first 150 characters.
                     if (textoNCM != "")
                         if (!(textoNCM.Length < 150))
-                            textoNCM = textoNCM.ToString().Substring(0, 150);
+                            textoNCM = textoNCM.Substring(0, 150);
 
                     // Only the first character of the combo text is stored as TipoProduto. An
                     // empty combo makes Remove throw.
@@ -490,11 +490,11 @@ namespace Principal
                         {
                             // cmbMultiplo was checked to hold an integer before the product
                             // was inserted.
-                            atualizaPreco(precocustoa, precovendaa, precoVendaPrazoa, precopromocaoa, precopromocao, datafimpromocao, preco, cpp, codigoproduto, inc, int.Parse(cmbMultiplo.Text), txbDescontoMultiplo.Text);
+                            atualizaPreco(precocustoa, precovendaa, precoVendaPrazoa, precopromocaoa, datainicialpromocao, datafimpromocao, preco, cpp, codigoproduto, inc, int.Parse(cmbMultiplo.Text), txbDescontoMultiplo.Text);
                         }
                     }
                     else
-                        atualizaPreco(precocustoa, precovendaa, precoVendaPrazoa, precopromocaoa, precopromocao, datafimpromocao, preco, cpp, codigoproduto, codigoempresa, int.Parse(cmbMultiplo.Text), txbDescontoMultiplo.Text);
+                        atualizaPreco(precocustoa, precovendaa, precoVendaPrazoa, precopromocaoa, datainicialpromocao, datafimpromocao, preco, cpp, codigoproduto, codigoempresa, int.Parse(cmbMultiplo.Text), txbDescontoMultiplo.Text);
 
                     // Every company gets a stock row with zero current stock and the same min and
                     // max limits.
@@ -601,10 +601,10 @@ namespace Principal
                 {
                     // In edit mode the current code is passed, so the product's own EAN and
                     // description do not count as duplicates.
-                    int codigoProdutoaTUAL = buscaProd.verificaEANExiste(txbEAN.Text, txbCodigo.Text);
-                    if (codigoProdutoaTUAL != 0)
+                    int codigoProdutoAtual = buscaProd.verificaEANExiste(txbEAN.Text, txbCodigo.Text);
+                    if (codigoProdutoAtual != 0)
                     {
-                        MessageBox.Show("EAN já existente para o produto " + codigoProdutoaTUAL);
+                        MessageBox.Show("EAN já existente para o produto " + codigoProdutoAtual);
                         return;
                     }
 
@@ -617,7 +617,7 @@ namespace Principal
                         }
                     }
 
-                    string precopromocao = txbDataInicialPromocao.Text;
+                    string datainicialpromocao = txbDataInicialPromocao.Text;
                     string datafimpromocao = txbDataFinalPromocao.Text;
 
                     // The date order is checked only when a start date exists. A missing end date
@@ -625,7 +625,7 @@ namespace Principal
                     // and end 01/05 is rejected.
                     if (txbDataInicialPromocao.Text != "")
                     {
-                        precopromocao = DateTime.Parse(txbDataInicialPromocao.Text).ToString("yyyy-MM-dd");
+                        datainicialpromocao = DateTime.Parse(txbDataInicialPromocao.Text).ToString("yyyy-MM-dd");
                         if (txbDataFinalPromocao.Text != "")
                         {
                             datafimpromocao = DateTime.Parse(txbDataFinalPromocao.Text).ToString("yyyy-MM-dd");
@@ -633,7 +633,7 @@ namespace Principal
                         DateTime dataA = System.Convert.ToDateTime(txbDataInicialPromocao.Text);
                         DateTime dataP = txbDataFinalPromocao.Text != "" ? System.Convert.ToDateTime(txbDataFinalPromocao.Text) : DateTime.MaxValue;
 
-                        if (DateTime.Compare(Convert.ToDateTime(dataA), dataP) > 0)
+                        if (DateTime.Compare(dataA, dataP) > 0)
                         {
                             MessageBox.Show("Data fim da promoção menor que a data inicio da promoção", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             txbDataFinalPromocao.Focus();
@@ -818,7 +818,7 @@ namespace Principal
 
                     if (textoNCM != "")
                         if (!(textoNCM.Length < 150))
-                            textoNCM = textoNCM.ToString().Substring(0, 150);
+                            textoNCM = textoNCM.Substring(0, 150);
 
                     string tipoproduto = cmbTipoProduto.Text.Remove(1, cmbTipoProduto.Text.Length - 1);
 
@@ -889,11 +889,11 @@ namespace Principal
                         {
                             for (int inc = 1; inc <= qemp; inc++)
                             {
-                                atualizaPreco(precocustoa, precovendaa, precoVendaPrazoa, precopromocaoa, precopromocao, datafimpromocao, preco, cpp, int.Parse(txbCodigo.Text), inc, int.Parse(cmbMultiplo.Text), txbDescontoMultiplo.Text);
+                                atualizaPreco(precocustoa, precovendaa, precoVendaPrazoa, precopromocaoa, datainicialpromocao, datafimpromocao, preco, cpp, int.Parse(txbCodigo.Text), inc, int.Parse(cmbMultiplo.Text), txbDescontoMultiplo.Text);
                             }
                         }
                         else
-                            atualizaPreco(precocustoa, precovendaa, precoVendaPrazoa, precopromocaoa, precopromocao, datafimpromocao, preco, cpp, int.Parse(txbCodigo.Text), codigoempresa, int.Parse(cmbMultiplo.Text), txbDescontoMultiplo.Text);
+                            atualizaPreco(precocustoa, precovendaa, precoVendaPrazoa, precopromocaoa, datainicialpromocao, datafimpromocao, preco, cpp, int.Parse(txbCodigo.Text), codigoempresa, int.Parse(cmbMultiplo.Text), txbDescontoMultiplo.Text);
 
 
 

@@ -181,7 +181,7 @@ namespace Principal
 
         private void btnExcluirProdutoFornecedor_Click(object sender, EventArgs e)
         {
-            int palavra = -1;
+            int linhaEncontrada = -1;
 
             // The loop does not stop early. If several rows share the same first-cell value, the
             // last one is removed.
@@ -189,11 +189,11 @@ namespace Principal
             {
                 if (dgvProdutoFornecedor.Rows[i].Cells[0].Value.ToString() == Convert.ToString(linhaprodutofornecedor))
                 {
-                    palavra = Convert.ToInt32(dgvProdutoFornecedor.Rows[i].Index);
+                    linhaEncontrada = dgvProdutoFornecedor.Rows[i].Index;
                 }
             }
 
-            if (palavra == -1)
+            if (linhaEncontrada == -1)
             {
                 MessageBox.Show("Intem não encontrado!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -201,10 +201,10 @@ namespace Principal
             else
             {
                 dgvProdutoFornecedor.ClearSelection();
-                dgvProdutoFornecedor.Rows.RemoveAt(palavra);
+                dgvProdutoFornecedor.Rows.RemoveAt(linhaEncontrada);
                 // The row number is reset, but linhaprodutofornecedor keeps the removed value. A
                 // second click without a new selection finds no match and shows the warning.
-                palavra = -1;
+                linhaEncontrada = -1;
             }
         }
 
