@@ -100,20 +100,20 @@ namespace Consumer
                         }
                         else
                         {
-                            int num1 = 0;
+                            int encontrados = 0;
                             int id = 0;
-                            string str = "";
+                            string nome = "";
                             // This counts every row but keeps only the last one. The kept values
                             // are used only when the count is 1.
                             while (sqlDataReader.Read())
                             {
                                 id = Convert.ToInt32(sqlDataReader[0].ToString());
-                                str = sqlDataReader[1].ToString();
-                                ++num1;
+                                nome = sqlDataReader[1].ToString();
+                                ++encontrados;
                             }
                             // The zero-row case already returned above, so here two or more rows
                             // open the search window.
-                            if (num1 != 1)
+                            if (encontrados != 1)
                             {
                                 this.conn.desconectar();
                                 // codigo is reset first so that 0 after the dialog means no waiter
@@ -131,7 +131,7 @@ namespace Consumer
                             }
                             else
                             {
-                                this.txbNomeVendedor.Text = str;
+                                this.txbNomeVendedor.Text = nome;
                                 this.txbCodVendedor.Text = id.ToString();
                             }
                         }

@@ -177,12 +177,12 @@ namespace Principal.Aplicacoes
                 {
                     // The value goes through its string form and back in the current culture. N3
                     // then shows three decimals, for example 1234.5 as "1,234.500" under en-US.
-                    float num = float.Parse(sqlDataReader2["Quantidade"].ToString());
+                    float quantidade = float.Parse(sqlDataReader2["Quantidade"].ToString());
                     DataGridViewRowCollection rows = this.dgvProduto.Rows;
                     object[] values = new object[3] {
             sqlDataReader2["CodProduto"].ToString(),
             this.campo.buscaCampoTabela("Descricao", "Produto", sqlDataReader2["CodProduto"].ToString()),
-            num.ToString("N3") };
+            quantidade.ToString("N3") };
                     rows.Add(values);
                     this.dgvProduto.ClearSelection();
                 }

@@ -58,8 +58,8 @@ namespace Principal.Aplicacoes
                         this.chkAgregaProduto.Checked = false;
                     // Shows the margin with two decimals. For example, 1234.5 shows as "1.234,50"
                     // in a culture that uses a comma for decimals.
-                    decimal num = decimal.Parse(sqlDataReader["MargemLucro"].ToString());
-                    this.txbMargem.Text = num.ToString("N2");
+                    decimal margem = decimal.Parse(sqlDataReader["MargemLucro"].ToString());
+                    this.txbMargem.Text = margem.ToString("N2");
                     if (sqlDataReader["Inativo"].ToString() == "S")
                         this.chkInativo.Checked = true;
                     else

@@ -33,8 +33,8 @@ namespace Principal.Aplicacoes
             System.Data.SqlClient.SqlDataReader sqlDataReader = sqlCommand.ExecuteReader();
             while (sqlDataReader.Read())
             {
-                float num = float.Parse(sqlDataReader["Valor"].ToString());
-                this.dgvDetalhe.Rows.Add(sqlDataReader["NomeCli"].ToString(), num.ToString("N2"));
+                float valor = float.Parse(sqlDataReader["Valor"].ToString());
+                this.dgvDetalhe.Rows.Add(sqlDataReader["NomeCli"].ToString(), valor.ToString("N2"));
                 // Clearing the selection keeps any row from appearing selected when the grid is
                 // shown.
                 this.dgvDetalhe.ClearSelection();
