@@ -49,13 +49,13 @@ namespace Principal
                 {
                     // A null price becomes an empty string and makes decimal.Parse throw. That
                     // aborts the whole load through the catch.
-                    decimal x1 = decimal.Parse(dr["PrecoVenda"].ToString());
-                    decimal x2 = decimal.Parse(dr["PrecoPromocao"].ToString());
-                    decimal x3 = decimal.Parse(dr["PrecoGelado"].ToString());
+                    decimal precoVenda = decimal.Parse(dr["PrecoVenda"].ToString());
+                    decimal precoPromocao = decimal.Parse(dr["PrecoPromocao"].ToString());
+                    decimal precoGelado = decimal.Parse(dr["PrecoGelado"].ToString());
 
                     // The first column takes the running counter iten. This method advances it but
                     // never resets it.
-                    dgvProduto.Rows.Add(iten, Convert.ToInt32(dr["CodProduto"]), dr["NomeProduto"].ToString(), dr["DescricaoResumida"].ToString(), dr["Unidade"].ToString(), x1.ToString("N2"), x2.ToString("N2"), x3.ToString("N2"));
+                    dgvProduto.Rows.Add(iten, Convert.ToInt32(dr["CodProduto"]), dr["NomeProduto"].ToString(), dr["DescricaoResumida"].ToString(), dr["Unidade"].ToString(), precoVenda.ToString("N2"), precoPromocao.ToString("N2"), precoGelado.ToString("N2"));
                     dgvProduto.ClearSelection();
                     iten = iten + 1;
                     cont++;

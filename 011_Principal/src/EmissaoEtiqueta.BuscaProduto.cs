@@ -265,7 +265,7 @@ namespace Principal
         private void todosOsProdutosToolStripMenuItem_Click(object sender, EventArgs e)
         {
             // Every active product is queued, with no filter by company.
-            List<Entrada> tenda = new List<Entrada>();
+            List<Entrada> listaProdutos = new List<Entrada>();
             conn.desconectar();
             string sql1 = "SELECT Codigo from Produto where Ativo = 'S'";
             SqlCommand cmd1 = new SqlCommand(sql1, conn.conectar());
@@ -275,22 +275,22 @@ namespace Principal
             {
                 Entrada entrada = new Entrada();
                 entrada.codigproduto = rd["Codigo"].ToString();
-                tenda.Add(entrada);
+                listaProdutos.Add(entrada);
             }
             // All codes are read and the connection closed before any insereProduto call, so the
             // reader is finished before the inserts run.
             conn.desconectar();
 
             // With no rows, nothing is queued.
-            if (tenda.Count < 1)
+            if (listaProdutos.Count < 1)
             {
                 return;
             }
             else
             {
-                for (int i = 0; i < tenda.Count; i++)
+                for (int i = 0; i < listaProdutos.Count; i++)
                 {
-                    insereProduto(tenda[i].codigproduto);
+                    insereProduto(listaProdutos[i].codigproduto);
                 }
             }
         }
@@ -304,7 +304,7 @@ namespace Principal
 
         private void produtosEmPromoçãoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            List<Entrada> tenda = new List<Entrada>();
+            List<Entrada> listaProdutos = new List<Entrada>();
             // Today's date as yyyy-MM-dd. The query matches it against the promotion start and end
             // dates, both ends inclusive.
             String dataDia = DateTime.Now.ToString("yyyy-MM-dd");
@@ -322,26 +322,26 @@ namespace Principal
             {
                 Entrada entrada = new Entrada();
                 entrada.codigproduto = rd["CodProduto"].ToString();
-                tenda.Add(entrada);
+                listaProdutos.Add(entrada);
             }
             conn.desconectar();
 
-            if (tenda.Count < 1)
+            if (listaProdutos.Count < 1)
             {
                 return;
             }
             else
             {
-                for (int i = 0; i < tenda.Count; i++)
+                for (int i = 0; i < listaProdutos.Count; i++)
                 {
-                    insereProduto(tenda[i].codigproduto);
+                    insereProduto(listaProdutos[i].codigproduto);
                 }
             }
         }
 
         private void todosOsProdutosComEstoqueToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            List<Entrada> tenda = new List<Entrada>();
+            List<Entrada> listaProdutos = new List<Entrada>();
             conn.desconectar();
             // Only active products with stock above zero for the current company are queued. A
             // product with several matching stock rows would be queued once per row.
@@ -354,19 +354,19 @@ namespace Principal
             {
                 Entrada entrada = new Entrada();
                 entrada.codigproduto = rd["Codigo"].ToString();
-                tenda.Add(entrada);
+                listaProdutos.Add(entrada);
             }
             conn.desconectar();
 
-            if (tenda.Count < 1)
+            if (listaProdutos.Count < 1)
             {
                 return;
             }
             else
             {
-                for (int i = 0; i < tenda.Count; i++)
+                for (int i = 0; i < listaProdutos.Count; i++)
                 {
-                    insereProduto(tenda[i].codigproduto);
+                    insereProduto(listaProdutos[i].codigproduto);
                 }
             }
         }

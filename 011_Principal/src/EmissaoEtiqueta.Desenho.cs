@@ -525,8 +525,8 @@ namespace Principal
             else if (Etiquetas.Configuracoes.tipodepreco == "GELADO")
                 preco = "R$ " + dgvProduto.Rows[itemAtual].Cells[7].Value.ToString();
 
-            string desc1 = "";
-            string desc2 = "";
+            string descricaoVista = "";
+            string descricaoPrazo = "";
 
             // Disconnecting first ensures the command opens on a fresh connection. The readers are
             // never closed explicitly, so the connection state is left to conectar and
@@ -544,8 +544,8 @@ namespace Principal
             if (lerdesc.HasRows)
             {
                 lerdesc.Read();
-                desc1 = lerdesc["DescricaoPrecoVista"].ToString();
-                desc2 = lerdesc["DescricaoPrecoPrazo"].ToString();
+                descricaoVista = lerdesc["DescricaoPrecoVista"].ToString();
+                descricaoPrazo = lerdesc["DescricaoPrecoPrazo"].ToString();
             }
 
             conn.desconectar();
@@ -576,10 +576,10 @@ namespace Principal
             conn.desconectar();
 
             r.Y += 20; r.X = 5;
-            ev.Graphics.DrawString(desc1, printFontProduct, blackBrush, r, formatLeft);
+            ev.Graphics.DrawString(descricaoVista, printFontProduct, blackBrush, r, formatLeft);
 
             r.Y = r.Y; r.X = 150;
-            ev.Graphics.DrawString(desc2, printFontProduct, blackBrush, r, formatLeft);
+            ev.Graphics.DrawString(descricaoPrazo, printFontProduct, blackBrush, r, formatLeft);
 
 
             r.Y += 15; r.X = 5;
@@ -627,7 +627,7 @@ namespace Principal
         /// </summary>
         private void gravaImpressoraBanco()
         {
-            int v = 0;
+            int configuracoesTerminal = 0;
             string terminal = ini.IniReadValue("CAIXA", "Terminal");
             string limpamemoria = "N";
 
@@ -637,22 +637,22 @@ namespace Principal
             }
 
             conn.desconectar();
-            // count() always returns exactly one row, so v ends up as the number of rows for this
-            // terminal.
-            string selecionaempresa = "select count(Codigo) Codigo from EtiquetaConfiguracao where Terminal = @Terminal";
-            SqlCommand empresa = new SqlCommand(selecionaempresa, conn.conectar());
+            // count() always returns exactly one row, so configuracoesTerminal ends up as the number
+            // of rows for this terminal.
+            string selecionaconfiguracao = "select count(Codigo) Codigo from EtiquetaConfiguracao where Terminal = @Terminal";
+            SqlCommand comandoconfiguracao = new SqlCommand(selecionaconfiguracao, conn.conectar());
             // A missing Terminal key is stored as an empty string, so every terminal without the
             // key shares the same row.
-            empresa.Parameters.AddWithValue("@Terminal", terminal ?? "");
+            comandoconfiguracao.Parameters.AddWithValue("@Terminal", terminal ?? "");
             conn.conectar();
 
-            SqlDataReader rsempresa = empresa.ExecuteReader();
+            SqlDataReader rsconfiguracao = comandoconfiguracao.ExecuteReader();
 
-            if (rsempresa.HasRows)
+            if (rsconfiguracao.HasRows)
             {
-                while (rsempresa.Read())
+                while (rsconfiguracao.Read())
                 {
-                    v = int.Parse(rsempresa["Codigo"].ToString());
+                    configuracoesTerminal = int.Parse(rsconfiguracao["Codigo"].ToString());
                 }
             }
 
@@ -660,7 +660,7 @@ namespace Principal
 
             // Numeric settings are stored as the text form of the NumericUpDown values. Database
             // errors are shown to the user and not rethrown.
-            if (v == 0)
+            if (configuracoesTerminal == 0)
             {
                 string temperatura = numericUpDownTemperatura.Value.ToString();
                 string avancoetq = numericUpDownAvancoEtq.Value.ToString();

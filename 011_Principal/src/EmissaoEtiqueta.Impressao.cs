@@ -419,17 +419,17 @@ namespace Principal
                             // The connection is closed before the command is built, so each row's
                             // query starts on a fresh connection.
                             conn.desconectar();
-                            SqlCommand zz = new SqlCommand("select isnull(PrecoVendaPrazo,0) PrecoVendaPrazo from ProdutoPreco where CodEmp = @CodEmp and CodProduto = @CodProduto", conn.conectar());
-                            zz.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresa.ToString());
-                            zz.Parameters.AddWithValue("@CodProduto", dgvProduto.Rows[i].Cells[1].Value.ToString());
+                            SqlCommand comandoPrecoPrazo = new SqlCommand("select isnull(PrecoVendaPrazo,0) PrecoVendaPrazo from ProdutoPreco where CodEmp = @CodEmp and CodProduto = @CodProduto", conn.conectar());
+                            comandoPrecoPrazo.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresa.ToString());
+                            comandoPrecoPrazo.Parameters.AddWithValue("@CodProduto", dgvProduto.Rows[i].Cells[1].Value.ToString());
                             conn.conectar();
-                            SqlDataReader xx = zz.ExecuteReader();
-                            if (xx.HasRows)
+                            SqlDataReader lerPrecoPrazo = comandoPrecoPrazo.ExecuteReader();
+                            if (lerPrecoPrazo.HasRows)
                             {
-                                xx.Read();
+                                lerPrecoPrazo.Read();
                                 // Only the first matching row is read. The value is parsed with
                                 // the current culture.
-                                precoprazo = decimal.Parse(xx["PrecoVendaPrazo"].ToString());
+                                precoprazo = decimal.Parse(lerPrecoPrazo["PrecoVendaPrazo"].ToString());
                             }
                             // The connection is closed after every row. The reader is not reused
                             // across iterations.

@@ -459,7 +459,7 @@ namespace Principal
         {
             // Key value 27 is Escape. With no batch loaded it asks whether to close the form. With
             // a batch loaded it only clears the screen.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyValue.Equals((int)Keys.Escape))
             {
                 if (txbCodigo.Text == "")
                 {

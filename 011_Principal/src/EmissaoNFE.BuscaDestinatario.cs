@@ -898,12 +898,12 @@ namespace Principal
             conn.desconectar();
 
             //Chamando as variaveis para utilizar no sistema.
-            string diretorio = nomecertificado;
+            string thumbprint = nomecertificado;
 
             Unimake.Security.Platform.CertificadoDigital certificado = new Unimake.Security.Platform.CertificadoDigital();
 
             //Buscar o certificado digital do computador.
-            System.Security.Cryptography.X509Certificates.X509Certificate2 certificadoDigital = certificado.BuscarCertificadoDigital(diretorio);
+            System.Security.Cryptography.X509Certificates.X509Certificate2 certificadoDigital = certificado.BuscarCertificadoDigital(thumbprint);
 
             //Consulta Status Serviço
 

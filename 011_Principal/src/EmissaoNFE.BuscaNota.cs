@@ -97,7 +97,7 @@ namespace Principal
         /// </summary>
         private void EmissaoNFE_KeyDown(object sender, KeyEventArgs e)
         {
-            if(e.KeyValue.Equals(27))
+            if(e.KeyValue.Equals((int)Keys.Escape))
             {
                 if (txbCodigo.Text != "")
                 {
@@ -141,7 +141,7 @@ namespace Principal
         /// </summary>
         private void txbCodigo_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyValue.Equals((int)Keys.Escape))
             {
                 if(txbCodigo.Text == "")
                 {

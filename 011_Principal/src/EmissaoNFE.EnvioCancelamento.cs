@@ -334,13 +334,13 @@ namespace Principal
             SqlCommand cmt = new SqlCommand(sql, conn.conectar());
             cmt.Parameters.AddWithValue("@codigo", txbCodTipoNotaFiscal.Text);
             conn.conectar();
-            SqlDataReader dt = cmt.ExecuteReader();
-            if (dt.HasRows)
+            SqlDataReader dr = cmt.ExecuteReader();
+            if (dr.HasRows)
             {
-                while (dt.Read())
+                while (dr.Read())
                 {
-                    entradasaida = dt["SaidaEntrada"].ToString();
-                    movimentaestoque = dt["MovimentaEstoque"].ToString();
+                    entradasaida = dr["SaidaEntrada"].ToString();
+                    movimentaestoque = dr["MovimentaEstoque"].ToString();
                 }
             }
             conn.desconectar();

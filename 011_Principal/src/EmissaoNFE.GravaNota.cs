@@ -97,7 +97,7 @@ namespace Principal
 				string ipi = dr["IPI"].ToString();
 				string baseicms = dr["BaseICMS"].ToString();
 				string valoricms = dr["ValorICMS"].ToString();
-				string basseicmsst = dr["BaseICMSST"].ToString();
+				string baseicmsst = dr["BaseICMSST"].ToString();
 				string valoricmsst = dr["ValorICMSST"].ToString();
 
 				// Nullable columns are read through isnull in the query, so they parse as 0; the
@@ -149,7 +149,7 @@ namespace Principal
 					dr["DescricaoCFOP"].ToString(),
 					baseicms,
 					valoricms,
-					basseicmsst,
+					baseicmsst,
 					valoricmsst,
 					impestun.ToString("N2"),
 					impnaciun.ToString("N2"),
@@ -240,60 +240,60 @@ namespace Principal
 				totalnota = totalnota.Replace(".", "");
 				totalnota = totalnota.Replace(',', '.');
 
-				string percdesconto = Convert.ToString(txbDesconto.Text);
+				string percdesconto = txbDesconto.Text;
 				percdesconto = percdesconto.Replace(".", "");
 				percdesconto = percdesconto.Replace(',', '.');
 
-				string outrasdespesas = Convert.ToString(txbOutrasDespesas.Text);
+				string outrasdespesas = txbOutrasDespesas.Text;
 				outrasdespesas = outrasdespesas.Replace(".", "");
 				outrasdespesas = outrasdespesas.Replace(',', '.');
 
-				string baseicms = Convert.ToString(lblBaseICMS.Text);
+				string baseicms = lblBaseICMS.Text;
 				baseicms = baseicms.Replace(".", "");
 				baseicms = baseicms.Replace(',', '.');
 
-				string valoricms = Convert.ToString(lblValorICMS.Text);
+				string valoricms = lblValorICMS.Text;
 				valoricms = valoricms.Replace(".", "");
 				valoricms = valoricms.Replace(',', '.');
 
-				string baseicmsst = Convert.ToString(lblBaseICMSST.Text);
+				string baseicmsst = lblBaseICMSST.Text;
 				baseicmsst = baseicmsst.Replace(".", "");
 				baseicmsst = baseicmsst.Replace(',', '.');
 
-				string valoricmsst = Convert.ToString(lblValorICMSST.Text);
+				string valoricmsst = lblValorICMSST.Text;
 				valoricmsst = valoricmsst.Replace(".", "");
 				valoricmsst = valoricmsst.Replace(',', '.');
 
-				string valoripi = Convert.ToString(lblValorIPI.Text);
+				string valoripi = lblValorIPI.Text;
 				valoripi = valoripi.Replace(".", "");
 				valoripi = valoripi.Replace(',', '.');
 
-				string valoripidevolvido = Convert.ToString(txbValorIPIDevolvido.Text);
+				string valoripidevolvido = txbValorIPIDevolvido.Text;
 				valoripidevolvido = valoripidevolvido.Replace(".", "");
 				valoripidevolvido = valoripidevolvido.Replace(',', '.');
 
 				string tiptransp;
 
-				string quantidadeTransp = Convert.ToString(txbQuantidadeTransportadora.Text);
+				string quantidadeTransp = txbQuantidadeTransportadora.Text;
 				quantidadeTransp = quantidadeTransp.Replace(".", "");
 				quantidadeTransp = quantidadeTransp.Replace(',', '.');
 
 
-				string pesobrutoTransp = Convert.ToString(txbPesoBrutoTransportadora.Text);
+				string pesobrutoTransp = txbPesoBrutoTransportadora.Text;
 				pesobrutoTransp = pesobrutoTransp.Replace(".", "");
 				pesobrutoTransp = pesobrutoTransp.Replace(',', '.');
 
-				string pesoliquidoTransp = Convert.ToString(txbPesoLiquidoTransportadora.Text);
+				string pesoliquidoTransp = txbPesoLiquidoTransportadora.Text;
 				pesoliquidoTransp = pesoliquidoTransp.Replace(".", "");
 				pesoliquidoTransp = pesoliquidoTransp.Replace(',', '.');
 
-				string valorfrete = Convert.ToString(txbValorFrete.Text);
+				string valorfrete = txbValorFrete.Text;
 				valorfrete = valorfrete.Replace(".", "");
 				valorfrete = valorfrete.Replace(',', '.');
 
 				// The destination code is the 1-based position of the combo selection. With
 				// nothing selected, SelectedIndex is -1, which gives 0.
-				int coddestino = Convert.ToInt32(cmbDestinoOperacao.SelectedIndex) + 1;
+				int coddestino = cmbDestinoOperacao.SelectedIndex + 1;
 
 
 
@@ -492,7 +492,7 @@ namespace Principal
 					string datahorasaida = dataSai + " " + txbHoraSaidaNFe.Text;
 					DateTime paraComparar = DateTime.ParseExact(datahorasaida, "yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture);
 
-					if (DateTime.Compare(Convert.ToDateTime(dataemissao), paraComparar) > 0)
+					if (DateTime.Compare(dataemissao, paraComparar) > 0)
 					{
 						MessageBox.Show("Data de emissão maior que a data de saída!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
 						return;
@@ -519,7 +519,7 @@ namespace Principal
 					string datahorasaida = dataSai + " " + txbHoraSaidaNFe.Text;
 					DateTime paraComparar = DateTime.ParseExact(datahorasaida, "yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture);
 
-					if (DateTime.Compare(Convert.ToDateTime(dataemissao), paraComparar) > 0)
+					if (DateTime.Compare(dataemissao, paraComparar) > 0)
 					{
 						txbDataSaida.Text = DateTime.Now.ToString("dd/MM/yyyy");
 						txbHoraSaidaNFe.Text = DateTime.Now.ToString("HH:mm");

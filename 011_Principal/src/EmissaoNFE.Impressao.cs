@@ -468,7 +468,7 @@ namespace Principal
             int indice = dgvPagamento.RowCount;
             // Key code 46 is Delete. The total is recalculated here, and again by RowsRemoved when
             // a row is actually removed.
-            if (e.KeyValue.Equals(46)) //Tecla Delete
+            if (e.KeyValue.Equals((int)Keys.Delete)) //Tecla Delete
             {
                 atualizaTotaisPagamento();
             }

@@ -28,15 +28,15 @@ namespace Principal
     {
         private void atualizaNotaFiscalC()
         {
-            string t1 = txbDataAtual.Text;
+            string dataEmissao = txbDataAtual.Text;
             // Emission time is kept to the minute. Departure time is rebuilt below from the date
             // field plus the separate hour field.
-            t1 = DateTime.Parse(txbDataAtual.Text).ToString("yyyy-MM-dd HH:mm");
+            dataEmissao = DateTime.Parse(txbDataAtual.Text).ToString("yyyy-MM-dd HH:mm");
 
-            string t2 = txbDataSaida.Text;
-            t2 = DateTime.Parse(txbDataSaida.Text).ToString("yyyy-MM-dd");
+            string dataSaida = txbDataSaida.Text;
+            dataSaida = DateTime.Parse(txbDataSaida.Text).ToString("yyyy-MM-dd");
 
-            string tempo = t2 + " " + txbHoraSaidaNFe.Text;
+            string tempo = dataSaida + " " + txbHoraSaidaNFe.Text;
 
             string formatString = "yyyy-MM-dd HH:mm";
             formatString = "yyyy-MM-dd HH:mm";
@@ -44,7 +44,7 @@ namespace Principal
             // at the catch with only a message box.
             DateTime sqlDate = DateTime.ParseExact(tempo, formatString, CultureInfo.InvariantCulture);
 
-            string t3 = sqlDate.ToString("yyyy-MM-dd HH:mm:ss");
+            string dataHoraSaida = sqlDate.ToString("yyyy-MM-dd HH:mm:ss");
 
             string tp = lblTotalProduto.Text;
             // The screen shows pt-BR numbers. Thousands dots are removed first and then the
@@ -57,52 +57,52 @@ namespace Principal
             tn = tn.Replace(".", "");
             tn = tn.Replace(',', '.');
 
-            string desc = System.Convert.ToString(txbDesconto.Text);
+            string desc = txbDesconto.Text;
             desc = desc.Replace(".", "");
             desc = desc.Replace(',', '.');
 
-            string outras = System.Convert.ToString(txbOutrasDespesas.Text);
+            string outras = txbOutrasDespesas.Text;
             outras = outras.Replace(".", "");
             outras = outras.Replace(',', '.');
 
-            string bicms = System.Convert.ToString(lblBaseICMS.Text);
+            string bicms = lblBaseICMS.Text;
             bicms = bicms.Replace(".", "");
             bicms = bicms.Replace(',', '.');
 
-            string vicms = System.Convert.ToString(lblValorICMS.Text);
+            string vicms = lblValorICMS.Text;
             vicms = vicms.Replace(".", "");
             vicms = vicms.Replace(',', '.');
 
-            string bicmsst = System.Convert.ToString(lblBaseICMSST.Text);
+            string bicmsst = lblBaseICMSST.Text;
             bicmsst = bicmsst.Replace(".", "");
             bicmsst = bicmsst.Replace(',', '.');
 
-            string vicmsst = System.Convert.ToString(lblValorICMSST.Text);
+            string vicmsst = lblValorICMSST.Text;
             vicmsst = vicmsst.Replace(".", "");
             vicmsst = vicmsst.Replace(',', '.');
 
-            string vipi = System.Convert.ToString(lblValorIPI.Text);
+            string vipi = lblValorIPI.Text;
             vipi = vipi.Replace(".", "");
             vipi = vipi.Replace(',', '.');
 
 
-            string vIPIDevolvido = System.Convert.ToString(txbValorIPIDevolvido.Text);
+            string vIPIDevolvido = txbValorIPIDevolvido.Text;
             vIPIDevolvido = vIPIDevolvido.Replace(".", "");
             vIPIDevolvido = vIPIDevolvido.Replace(',', '.');
 
-            string quantidadeTransportadora = System.Convert.ToString(txbQuantidadeTransportadora.Text);
+            string quantidadeTransportadora = txbQuantidadeTransportadora.Text;
             quantidadeTransportadora = quantidadeTransportadora.Replace(".", "");
             quantidadeTransportadora = quantidadeTransportadora.Replace(',', '.');
 
-            string pesoBrutoTransportadora = System.Convert.ToString(txbPesoBrutoTransportadora.Text);
+            string pesoBrutoTransportadora = txbPesoBrutoTransportadora.Text;
             pesoBrutoTransportadora = pesoBrutoTransportadora.Replace(".", "");
             pesoBrutoTransportadora = pesoBrutoTransportadora.Replace(',', '.');
 
-            string pesoLiquidoTransportadora = System.Convert.ToString(txbPesoLiquidoTransportadora.Text);
+            string pesoLiquidoTransportadora = txbPesoLiquidoTransportadora.Text;
             pesoLiquidoTransportadora = pesoLiquidoTransportadora.Replace(".", "");
             pesoLiquidoTransportadora = pesoLiquidoTransportadora.Replace(',', '.');
 
-            string valorFrete = System.Convert.ToString(txbValorFrete.Text);
+            string valorFrete = txbValorFrete.Text;
             valorFrete = valorFrete.Replace(".", "");
             valorFrete = valorFrete.Replace(',', '.');
 
@@ -116,7 +116,7 @@ namespace Principal
             else if (radioTER.Checked) tipoTransportadora = "TER";
 
             // Destination codes start at 1, so combo index 0 is stored as code 1.
-            int codDestinoOperacao = System.Convert.ToInt32(cmbDestinoOperacao.SelectedIndex) + 1;
+            int codDestinoOperacao = cmbDestinoOperacao.SelectedIndex + 1;
 
             // Any direction that is not marked as Entrada is saved as S (saída).
             string E_S = "S";
@@ -132,7 +132,7 @@ namespace Principal
 
                 comando.CommandText = "update NotaFiscalC set CodCliente = @CodCliente, NomeCliente = @NomeCliente, CPF = @CPF, RG = @RG, ContribuinteICMS = @ContribuinteICMS, Finalidade = @Finalidade, Status = @Status, BaseICMS = @BaseICMS, ValorICMS = @ValorICMS, BaseICMSST = @BaseICMSST, ValorICMSST = @ValorICMSST, ValorIPI = @ValorIPI, TotalProdutos = @TotalProdutos, TotalNota = @TotalNota, Desconto = @Desconto, OutrasDespesas = @OutrasDespesas," +
                     " DadosAdicionais = @DadosAdicionais, ModeloNota = 'NFE',  Usuario = @Usuario, CodTipoNotaFiscal = @CodTipoNotaFiscal, NomeTipoNotaFiscal = @NomeTipoNotaFiscal, CodDestinoOperacao = '" + codDestinoOperacao.ToString() + "', NomeDestinoOperacao = @NomeDestinoOperacao, NaturezaOperacao = @NaturezaOperacao, Endereco = @Endereco, Bairro = @Bairro, Estado = @Estado, CodTipoContribuinte = @CodTipoContribuinte, NomeTipoContribuinte = @NomeTipoContribuinte, NumeroEndereco = @NumeroEndereco, CEP = @CEP, Email = @Email, IBGE = @IBGE, Cidade = @Cidade, FisicaJuridica = @FisicaJuridica, TotalIPIDevolvido = @TotalIPIDevolvido, TipoTransportadora = '" + tipoTransportadora + "', CodTransportadora = @CodTransportadora, NomeTransportadora = @NomeTransportadora, CNPJTransportadora = @CNPJTransportadora, IETransportadora = @IETransportadora, EnderecoTransportadora = @EnderecoTransportadora, CidadeTransportadora = @CidadeTransportadora, PlacaTransportadora = @PlacaTransportadora, UFVeiculoTransportadora = @UFVeiculoTransportadora," +
-                    " QuantidadeTransportadora = @QuantidadeTransportadora, PesoBrutoTransportadora = @PesoBrutoTransportadora, PesoLiquidoTransportadora = @PesoLiquidoTransportadora, EspecieTransportadora = @EspecieTransportadora, MarcaTransportadora = @MarcaTransportadora, UFTransportadora = @UFTransportadora, NumeroVolumeTransportadora = @NumeroVolumeTransportadora, ClienteFornecedor = @ClienteFornecedor, DataHoraSaida = '" + t3 + "', DataHoraEmissao = '" + t1 + "', EntradaSaida = '" + E_S + "', NumeroPedidoCliente = @NumeroPedidoCliente, ValorFrete = @ValorFrete where NumeroNota = @NumeroNota and CodEmp = '" + parametros.CodEmpresa.ToString() + "' and ModeloNota = 'NFE'";
+                    " QuantidadeTransportadora = @QuantidadeTransportadora, PesoBrutoTransportadora = @PesoBrutoTransportadora, PesoLiquidoTransportadora = @PesoLiquidoTransportadora, EspecieTransportadora = @EspecieTransportadora, MarcaTransportadora = @MarcaTransportadora, UFTransportadora = @UFTransportadora, NumeroVolumeTransportadora = @NumeroVolumeTransportadora, ClienteFornecedor = @ClienteFornecedor, DataHoraSaida = '" + dataHoraSaida + "', DataHoraEmissao = '" + dataEmissao + "', EntradaSaida = '" + E_S + "', NumeroPedidoCliente = @NumeroPedidoCliente, ValorFrete = @ValorFrete where NumeroNota = @NumeroNota and CodEmp = '" + parametros.CodEmpresa.ToString() + "' and ModeloNota = 'NFE'";
                 // The command object is shared, so parameters left over from earlier use are
                 // cleared before these are added.
                 comando.Parameters.Clear();
@@ -218,7 +218,7 @@ namespace Principal
             }
             else
             {
-                int ultimoNumeroNota = 0;
+                int proximoNumeroNota = 0;
 
                 conn.desconectar();
                 string sqlUltimaNFE = "select isnull(ProximaNFE,0) as ProximaNFE from Empresa where Codigo = '" + parametros.CodEmpresa.ToString() + "'";
@@ -229,7 +229,7 @@ namespace Principal
                 {
                     while (rUltimaNfe.Read())
                     {
-                        ultimoNumeroNota = int.Parse(rUltimaNfe["ProximaNFE"].ToString());
+                        proximoNumeroNota = int.Parse(rUltimaNfe["ProximaNFE"].ToString());
                     }
                 }
                 conn.desconectar();
@@ -237,7 +237,7 @@ namespace Principal
                 // ProximaNFE holds the next number to issue, so the latest issued note is
                 // ProximaNFE - 1. With ProximaNFE = 101, only note 100 can be deleted, and any
                 // earlier note is refused.
-                if (int.Parse(txbCodigo.Text) == (ultimoNumeroNota - 1))
+                if (int.Parse(txbCodigo.Text) == (proximoNumeroNota - 1))
                 {
                     string delNotaFiscal = (MessageBox.Show("Confirma Exclusão da NFe?", "Nota Fiscal Eletrônica",
                             MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1)).ToString();
@@ -300,14 +300,14 @@ namespace Principal
                         // Rolls the company counter back by one so the deleted number is issued
                         // again. With ProximaNFE = 101 and note 100 deleted, the stored value
                         // becomes 100.
-                        ultimoNumeroNota = ultimoNumeroNota - 1;
+                        proximoNumeroNota = proximoNumeroNota - 1;
                         // Keeps the in-memory emitter counter in step with Empresa.ProximaNFE,
                         // because buscaNumeroNota compares against it when it proposes the next
                         // number.
                         proximanfeemitente -= 1;
 
                         conn.conectar();
-                        comando.CommandText = "Update Empresa set ProximaNFE = '" + ultimoNumeroNota.ToString() + "' where codigo = '" + parametros.CodEmpresa.ToString() + "'";
+                        comando.CommandText = "Update Empresa set ProximaNFE = '" + proximoNumeroNota.ToString() + "' where codigo = '" + parametros.CodEmpresa.ToString() + "'";
                         comando.ExecuteNonQuery();
                         conn.desconectar();
 
@@ -422,7 +422,7 @@ namespace Principal
                 {
                     conn.desconectar();
 
-                    string sqlPreco = "";
+                    string permiteDecimal = "";
                     string sqlNFE2 = @"SELECT a.Codigo, a.Descricao, Unidade, isnull(replace(b.AliqEstIBPTax, '.', ','),0) as AliqEstIBPTax,  isnull(REPLACE(b.AliqNacIBPTax, '.', ','),0) as AliqNacIBPTax, a.EAN, a.PermiteDecimal, a.CodCSTIBSCBC, a.CodClassificacaoTributaria , a.CEST FROM Produto a left join NCM b on a.NCM = b.NCM WHERE a.Codigo = @CodProduto and Ativo = 'S' ";
                     SqlCommand sqNFE2 = new SqlCommand(sqlNFE2, conn.conectar());
                     sqNFE2.Parameters.AddWithValue("@CodProduto", txbCodProduto.Text);
@@ -444,11 +444,11 @@ namespace Principal
                         // rejected.
                         if (!validarEan13(ean)) ean = "";
 
-                        sqlPreco = rNFE2["PermiteDecimal"].ToString();
+                        permiteDecimal = rNFE2["PermiteDecimal"].ToString();
                         decimal d_quantidade = decimal.Parse(txbQuantidade.Text);
                         // Products with PermiteDecimal = 'N' accept only whole quantities. For
                         // example, 2,5 is refused and 3 is accepted.
-                        if (sqlPreco == "N" && d_quantidade % 1 != 0)
+                        if (permiteDecimal == "N" && d_quantidade % 1 != 0)
                         {
                             MessageBox.Show("Produto não permite decimal, verifique no cadastro!");
                             txbNomeProduto.Focus();

@@ -122,8 +122,7 @@ namespace Principal
             XmlTextWriter tx = new XmlTextWriter(sw);
             myxml.WriteTo(tx);
 
-            string str = sw.ToString(); // Here's the actual data
-            return str;
+            return sw.ToString(); // Here's the actual data
         }
 
         /// <summary>
@@ -331,8 +330,7 @@ namespace Principal
                             txbNCM.Text = parametros.ncm;
                             cmbCSTPISCOFINS.Text = parametros.cstpiscofins;
                             txbQuantidade.Text = "1";
-                            int codprd = parametros.codigo;
-                            buscaTributacaoProduto(codprd);
+                            buscaTributacaoProduto(parametros.codigo);
                         }
                         else
                             txbBuscaProduto.Focus();

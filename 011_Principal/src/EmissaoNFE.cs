@@ -678,7 +678,7 @@ namespace Principal
         {
             // Key value 27 is the Escape key. Closing here does not return, so the Enter check
             // below still runs against the same event.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyValue.Equals((int)Keys.Escape))
             {
                 this.Close();
             }

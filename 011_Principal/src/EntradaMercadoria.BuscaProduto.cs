@@ -60,7 +60,7 @@ namespace Principal
                                 int buscaEAN = buscaProd.buscaProdutoEAN(txbBuscaProduto.Text);
                                 if (buscaEAN != 0)
                                 {
-                                    valor = Convert.ToInt32(buscaEAN).ToString();
+                                    valor = buscaEAN.ToString();
                                 }
                                 conn.desconectar();
                                 // The REPLACE calls turn the database decimal point into a comma,

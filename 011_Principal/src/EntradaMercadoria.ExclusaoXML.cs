@@ -181,12 +181,12 @@ namespace Principal
                 {
                     while (readerProdutos.Read())
                     {
-                        produtosExcluir classe = new produtosExcluir();
-                        classe.codigoProduto = readerProdutos["CodProduto"].ToString();
+                        produtosExcluir produto = new produtosExcluir();
+                        produto.codigoProduto = readerProdutos["CodProduto"].ToString();
                         // Quantity is read via ToString and decimal.Parse, so it follows the
                         // current culture, with comma decimals in this screen's format.
-                        classe.quantidade = decimal.Parse(readerProdutos["Quantidade"].ToString());
-                        prod.Add(classe);
+                        produto.quantidade = decimal.Parse(readerProdutos["Quantidade"].ToString());
+                        prod.Add(produto);
                     }
                 }
                 // Only the stock reversal is inside this block, so an entry with no stock rows
@@ -240,19 +240,19 @@ namespace Principal
                 }
                     conn.desconectar();
                     //estorna financeiro
-                    string sqlContaReceber = "select Codigo from ContaPagar where CodigoEntradaC = @CodigoEntradaC";
-                    SqlCommand comandoContaReceber = new SqlCommand(sqlContaReceber, conn.conectar());
-                    comandoContaReceber.Parameters.AddWithValue("@CodigoEntradaC", txbCodigo.Text);
+                    string sqlContaPagar = "select Codigo from ContaPagar where CodigoEntradaC = @CodigoEntradaC";
+                    SqlCommand comandoContaPagar = new SqlCommand(sqlContaPagar, conn.conectar());
+                    comandoContaPagar.Parameters.AddWithValue("@CodigoEntradaC", txbCodigo.Text);
                     conn.conectar();
-                    SqlDataReader readerContaReceber = comandoContaReceber.ExecuteReader();
-                    if (readerContaReceber.HasRows)
+                    SqlDataReader readerContaPagar = comandoContaPagar.ExecuteReader();
+                    if (readerContaPagar.HasRows)
                     {
-                        while (readerContaReceber.Read())
+                        while (readerContaPagar.Read())
                         {
                             // Each payable tied to this entry may have a bank movement; it is
                             // reversed before the payables themselves are deleted below, while the
                             // payable codes can still be looked up.
-                            int codmovimentacaobancaria = movimentacaobancaria.verificaMovimentacaoBancaria(readerContaReceber["Codigo"].ToString());
+                            int codmovimentacaobancaria = movimentacaobancaria.verificaMovimentacaoBancaria(readerContaPagar["Codigo"].ToString());
                             if (codmovimentacaobancaria != 0)
                             {
                                 movimentacaobancaria.estornaMovimentacaoBancaria(codmovimentacaobancaria);

@@ -299,9 +299,9 @@ namespace Principal
                     preco1 = preco1.Replace(".", "");
                     preco1 = preco1.Replace(',', '.');
 
-                    string venda = Convert.ToString(dgvProduto.Rows[t].Cells[6].Value);
-                    venda = venda.Replace(".", "");
-                    venda = venda.Replace(',', '.');
+                    string custoTotal = Convert.ToString(dgvProduto.Rows[t].Cells[6].Value);
+                    custoTotal = custoTotal.Replace(".", "");
+                    custoTotal = custoTotal.Replace(',', '.');
 
                     string qtd = Convert.ToString(dgvProduto.Rows[t].Cells[5].Value);
                     qtd = qtd.Replace(".", "");
@@ -342,7 +342,7 @@ namespace Principal
                     cmd.Parameters.AddWithValue("@PrecoCusto", precocusto);
                     cmd.Parameters.AddWithValue("@PrecoVenda", preco1);
                     cmd.Parameters.AddWithValue("@Iten", dgvProduto.Rows[t].Cells[0].Value);
-                    cmd.Parameters.AddWithValue("@CustoTotal", venda);
+                    cmd.Parameters.AddWithValue("@CustoTotal", custoTotal);
                     cmd.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresa);
                     cmd.Parameters.AddWithValue("@Unidade", dgvProduto.Rows[t].Cells[3].Value);
                     cmd.Parameters.AddWithValue("@NovoCusto", custo);
@@ -530,17 +530,17 @@ namespace Principal
 
                 for (int t = 0; t < dgvProduto.Rows.Count; t++)
                 {
-                    decimal qtd = decimal.Parse(dgvProduto.Rows[t].Cells[4].Value.ToString());
+                    decimal custoUnit = decimal.Parse(dgvProduto.Rows[t].Cells[4].Value.ToString());
                     decimal custTotal = decimal.Parse(dgvProduto.Rows[t].Cells[6].Value.ToString());
-                    decimal custoUnit = decimal.Parse(dgvProduto.Rows[t].Cells[5].Value.ToString());
+                    decimal qtd = decimal.Parse(dgvProduto.Rows[t].Cells[5].Value.ToString());
                     decimal precVen = decimal.Parse(dgvProduto.Rows[t].Cells[8].Value.ToString());
                     decimal margem = decimal.Parse(dgvProduto.Rows[t].Cells[9].Value.ToString());
-                    totalunit = totalunit + qtd;
+                    totalunit = totalunit + custoUnit;
                     totalcusto = totalcusto + custTotal;
-                    totalqtd = totalqtd + custoUnit;
+                    totalqtd = totalqtd + qtd;
                     totalpreco = totalpreco + precVen;
                     insereLinhaResumido(tblCabecalho, dgvProduto.Rows[t].Cells[1].Value.ToString(), dgvProduto.Rows[t].Cells[2].Value.ToString(), 
-                        custoUnit.ToString("N3"), qtd.ToString("N2"), custTotal.ToString("N2"), precVen.ToString("N2"), margem.ToString("N2"), false);
+                        qtd.ToString("N3"), custoUnit.ToString("N2"), custTotal.ToString("N2"), precVen.ToString("N2"), margem.ToString("N2"), false);
                 }
 
                 conn.desconectar();
@@ -725,9 +725,9 @@ namespace Principal
                 while (dr.Read())
                 {
                     decimal qnt = decimal.Parse(dr["Quantidade"].ToString());
-                    decimal cuTOtal = decimal.Parse(dr["CustoTotal"].ToString());
-                    decimal cuTOtalUnitario = decimal.Parse(dr["PrecoCusto"].ToString());
-                    decimal custoUnit = decimal.Parse(dr["NovoCusto"].ToString());
+                    decimal custoTotal = decimal.Parse(dr["CustoTotal"].ToString());
+                    decimal precoCusto = decimal.Parse(dr["PrecoCusto"].ToString());
+                    decimal novoCusto = decimal.Parse(dr["NovoCusto"].ToString());
                     decimal precoVenda = decimal.Parse(dr["NovaVenda"].ToString());
                     decimal margem = decimal.Parse(dr["NovaMargem"].ToString());
 
@@ -742,10 +742,10 @@ namespace Principal
                             Convert.ToInt32(dr["CodProduto"]),
                             dr["NomeProduto"].ToString(),
                             dr["Unidade"].ToString(),
-                            cuTOtalUnitario.ToString("N2"),
+                            precoCusto.ToString("N2"),
                             qtd,
-                            cuTOtal.ToString("N2"),
-                            custoUnit.ToString("N2"),
+                            custoTotal.ToString("N2"),
+                            novoCusto.ToString("N2"),
                             precoVenda.ToString("N2"),
                             margem.ToString("N2"),
                         });

@@ -51,8 +51,8 @@ namespace Principal {
                 string nroForXML = notaFiscal.NFe.InfNFe.emit.enderEmit.nro;
                 string UFForXML = notaFiscal.NFe.InfNFe.emit.enderEmit.UF;
                 string codEmpForXML = "";
-                string FimpForXML = "";
-                string CodCliFOrXML = "";
+                string nomeFornecedorCadastro = "";
+                string codFornecedorCadastro = "";
                 string valorNF = notaFiscal.NFe.InfNFe.total.ICMSTot.vNF;
                 string protocolo = notaFiscal.ProtNFe.InfProt.nProt;
                 string NSU = "";
@@ -141,9 +141,9 @@ namespace Principal {
                     // If several suppliers match, the last row read fills the fields.
                     while (linha3.Read()) {
                         txbCodFornecedor.Text = Convert.ToString(linha3["Codigo"]);
-                        CodCliFOrXML = Convert.ToString(linha3["Codigo"]);
+                        codFornecedorCadastro = Convert.ToString(linha3["Codigo"]);
                         txbFornecedor.Text = linha3["Nome"].ToString();
-                        FimpForXML = linha3["Nome"].ToString();
+                        nomeFornecedorCadastro = linha3["Nome"].ToString();
                     }
                 } else {
                     // Cadastrar Fornecedor
@@ -164,9 +164,9 @@ namespace Principal {
                     if (linha4.HasRows) {
                         while (linha4.Read()) {
                             txbCodFornecedor.Text = Convert.ToString(linha4["Codigo"]);
-                            CodCliFOrXML = Convert.ToString(linha4["Codigo"]);
+                            codFornecedorCadastro = Convert.ToString(linha4["Codigo"]);
                             txbFornecedor.Text = linha4["Nome"].ToString();
-                            FimpForXML = linha4["Nome"].ToString();
+                            nomeFornecedorCadastro = linha4["Nome"].ToString();
                         }
                     } else {
                         MessageBox.Show("Deve ser lançado um Fornecedor para continuar");
@@ -203,12 +203,12 @@ namespace Principal {
 
                         // Installment numbers are 1-based. The third of three gets parcela "3" and
                         // totalParcela "3".
-                        int aa = i + 1;
+                        int numeroParcela = i + 1;
 
                         rec.numeroDuplicata = notaFiscal.NFe.InfNFe.cobr.dup[i].nDup;
                         rec.vencimento = notaFiscal.NFe.InfNFe.cobr.dup[i].dVenc;
                         rec.valor = notaFiscal.NFe.InfNFe.cobr.dup[i].vDup;
-                        rec.parcela = aa.ToString();
+                        rec.parcela = numeroParcela.ToString();
                         rec.observacao = "ENTRADA DE MERCADORIA: " + notaFiscal.NFe.InfNFe.ide.nNF;
                         rec.totalParcela = notaFiscal.NFe.InfNFe.cobr.dup.Count.ToString();
 
@@ -338,7 +338,7 @@ namespace Principal {
                         // Each item goes in with the supplier code and name found above.
                         // NCMItemNFe is passed twice.
                         geraprodutosNovo(CUnitItemNFe, QtdItemNFe, descontoimportaxml, UCom, DescItemNFe, Cod, CEAN, NCMItemNFe,
-                                   CodCliFOrXML, FimpForXML, outrasdespesasimportaxml, CFOPItemNFe, vst, qtdPos, NCMItemNFe, vipi, vOutro, VST, PIPI, pBCIPI, VIPISI, vBC, vICMS, csttd, VstItemNFe, VDF);
+                                   codFornecedorCadastro, nomeFornecedorCadastro, outrasdespesasimportaxml, CFOPItemNFe, vst, qtdPos, NCMItemNFe, vipi, vOutro, VST, PIPI, pBCIPI, VIPISI, vBC, vICMS, csttd, VstItemNFe, VDF);
 
                     }
                 } // fim for i

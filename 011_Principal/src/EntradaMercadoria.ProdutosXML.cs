@@ -24,14 +24,11 @@ namespace Principal
         {
             try
             {
-                string custoTexto = custoNota;
-                decimal custo = System.Convert.ToDecimal(custoTexto, System.Globalization.CultureInfo.InvariantCulture);
+                decimal custo = System.Convert.ToDecimal(custoNota, System.Globalization.CultureInfo.InvariantCulture);
 
-                string quantidadeTexto = quantidadeNota;
-                decimal quantidadeItens = System.Convert.ToDecimal(quantidadeTexto, System.Globalization.CultureInfo.InvariantCulture);
+                decimal quantidadeItens = System.Convert.ToDecimal(quantidadeNota, System.Globalization.CultureInfo.InvariantCulture);
 
-                string icmsSTTexto = icmsSTItem;
-                decimal icmsSt = System.Convert.ToDecimal(icmsSTTexto, System.Globalization.CultureInfo.InvariantCulture);
+                decimal icmsSt = System.Convert.ToDecimal(icmsSTItem, System.Globalization.CultureInfo.InvariantCulture);
 
                 decimal valorFCP = Convert.ToDecimal(fundoCombatePobresa, System.Globalization.CultureInfo.InvariantCulture);
 
@@ -50,8 +47,7 @@ namespace Principal
                     totalProd = totalProd + ipiCalc;
                 }
 
-                string descontoTexto = descontoNota;
-                decimal desconto = System.Convert.ToDecimal(descontoTexto, System.Globalization.CultureInfo.InvariantCulture);
+                decimal desconto = System.Convert.ToDecimal(descontoNota, System.Globalization.CultureInfo.InvariantCulture);
 
                 if (desconto > Convert.ToDecimal(0))
                 {
@@ -78,8 +74,7 @@ namespace Principal
                     custo = custo + vrUnitarioNFIPI;
                 }
 
-                string outrasDespesasTexto = outrasdepesas;
-                decimal outrasDepe = System.Convert.ToDecimal(outrasDespesasTexto, System.Globalization.CultureInfo.InvariantCulture);
+                decimal outrasDepe = System.Convert.ToDecimal(outrasdepesas, System.Globalization.CultureInfo.InvariantCulture);
 
                 // This uses the current culture, unlike the InvariantCulture conversions above, so
                 // "1.5" and "1,5" parse differently depending on the Windows regional settings.
@@ -526,8 +521,8 @@ namespace Principal
 
                     // Stock shown is a projection of the current stock plus this entry. It is only
                     // displayed here and not saved.
-                    estoqueAtual = estoqueAtual + Convert.ToDecimal(qtd);
-                    qtdentrada = qtdentrada + Convert.ToDecimal(qtd);
+                    estoqueAtual = estoqueAtual + qtd;
+                    qtdentrada = qtdentrada + qtd;
 
                     // The column order is relied on elsewhere: CellFormatting colors columns 8, 9
                     // and 10, and DoubleClick reads cells 0–9 and 13–15. Inserting or reordering
