@@ -139,7 +139,7 @@ namespace Ponto
         {
             // Column index 7 is Status, the last of the eight grid columns; reordering the columns
             // breaks both highlight checks.
-            if (e.Value != null && e.ColumnIndex == 7 && e.Value.Equals((object)"INATIVO"))
+            if (e.Value != null && e.ColumnIndex == 7 && e.Value.Equals("INATIVO"))
             {
                 DataGridViewRow row = this.dgvCliente.Rows[e.RowIndex];
                 row.DefaultCellStyle.BackColor = Color.Yellow;
@@ -149,7 +149,7 @@ namespace Ponto
             {
                 // Rows are restyled back to white explicitly because the row style is kept on the
                 // row, not reset by this event.
-                if (e.Value == null || e.ColumnIndex != 7 || !e.Value.Equals((object)"ATIVO"))
+                if (e.Value == null || e.ColumnIndex != 7 || !e.Value.Equals("ATIVO"))
                     return;
                 DataGridViewRow row = this.dgvCliente.Rows[e.RowIndex];
                 row.DefaultCellStyle.BackColor = Color.White;
