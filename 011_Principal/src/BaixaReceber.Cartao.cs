@@ -406,14 +406,14 @@ namespace Principal
                             {
                                 if (baixa.Acrescimo > 0)
                                 {
-                                    float valoracres = baixa.Troco;
+                                    float troco = baixa.Troco;
                                     float acrescimobaixa = baixa.Acrescimo;
 
                                     // The new title holds the smaller of the change and the
                                     // surcharge. For example, with a change of 15,00 and a
                                     // surcharge of 10,00 it is 10,00, and with a change of 5,00 it
                                     // is 5,00.
-                                    if (valoracres > acrescimobaixa) acrescimobaixa = baixa.Acrescimo; else acrescimobaixa = baixa.Troco;
+                                    if (troco > acrescimobaixa) acrescimobaixa = baixa.Acrescimo; else acrescimobaixa = baixa.Troco;
 
                                     string valorbaixaacres = acrescimobaixa.ToString("N2");
                                     valorbaixaacres = valorbaixaacres.Replace(".", "");
@@ -451,17 +451,17 @@ namespace Principal
                     // several are open, the last one read wins. If none is open, CodigoCaixa keeps
                     // whatever value it had before.
                     string Sql = "SELECT Codigo from CaixaC where Terminal = @terminal and Status = 'A' and CodEmp = '" + codigoempresa.ToString() + "'";
-                    SqlCommand cmdParametro = new SqlCommand(Sql, conn.conectar());
-                    cmdParametro.Parameters.AddWithValue("@terminal", txbTerminal.Text);
+                    SqlCommand cmdCaixa = new SqlCommand(Sql, conn.conectar());
+                    cmdCaixa.Parameters.AddWithValue("@terminal", txbTerminal.Text);
                     conn.conectar();
-                    SqlDataReader drParametro = cmdParametro.ExecuteReader();
+                    SqlDataReader drCaixa = cmdCaixa.ExecuteReader();
 
-                    if (drParametro.HasRows)
+                    if (drCaixa.HasRows)
                     {
-                        while (drParametro.Read())
+                        while (drCaixa.Read())
                         {
 
-                            CodigoCaixa = Convert.ToString((drParametro)["Codigo"]);
+                            CodigoCaixa = Convert.ToString((drCaixa)["Codigo"]);
 
                         }
                         conn.desconectar();
@@ -720,11 +720,11 @@ namespace Principal
                 DateTime datajuntar = DateTime.Now;
                 // Both dates become integers with the slashes removed, in day-month-year order.
                 // That order only supports testing for equality, not for earlier or later.
-                int male = Convert.ToInt32(datajuntar.ToString("ddMMyyyy"));
+                int dataatual = Convert.ToInt32(datajuntar.ToString("ddMMyyyy"));
 
                 int datagerada = Convert.ToInt32(datacaixa.Replace("/", ""));
 
-                datadiferente = (datagerada == male) ? false : true;
+                datadiferente = (datagerada == dataatual) ? false : true;
 
                 if (datadiferente)
                 {
@@ -794,8 +794,8 @@ namespace Principal
             {
                 txbNomeCliente.Text = "";
                 parametros.codigo = 0;
-                Principal.buscaCliente pri34 = new buscaCliente();
-                pri34.ShowDialog();
+                Principal.buscaCliente frmBuscaCliente = new buscaCliente();
+                frmBuscaCliente.ShowDialog();
                 if (parametros.codigo != 0) txbCodCliente.Text = parametros.codigo.ToString();
             }
             else

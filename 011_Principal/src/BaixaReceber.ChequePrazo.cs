@@ -123,7 +123,7 @@ namespace Principal
 
                         float originalValue = this.baixa.ValorOriginal;
                         float descontoValue = this.baixa.Desconto;
-                        float info18 = this.baixa.Acrescimo;
+                        float acrescimoValue = this.baixa.Acrescimo;
 
                         if (valorPagoDividido <= 0)
                         {
@@ -163,30 +163,30 @@ namespace Principal
                                         // comma is trimmed.
                                         this.codigoselecionado = this.codigoselecionado + this.dgvCliente.Rows[cell.RowIndex].Cells[2].Value.ToString() + ",";
                                         // Lógica para realizar a baixa parcial um título e gerar outro para manter em aberto com o valor restante //
-                                        double num2 = Math.Round((double)(cp + this.baixa.Desconto), 2);
-                                        double num3 = double.Parse(this.dgvCliente.Rows[cell.RowIndex].Cells[6].Value.ToString());
+                                        double valorDisponivel = Math.Round((double)(cp + this.baixa.Desconto), 2);
+                                        double valorTitulo = double.Parse(this.dgvCliente.Rows[cell.RowIndex].Cells[6].Value.ToString());
                                         // This is a partial settlement: the title fits inside the
                                         // total but is larger than what is left to cover. Example:
                                         // title 100, cp 30, no discount. The title is rewritten to
                                         // Valor = ValorPago = 30, and a new open title of 70 is
                                         // inserted with the note "RESTANTE DO TÍTULO".
-                                        if (num3 > num2)
+                                        if (valorTitulo > valorDisponivel)
                                         {
-                                            int N1 = int.Parse(this.dgvCliente.Rows[cell.RowIndex].Cells[2].Value.ToString());
-                                            string BCTL = this.dgvCliente.Rows[cell.RowIndex].Cells[4].Value.ToString();
-                                            BCTL = DateTime.Parse(this.dgvCliente.Rows[cell.RowIndex].Cells[4].Value.ToString()).ToString("yyyy-MM-dd");
-                                            string BD = this.dgvCliente.Rows[cell.RowIndex].Cells[5].Value.ToString();
-                                            BD = DateTime.Parse(this.dgvCliente.Rows[cell.RowIndex].Cells[5].Value.ToString()).ToString("yyyy-MM-dd");
+                                            int codigoTitulo = int.Parse(this.dgvCliente.Rows[cell.RowIndex].Cells[2].Value.ToString());
+                                            string dataEmissao = this.dgvCliente.Rows[cell.RowIndex].Cells[4].Value.ToString();
+                                            dataEmissao = DateTime.Parse(this.dgvCliente.Rows[cell.RowIndex].Cells[4].Value.ToString()).ToString("yyyy-MM-dd");
+                                            string dataVencimentoTitulo = this.dgvCliente.Rows[cell.RowIndex].Cells[5].Value.ToString();
+                                            dataVencimentoTitulo = DateTime.Parse(this.dgvCliente.Rows[cell.RowIndex].Cells[5].Value.ToString()).ToString("yyyy-MM-dd");
                                             string valorRestanteStr = cp.ToString();
                                             valorRestanteStr = valorRestanteStr.Replace(".", "");
                                             valorRestanteStr = valorRestanteStr.Replace(',', '.');
-                                            // f is the open remainder (title minus cp and the
+                                            // restanteTitulo is the open remainder (title minus cp and the
                                             // discount) that goes into the new receivable below.
-                                            float f = float.Parse(this.dgvCliente.Rows[cell.RowIndex].Cells[6].Value.ToString()) - cp - descontoValue;
-                                            string s3 = f.ToString();
-                                            s3 = s3.Replace(".", "");
-                                            s3 = s3.Replace(',', '.');
-                                            float num4 = float.Parse(s3);
+                                            float restanteTitulo = float.Parse(this.dgvCliente.Rows[cell.RowIndex].Cells[6].Value.ToString()) - cp - descontoValue;
+                                            string restanteTituloStr = restanteTitulo.ToString();
+                                            restanteTituloStr = restanteTituloStr.Replace(".", "");
+                                            restanteTituloStr = restanteTituloStr.Replace(',', '.');
+                                            float num4 = float.Parse(restanteTituloStr);
                                             this.conn.conectar();
                                             // The title keeps its old due date in
                                             // DataVencimentoAnterior, and both its value and its
@@ -200,17 +200,17 @@ namespace Principal
                                             // The new remainder title copies the account type of
                                             // the title it splits from, so that type is read
                                             // before the insert.
-                                            this.comando.CommandText = "select CodTipoConta, NomeTipoConta from ContaReceber where Codigo = '" + N1 + "'";
+                                            this.comando.CommandText = "select CodTipoConta, NomeTipoConta from ContaReceber where Codigo = '" + codigoTitulo + "'";
                                             SqlDataReader sqlDataReader = this.comando.ExecuteReader();
                                             sqlDataReader.Read();
-                                            int N2SQL = int.Parse(sqlDataReader["CodTipoConta"].ToString());
-                                            string C1SQL = sqlDataReader["NomeTipoConta"].ToString();
+                                            int codTipoConta = int.Parse(sqlDataReader["CodTipoConta"].ToString());
+                                            string nomeTipoConta = sqlDataReader["NomeTipoConta"].ToString();
                                             this.conn.desconectar();
                                             this.conn.desconectar();
                                             this.conn.conectar();
-                                            this.comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, DataHoraUltimaGravacao, UsuarioUltimaGravacao, CodVendaC) VALUES ('" + N2SQL + "', @NomeTipoConta,'" + BCTL + "', '" + BD + "', @CodCliente, @NomeCliente, '" + s3 + "', @Parcela, @TotalParcela, 'RESTANTE DO TÍTULO " + N1 + "','CRD' , '" + this.codigoempresa + "', getdate(), @Usuario, @CodVendaC)";
+                                            this.comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, DataHoraUltimaGravacao, UsuarioUltimaGravacao, CodVendaC) VALUES ('" + codTipoConta + "', @NomeTipoConta,'" + dataEmissao + "', '" + dataVencimentoTitulo + "', @CodCliente, @NomeCliente, '" + restanteTituloStr + "', @Parcela, @TotalParcela, 'RESTANTE DO TÍTULO " + codigoTitulo + "','CRD' , '" + this.codigoempresa + "', getdate(), @Usuario, @CodVendaC)";
                                             this.comando.Parameters.Clear();
-                                            this.comando.Parameters.AddWithValue("@NomeTipoConta", C1SQL);
+                                            this.comando.Parameters.AddWithValue("@NomeTipoConta", nomeTipoConta);
                                             this.comando.Parameters.AddWithValue("@CodCliente", this.txbCodCliente.Text);
                                             this.comando.Parameters.AddWithValue("@NomeCliente", this.txbNomeCliente.Text);
                                             this.comando.Parameters.AddWithValue("@Parcela", this.dgvCliente.Rows[cell.RowIndex].Cells[8].Value.ToString());
@@ -248,7 +248,7 @@ namespace Principal
                                                 // title 50, surcharge 10, original 200 gives
                                                 // ValorPago 52.50. The discount branch comes first,
                                                 // so when both are set only the discount is applied.
-                                                float num2b = (float.Parse(this.dgvCliente.Rows[cell.RowIndex].Cells[6].Value.ToString()) * info18) / originalValue;
+                                                float num2b = (float.Parse(this.dgvCliente.Rows[cell.RowIndex].Cells[6].Value.ToString()) * acrescimoValue) / originalValue;
                                                 valorpago = (float.Parse(this.dgvCliente.Rows[cell.RowIndex].Cells[6].Value.ToString()) + num2b).ToString("N2");
                                                 valorpago = valorpago.Replace(".", "");
                                                 valorpago = valorpago.Replace(',', '.');
@@ -283,18 +283,18 @@ namespace Principal
                                     {
                                         if (this.baixa.Acrescimo > 0f)
                                         {
-                                            float Acrescimo = this.baixa.Troco;
-                                            float Acrescimo2 = this.baixa.Acrescimo;
+                                            float troco = this.baixa.Troco;
+                                            float credito = this.baixa.Acrescimo;
                                             // The credit is the smaller of change and surcharge.
                                             // Example: change 5 with surcharge 3 gives a credit of
                                             // 3; change 2 with surcharge 3 gives 2.
-                                            if (Acrescimo > Acrescimo2)
-                                                Acrescimo2 = this.baixa.Acrescimo;
+                                            if (troco > credito)
+                                                credito = this.baixa.Acrescimo;
                                             else
-                                                Acrescimo2 = this.baixa.Troco;
-                                            string p = Acrescimo2.ToString("N2");
-                                            p = p.Replace(".", "");
-                                            p = p.Replace(',', '.');
+                                                credito = this.baixa.Troco;
+                                            string valorCredito = credito.ToString("N2");
+                                            valorCredito = valorCredito.Replace(".", "");
+                                            valorCredito = valorCredito.Replace(',', '.');
                                             //Lógica para provisionar o dinheiro restante do acrescimo como crédito do cliente para vendas futuras //
                                             string dataMovimento = DateTime.Parse(DateTime.Now.ToString()).ToString("yyyy-MM-dd");
                                             string dataVencimento = DateTime.Parse(DateTime.Now.ToString()).ToString("yyyy-MM-dd");
@@ -302,7 +302,7 @@ namespace Principal
                                             this.conn.conectar();
                                             // The leftover is stored as an open CRD receivable
                                             // dated today, so it can be used in later sales.
-                                            this.comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, DataHoraUltimaGravacao, UsuarioUltimaGravacao) VALUES (1,'VENDA','" + dataMovimento + "', '" + dataVencimento + "', @CodCliente, @NomeCliente, '" + p + "', '1', '1', 'VALOR REFERÊNTE A BAIXA COM ACRÉSCIMO','CRD' , '" + this.codigoempresa + "', getdate(), @Usuario)";
+                                            this.comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, DataHoraUltimaGravacao, UsuarioUltimaGravacao) VALUES (1,'VENDA','" + dataMovimento + "', '" + dataVencimento + "', @CodCliente, @NomeCliente, '" + valorCredito + "', '1', '1', 'VALOR REFERÊNTE A BAIXA COM ACRÉSCIMO','CRD' , '" + this.codigoempresa + "', getdate(), @Usuario)";
                                             this.comando.Parameters.Clear();
                                             this.comando.Parameters.AddWithValue("@CodCliente", this.txbCodCliente.Text);
                                             this.comando.Parameters.AddWithValue("@NomeCliente", this.txbNomeCliente.Text);
@@ -318,9 +318,9 @@ namespace Principal
                             // above; an empty string makes Remove throw.
                             this.codigoselecionado = this.codigoselecionado.Remove(this.codigoselecionado.Length - 1);
                             this.conn.desconectar();
-                            string str5 = "SELECT Codigo from CaixaC where Terminal = @Terminal and Status = 'A' and CodEmp = '" + this.codigoempresa + "'";
+                            string buscaCaixa = "SELECT Codigo from CaixaC where Terminal = @Terminal and Status = 'A' and CodEmp = '" + this.codigoempresa + "'";
                             SqlConnection connection = this.conn.conectar();
-                            SqlCommand command = new SqlCommand(str5, connection);
+                            SqlCommand command = new SqlCommand(buscaCaixa, connection);
                             command.Parameters.AddWithValue("@Terminal", this.txbTerminal.Text);
                             this.conn.conectar();
                             SqlDataReader reader = command.ExecuteReader();
@@ -360,7 +360,7 @@ namespace Principal
                             // This is called only after the cheque insert has completed. Its
                             // result is stored as TituloCHPGerado in the settlement record.
                             int codigocheque = this.buscaTituloCHVGerado();
-                            string acrescimo = info18.ToString();
+                            string acrescimo = acrescimoValue.ToString();
                             acrescimo = acrescimo.Replace(".", "");
                             acrescimo = acrescimo.Replace(',', '.');
                             string Desconto = descontoValue.ToString();

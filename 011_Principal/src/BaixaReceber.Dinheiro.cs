@@ -233,10 +233,10 @@ namespace Principal
                                         // This reads the account type of the title being split so
                                         // the remainder title keeps the same type.
                                         comando.CommandText = "select CodTipoConta, NomeTipoConta from ContaReceber where Codigo = '" + cod + "'";
-                                        SqlDataReader optional = comando.ExecuteReader();
-                                        optional.Read();
-                                        int codTipoConta = int.Parse(optional["CodTipoConta"].ToString());
-                                        string nomeTipo = optional["NomeTipoConta"].ToString();
+                                        SqlDataReader rdTitulo = comando.ExecuteReader();
+                                        rdTitulo.Read();
+                                        int codTipoConta = int.Parse(rdTitulo["CodTipoConta"].ToString());
+                                        string nomeTipo = rdTitulo["NomeTipoConta"].ToString();
                                         conn.desconectar();
 
                                         conn.conectar();
@@ -391,7 +391,7 @@ namespace Principal
 
                                 Classes.MovimentacaoBancaria conexao = new Classes.MovimentacaoBancaria();
 
-                                int rgrfr = conexao.insereMovimentacaoBancaria(baixa.CodConta.ToString(), txbNomeCliente.Text, "-1", "1", "C", data, data, chrr, "N", data, DINFinal, "", "", "S", "", "1", codigoselecionado);
+                                int codigomovimentacao = conexao.insereMovimentacaoBancaria(baixa.CodConta.ToString(), txbNomeCliente.Text, "-1", "1", "C", data, data, chrr, "N", data, DINFinal, "", "", "S", "", "1", codigoselecionado);
                                 BuscaCodigoMovimentacaoBancaria();
                                 buscaCodigoCaixa();
                             }
@@ -665,10 +665,10 @@ namespace Principal
 
                                     conn.conectar();
                                     comando.CommandText = "select CodTipoConta, NomeTipoConta from ContaReceber where Codigo = '" + cod + "'";
-                                    SqlDataReader optional = comando.ExecuteReader();
-                                    optional.Read();
-                                    int codTipoConta = int.Parse(optional["CodTipoConta"].ToString());
-                                    string nomeTipo = optional["NomeTipoConta"].ToString();
+                                    SqlDataReader rdTitulo = comando.ExecuteReader();
+                                    rdTitulo.Read();
+                                    int codTipoConta = int.Parse(rdTitulo["CodTipoConta"].ToString());
+                                    string nomeTipo = rdTitulo["NomeTipoConta"].ToString();
                                     conn.desconectar();
                                     conn.desconectar();
 

@@ -23,12 +23,12 @@ namespace Principal
             SqlCommand commandValorCrediario = new SqlCommand(sqlValorCrediario, conn.conectar());
             commandValorCrediario.Parameters.AddWithValue("@codCliente", txbCodCliente.Text);
             conn.conectar();
-            using (SqlDataReader productReader = commandValorCrediario.ExecuteReader())
+            using (SqlDataReader crediarioReader = commandValorCrediario.ExecuteReader())
             {
                 // An aggregate with no GROUP BY always returns exactly one row, so a single Read
                 // is enough.
-                productReader.Read();
-                valorcrediario = float.Parse(productReader["Valor"].ToString());
+                crediarioReader.Read();
+                valorcrediario = float.Parse(crediarioReader["Valor"].ToString());
 
             }
             conn.desconectar();
@@ -91,17 +91,17 @@ namespace Principal
             SqlCommand command = new SqlCommand(sql, conn.conectar());
             conn.conectar();
 
-            SqlDataReader n = command.ExecuteReader();
-            if (n.HasRows)
+            SqlDataReader titulosReader = command.ExecuteReader();
+            if (titulosReader.HasRows)
             {
-                while (n.Read())
+                while (titulosReader.Read())
                 {
-                    float valor = float.Parse(n["Valor"].ToString());
-                    float valorpago = float.Parse(n["ValorPago"].ToString());
+                    float valor = float.Parse(titulosReader["Valor"].ToString());
+                    float valorpago = float.Parse(titulosReader["ValorPago"].ToString());
 
-                    ev.Graphics.DrawString(n["Codigo"].ToString() ?? "", produtos, Brushes.Black, new Point(5, 175 + i * 15));
-                    ev.Graphics.DrawString(n["DataMovimento"].ToString() ?? "", produtos, Brushes.Black, new Point(60, 175 + i * 15));
-                    ev.Graphics.DrawString(n["DataVencimento"].ToString() ?? "", produtos, Brushes.Black, new Point(130, 175 + i * 15));
+                    ev.Graphics.DrawString(titulosReader["Codigo"].ToString() ?? "", produtos, Brushes.Black, new Point(5, 175 + i * 15));
+                    ev.Graphics.DrawString(titulosReader["DataMovimento"].ToString() ?? "", produtos, Brushes.Black, new Point(60, 175 + i * 15));
+                    ev.Graphics.DrawString(titulosReader["DataVencimento"].ToString() ?? "", produtos, Brushes.Black, new Point(130, 175 + i * 15));
                     // The Valor column prints the amount paid on each title, not its original
                     // value.
                     ev.Graphics.DrawString(valorpago.ToString("N2") ?? "", produtos, Brushes.Black, new Point(220, 175 + i * 15));

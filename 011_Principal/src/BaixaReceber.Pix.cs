@@ -51,8 +51,8 @@ namespace Principal
                 // the method exits below.
                 parametros.permissaousuario = "";
                 parametros.permissaosenha = "";
-                UsuarioSenha abre2 = new UsuarioSenha("BAIXAR RECEBER");
-                abre2.ShowDialog();
+                UsuarioSenha buscaUsuario = new UsuarioSenha("BAIXAR RECEBER");
+                buscaUsuario.ShowDialog();
 
 
                 var usuario = parametros.permissaousuario;
@@ -428,8 +428,8 @@ namespace Principal
 
 
                 string dataAtual = txbDataAtual.Text;
-                string DataCredito, valordigitado, ValorBaixaCD;
-                float vlrbaixa, vlrcredito, valorjuros2, desconto, acrescimo;
+                string DataCredito, valordigitado, vlracrescimo;
+                float vlrbaixa, vlrcredito, valororiginal, desconto, acrescimo;
 
                 // Dates are normalized to yyyy-MM-dd text so SQL Server reads them regardless of
                 // the screen's culture.
@@ -449,7 +449,7 @@ namespace Principal
                 // each row is processed.
                 progressBar1.Maximum = dgvCliente.Rows.Count - 1;
 
-                valorjuros2 = baixa.ValorOriginal;
+                valororiginal = baixa.ValorOriginal;
                 desconto = baixa.Desconto;
                 acrescimo = baixa.Acrescimo;
 
@@ -518,7 +518,7 @@ namespace Principal
                     }
                 }
 
-                int codigo2 = 0;
+                int qtdtitulos = 0;
                 int vi = 0;
 
                 foreach (DataGridViewRow dr in dgvCliente.Rows)
@@ -537,7 +537,7 @@ namespace Principal
                         // the titles being settled.
                         if (val is bool && !((bool)val == true))
                         {
-                            codigo2 = codigo2 + 1;
+                            qtdtitulos = qtdtitulos + 1;
                             int codigo = int.Parse(dgvCliente.Rows[chk.RowIndex].Cells[2].Value.ToString());
 
                             String total = dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString();
@@ -643,7 +643,7 @@ namespace Principal
                                     // The discount is prorated by the title's share of the
                                     // original total. For example, a title of 100, a discount of
                                     // 10 and an original of 200 give 5 off, so 95 is paid.
-                                    float descontovalor = float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()) * desconto / valorjuros2;
+                                    float descontovalor = float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()) * desconto / valororiginal;
 
                                     valorpagamento = (float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()) - descontovalor).ToString("N2");
                                     valorpagamento = valorpagamento.Replace(".", "");
@@ -653,7 +653,7 @@ namespace Principal
                                 {
                                     // The surcharge is prorated the same way. A title of 100, a
                                     // surcharge of 10 and an original of 200 record 105 as paid.
-                                    float acrecimovalor = float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()) * acrescimo / valorjuros2;
+                                    float acrecimovalor = float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()) * acrescimo / valororiginal;
 
                                     valorpagamento = (float.Parse(dgvCliente.Rows[chk.RowIndex].Cells[6].Value.ToString()) + acrecimovalor).ToString("N2");
                                     valorpagamento = valorpagamento.Replace(".", "");
@@ -700,12 +700,12 @@ namespace Principal
                             //gera um titulo no contas a receber
                             if (baixa.Acrescimo > 0)
                             {
-                                float VlrAcrecimo = baixa.Troco;
+                                float vlrtroco = baixa.Troco;
                                 float vlrjurostrocrestante = baixa.Acrescimo;
 
                                 // The new title takes the smaller of change and surcharge. With
                                 // change 30 and surcharge 20, a title of 20 is created.
-                                if (VlrAcrecimo > vlrjurostrocrestante) vlrjurostrocrestante = baixa.Acrescimo; else vlrjurostrocrestante = baixa.Troco;
+                                if (vlrtroco > vlrjurostrocrestante) vlrjurostrocrestante = baixa.Acrescimo; else vlrjurostrocrestante = baixa.Troco;
 
                                 string vlrtrocorestante = vlrjurostrocrestante.ToString("N2");
                                 vlrtrocorestante = vlrtrocorestante.Replace(".", "");
@@ -767,9 +767,9 @@ namespace Principal
                     valordigitado = vlrstring2;
                 }
 
-                ValorBaixaCD = acrescimo.ToString();
-                ValorBaixaCD = ValorBaixaCD.Replace(".", "");
-                ValorBaixaCD = ValorBaixaCD.Replace(',', '.');
+                vlracrescimo = acrescimo.ToString();
+                vlracrescimo = vlracrescimo.Replace(".", "");
+                vlracrescimo = vlracrescimo.Replace(',', '.');
 
 
                 string vlrdesconto = desconto.ToString();
@@ -850,7 +850,7 @@ namespace Principal
                 comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa, TituloPIXGerado, CodigoVendaTEF) values (getdate(), @CodCaixaC, @ValorBaixa, 'PIX', @Acrescimo, @Desconto, @CodCliente, @NomeCliente, 'N', @Titulos, @UsuarioBaixa, @CodEmp, getdate(), @TituloPIXGerado, @CodigoVendaTEF)";
                 comando.Parameters.AddWithValue("@CodCaixaC", CodigoCaixa ?? "");
                 comando.Parameters.AddWithValue("@ValorBaixa", valordigitado);
-                comando.Parameters.AddWithValue("@Acrescimo", ValorBaixaCD);
+                comando.Parameters.AddWithValue("@Acrescimo", vlracrescimo);
                 comando.Parameters.AddWithValue("@Desconto", vlrdesconto);
                 comando.Parameters.AddWithValue("@CodCliente", txbCodCliente.Text);
                 comando.Parameters.AddWithValue("@NomeCliente", txbNomeCliente.Text);
@@ -880,7 +880,7 @@ namespace Principal
                 }
 
                 //impressao da baixa
-                impressaobaixa(codigo2, codigobaixareceber);
+                impressaobaixa(qtdtitulos, codigobaixareceber);
 
                 buscaReceber();
 

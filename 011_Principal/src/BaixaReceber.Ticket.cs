@@ -27,7 +27,7 @@ namespace Principal
                 else
                 {                    
 
-                    bool titularbaixado = false;
+                    bool temCredito = false;
                     foreach (DataGridViewRow r in this.dgvCliente.Rows)
                     {
                         bool VALORSELECIONADO = System.Convert.ToBoolean(r.Cells[0].Value);
@@ -38,14 +38,14 @@ namespace Principal
                             {
                                 if (valor < 0)
                                 {
-                                    titularbaixado = true;
+                                    temCredito = true;
                                     break;
                                 }
                             }
                         }
                     }
 
-                    if (titularbaixado == true)
+                    if (temCredito == true)
                     {
                         MessageBox.Show("Não é possível baixar título de crédito, somente abater.");
                     }
@@ -148,9 +148,9 @@ namespace Principal
                                                     if (valortotalpago > 0 || (baixa.Desconto > 0 && System.Math.Round((double)valortotalpago + (double.Parse(baixa.Desconto.ToString("N2"))), 2) >= double.Parse(dgvCliente.Rows[c.RowIndex].Cells[6].Value.ToString())))
                                                     {
                                                         codigoselecionado += dgvCliente.Rows[c.RowIndex].Cells[2].Value.ToString() + ",";
-                                                        double Round = System.Math.Round((double)valortotalpago + (double.Parse(baixa.Desconto.ToString("N2"))), 2);
+                                                        double valorcomdesconto = System.Math.Round((double)valortotalpago + (double.Parse(baixa.Desconto.ToString("N2"))), 2);
                                                         double CalcValorTitulo = double.Parse(dgvCliente.Rows[c.RowIndex].Cells[6].Value.ToString());
-                                                        if (CalcValorTitulo > Round)
+                                                        if (CalcValorTitulo > valorcomdesconto)
                                                         {
                                                             int codigotitulo = int.Parse(dgvCliente.Rows[c.RowIndex].Cells[2].Value.ToString());
                                                             string dataoriginal = dgvCliente.Rows[c.RowIndex].Cells[4].Value.ToString();
@@ -299,10 +299,10 @@ namespace Principal
                                             }
                                             if (valorDocliente <= baixa.TotalBaixaDIN)
                                             {
-                                                string valoraula = valorDocliente.ToString();
-                                                valoraula = valoraula.Replace(".", "");
-                                                valoraula = valoraula.Replace(',', '.');
-                                                totalbaixadinheirostring = valoraula;
+                                                string valorclienteformatado = valorDocliente.ToString();
+                                                valorclienteformatado = valorclienteformatado.Replace(".", "");
+                                                valorclienteformatado = valorclienteformatado.Replace(',', '.');
+                                                totalbaixadinheirostring = valorclienteformatado;
                                             }
                                             string acrescimoformatado = acrescimo.ToString();
                                             acrescimoformatado = acrescimoformatado.Replace(".", "");

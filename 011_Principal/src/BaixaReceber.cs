@@ -272,7 +272,7 @@ namespace Principal
                 return;
             }
             // Equal start and end dates are allowed. Only a start later than the end is refused.
-            if (System.DateTime.Compare(Convert.ToDateTime(data1), data2) > 0)
+            if (System.DateTime.Compare(data1, data2) > 0)
             {
                 System.Windows.Forms.MessageBox.Show("Data1 maior que a data2!", "Aviso", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
             }
@@ -399,8 +399,8 @@ namespace Principal
                         SqlCommand cmd = new SqlCommand(sql, conn.conectar());
                         cmd.Parameters.AddWithValue("@codigo", parametros.tituloparabaixar.ToString());
                         conn.conectar();
-                        SqlDataReader executa = cmd.ExecuteReader();
-                        if (!(executa.HasRows))
+                        SqlDataReader drTitulo = cmd.ExecuteReader();
+                        if (!(drTitulo.HasRows))
                         {
                             System.Windows.Forms.MessageBox.Show("Título não encontrado ou já baixado!", "Aviso", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                             conn.desconectar();
@@ -413,14 +413,14 @@ namespace Principal
                             // leaves the screen empty instead of showing the previous customer.
                             return;
                         }
-                        if (executa.HasRows)
+                        if (drTitulo.HasRows)
                         {
                             // The title code should match at most one row. If several rows came
                             // back, the last customer read would win.
-                            while (executa.Read())
+                            while (drTitulo.Read())
                             {
-                                txbCodCliente.Text = executa["CodCliente"].ToString();
-                                txbNomeCliente.Text = buscacampo.buscaCampoTabela("Nome", "Cliente", executa["CodCliente"].ToString());
+                                txbCodCliente.Text = drTitulo["CodCliente"].ToString();
+                                txbNomeCliente.Text = buscacampo.buscaCampoTabela("Nome", "Cliente", drTitulo["CodCliente"].ToString());
                             }
                             // After a title lookup, the customer search runs here and again at 371
                             // once the period check passes. Both searches use the same date range.
@@ -430,7 +430,7 @@ namespace Principal
 
                     }
                 }
-                if (System.DateTime.Compare(Convert.ToDateTime(data1), data2) > 0)
+                if (System.DateTime.Compare(data1, data2) > 0)
                 {
                     System.Windows.Forms.MessageBox.Show("Data1 maior que a data2!", "Aviso", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
                 }

@@ -612,7 +612,7 @@ namespace Principal
         /// </summary>
         private void ContasReceber_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 if (txbCodigo.Text == "")
                     Close();
@@ -744,7 +744,7 @@ namespace Principal
         private void txbCodigo_KeyDown(object sender, KeyEventArgs e)
         {
 
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 if (txbCodigo.Text == "")
                 {

@@ -163,14 +163,14 @@ namespace Principal.Aplicacoes
         }
         private void geraTrocaMesmoValor()
         {
-            string horario;
+            string datamovimento;
             DateTime data_venda = DateTime.Now;
-            horario = data_venda.ToString();
+            datamovimento = data_venda.ToString();
             data_venda = DateTime.Now;
             data_venda = DateTime.Parse(data_venda.ToString());
-            // Only this last assignment matters. horario ends up as the date alone, in yyyy-MM-dd
+            // Only this last assignment matters. datamovimento ends up as the date alone, in yyyy-MM-dd
             // form.
-            horario = data_venda.ToString("yyyy-MM-dd");
+            datamovimento = data_venda.ToString("yyyy-MM-dd");
             string valordevolucao = txbTotalDevolucao.Text;
             // Turns text like "1.234,56" into "1234.56". Thousands dots are dropped first, then
             // the comma becomes the decimal point, and the result is passed on as strings.
@@ -199,7 +199,7 @@ namespace Principal.Aplicacoes
             }
             // Unlike geraDevolucao, an exchange checks neither the register status nor the cash
             // balance and adds no CAIXAD row.
-            insereTroca(valordevolucao, valorvenda, horario, valortotal, sinal, "1", "VENDA A VISTA");
+            insereTroca(valordevolucao, valorvenda, datamovimento, valortotal, sinal, "1", "VENDA A VISTA");
             if (codigotroca == 0) return;
             InsereEstoque();
             InsereEstoqueRetirada();
@@ -244,12 +244,12 @@ namespace Principal.Aplicacoes
         }
         private void geraDevolucao()
         {
-            string horario;
+            string datamovimento;
             DateTime data_venda = DateTime.Now;
-            horario = data_venda.ToString();
+            datamovimento = data_venda.ToString();
             data_venda = DateTime.Now;
             data_venda = DateTime.Parse(data_venda.ToString());
-            horario = data_venda.ToString("yyyy-MM-dd");
+            datamovimento = data_venda.ToString("yyyy-MM-dd");
             string valordevolucao = txbTotalDevolucao.Text;
             valordevolucao = valordevolucao.Replace(".", "");
             valordevolucao = valordevolucao.Replace(',', '.');
@@ -292,7 +292,7 @@ namespace Principal.Aplicacoes
                 {
                     // The CAIXAD insert and the TrocaC update below use codigotroca, read after
                     // insereTroca has run.
-                    insereTroca(valordevolucao, valorvenda, horario, valortotal, sinal, "1", "VENDA A VISTA");
+                    insereTroca(valordevolucao, valorvenda, datamovimento, valortotal, sinal, "1", "VENDA A VISTA");
                     if (codigotroca == 0) return;
                     conn.desconectar();
                     conn.conectar();

@@ -471,8 +471,8 @@ namespace Principal.Aplicacoes
 
         private void previaImpressao_KeyDown(object sender, KeyEventArgs e)
         {
-            // Key value 27 is Escape; it closes the form.
-            if (e.KeyValue.Equals(27))
+            // Escape closes the form.
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }

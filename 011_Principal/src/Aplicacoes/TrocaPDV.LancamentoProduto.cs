@@ -27,15 +27,15 @@ namespace Principal.Aplicacoes
             if (SX == "")
                 return;
 
-            if (e.KeyValue.Equals(123))
+            if (e.KeyCode == Keys.F12)
             {
                 calculaQuantidade();
             }
-            if (e.KeyValue.Equals(122))
+            if (e.KeyCode == Keys.F11)
             {
                 calculaQuantidade();
             }
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 if (MessageBox.Show("Confirma Saída do PDV?", "PDV", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1).ToString().ToUpper() == "YES")
                 {

@@ -129,17 +129,17 @@ namespace Principal.Aplicacoes
                 // These are parsed from the raw text with the current culture, not from the
                 // cleaned copies above, so the comparison works on Brazilian-formatted input.
                 decimal valorDevolvido = Decimal.Parse(txbTotalDevolucao.Text);
-                decimal valorVlor = Decimal.Parse(txbTotalVenda.Text);
+                decimal valorVenda = Decimal.Parse(txbTotalVenda.Text);
 
                 string completarTexto = "";
                 // The flag tells insereTroca which side owes the difference. It is "D" when less
                 // was returned than the new sale, "C" when more was returned, and empty when the
                 // amounts are equal. For example, returning 50,00 against a 80,00 sale gives "D".
-                if (valorDevolvido < valorVlor)
+                if (valorDevolvido < valorVenda)
                 {
                     completarTexto = "D";
                 }
-                else if (valorDevolvido > valorVlor)
+                else if (valorDevolvido > valorVenda)
                 {
                     completarTexto = "C";
                 }
