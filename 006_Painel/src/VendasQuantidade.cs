@@ -170,7 +170,7 @@ namespace Painel
             dgvVendas.Refresh();
 
             // Builds one placeholder per checked year, for example "@ano0,@ano1,@ano2" for three
-            // years. The loop at line 170 binds values by the same index, so both loops must walk
+            // years. The loop further down binds values by the same index, so both loops must walk
             // CheckedItems in the same order.
             string listaAnos = "";
             for (int i = 0; i < this.chkbAno.CheckedItems.Count; i++)

@@ -422,7 +422,7 @@ namespace Principal
                                 txbCodCliente.Text = drTitulo["CodCliente"].ToString();
                                 txbNomeCliente.Text = buscacampo.buscaCampoTabela("Nome", "Cliente", drTitulo["CodCliente"].ToString());
                             }
-                            // After a title lookup, the customer search runs here and again at 371
+                            // After a title lookup, the customer search runs here and again below
                             // once the period check passes. Both searches use the same date range.
                             buscaReceber();
                         }

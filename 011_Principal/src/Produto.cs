@@ -517,7 +517,7 @@ namespace Principal
             txbCodigo.Focus();
             // Attaches the shared command to a connection and then checks that a connection can be
             // opened. A SqlException here is shown to the user instead of closing the form.
-            // conn.conectar() on line 463 sits outside the try, so a failure there is not caught.
+            // conn.conectar() on the next line sits outside the try, so a failure there is not caught.
             comando.Connection = conn.conectar();
             try
             {
