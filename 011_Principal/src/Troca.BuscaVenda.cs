@@ -141,8 +141,8 @@ namespace Principal
                         else//DIGITOU QUALQUER NOME DIFERENTE DE INTEIRO
                         {
                             //se o primeiro caracter for / buscar pelo fabricante
-                            bool tabela = txbBuscaProdutoVenda.Text.ToCharArray()[0].ToString() == "/";
-                            if (tabela)
+                            bool buscaFabricante = txbBuscaProdutoVenda.Text.ToCharArray()[0].ToString() == "/";
+                            if (buscaFabricante)
                             {
                                 String textosemfabricante = txbBuscaProdutoVenda.Text;
                                 // Drop the leading "/" so that only the manufacturer code is sent
@@ -202,8 +202,8 @@ namespace Principal
                                     parametros.pesquisa = textosemfabricante;
                                     // The second argument is true on this manufacturer path and
                                     // false on the description path.
-                                    PesquisaProduto VenderOS = new PesquisaProduto(parametros.CodEmpresa, true);
-                                    VenderOS.ShowDialog();
+                                    PesquisaProduto pesquisaProduto = new PesquisaProduto(parametros.CodEmpresa, true);
+                                    pesquisaProduto.ShowDialog();
 
                                     //---------------------------------------------------------------------
                                     if (parametros.codigo != 0)
@@ -293,8 +293,8 @@ namespace Principal
                                     conn.desconectar();
                                     parametros.codigo = 0;
                                     parametros.pesquisa = txbBuscaProdutoVenda.Text;
-                                    PesquisaProduto VenderOS = new PesquisaProduto(codigoempresa, false);
-                                    VenderOS.ShowDialog();
+                                    PesquisaProduto pesquisaProduto = new PesquisaProduto(codigoempresa, false);
+                                    pesquisaProduto.ShowDialog();
 
                                     if (parametros.codigo != 0)
                                     {

@@ -441,7 +441,7 @@ namespace Principal
 
                     int r = 0;
                     int cod = 0;
-                    string usu = "";
+                    string nome = "";
 
                     // The loop counts the rows and keeps the last one. Only a count of exactly 1
                     // is taken as a direct match.
@@ -449,7 +449,7 @@ namespace Principal
                     {
 
                         cod = Convert.ToInt32(rd[0].ToString());
-                        usu = rd[1].ToString();
+                        nome = rd[1].ToString();
 
                         r = r + 1;
                     }
@@ -457,7 +457,7 @@ namespace Principal
                     if (r == 1)
                     {
 
-                        txbFornecedor.Text = usu;
+                        txbFornecedor.Text = nome;
                         txbCodFornecedor.Text = cod.ToString();
                     }
                     else
@@ -581,13 +581,13 @@ namespace Principal
 
                     int r = 0;
                     int cod = 0;
-                    string usu = "";
+                    string nome = "";
 
                     while (rd.Read())
                     {
 
                         cod = Convert.ToInt32(rd[0].ToString());
-                        usu = rd[1].ToString();
+                        nome = rd[1].ToString();
 
                         r = r + 1;
 
@@ -596,7 +596,7 @@ namespace Principal
                     if (r == 1)
                     {
 
-                        txbNomeVendedor.Text = usu;
+                        txbNomeVendedor.Text = nome;
                         txbCodVendedor.Text = cod.ToString();
                     }
                     else

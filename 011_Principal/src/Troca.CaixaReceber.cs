@@ -195,7 +195,7 @@ namespace Principal
                     comando.CommandText = "INSERT INTO CAIXAD(CodCaixaC, Tipo, DIN, Terminal, CodVenda, CodCli, NomeCli, DataHora) " +
                                                         "VALUES (@CodCaixaC, 'VENDA', @Valor, @Terminal, @CodVenda, @CodCli, @NomeCli, getdate())";
                     comando.Parameters.Clear();
-                    comando.Parameters.AddWithValue("@CodCaixaC", Convert.ToString(CodigoCaixa) ?? "");
+                    comando.Parameters.AddWithValue("@CodCaixaC", CodigoCaixa ?? "");
                     comando.Parameters.AddWithValue("@Valor", valor);
                     comando.Parameters.AddWithValue("@Terminal", txbTerminal.Text);
                     comando.Parameters.AddWithValue("@CodVenda", codigovenda.ToString());
@@ -212,7 +212,7 @@ namespace Principal
                     comando.CommandText = "INSERT INTO CAIXAD(CodCaixaC, Tipo, CRC, Terminal, CodVenda, CodCli, NomeCli, DataHora) " +
                                                         "VALUES (@CodCaixaC, 'VENDA', @Valor, @Terminal, @CodVenda, @CodCli, @NomeCli, getdate())";
                     comando.Parameters.Clear();
-                    comando.Parameters.AddWithValue("@CodCaixaC", Convert.ToString(CodigoCaixa) ?? "");
+                    comando.Parameters.AddWithValue("@CodCaixaC", CodigoCaixa ?? "");
                     comando.Parameters.AddWithValue("@Valor", valor);
                     comando.Parameters.AddWithValue("@Terminal", txbTerminal.Text);
                     comando.Parameters.AddWithValue("@CodVenda", codigovenda.ToString());
@@ -227,7 +227,7 @@ namespace Principal
                     comando.CommandText = "INSERT INTO CAIXAD(CodCaixaC, Tipo, CRD, Terminal, CodVenda, CodCli, NomeCli, DataHora) " +
                                                         "VALUES (@CodCaixaC, 'VENDA', @Valor, @Terminal, @CodVenda, @CodCli, @NomeCli, getdate())";
                     comando.Parameters.Clear();
-                    comando.Parameters.AddWithValue("@CodCaixaC", Convert.ToString(CodigoCaixa) ?? "");
+                    comando.Parameters.AddWithValue("@CodCaixaC", CodigoCaixa ?? "");
                     comando.Parameters.AddWithValue("@Valor", valor);
                     comando.Parameters.AddWithValue("@Terminal", txbTerminal.Text);
                     comando.Parameters.AddWithValue("@CodVenda", codigovenda.ToString());
@@ -242,7 +242,7 @@ namespace Principal
                     comando.CommandText = "INSERT INTO CAIXAD(CodCaixaC, Tipo, PIX, Terminal, CodVenda, CodCli, NomeCli, DataHora) " +
                                                         "VALUES (@CodCaixaC, 'VENDA', @Valor, @Terminal, @CodVenda, @CodCli, @NomeCli, getdate())";
                     comando.Parameters.Clear();
-                    comando.Parameters.AddWithValue("@CodCaixaC", Convert.ToString(CodigoCaixa) ?? "");
+                    comando.Parameters.AddWithValue("@CodCaixaC", CodigoCaixa ?? "");
                     comando.Parameters.AddWithValue("@Valor", valor);
                     comando.Parameters.AddWithValue("@Terminal", txbTerminal.Text);
                     comando.Parameters.AddWithValue("@CodVenda", codigovenda.ToString());
@@ -461,7 +461,7 @@ namespace Principal
                     else
                         dt_venda = txbDataVenda.Text;
  
-                    using (frmComprovanteTroca relat = new frmComprovanteTroca(Convert.ToString(codigotroca), txbFornecedor.Text, formapagamento, txbNomeVendedor.Text, txbTerminal.Text, txbDataAtual.Text, dt, lblResultado.Text, fantasiaemitente, desconto,pdt, lblValorTotalVenda.Text, lblValorTotalDevolucao.Text, enderecoemitente, telefoneemitente, cidadeemitente, bairroemitente, "SP", "FECHADA", pgt, endereco_cliente, bairro_cliente, cidade_cliente, celular_cliente, dt_venda, codigoempresa.ToString()))
+                    using (frmComprovanteTroca relat = new frmComprovanteTroca(codigotroca, txbFornecedor.Text, formapagamento, txbNomeVendedor.Text, txbTerminal.Text, txbDataAtual.Text, dt, lblResultado.Text, fantasiaemitente, desconto,pdt, lblValorTotalVenda.Text, lblValorTotalDevolucao.Text, enderecoemitente, telefoneemitente, cidadeemitente, bairroemitente, "SP", "FECHADA", pgt, endereco_cliente, bairro_cliente, cidade_cliente, celular_cliente, dt_venda, codigoempresa.ToString()))
                     {
                         relat.ShowDialog();
                     }
@@ -643,14 +643,13 @@ namespace Principal
             int aux2 = 0;
             for (int i = 0; i < dgvProduto.RowCount; i++)
             {
-                // Cell 6 holds the line total here, so it is drawn in the VrTotal column even
-                // though the variable is named for quantity.
-                String quantidade = Convert.ToString(dgvProduto.Rows[i].Cells[6].Value);
+                // Cell 6 holds the line total here, so it is drawn in the VrTotal column.
+                String valorTotal = Convert.ToString(dgvProduto.Rows[i].Cells[6].Value);
                 String preco = Convert.ToString(dgvProduto.Rows[i].Cells[4].Value);
                 ev.Graphics.DrawString("D - " + dgvProduto.Rows[i].Cells[2].Value?.ToString(), fonte3, Brushes.Black, new Point(5, 175 + (i * 30)));
                 ev.Graphics.DrawString(dgvProduto.Rows[i].Cells[5].Value?.ToString(), fonte3, Brushes.Black, new Point(110, 190 + (i * 30)));
                 ev.Graphics.DrawString(preco, fonte3, Brushes.Black, new Point(160, 190 + (i * 30)));
-                ev.Graphics.DrawString(quantidade, fonte3, Brushes.Black, new Point(220, 190 + (i * 30)));
+                ev.Graphics.DrawString(valorTotal, fonte3, Brushes.Black, new Point(220, 190 + (i * 30)));
                 // Holds the y position of the last returned line. With no returned rows it stays 0
                 // and the sold lines start near the top, over the header.
                 aux2 = 190 + (i * 30);

@@ -314,7 +314,7 @@ namespace Principal
                             {
                                 // lblResultado holds a comma-decimal amount, for example
                                 // "1.234,50", which becomes "1234.50" for the DIN parameter.
-                                string confres = System.Convert.ToString(lblResultado.Text);
+                                string confres = lblResultado.Text;
                                 confres = confres.Replace(".", "");
                                 confres = confres.Replace(',', '.');
 
@@ -380,7 +380,7 @@ namespace Principal
                             }
                             else
                             {
-                                string confres = System.Convert.ToString(lblResultado.Text);
+                                string confres = lblResultado.Text;
 
                                 confres = confres.Replace(".", "");
                                 confres = confres.Replace(',', '.');

@@ -634,7 +634,7 @@ namespace Principal
                     trocas = trocas.Replace(".", "");
                     trocas = trocas.Replace(',', '.');
 
-                    string resultado = Convert.ToString(lblResultado.Text);
+                    string resultado = lblResultado.Text;
                     resultado = resultado.Replace(".", "");
                     resultado = resultado.Replace(',', '.');
 

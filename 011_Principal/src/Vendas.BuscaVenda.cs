@@ -61,11 +61,11 @@ namespace Principal
                     if (int.Parse(rs["CodTrocaC"].ToString()) != 0)
                         MessageBox.Show("ATENÇÃO: Venda faz parte da troca: " + rs["CodTrocaC"].ToString(), "Troca", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
-                    Decimal TotalDesconto = decimal.Parse(rs["TotalVenda"].ToString());
+                    Decimal totalVenda = decimal.Parse(rs["TotalVenda"].ToString());
 
                     txbCodFornecedor.Text = rs["CodCliente"].ToString();
                     txbFornecedor.Text = rs["NomeCliente"].ToString();
-                    txbValorTotalVenda.Text = TotalDesconto.ToString("N2");
+                    txbValorTotalVenda.Text = totalVenda.ToString("N2");
                     txbDataVenda.Text = rs["DataMovimento"].ToString();
                     formapagamento = rs["FormaPagamento"].ToString();
                     lblSAT.Text = rs["StatusSAT"].ToString();

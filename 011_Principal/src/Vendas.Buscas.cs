@@ -131,9 +131,9 @@ namespace Principal
 
                 atualizaTotais();
             }
-            catch (Exception fm)
+            catch (Exception erro)
             {
-                MessageBox.Show(fm.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(erro.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         private void txbNomeVendedor_Leave(object sender, EventArgs e)
@@ -362,7 +362,7 @@ namespace Principal
                             promocao = "S";
                         }
                         txbNomeProduto.Text = nomeprod;
-                        txbCodProduto.Text = codigo.ToString();
+                        txbCodProduto.Text = codigo;
                         txbPrecoVenda.Text = precovenda.ToString("N2");
                         precovendadigitado = precovenda;
                         txbPrecoVendaTotal.Text = precovenda.ToString("N2");
@@ -554,13 +554,13 @@ namespace Principal
 
                         if (pdUtilizaBalancaVendas == "S")
                         {
-                            bool piscagem = false;
+                            bool etiquetaBalanca = false;
                             // A positive result means the typed text was a scale label with weight
                             // embedded, so the live scale is not read.
                             int retorno = buscaprodutobalanca(txbBuscaProduto.Text);
                             if (retorno > 0)
                             {
-                                piscagem = true;
+                                etiquetaBalanca = true;
                             }
                             bool UtilizaBalanca = false;
 
@@ -578,7 +578,7 @@ namespace Principal
                                     if (returntabela["TipoBalanca"].ToString() == "P")
                                         UtilizaBalanca = true;
 
-                                if (UtilizaBalanca == true && pdUtilizaBalancaVendas == "S" && piscagem == false)
+                                if (UtilizaBalanca == true && pdUtilizaBalancaVendas == "S" && etiquetaBalanca == false)
                                 {
                                     // The argument is passed straight to the scale library; a zero
                                     // or negative weight is treated as a failed read and the item
@@ -600,13 +600,13 @@ namespace Principal
                         SqlCommand Command = new SqlCommand(query2, conn.conectar());
                         Command.Parameters.AddWithValue("@codigo", txbCodProduto.Text);
                         conn.conectar();
-                        using (SqlDataReader command2 = Command.ExecuteReader())
+                        using (SqlDataReader leituraImagem = Command.ExecuteReader())
                         {
-                            if (command2.Read())
+                            if (leituraImagem.Read())
                             {
-                                if (!command2.IsDBNull(0))
+                                if (!leituraImagem.IsDBNull(0))
                                 {
-                                    byte[] imagem = (byte[])command2["Imagem"];
+                                    byte[] imagem = (byte[])leituraImagem["Imagem"];
 
                                     // The stream is disposed as soon as the block ends, yet the
                                     // image built from it stays assigned to the panel.
@@ -627,10 +627,10 @@ namespace Principal
                     }
                     txbBuscaProduto.Text = "";
                 }
-                catch (Exception rf)
+                catch (Exception erro)
                 {
                     limpaProduto();
-                    MessageBox.Show(rf.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(erro.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -647,10 +647,10 @@ namespace Principal
             // The product part starts after the first character and its length comes from
             // pdQuantidadeDigitoCodigoProdutoBalanca; the five characters from index 7 hold the
             // weight or value.
-            string codigoProduto = codigoprodutodigitado.ToString().Substring(1, pdQuantidadeDigitoCodigoProdutoBalanca);
+            string codigoProduto = codigoprodutodigitado.Substring(1, pdQuantidadeDigitoCodigoProdutoBalanca);
             // Substring(7, 5) needs at least 12 characters, so input of length 8 to 11 throws here
             // and is caught by the caller's handler.
-            string codshort = codigoprodutodigitado.ToString().Substring(7, 5);
+            string codshort = codigoprodutodigitado.Substring(7, 5);
             string codigo = "";
             int peso = Int32.Parse(codshort);
             // A comma is inserted before the last two digits, e.g. "01250" parses to 1250 and
@@ -770,9 +770,9 @@ namespace Principal
                 }
                 conn.desconectar();
             }
-            catch (Exception fg)
+            catch (Exception erro)
             {
-                MessageBox.Show(fg.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(erro.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
     }

@@ -524,17 +524,17 @@ namespace Principal
                     // The dots are stripped before parsing again, so "1.250,00" is read as
                     // 1250,00. For example, paying 200,00 on a total of 187,50 shows a change of
                     // 12,50.
-                    string x = txbValorTotalVenda.Text;
-                    x = x.Replace(".", "");
+                    string textoTotal = txbValorTotalVenda.Text;
+                    textoTotal = textoTotal.Replace(".", "");
 
-                    string y = txbValorPago.Text;
-                    y = y.Replace(".", "");
+                    string textoPago = txbValorPago.Text;
+                    textoPago = textoPago.Replace(".", "");
 
-                    decimal a = decimal.Parse(y);
-                    decimal b = decimal.Parse(x);
-                    decimal c = a - b;
+                    decimal valorPago = decimal.Parse(textoPago);
+                    decimal totalVenda = decimal.Parse(textoTotal);
+                    decimal troco = valorPago - totalVenda;
 
-                    txbTroco.Text = c.ToString("N2");
+                    txbTroco.Text = troco.ToString("N2");
                 }
                 else
                 {

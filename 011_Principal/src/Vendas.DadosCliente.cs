@@ -45,7 +45,7 @@ namespace Principal
                 DataTable produtos = GerarDadosRelatorio();
 
                 using (frmComprovanteVenda frm = new frmComprovanteVenda(
-                Convert.ToString(pedido),
+                pedido,
                 txbFornecedor.Text,
                 "DINHEIRO",
                 txbNomeVendedor.Text,
@@ -318,8 +318,8 @@ namespace Principal
                 while (read.Read())
                 {
 
-                    decimal valocondicional = decimal.Parse(read["Valor"].ToString());
-                    dgvReceberAtrasado.Rows.Add(read["Codigo"].ToString(), valocondicional.ToString("N2"), read["DataVencimento"].ToString());
+                    decimal valorReceber = decimal.Parse(read["Valor"].ToString());
+                    dgvReceberAtrasado.Rows.Add(read["Codigo"].ToString(), valorReceber.ToString("N2"), read["DataVencimento"].ToString());
                     dgvReceberAtrasado.ClearSelection();
                 }
                 conn.desconectar();
@@ -604,8 +604,8 @@ namespace Principal
         {
 
             //mostra o form
-            Orcamento condicional = new Orcamento(posPrinter);
-            condicional.Show();
+            Orcamento orcamento = new Orcamento(posPrinter);
+            orcamento.Show();
         }
         //Converte uma string xml em um stream UTF8.
         public static MemoryStream StringXmlToStreamUTF8(string strXml)
@@ -699,8 +699,8 @@ namespace Principal
         //Cria a tela de orçamento
         private void criarOrçamentoToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Orcamento condicional = new Orcamento(posPrinter);
-            condicional.ShowDialog();
+            Orcamento orcamento = new Orcamento(posPrinter);
+            orcamento.ShowDialog();
         }
         //importar orcamento e abre o form
         private void importarOrçamentoToolStripMenuItem_Click(object sender, EventArgs e)

@@ -712,7 +712,7 @@ namespace Principal
                             SqlCommand inserestoque = new SqlCommand(stringEstoque, conn.conectar());
                             // The quantity is formatted with three decimals and converted to a dot
                             // decimal, for example "1.234,500" becomes "1234.500".
-                            string qtd = Convert.ToString(itensEstoque[i].quantidade.ToString("N3"));
+                            string qtd = itensEstoque[i].quantidade.ToString("N3");
                             qtd = qtd.Replace(".", "");
                             qtd = qtd.Replace(',', '.');
                             inserestoque.Parameters.AddWithValue("@CodProduto", itensEstoque[i].codigoProduto);

@@ -92,15 +92,14 @@ namespace Principal
                     quantidade.ToString("F4", CultureInfo.InvariantCulture);
 
                     // The value is parsed with the invariant culture because the string now uses
-                    // "." as its decimal separator. It is the item's total price, even though the
-                    // variable is named after the cost.
-                    decimal precocusto1 = decimal.Parse(precoTotal, CultureInfo.InvariantCulture.NumberFormat);
+                    // "." as its decimal separator. It is the item's total price.
+                    decimal precoTotalItem = decimal.Parse(precoTotal, CultureInfo.InvariantCulture.NumberFormat);
                     // Spreads the payment-method discount over the items in proportion to each
                     // item's total: item share = item total × discount ÷ sale total. Example: sale
                     // total 200.00, discount 10.00, item total 50.00 gives 50 × 10 / 200 = 2.50. A
                     // sale total of zero throws DivideByZeroException, which the catch below only
                     // shows as a message.
-                    decimal precoTotalDescontoFP = precocusto1 * desconto / valorTotalVenda;
+                    decimal precoTotalDescontoFP = precoTotalItem * desconto / valorTotalVenda;
 
                     // Each share is rounded to two places on its own, so the shares can add up to
                     // a few cents more or less than the whole discount. Example: three items of
@@ -126,9 +125,9 @@ namespace Principal
                 }
 
             }
-            catch (Exception i)
+            catch (Exception erro)
             {
-                MessageBox.Show(i.Message, "Erro");
+                MessageBox.Show(erro.Message, "Erro");
             }
         }
 
@@ -343,7 +342,7 @@ namespace Principal
 
             // The sale date and the instalment start date are parsed with the current culture
             // here, but with a fixed dd/MM/yyyy further down.
-            if (DateTime.Compare(Convert.ToDateTime(DtInicio), DtVencimento) > 0)
+            if (DateTime.Compare(DtInicio, DtVencimento) > 0)
             {
                 // Inicio maior que termino
                 MessageBox.Show("Vencimento menor que a data do dia!", "Aviso",
@@ -389,13 +388,13 @@ namespace Principal
 
         private void button10_Click(object sender, EventArgs e)
         {
-            bool teste;
+            bool utilizaSat;
             // BuscaVendas receives true only when emitesat is exactly "SIM".
             if (emitesat == "SIM")
-                teste = true;
+                utilizaSat = true;
             else
-                teste = false;
-            BuscaVendas b = new BuscaVendas("vendas", parametros.CodEmpresa, parametros.empresa, parametros.usuario, teste, posPrinter);
+                utilizaSat = false;
+            BuscaVendas b = new BuscaVendas("vendas", parametros.CodEmpresa, parametros.empresa, parametros.usuario, utilizaSat, posPrinter);
             b.Show();
 
 
@@ -403,14 +402,14 @@ namespace Principal
 
         private void buscarVendaToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            bool teste;
+            bool utilizaSat;
             if (emitesat == "SIM")
-                teste = true;
+                utilizaSat = true;
             else
-                teste = false;
+                utilizaSat = false;
             // Reset to 0 so that a search closed without a choice leaves the screen as it is.
             parametros.codigo = 0;
-            BuscaVendas bu = new BuscaVendas("vendas", parametros.CodEmpresa, parametros.empresa, parametros.usuario, teste, posPrinter);
+            BuscaVendas bu = new BuscaVendas("vendas", parametros.CodEmpresa, parametros.empresa, parametros.usuario, utilizaSat, posPrinter);
             bu.ShowDialog();
             if (parametros.codigo != 0)
             {

@@ -52,8 +52,8 @@ namespace Principal
 
                     txbValorTotalVenda.Text = total.ToString("N2");
                     txbNomeVendedor.Text = tb.buscaCampoTabela("Nome", "Vendedor", dr["CodVendedor"].ToString());
-                    ObservacaoVenda x = new ObservacaoVenda(dr["Observacao"].ToString(), false);
-                    x.ShowDialog();
+                    ObservacaoVenda observacao = new ObservacaoVenda(dr["Observacao"].ToString(), false);
+                    observacao.ShowDialog();
 
                     // An empty or non-numeric CodCliente makes int.Parse throw before any of the
                     // customer lookups run.

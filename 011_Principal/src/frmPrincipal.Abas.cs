@@ -94,12 +94,12 @@ namespace Principal
 
                         // COUNT always returns one row, so Read() is true and "codigo" is a
                         // non-negative integer; 0 means no open register for this terminal.
-                        int Codigo = int.Parse(caixaaberto["codigo"].ToString());
+                        int caixasAbertos = int.Parse(caixaaberto["codigo"].ToString());
                         conn.desconectar();
 
                         // More than one open row is treated the same as one; the date query below
                         // reads only the first row returned.
-                        if (Codigo >= 1)
+                        if (caixasAbertos >= 1)
                         {
                             conn.conectar();
                             // The parameters from the count query are still attached and reused
@@ -111,7 +111,7 @@ namespace Principal
 
                             conn.desconectar();
 
-                            bool fechar = true;
+                            bool fecharCaixa = true;
                             DateTime hoje = DateTime.Now;
 
                             // Both dates become ddMMyyyy integers; style 103 yields dd/MM/yyyy, so
@@ -121,11 +121,11 @@ namespace Principal
                             int dataabertura = Convert.ToInt32(Data2.Replace("/", ""));
 
                             if (dataabertura == datahoje)
-                                fechar = false;
+                                fecharCaixa = false;
 
                             // A register opened on an earlier day must be closed before selling;
                             // the user is sent to the register form instead of the sales form.
-                            if (fechar == true)
+                            if (fecharCaixa == true)
                             {
                                 // Cleared before the prompt so that values left by an earlier
                                 // prompt cannot pass as this login.
@@ -170,10 +170,10 @@ namespace Principal
                         {
                             // No open register: the opening dialog is modal and sales open only if
                             // it reports the register was opened.
-                            AberturaCaixa a = new AberturaCaixa(parametros.CodEmpresa, posPrinter);
-                            a.ShowDialog();
+                            AberturaCaixa abertura = new AberturaCaixa(parametros.CodEmpresa, posPrinter);
+                            abertura.ShowDialog();
 
-                            if (a.abriucaixa == true)
+                            if (abertura.abriucaixa == true)
                             {
                                 GeradorVendas geradorVendas = new GeradorVendas(posPrinter);
                                 geradorVendas.Show();
@@ -191,10 +191,10 @@ namespace Principal
                         SqlDataReader caixaaberto = comando.ExecuteReader();
                         caixaaberto.Read();
 
-                        int Codigo = int.Parse(caixaaberto["codigo"].ToString());
+                        int caixasAbertos = int.Parse(caixaaberto["codigo"].ToString());
                         conn.desconectar();
 
-                        if (Codigo >= 1)
+                        if (caixasAbertos >= 1)
                         {
                             GeradorVendas geradorVendas = new GeradorVendas(posPrinter);
                             geradorVendas.Show();
@@ -202,10 +202,10 @@ namespace Principal
                         else
                         {
 
-                            AberturaCaixa a = new AberturaCaixa(parametros.CodEmpresa, posPrinter);
-                            a.ShowDialog();
+                            AberturaCaixa abertura = new AberturaCaixa(parametros.CodEmpresa, posPrinter);
+                            abertura.ShowDialog();
 
-                            if (a.abriucaixa == true)
+                            if (abertura.abriucaixa == true)
                             {
                                 GeradorVendas geradorVendas = new GeradorVendas(posPrinter);
                                 geradorVendas.Show();
@@ -607,11 +607,11 @@ namespace Principal
 
         private void mudarEmpresaToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Principal.Aplicacoes.MudarEmpresa user = new Principal.Aplicacoes.MudarEmpresa();
-            user.ShowDialog();
+            Principal.Aplicacoes.MudarEmpresa mudarEmpresa = new Principal.Aplicacoes.MudarEmpresa();
+            mudarEmpresa.ShowDialog();
 
             // Nothing is closed or reloaded if the user dismissed the dialog without choosing.
-            if (user.escolheu == true)
+            if (mudarEmpresa.escolheu == true)
             {
                 // Runs from the end because Close removes forms from OpenForms while iterating.
                 for (int i = Application.OpenForms.Count - 1; i >= 0; i--)
@@ -782,12 +782,12 @@ namespace Principal
                     SqlDataReader caixaaberto = comando.ExecuteReader();
                     caixaaberto.Read();
 
-                    int Codigo = int.Parse(caixaaberto["codigo"].ToString());
+                    int caixasAbertos = int.Parse(caixaaberto["codigo"].ToString());
                     conn.desconectar();
 
                     // Same rules as sales: an open register from today opens integration orders,
                     // one from another day requires closing, none requires opening.
-                    if (Codigo >= 1)
+                    if (caixasAbertos >= 1)
                     {
                         conn.conectar();
                         comando.CommandText = "SELECT convert(varchar, data, 103) as data FROM CaixaC WHERE Terminal = @Terminal and Status = 'A' and CodEmp = @CodEmp";
@@ -797,7 +797,7 @@ namespace Principal
 
                         conn.desconectar();
 
-                        bool fechar = true;
+                        bool fecharCaixa = true;
                         DateTime hoje = DateTime.Now;
 
                         // Same ddMMyyyy integer comparison as in the sales flow; only equality
@@ -806,9 +806,9 @@ namespace Principal
                         int dataabertura = Convert.ToInt32(Data2.Replace("/", ""));
 
                         if (dataabertura == datahoje)
-                            fechar = false;
+                            fecharCaixa = false;
 
-                        if (fechar == true)
+                        if (fecharCaixa == true)
                         {
                             parametros.permissaousuario = "";
                             parametros.permissaosenha = "";
@@ -845,10 +845,10 @@ namespace Principal
                     {
                         // Integration orders open only after the modal opening dialog reports
                         // success.
-                        AberturaCaixa a = new AberturaCaixa(parametros.CodEmpresa, posPrinter);
-                        a.ShowDialog();
+                        AberturaCaixa abertura = new AberturaCaixa(parametros.CodEmpresa, posPrinter);
+                        abertura.ShowDialog();
 
-                        if (a.abriucaixa == true)
+                        if (abertura.abriucaixa == true)
                         {
                             Principal.Aplicacoes.VendasIntegracao vendasIntegracao = new Principal.Aplicacoes.VendasIntegracao(parametros.CodEmpresa, parametros.usuario);
                             vendasIntegracao.Show();

@@ -71,9 +71,9 @@ namespace Principal
                     OpenPort(1434, "UDP", NetFwTypeLib.NET_FW_RULE_DIRECTION_.NET_FW_RULE_DIR_OUT);
                 }
             }
-            catch (System.Exception Exception)
+            catch (System.Exception ex)
             {
-                MessageBox.Show(Exception.Message);
+                MessageBox.Show(ex.Message);
             }
 
             lblServidor.Text = ini.IniReadValue("CONEXAO", "Servidor");

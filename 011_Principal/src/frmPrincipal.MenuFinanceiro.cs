@@ -444,10 +444,10 @@ WHERE DAY(Nascimento) = @Dia
             }
 
             // Estorno is checked against the permission "ESTORNA_BAIXA" for the credentials typed
-            // in, and "N" means refused. The variable name does not describe the value it holds.
+            // in, and "N" means refused.
             Classes.buscaPermissaoUsuario checaUsu = new Classes.buscaPermissaoUsuario();
-            var preco = checaUsu.permissaoUsuario("PermEstornarBaixa", "PERMISSAO", "ESTORNA_BAIXA", usuario, senha, "FINANCEIRO", "PERMITE ESTORNAR A BAIXA RECEBER REALIZADA");
-            if (preco == "N")
+            var permissao = checaUsu.permissaoUsuario("PermEstornarBaixa", "PERMISSAO", "ESTORNA_BAIXA", usuario, senha, "FINANCEIRO", "PERMITE ESTORNAR A BAIXA RECEBER REALIZADA");
+            if (permissao == "N")
             {
                 MessageBox.Show("Usuário não encontrado ou sem permissão para estornar!", "Usuário", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }

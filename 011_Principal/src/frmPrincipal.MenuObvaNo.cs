@@ -214,9 +214,9 @@ namespace Principal
 
                 }
             }
-            catch (Exception che)
+            catch (Exception ex)
             {
-                MessageBox.Show(che.Message);
+                MessageBox.Show(ex.Message);
             }
         }
 
@@ -354,9 +354,9 @@ namespace Principal
 
                                     MessageBox.Show("Acerto finalizado");
                                 }
-                                catch (Exception ok)
+                                catch (Exception ex)
                                 {
-                                    MessageBox.Show(ok.Message);
+                                    MessageBox.Show(ex.Message);
                                 }
                             }
                         }

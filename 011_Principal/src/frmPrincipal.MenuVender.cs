@@ -694,8 +694,8 @@ namespace Principal
                         }
                         else
                         {
-                            Aplicacoes.OrdemServico them = new Aplicacoes.OrdemServico(posPrinter);
-                            them.Show();
+                            Aplicacoes.OrdemServico ordemServico = new Aplicacoes.OrdemServico(posPrinter);
+                            ordemServico.Show();
                         }
 
                     }
@@ -705,8 +705,8 @@ namespace Principal
                         us_caixa.ShowDialog();
                         if (us_caixa.abriucaixa)
                         {
-                            Aplicacoes.OrdemServico them = new Aplicacoes.OrdemServico(posPrinter);
-                            them.Show();
+                            Aplicacoes.OrdemServico ordemServico = new Aplicacoes.OrdemServico(posPrinter);
+                            ordemServico.Show();
                         }
 
 
@@ -779,9 +779,9 @@ namespace Principal
 
         private void pIXToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            CadPIX ffg = new CadPIX();
-            ffg.MdiParent = this;
-            ffg.Show();
+            CadPIX cadPix = new CadPIX();
+            cadPix.MdiParent = this;
+            cadPix.Show();
         }
 
         private void emissãoDeEtiquetaToolStripMenuItem_Click(object sender, EventArgs e)

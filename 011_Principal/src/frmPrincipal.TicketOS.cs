@@ -610,8 +610,8 @@ namespace Principal
                         }
                         else
                         {
-                            Principal.Aplicacoes.OrdemServico TicketA = new Aplicacoes.OrdemServico(posPrinter);
-                            TicketA.Show();
+                            Principal.Aplicacoes.OrdemServico ordemServico = new Aplicacoes.OrdemServico(posPrinter);
+                            ordemServico.Show();
                         }
                     }
                     else
@@ -622,8 +622,8 @@ namespace Principal
                         caixa.ShowDialog();
                         if (caixa.abriucaixa == true)
                         {
-                            Principal.Aplicacoes.OrdemServico TicketA = new Aplicacoes.OrdemServico(posPrinter);
-                            TicketA.Show();
+                            Principal.Aplicacoes.OrdemServico ordemServico = new Aplicacoes.OrdemServico(posPrinter);
+                            ordemServico.Show();
                         }
 
                     }
@@ -657,8 +657,8 @@ namespace Principal
                         caixa.ShowDialog();
                         if (caixa.abriucaixa == true)
                         {
-                            Principal.Aplicacoes.OrdemServico TicketA = new Aplicacoes.OrdemServico(posPrinter);
-                            TicketA.Show();
+                            Principal.Aplicacoes.OrdemServico ordemServico = new Aplicacoes.OrdemServico(posPrinter);
+                            ordemServico.Show();
                         }
                     }
                 }
@@ -910,9 +910,9 @@ namespace Principal
             }
             else
             {
-                Principal.Aplicacoes.CaixaCego OS = new Aplicacoes.CaixaCego(parametros.CodEmpresa, parametros.empresa, parametros.usuario, posPrinter);
-                OS.MdiParent = this;
-                OS.Show();
+                Principal.Aplicacoes.CaixaCego caixaCego = new Aplicacoes.CaixaCego(parametros.CodEmpresa, parametros.empresa, parametros.usuario, posPrinter);
+                caixaCego.MdiParent = this;
+                caixaCego.Show();
             }
         }
 
