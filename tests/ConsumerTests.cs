@@ -33,7 +33,7 @@ public class ConsumerTests : IClassFixture<SqlServerStandIn>
         string raiz = AppDomain.CurrentDomain.BaseDirectory;
         while (!File.Exists(Path.Combine(raiz, "Suite.sln"))) raiz = Path.GetDirectoryName(raiz);
         Directory.CreateDirectory(Path.Combine(pasta, "Sql"));
-        foreach (string script in Directory.GetFiles(Path.Combine(raiz, "011_Principal", "Sql")))
+        foreach (string script in Directory.GetFiles(Path.Combine(raiz, "Principal", "Sql")))
             File.Copy(script, Path.Combine(pasta, "Sql", Path.GetFileName(script)), true);
         Environment.CurrentDirectory = pasta;
         // The database and its tables come from the program's own update, as a new install runs it.

@@ -38,7 +38,7 @@ public class EstoqueTests : IClassFixture<SqlServerStandIn>
         {
             c.Open();
             new SqlCommand("CREATE TABLE [dbo].[Parametros_tb]([ExibirPainelTelaInicial] [varchar](2) NULL, [ExibirAtalhoTelaInicial] [varchar](2) NULL)", c).ExecuteNonQuery();
-            new SqlCommand(File.ReadAllText(Path.Combine(dir, "011_Principal", "Sql", "Versao220201.sql")), c).ExecuteNonQuery();
+            new SqlCommand(File.ReadAllText(Path.Combine(dir, "Principal", "Sql", "Versao220201.sql")), c).ExecuteNonQuery();
         }
         File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CONEXAO]\r\nServidor=127.0.0.1," + db.Port + "\r\nBanco=" + nome + "\r\n");
     }

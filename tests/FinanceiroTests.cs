@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Tests;
 
-/// <summary>Receivables, bank movements and part 004's receipts through their forms' own code.</summary>
+/// <summary>Receivables, bank movements and Financeiro's receipts through their forms' own code.</summary>
 public class FinanceiroTests : IClassFixture<SqlServerStandIn>
 {
     private readonly SqlServerStandIn db;

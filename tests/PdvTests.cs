@@ -27,7 +27,7 @@ public class PdvTests : IClassFixture<SqlServerStandIn>
         string dir = AppDomain.CurrentDomain.BaseDirectory;
         while (!File.Exists(Path.Combine(dir, "Suite.sln"))) dir = Path.GetDirectoryName(dir);
         Executar(nome, "CREATE TABLE Parametros_tb (Codigo int IDENTITY(1,1) PRIMARY KEY, Versao int)");
-        Executar(nome, File.ReadAllText(Path.Combine(dir, "011_Principal", "Sql", "Versao220201.sql")));
+        Executar(nome, File.ReadAllText(Path.Combine(dir, "Principal", "Sql", "Versao220201.sql")));
         File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CONEXAO]\r\nServidor=127.0.0.1," + db.Port + "\r\nBanco=" + nome + "\r\n[CAIXA]\r\nTerminal=3\r\n");
         return nome;
     }

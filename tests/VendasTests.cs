@@ -37,7 +37,7 @@ public class VendasTests : IClassFixture<SqlServerStandIn>
         {
             c.Open();
             new SqlCommand("CREATE TABLE [dbo].[Parametros_tb]([ExibirPainelTelaInicial] [varchar](2) NULL, [ExibirAtalhoTelaInicial] [varchar](2) NULL)", c).ExecuteNonQuery();
-            new SqlCommand(File.ReadAllText(Path.Combine(dir, "011_Principal", "Sql", "Versao220201.sql")), c).ExecuteNonQuery();
+            new SqlCommand(File.ReadAllText(Path.Combine(dir, "Principal", "Sql", "Versao220201.sql")), c).ExecuteNonQuery();
             new SqlCommand("insert into Parametros_tb (ExibirPainelTelaInicial) values ('N')", c).ExecuteNonQuery();
         }
         File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CONEXAO]\r\nServidor=127.0.0.1," + db.Port + "\r\nBanco=" + nome + "\r\nServidorNuvem=127.0.0.1," + db.Port + "\r\n[CAIXA]\r\nTerminal=1\r\n");

@@ -7,7 +7,7 @@ source "$root/stubs/standin.sh"
 standin SqlServer 1433 data
 # The sales-force (AFV) sync API stand-in on 127.0.0.1:5080 (data in data/ApiAFV), likewise.
 standin ApiAFV 5080 data/ApiAFV
-cd "$root/011_Principal/bin/Debug" || exit 1
+cd "$root/Principal/bin/Debug" || exit 1
 # C:\ObvaNo is the installed program folder, where the updater starts Principal.exe again: here
 # this output folder, linked under both spellings Mono uses, and as /ObvaNo, where Mono's
 # Process.Start looks a C:\ program up (it drops the drive letter). An older real C:/ObvaNo stays.

@@ -6,7 +6,7 @@ using System.Data.SqlClient;
 using System.Drawing;
 using System.Windows.Forms;
 
-// What the main windows share: frmPrincipal and part 002's Menu (built there with MENU_ZALDENO) both
+// What the main windows share: frmPrincipal and ZaldeNo's Menu (built there with MENU_ZALDENO) both
 // keep the support chat dock's fields and hours and take the dock's methods and the support and
 // settings menu handlers from this one file.
 #if MENU_ZALDENO

@@ -2,7 +2,7 @@ using ACBrLib.PosPrinter;
 
 namespace Principal.Aplicacoes
 {
-    /// <summary>The blind register check (CaixaCego) under the name part 002's menu opens it by.</summary>
+    /// <summary>The blind register check (CaixaCego) under the name ZaldeNo's menu opens it by.</summary>
     public class ConferenciaCaixaCego : CaixaCego
     {
         public ConferenciaCaixaCego(ACBrPosPrinter posPrinter) : base(parametros.CodEmpresa, parametros.empresa, parametros.usuario, posPrinter) { }

@@ -7,5 +7,5 @@ source "$root/stubs/standin.sh"
 standin SqlServer 1433 data
 # Amounts are read with the decimal comma. C:\ObvaNo, under both spellings Mono uses and as /ObvaNo,
 # is the installed program folder, Principal's output folder, where the updater starts Principal again.
-cd "$root/002_ZaldeNo/bin/Debug" && p="$root/011_Principal/bin/Debug" && mkdir -p 'C:' && { [ -d 'C:/ObvaNo' ] || ln -s "$p" 'C:/ObvaNo'; } && ln -sfn 'C:/ObvaNo' 'C:\ObvaNo' && ln -sfnT "$p" /ObvaNo
+cd "$root/ZaldeNo/bin/Debug" && p="$root/Principal/bin/Debug" && mkdir -p 'C:' && { [ -d 'C:/ObvaNo' ] || ln -s "$p" 'C:/ObvaNo'; } && ln -sfn 'C:/ObvaNo' 'C:\ObvaNo' && ln -sfnT "$p" /ObvaNo
 LANG=pt_BR.UTF-8 MONO_IOMAP=all exec mono ZaldeNo.exe "$@"

@@ -9,6 +9,6 @@ standin SqlServer 1433 data
 # Here that is this output folder, which holds Principal.exe and its files as an installation
 # does: C:\ObvaNo links to it under both spellings, and /ObvaNo too, where Mono's Process.Start
 # looks the program up (it drops the drive letter).
-cd "$root/003_Atualizador/bin/Debug" || exit 1
+cd "$root/Atualizador/bin/Debug" || exit 1
 ln -sfn . 'C:\ObvaNo' && mkdir -p 'C:' && ln -sfn .. 'C:/ObvaNo' && ln -sfnT "$PWD" /ObvaNo
 LANG=pt_BR.UTF-8 MONO_IOMAP=all exec mono Atualizador.exe "$@"
