@@ -43,7 +43,7 @@ namespace Principal.Classes {
 
             // float.Parse uses the current culture, so the decimal separator must match what SQL
             // Server's value converts to as text.
-            float MovimentacaoDebito = float.Parse(ret["Valor"].ToString());
+            float movimentacaoCredito = float.Parse(ret["Valor"].ToString());
 
             conn.desconectar();
 
@@ -53,13 +53,12 @@ namespace Principal.Classes {
             SqlDataReader ret1 = comando.ExecuteReader();
 
             ret1.Read();
-            float MovimentacaoCredito = float.Parse(ret1["Valor"].ToString());
+            float movimentacaoDebito = float.Parse(ret1["Valor"].ToString());
 
             conn.desconectar();
 
-            // The result is always the 'C' sum minus the 'D' sum, whatever the local variable
-            // names say.
-            return MovimentacaoDebito - MovimentacaoCredito;
+            // The result is the 'C' sum minus the 'D' sum.
+            return movimentacaoCredito - movimentacaoDebito;
         }
 
         /// <summary>
@@ -77,7 +76,7 @@ namespace Principal.Classes {
 
             ret.Read();
 
-            float MovimentacaoDebito = float.Parse(ret["Valor"].ToString());
+            float movimentacaoCredito = float.Parse(ret["Valor"].ToString());
 
             conn.desconectar();
 
@@ -87,11 +86,11 @@ namespace Principal.Classes {
             SqlDataReader ret1 = comando.ExecuteReader();
 
             ret1.Read();
-            float MovimentacaoCredito = float.Parse(ret1["Valor"].ToString());
+            float movimentacaoDebito = float.Parse(ret1["Valor"].ToString());
 
             conn.desconectar();
 
-            return MovimentacaoDebito - MovimentacaoCredito;
+            return movimentacaoCredito - movimentacaoDebito;
         }
 
         /// <summary>
@@ -112,12 +111,12 @@ namespace Principal.Classes {
             // Clear the parameters so a @dataSaldo left from an earlier call is not sent with a
             // query that no longer references it.
             comando.Parameters.Clear();
-            string and = "";
+            string filtroData = "";
             // An empty dataSaldo means no date limit. Otherwise the cut-off is inclusive, so
             // entries cleared on dataSaldo itself count.
             if (dataSaldo != "")
             {
-                and = " and DataCompensacao <= @dataSaldo ";
+                filtroData = " and DataCompensacao <= @dataSaldo ";
                 // The one parameter stays on the command and serves both the 'C' and the 'D' query
                 // below.
                 adicionaParametro(comando, "@dataSaldo", dataSaldo);
@@ -126,7 +125,7 @@ namespace Principal.Classes {
             conn.desconectar();
 
             conn.conectar();
-            comando.CommandText = "select isnull(SUM(ValorMovimento),0) Valor from movimentacaobancaria where estornado = 'N' and Compensado = 'S' and tipocreditodebito = 'C' and CodConta = '" + codigoconta + "' " + and;
+            comando.CommandText = "select isnull(SUM(ValorMovimento),0) Valor from movimentacaobancaria where estornado = 'N' and Compensado = 'S' and tipocreditodebito = 'C' and CodConta = '" + codigoconta + "' " + filtroData;
             SqlDataReader ret = comando.ExecuteReader();
 
             ret.Read();
@@ -137,7 +136,7 @@ namespace Principal.Classes {
 
 
             conn.conectar();
-            comando.CommandText = "select isnull(SUM(ValorMovimento),0) Valor from movimentacaobancaria where estornado = 'N' and Compensado = 'S' and tipocreditodebito = 'D' and CodConta = '" + codigoconta + "' " + and;
+            comando.CommandText = "select isnull(SUM(ValorMovimento),0) Valor from movimentacaobancaria where estornado = 'N' and Compensado = 'S' and tipocreditodebito = 'D' and CodConta = '" + codigoconta + "' " + filtroData;
             SqlDataReader ret1 = comando.ExecuteReader();
 
             ret1.Read();
