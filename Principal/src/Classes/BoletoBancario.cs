@@ -114,30 +114,30 @@ namespace Principal.Classes
                 ConfigBoleto();
                 GerarTitulo();
 
-                ACBrLib.Boleto.RetornoWeb athor = boleto.EnviarBoleto(ACBrLib.Core.Boleto.OperacaoBoleto.tpInclui);
+                ACBrLib.Boleto.RetornoWeb retornoWeb = boleto.EnviarBoleto(ACBrLib.Core.Boleto.OperacaoBoleto.tpInclui);
 
-                string json = athor.Retorno;
+                string json = retornoWeb.Retorno;
 
-                // The reply is expected to be a JSON array. An empty array makes rett[0] throw,
+                // The reply is expected to be a JSON array. An empty array makes retornos[0] throw,
                 // and the catch returns that message.
-                List < RetornoBoleto > rett = JsonConvert.DeserializeObject<List<RetornoBoleto>>(athor.Retorno);
+                List < RetornoBoleto > retornos = JsonConvert.DeserializeObject<List<RetornoBoleto>>(retornoWeb.Retorno);
 
                 // Only HTTP 200 and 201 count as a successful registration. Any other code returns
                 // the bank's JSON body as the message. At that point nothing has been written to
                 // ContaReceber, VendaC or OrdemServicoC, so the order still reads as not issued
                 // and can be sent again.
-                if (rett[0].REGISTRO1.HTTPResultCode < 200 || rett[0].REGISTRO1.HTTPResultCode > 201)
+                if (retornos[0].REGISTRO1.HTTPResultCode < 200 || retornos[0].REGISTRO1.HTTPResultCode > 201)
                 {
-                    return rett[0].REGISTRO1.JSON;
+                    return retornos[0].REGISTRO1.JSON;
                 }
 
                 ///Pega codigo do nosso número e insere em contaReceber
                 for (int i = 0; i < listaPagamento.Count; i++)
                 {
-                    // Installment i is read from rett[i].REGISTRO(i+1). The bank's reply must
+                    // Installment i is read from retornos[i].REGISTRO(i+1). The bank's reply must
                     // therefore list the titles in the same order as listaPagamento, with one
                     // entry per title.
-                    atualizaNossoNumero(rett, i); 
+                    atualizaNossoNumero(retornos, i); 
 
                     conn.desconectar();
                     conn.conectar();
@@ -247,55 +247,55 @@ namespace Principal.Classes
             // The cutoff is today's date. Because the filter is DataVencimento < today, a title
             // due today is not checked until tomorrow.
             String dataHoraAtual = DateTime.Now.ToString("yyyy-MM-dd");
-            List<tituloRetornoAutomatico> trets = new List<tituloRetornoAutomatico>();
+            List<tituloRetornoAutomatico> titulosRetorno = new List<tituloRetornoAutomatico>();
 
             conn.desconectar();
             // Rows with DataPagamento or ValorPago filled are excluded, so a title written back
             // below is not queried again on later runs. The newest due dates come first.
-            String codigoRetorno = "select rec.Codigo, bol.Codigo CodigoBoleto from ContaReceber rec inner join BoletoBancario bol " +
+            String sqlRetorno = "select rec.Codigo, bol.Codigo CodigoBoleto from ContaReceber rec inner join BoletoBancario bol " +
                 "on bol.Codigo = rec.CodBoletoBancario inner join Cliente cli on cli.Codigo = rec.CodCliente where DataPagamento is null and ValorPago is null " +
                 "and rec.CodBoletoBancario is not null and DataVencimento < @dataVencimento order by rec.DataVencimento desc";
-            SqlCommand cmdRetorno = new SqlCommand(codigoRetorno, conn.conectar());
+            SqlCommand cmdRetorno = new SqlCommand(sqlRetorno, conn.conectar());
             cmdRetorno.Parameters.AddWithValue("@dataVencimento", dataHoraAtual);
             conn.conectar();
             SqlDataReader leitor = cmdRetorno.ExecuteReader();
             while (leitor.Read())
             {
-                tituloRetornoAutomatico tituloRetornoAutomatico = new tituloRetornoAutomatico();
+                tituloRetornoAutomatico titulo = new tituloRetornoAutomatico();
                 // Both codes come from integer key columns. int.Parse would throw on a null
                 // CodBoletoBancario, but the query already excludes it.
-                tituloRetornoAutomatico.CodigoTitulo = int.Parse(leitor["Codigo"].ToString());
-                tituloRetornoAutomatico.CodigoBoleto = int.Parse(leitor["CodigoBoleto"].ToString());
-                trets.Add(tituloRetornoAutomatico);
+                titulo.CodigoTitulo = int.Parse(leitor["Codigo"].ToString());
+                titulo.CodigoBoleto = int.Parse(leitor["CodigoBoleto"].ToString());
+                titulosRetorno.Add(titulo);
             }
 
-            if (trets.Count > 0)
+            if (titulosRetorno.Count > 0)
             {
                 try
                 {
                     ///consultar se foi liquidado ou se está vencido
-                    for (int i = 0; i < trets.Count; i++)
+                    for (int i = 0; i < titulosRetorno.Count; i++)
                     {
                         // Waits 30 seconds before every bank query. With 10 overdue titles the
                         // loop takes at least 5 minutes.
                         System.Threading.Thread.Sleep(30000);
                         // The company code is fixed at 2 here, so the sender data always comes
                         // from that Empresa row.
-                        List<RetornoBoleto> rett = retornoBoletoDetalhe(trets[i].CodigoTitulo.ToString(), trets[i].CodigoBoleto.ToString(), 2);
+                        List<RetornoBoleto> retornos = retornoBoletoDetalhe(titulosRetorno[i].CodigoTitulo.ToString(), titulosRetorno[i].CodigoBoleto.ToString(), 2);
                         // A null list means the query threw inside retornoBoletoDetalhe. That
                         // title is skipped and keeps DataBaixa null.
-                        if (rett != null && rett.Count > 0)
+                        if (retornos != null && retornos.Count > 0)
                         {
-                            string seunum = rett[0].REGISTRO1.TITULORETORNO1.SeuNumero; 
-                            string cdsituacao = rett[0].REGISTRO1.TITULORETORNO1.EstadoTituloCobranca;
+                            string seunum = retornos[0].REGISTRO1.TITULORETORNO1.SeuNumero; 
+                            string cdsituacao = retornos[0].REGISTRO1.TITULORETORNO1.EstadoTituloCobranca;
                             // Only these two situation texts count as paid. Any other state,
                             // including the bank's other settled states, leaves the title open.
                             if (cdsituacao == "PAGO" || cdsituacao == "LIQUIDADO COMPE")
                             {
-                                string dtbaixa = rett[0].REGISTRO1.TITULORETORNO1.DataCredito;
-                                string dtpagam = rett[0].REGISTRO1.TITULORETORNO1.DataBaixa;
-                                string hora = rett[0].REGISTRO1.TITULORETORNO1.HoraBaixa;
-                                double valorpago = rett[0].REGISTRO1.TITULORETORNO1.ValorPago; 
+                                string dtbaixa = retornos[0].REGISTRO1.TITULORETORNO1.DataCredito;
+                                string dtpagam = retornos[0].REGISTRO1.TITULORETORNO1.DataBaixa;
+                                string hora = retornos[0].REGISTRO1.TITULORETORNO1.HoraBaixa;
+                                double valorpago = retornos[0].REGISTRO1.TITULORETORNO1.ValorPago; 
 
                                 // The credit date takes priority over the settlement date when the
                                 // bank sends both.
@@ -307,11 +307,11 @@ namespace Principal.Classes
                                     // 10/03/2024 is recorded as paid on 11/03/2024.
                                     date = date.AddDays(1);
                                     dtbaixa = date.ToString("dd/MM/yyyy");
-                                    trets[i].DataBaixa = dtbaixa;
+                                    titulosRetorno[i].DataBaixa = dtbaixa;
                                     // The amount is kept as text in the current culture's N2
                                     // format, for example "1.234,50" under pt-BR. That format must
                                     // match the replacements done before the insert.
-                                    trets[i].ValorPago = valorpago.ToString("N2"); 
+                                    titulosRetorno[i].ValorPago = valorpago.ToString("N2"); 
                                 }
                                 else
                                     if (!string.IsNullOrEmpty(dtpagam))
@@ -325,26 +325,26 @@ namespace Principal.Classes
                                         // on 10/03/2024 becomes 12/03/2024.
                                         date = date.AddDays(2);
                                         string newGeneratedDate = date.ToString("dd/MM/yyyy"); 
-                                        trets[i].DataBaixa = newGeneratedDate;
-                                        trets[i].ValorPago = valorpago.ToString("N2");
+                                        titulosRetorno[i].DataBaixa = newGeneratedDate;
+                                        titulosRetorno[i].ValorPago = valorpago.ToString("N2");
                                     }
                                 }
                             }
                         }
                     }
 
-                    for (int i = 0; i < trets.Count; i++)
+                    for (int i = 0; i < titulosRetorno.Count; i++)
                     {
                         // Titles the bank did not report as paid are left untouched and will be
                         // selected again on the next run.
-                        if (trets[i].DataBaixa != null)
+                        if (titulosRetorno[i].DataBaixa != null)
                         {
                             try
                             {
-                            string dtpagam = trets[i].DataBaixa;
-                            string valorpag = trets[i].ValorPago;
-                            string codigoTitulo = trets[i].CodigoTitulo.ToString(); 
-                            string codigoBoletoRetornado = trets[i].CodigoBoleto.ToString();
+                            string dtpagam = titulosRetorno[i].DataBaixa;
+                            string valorpag = titulosRetorno[i].ValorPago;
+                            string codigoTitulo = titulosRetorno[i].CodigoTitulo.ToString(); 
+                            string codigoBoletoRetornado = titulosRetorno[i].CodigoBoleto.ToString();
                             string nomecli = "";
                             string datapagamento = "";
                             string valpg = ""; 
@@ -460,17 +460,17 @@ namespace Principal.Classes
         /// REGISTRO27, so only i from 0 to 26 is handled, and a higher index writes nothing. A null
         /// IDNossoNum is stored as "".
         /// </summary>
-        void atualizaNossoNumero(List<RetornoBoleto> rett, int i)
+        void atualizaNossoNumero(List<RetornoBoleto> retornos, int i)
         {
             if (i == 0)
             {
-                string nn = "";
-                if (rett[i].REGISTRO1.IDNossoNum != null) nn = rett[i].REGISTRO1.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO1.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO1.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -478,13 +478,13 @@ namespace Principal.Classes
 
             if (i == 1)
             {
-                string nn = "";
-                if (rett[i].REGISTRO2.IDNossoNum != null) nn = rett[i].REGISTRO2.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO2.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO2.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -492,13 +492,13 @@ namespace Principal.Classes
 
             if (i == 2)
             {
-                string nn = "";
-                if (rett[i].REGISTRO3.IDNossoNum != null) nn = rett[i].REGISTRO3.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO3.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO3.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -506,13 +506,13 @@ namespace Principal.Classes
 
             if (i == 3)
             {
-                string nn = "";
-                if (rett[i].REGISTRO4.IDNossoNum != null) nn = rett[i].REGISTRO4.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO4.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO4.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -520,13 +520,13 @@ namespace Principal.Classes
 
             if (i == 4)
             {
-                string nn = "";
-                if (rett[i].REGISTRO5.IDNossoNum != null) nn = rett[i].REGISTRO5.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO5.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO5.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -534,13 +534,13 @@ namespace Principal.Classes
 
             if (i == 5)
             {
-                string nn = "";
-                if (rett[i].REGISTRO6.IDNossoNum != null) nn = rett[i].REGISTRO6.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO6.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO6.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -548,13 +548,13 @@ namespace Principal.Classes
 
             if (i == 6)
             {
-                string nn = "";
-                if (rett[i].REGISTRO7.IDNossoNum != null) nn = rett[i].REGISTRO7.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO7.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO7.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -562,13 +562,13 @@ namespace Principal.Classes
 
             if (i == 7)
             {
-                string nn = "";
-                if (rett[i].REGISTRO8.IDNossoNum != null) nn = rett[i].REGISTRO8.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO8.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO8.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -576,13 +576,13 @@ namespace Principal.Classes
 
             if (i == 8)
             {
-                string nn = "";
-                if (rett[i].REGISTRO9.IDNossoNum != null) nn = rett[i].REGISTRO9.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO9.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO9.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -590,13 +590,13 @@ namespace Principal.Classes
 
             if (i == 9)
             {
-                string nn = "";
-                if (rett[i].REGISTRO10.IDNossoNum != null) nn = rett[i].REGISTRO10.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO10.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO10.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -604,13 +604,13 @@ namespace Principal.Classes
 
             if (i == 10)
             {
-                string nn = "";
-                if (rett[i].REGISTRO11.IDNossoNum != null) nn = rett[i].REGISTRO11.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO11.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO11.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -618,13 +618,13 @@ namespace Principal.Classes
 
             if (i == 11)
             {
-                string nn = "";
-                if (rett[i].REGISTRO12.IDNossoNum != null) nn = rett[i].REGISTRO12.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO12.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO12.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -632,13 +632,13 @@ namespace Principal.Classes
 
             if (i == 12)
             {
-                string nn = "";
-                if (rett[i].REGISTRO13.IDNossoNum != null) nn = rett[i].REGISTRO13.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO13.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO13.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -646,13 +646,13 @@ namespace Principal.Classes
 
             if (i == 13)
             {
-                string nn = "";
-                if (rett[i].REGISTRO14.IDNossoNum != null) nn = rett[i].REGISTRO14.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO14.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO14.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -660,13 +660,13 @@ namespace Principal.Classes
 
             if (i == 14)
             {
-                string nn = "";
-                if (rett[i].REGISTRO15.IDNossoNum != null) nn = rett[i].REGISTRO15.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO15.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO15.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -674,13 +674,13 @@ namespace Principal.Classes
 
             if (i == 15)
             {
-                string nn = "";
-                if (rett[i].REGISTRO16.IDNossoNum != null) nn = rett[i].REGISTRO16.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO16.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO16.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -688,13 +688,13 @@ namespace Principal.Classes
 
             if (i == 16)
             {
-                string nn = "";
-                if (rett[i].REGISTRO17.IDNossoNum != null) nn = rett[i].REGISTRO17.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO17.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO17.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -702,13 +702,13 @@ namespace Principal.Classes
 
             if (i == 17)
             {
-                string nn = "";
-                if (rett[i].REGISTRO18.IDNossoNum != null) nn = rett[i].REGISTRO18.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO18.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO18.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -716,13 +716,13 @@ namespace Principal.Classes
 
             if (i == 18)
             {
-                string nn = "";
-                if (rett[i].REGISTRO19.IDNossoNum != null) nn = rett[i].REGISTRO19.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO19.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO19.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -730,13 +730,13 @@ namespace Principal.Classes
 
             if (i == 19)
             {
-                string nn = "";
-                if (rett[i].REGISTRO20.IDNossoNum != null) nn = rett[i].REGISTRO20.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO20.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO20.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -744,13 +744,13 @@ namespace Principal.Classes
 
             if (i == 20)
             {
-                string nn = "";
-                if (rett[i].REGISTRO21.IDNossoNum != null) nn = rett[i].REGISTRO21.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO21.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO21.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -758,13 +758,13 @@ namespace Principal.Classes
 
             if (i == 21)
             {
-                string nn = "";
-                if (rett[i].REGISTRO22.IDNossoNum != null) nn = rett[i].REGISTRO22.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO22.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO22.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -772,13 +772,13 @@ namespace Principal.Classes
 
             if (i == 22)
             {
-                string nn = "";
-                if (rett[i].REGISTRO23.IDNossoNum != null) nn = rett[i].REGISTRO23.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO23.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO23.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -786,13 +786,13 @@ namespace Principal.Classes
 
             if (i == 23)
             {
-                string nn = "";
-                if (rett[i].REGISTRO24.IDNossoNum != null) nn = rett[i].REGISTRO24.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO24.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO24.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -800,13 +800,13 @@ namespace Principal.Classes
 
             if (i == 24)
             {
-                string nn = "";
-                if (rett[i].REGISTRO25.IDNossoNum != null) nn = rett[i].REGISTRO25.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO25.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO25.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -814,13 +814,13 @@ namespace Principal.Classes
 
             if (i == 25)
             {
-                string nn = "";
-                if (rett[i].REGISTRO26.IDNossoNum != null) nn = rett[i].REGISTRO26.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO26.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO26.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -828,13 +828,13 @@ namespace Principal.Classes
 
             if (i == 26)
             {
-                string nn = "";
-                if (rett[i].REGISTRO27.IDNossoNum != null) nn = rett[i].REGISTRO27.IDNossoNum;
+                string nossoNumeroRetornado = "";
+                if (retornos[i].REGISTRO27.IDNossoNum != null) nossoNumeroRetornado = retornos[i].REGISTRO27.IDNossoNum;
                 conn.desconectar();
                 conn.conectar();
                 comando.CommandText = ("update ContaReceber set NossoNumero = @nossoNumero where Codigo = @codigo");
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@nossoNumero", nn);
+                comando.Parameters.AddWithValue("@nossoNumero", nossoNumeroRetornado);
                 comando.Parameters.AddWithValue("@codigo", listaPagamento[i].codigoTitulo);
                 comando.ExecuteNonQuery();
                 conn.desconectar();
@@ -880,13 +880,11 @@ namespace Principal.Classes
                 }
 
                 // tpConsultaDetalhe queries the title and does not register it.
-                ACBrLib.Boleto.RetornoWeb athor = boleto.EnviarBoleto(ACBrLib.Core.Boleto.OperacaoBoleto.tpConsultaDetalhe);
+                ACBrLib.Boleto.RetornoWeb retornoWeb = boleto.EnviarBoleto(ACBrLib.Core.Boleto.OperacaoBoleto.tpConsultaDetalhe);
 
-                string json = athor.Retorno;
+                string json = retornoWeb.Retorno;
 
-                List<RetornoBoleto> rett = JsonConvert.DeserializeObject<List<RetornoBoleto>>(athor.Retorno);
-
-                return rett;
+                return JsonConvert.DeserializeObject<List<RetornoBoleto>>(retornoWeb.Retorno);
             }
             catch (Exception)
             {
@@ -1430,18 +1428,18 @@ namespace Principal.Classes
 
         ACBrLib.Core.Boleto.ACBrBolLayOut layout(string layoutRetornado)
         {
-            ACBrLib.Core.Boleto.ACBrBolLayOut laytBOL =  ACBrLib.Core.Boleto.ACBrBolLayOut.lPadrao;
-            if (layoutRetornado == "IPadrao") laytBOL = ACBrLib.Core.Boleto.ACBrBolLayOut.lPadrao;
-            if (layoutRetornado == "ICarne") laytBOL = ACBrLib.Core.Boleto.ACBrBolLayOut.lCarne;
-            if (layoutRetornado == "IFatura") laytBOL = ACBrLib.Core.Boleto.ACBrBolLayOut.lFatura;
-            if (layoutRetornado == "IPadraoEntrega") laytBOL = ACBrLib.Core.Boleto.ACBrBolLayOut.lPadraoEntrega;
-            if (layoutRetornado == "IReciboTopo") laytBOL = ACBrLib.Core.Boleto.ACBrBolLayOut.lReciboTopo;
-            if (layoutRetornado == "IPadraoEntrega2") laytBOL = ACBrLib.Core.Boleto.ACBrBolLayOut.lPadraoEntrega2;
-            if (layoutRetornado == "IFaturaDetal") laytBOL = ACBrLib.Core.Boleto.ACBrBolLayOut.lFaturaDetal;
-            if (layoutRetornado == "ITermica80mm") laytBOL = ACBrLib.Core.Boleto.ACBrBolLayOut.lTermica80mm;
-            if (layoutRetornado == "IPadraoPIX") laytBOL = ACBrLib.Core.Boleto.ACBrBolLayOut.lPadraoPIX;
-            if (layoutRetornado == "IPrestaServ") laytBOL = ACBrLib.Core.Boleto.ACBrBolLayOut.lPrestaServicos;
-            return laytBOL; 
+            ACBrLib.Core.Boleto.ACBrBolLayOut layoutBoleto =  ACBrLib.Core.Boleto.ACBrBolLayOut.lPadrao;
+            if (layoutRetornado == "IPadrao") layoutBoleto = ACBrLib.Core.Boleto.ACBrBolLayOut.lPadrao;
+            if (layoutRetornado == "ICarne") layoutBoleto = ACBrLib.Core.Boleto.ACBrBolLayOut.lCarne;
+            if (layoutRetornado == "IFatura") layoutBoleto = ACBrLib.Core.Boleto.ACBrBolLayOut.lFatura;
+            if (layoutRetornado == "IPadraoEntrega") layoutBoleto = ACBrLib.Core.Boleto.ACBrBolLayOut.lPadraoEntrega;
+            if (layoutRetornado == "IReciboTopo") layoutBoleto = ACBrLib.Core.Boleto.ACBrBolLayOut.lReciboTopo;
+            if (layoutRetornado == "IPadraoEntrega2") layoutBoleto = ACBrLib.Core.Boleto.ACBrBolLayOut.lPadraoEntrega2;
+            if (layoutRetornado == "IFaturaDetal") layoutBoleto = ACBrLib.Core.Boleto.ACBrBolLayOut.lFaturaDetal;
+            if (layoutRetornado == "ITermica80mm") layoutBoleto = ACBrLib.Core.Boleto.ACBrBolLayOut.lTermica80mm;
+            if (layoutRetornado == "IPadraoPIX") layoutBoleto = ACBrLib.Core.Boleto.ACBrBolLayOut.lPadraoPIX;
+            if (layoutRetornado == "IPrestaServ") layoutBoleto = ACBrLib.Core.Boleto.ACBrBolLayOut.lPrestaServicos;
+            return layoutBoleto; 
         }
 
         /// <summary>
