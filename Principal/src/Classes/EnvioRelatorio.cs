@@ -536,8 +536,8 @@ namespace Principal.Classes
                 if (quantidade > 49)
                     i += (int) Math.Ceiling((quantidade - 49) / (float) 29);
                 // Margins are 8 * (8 / 2.8) ≈ 22.9 points on every side.
-                float num = 8 / 2.8f;
-                Document document1 = new Document(PageSize.A4, 8 * num, 8 * num, 8 * num, 8 * num);
+                float fatorMargem = 8 / 2.8f;
+                Document document1 = new Document(PageSize.A4, 8 * fatorMargem, 8 * fatorMargem, 8 * fatorMargem, 8 * fatorMargem);
                 var nomeArquivoPDF = @"VendaDiariaEmail.pdf";
                 PdfWriter instance =
                     PdfWriter.GetInstance(document1,
@@ -1260,13 +1260,13 @@ namespace Principal.Classes
             //verificar se possui linhas para impressão
             if (dr.HasRows)
             {
-                float outReceber = 0;
+                float outPagar = 0;
                 Pagar_Atraso total = new Pagar_Atraso();
                 while (dr.Read())
                 {
                     Pagar_Atraso novo_Pagar_Atraso = new Pagar_Atraso();
                     float valor1 = float.Parse(dr["Valor"].ToString());
-                    outReceber = outReceber + valor1;
+                    outPagar = outPagar + valor1;
 
 
                     novo_Pagar_Atraso.Codigo = dr["CodFornecedor"].ToString();
@@ -1276,7 +1276,7 @@ namespace Principal.Classes
 
                     pagar_atraso.Add(novo_Pagar_Atraso);
                 }
-                total.Valor = outReceber.ToString("N2");
+                total.Valor = outPagar.ToString("N2");
                 pagar_atraso.Add(total);
             }
             lista_pagar_atraso.Clear();
@@ -1295,8 +1295,8 @@ namespace Principal.Classes
                 i += (int)Math.Ceiling((double)((quantidade - 24) / (float)29));
             // Margins in points: 15 * (15 / 2.8) ≈ 80.4 on three sides and 20 * (15 / 2.8) ≈ 107.1
             // at the bottom, which leaves room for the footer.
-            float num = 15 / 2.8f;
-            Document document1 = new Document(PageSize.A4, 15 * num, 15 * num, 15 * num, 20 * num);
+            float fatorMargem = 15 / 2.8f;
+            Document document1 = new Document(PageSize.A4, 15 * fatorMargem, 15 * fatorMargem, 15 * fatorMargem, 20 * fatorMargem);
             var nomeArquivoPDF = @"Vendas_Lucratividade.pdf";
             PdfWriter instance = PdfWriter.GetInstance(document1, new FileStream(@"C:/ObvaNo/Vendas_Lucratividade.pdf", FileMode.Create));
             instance.PageEvent = new EventosDePagina(i);
@@ -1354,8 +1354,8 @@ namespace Principal.Classes
             int quantidade = quantidadelinhas;
             if (quantidade > 24)
                 i += (int)Math.Ceiling((double)((quantidade - 24) / (float)29));
-            float num = 15 / 2.8f;
-            Document document1 = new Document(PageSize.A4, 15 * num, 15 * num, 15 * num, 20 * num);
+            float fatorMargem = 15 / 2.8f;
+            Document document1 = new Document(PageSize.A4, 15 * fatorMargem, 15 * fatorMargem, 15 * fatorMargem, 20 * fatorMargem);
             var nomeArquivoPDF = @"Venda_Cliente.pdf";
             PdfWriter instance = PdfWriter.GetInstance(document1, new FileStream(@"C:/ObvaNo/Venda_Cliente.pdf", FileMode.Create));
             instance.PageEvent = new EventosDePagina(i);
@@ -1409,8 +1409,8 @@ namespace Principal.Classes
             int quantidade = quantidadelinhas;
             if (quantidade > 24)
                 i += (int)Math.Ceiling((double)((quantidade - 24) / (float)29));
-            float num = 15 / 2.8f;
-            Document document1 = new Document(PageSize.A4, 15 * num, 15 * num, 15 * num, 20 * num);
+            float fatorMargem = 15 / 2.8f;
+            Document document1 = new Document(PageSize.A4, 15 * fatorMargem, 15 * fatorMargem, 15 * fatorMargem, 20 * fatorMargem);
             var nomeArquivoPDF = @"Sugestao_Compra.pdf";
             PdfWriter instance = PdfWriter.GetInstance(document1, new FileStream(@"C:/ObvaNo/Sugestao_Compra.pdf", FileMode.Create));
             instance.PageEvent = new EventosDePagina(i);
@@ -1461,8 +1461,8 @@ namespace Principal.Classes
             int quantidade = quantidadelinhas;
             if (quantidade > 24)
                 i += (int)Math.Ceiling((double)((quantidade - 24) / (float)29));
-            float num = 15 / 2.8f;
-            Document document1 = new Document(PageSize.A4, 15 * num, 15 * num, 15 * num, 20 * num);
+            float fatorMargem = 15 / 2.8f;
+            Document document1 = new Document(PageSize.A4, 15 * fatorMargem, 15 * fatorMargem, 15 * fatorMargem, 20 * fatorMargem);
             var nomeArquivoPDF = @"Receber_Atraso.pdf";
             PdfWriter instance = PdfWriter.GetInstance(document1, new FileStream(@"C:/ObvaNo/Receber_Atraso.pdf", FileMode.Create));
             instance.PageEvent = new EventosDePagina(i);
@@ -1509,8 +1509,8 @@ namespace Principal.Classes
             int quantidade = quantidadelinhas;
             if (quantidade > 24)
                 i += (int)Math.Ceiling((double)((quantidade - 24) / (float)29));
-            float num = 15 / 2.8f;
-            Document document1 = new Document(PageSize.A4, 15 * num, 15 * num, 15 * num, 20 * num);
+            float fatorMargem = 15 / 2.8f;
+            Document document1 = new Document(PageSize.A4, 15 * fatorMargem, 15 * fatorMargem, 15 * fatorMargem, 20 * fatorMargem);
             var nomeArquivoPDF = @"Pagar_Atraso.pdf";
             PdfWriter instance = PdfWriter.GetInstance(document1, new FileStream(@"C:/ObvaNo/Pagar_Atraso.pdf", FileMode.Create));
             instance.PageEvent = new EventosDePagina(i);
@@ -1557,21 +1557,21 @@ namespace Principal.Classes
         /// </summary>
         private static void CriarCelulaTexto(PdfPTable tabela, string texto, int alinhamentoHorz = Element.ALIGN_LEFT, bool negrito = false, bool italico = false, int tamanhoFonte = 8, int alturaCelula = 20)
         {
-            int FontStyle = iTextSharp.text.Font.NORMAL;
+            int estiloFonte = iTextSharp.text.Font.NORMAL;
             if (negrito && italico)
             {
-                FontStyle = iTextSharp.text.Font.BOLDITALIC;
+                estiloFonte = iTextSharp.text.Font.BOLDITALIC;
             }
             else if (negrito && !italico)
             {
-                FontStyle = iTextSharp.text.Font.BOLD;
+                estiloFonte = iTextSharp.text.Font.BOLD;
             }
             else if (!negrito && italico)
             {
-                FontStyle = iTextSharp.text.Font.ITALIC;
+                estiloFonte = iTextSharp.text.Font.ITALIC;
             }
 
-            var fonte = new iTextSharp.text.Font(fonteBase, tamanhoFonte, FontStyle, iTextSharp.text.BaseColor.Black);
+            var fonte = new iTextSharp.text.Font(fonteBase, tamanhoFonte, estiloFonte, iTextSharp.text.BaseColor.Black);
             var corFundo = iTextSharp.text.BaseColor.White;
             // tabela.Rows.Count counts only completed rows. The header row (row 0) is white, the
             // first data row is grey, and the colours alternate from there.

@@ -364,25 +364,25 @@ namespace Principal.Classes
                     }
                 }
                 // soma pagamentos apenas por seguranrça caso o arquivo do subtotal e ou total venda esteja zerado.
-                float pagamen = 0;
-                float troc = 0;
+                float somaPagamentos = 0;
+                float somaTroco = 0;
                 // Adds up all payment values and change. This is done before the totals are
                 // printed, because the totals may be replaced by the payment sum.
                 if (listaPagamento.Count > 0)
                 {
                     for (int i = 0; i < listaPagamento.Count; i++)
                     {
-                        pagamen += float.Parse(listaPagamento[i].valorPago);
-                        troc += float.Parse(listaPagamento[i].troco);
+                        somaPagamentos += float.Parse(listaPagamento[i].valorPago);
+                        somaTroco += float.Parse(listaPagamento[i].troco);
                     }
                     // Only when a crediário surcharge percentage is configured and the payments
                     // exceed the stored total. Then both subtotal and total print as the payment
                     // sum. Example: stored total 100,00, payments 105,00, percentage 5, so both
                     // print 105,00.
-                    if (pagamen > totalVenda && percentualAcrescimoVenda > 0)
+                    if (somaPagamentos > totalVenda && percentualAcrescimoVenda > 0)
                     {
-                        subTotal = pagamen;
-                        totalVenda = pagamen;
+                        subTotal = somaPagamentos;
+                        totalVenda = somaPagamentos;
                     }
                 }
                 textoImprimir = textoImprimir + "</linha_simples>\n";
@@ -459,9 +459,9 @@ namespace Principal.Classes
                 }
 
                 // imprime total troco se o pagamento for maior
-                if (troc > 0)
+                if (somaTroco > 0)
                 {
-                    textoImprimir = textoImprimir + "</c><n> Troco Pagamento R$: " + troc.ToString("N2") + "\n";
+                    textoImprimir = textoImprimir + "</c><n> Troco Pagamento R$: " + somaTroco.ToString("N2") + "\n";
                 }
                 textoImprimir = textoImprimir + "</linha_simples>";
                 // Crediário needs the client's signature, name and CPF/CNPJ on the slip.
@@ -611,8 +611,7 @@ namespace Principal.Classes
             }
             catch (Exception ex)
             {
-                string msg = ex.Message;
-                return msg;
+                return ex.Message;
             }
         }
 
@@ -803,8 +802,7 @@ namespace Principal.Classes
             }
             catch (Exception ex)
             {
-                string msg = ex.Message;
-                return msg;
+                return ex.Message;
             }
         }
         /// <summary>
@@ -1407,8 +1405,7 @@ namespace Principal.Classes
             }
             catch (Exception ex)
             {
-                string msg = ex.Message;
-                return msg;
+                return ex.Message;
             }
         }
 
@@ -1605,21 +1602,21 @@ namespace Principal.Classes
                     textoImprimir = textoImprimir + "</fn>     R$ " + listaProdutos[i].precoTotal + "\n";
                 }
                 // soma pagamentos apenas por seguranrça caso o arquivo do subtotal e ou total venda esteja zerado.
-                float pagamen = 0;
-                float troc = 0;
+                float somaPagamentos = 0;
+                float somaTroco = 0;
                 if (listaPagamento.Count > 0)
                 {
                     for (int i = 0; i < listaPagamento.Count; i++)
                     {
-                        pagamen += float.Parse(listaPagamento[i].valorPago);
-                        troc += float.Parse(listaPagamento[i].troco);
+                        somaPagamentos += float.Parse(listaPagamento[i].valorPago);
+                        somaTroco += float.Parse(listaPagamento[i].troco);
                     }
                     // Same rule as the sale receipt: the payment sum replaces the totals only when
                     // it is larger and a crediário percentage is set.
-                    if (pagamen > totalVenda && percentualAcrescimoVenda > 0)
+                    if (somaPagamentos > totalVenda && percentualAcrescimoVenda > 0)
                     {
-                        subTotal = pagamen;
-                        totalVenda = pagamen;
+                        subTotal = somaPagamentos;
+                        totalVenda = somaPagamentos;
                     }
                 }
                 textoImprimir = textoImprimir + "</linha_simples>\n";
@@ -1695,9 +1692,9 @@ namespace Principal.Classes
                     }
                 }
                 // imprime total troco se o pagamento for maior
-                if (troc > 0)
+                if (somaTroco > 0)
                 {
-                    textoImprimir = textoImprimir + "</c><n> Troco Pagamento R$: " + troc.ToString("N2") + "\n";
+                    textoImprimir = textoImprimir + "</c><n> Troco Pagamento R$: " + somaTroco.ToString("N2") + "\n";
                 }
                 textoImprimir = textoImprimir + "</linha_simples>\n";
                 if (utilizouCrediario)
@@ -1722,8 +1719,7 @@ namespace Principal.Classes
             }
             catch (Exception ex)
             {
-                string msg = ex.Message;
-                return msg;
+                return ex.Message;
             }
         }
 
@@ -1893,8 +1889,7 @@ namespace Principal.Classes
             }
             catch (Exception ex)
             {
-                string msg = ex.Message;
-                return msg;
+                return ex.Message;
             }
         }
 
@@ -3383,8 +3378,7 @@ namespace Principal.Classes
             }
             catch (Exception ex)
             {
-                string msg = ex.Message;
-                return msg;
+                return ex.Message;
             }
         }
 
@@ -3410,13 +3404,13 @@ namespace Principal.Classes
                     // A null Valor reads as "" and float.Parse throws, failing the whole print.
                     // Troco is protected by isnull in the query.
                     float valorPago = float.Parse(dtrBuscaRecebimentos["Valor"].ToString());
-                    float trocodecimal = float.Parse(dtrBuscaRecebimentos["Troco"].ToString());
+                    float troco = float.Parse(dtrBuscaRecebimentos["Troco"].ToString());
                     pagamento.valorPago = valorPago.ToString("N2");
                     pagamento.dataVencimento = dtrBuscaRecebimentos["DataVencimento"].ToString();
                     pagamento.tipoPagamento = dtrBuscaRecebimentos["TipoPagamento"].ToString();
                     pagamento.codCliente = dtrBuscaRecebimentos["CodCliente"].ToString();
                     pagamento.nomeCliente = dtrBuscaRecebimentos["NomeCliente"].ToString();
-                    pagamento.troco = trocodecimal.ToString("N2");
+                    pagamento.troco = troco.ToString("N2");
                     listaPagamento.Add(pagamento);
                 }
             }
@@ -3440,13 +3434,13 @@ namespace Principal.Classes
                 {
                     PagamentoPDV pagamento = new PagamentoPDV();
                     float valorPago = float.Parse(dtrBuscaRecebimentos["Valor"].ToString());
-                    float trocodecimal = float.Parse(dtrBuscaRecebimentos["Troco"].ToString());
+                    float troco = float.Parse(dtrBuscaRecebimentos["Troco"].ToString());
                     pagamento.valorPago = valorPago.ToString("N2");
                     pagamento.dataVencimento = dtrBuscaRecebimentos["DataVencimento"].ToString();
                     pagamento.tipoPagamento = dtrBuscaRecebimentos["TipoPagamento"].ToString();
                     pagamento.codCliente = dtrBuscaRecebimentos["CodCliente"].ToString();
                     pagamento.nomeCliente = dtrBuscaRecebimentos["NomeCliente"].ToString();
-                    pagamento.troco = trocodecimal.ToString("N2");
+                    pagamento.troco = troco.ToString("N2");
                     listaPagamento.Add(pagamento);
                 }
             }
