@@ -230,7 +230,7 @@ namespace Principal.Classes
         List<pdv> buscaPDV()
         {
 
-            List<pdv> _pdv = new List<pdv>();
+            List<pdv> listaPDV = new List<pdv>();
             comando.Connection = conn.conectar();
             conn.desconectar();
             string SQL = "select Terminal, Servidor from PDV";
@@ -242,13 +242,13 @@ namespace Principal.Classes
             {
                 while (dados.Read())
                 {
-                    pdv _pdvs = new pdv();
+                    pdv novoPDV = new pdv();
                     // int.Parse throws when Terminal is null or not numeric. That exception leaves
                     // buscaPDV and stops whichever sync called it.
-                    _pdvs.NumeroPDV = int.Parse(dados["Terminal"].ToString());
-                    _pdvs.servidor = dados["Servidor"].ToString();
+                    novoPDV.NumeroPDV = int.Parse(dados["Terminal"].ToString());
+                    novoPDV.servidor = dados["Servidor"].ToString();
 
-                    _pdv.Add(_pdvs);
+                    listaPDV.Add(novoPDV);
                 }
 
             }
@@ -256,7 +256,7 @@ namespace Principal.Classes
             // The list is fully read before the connection is released, so callers get a complete
             // in-memory list.
             conn.desconectar();
-            return _pdv;
+            return listaPDV;
 
         }
 
@@ -1580,25 +1580,25 @@ descricaoPrecoPrazo
                 // -------------------------------------------------------
                 // 1) VendaC – retornando o Codigo IDENTITY do servidor
                 // -------------------------------------------------------
-                int novoCodVndea = InserirVendaC(venda, connServidor, t);
+                int novoCodVenda = InserirVendaC(venda, connServidor, t);
 
                 // -------------------------------------------------------
                 // 2) VendaD (itens)
                 // -------------------------------------------------------
-                InserirVendaD(codVendaPDV, novoCodVndea, connPDV, connServidor, t);
+                InserirVendaD(codVendaPDV, novoCodVenda, connPDV, connServidor, t);
 
                 // -------------------------------------------------------
                 // 3) Financeiro
                 // -------------------------------------------------------
-                InserirFinanceiro(codVendaPDV, novoCodVndea, connPDV, connServidor, t);
+                InserirFinanceiro(codVendaPDV, novoCodVenda, connPDV, connServidor, t);
 
                 // Stock is copied last, once the new sale code exists, because each stock row is
                 // re-pointed at that code.
-                ImportarEstoque(connServidor, connPDV, codVendaPDV, novoCodVndea, t);
+                ImportarEstoque(connServidor, connPDV, codVendaPDV, novoCodVenda, t);
 
                 t.Commit();
 
-                Log($"✔ Venda {codVendaPDV} integrada como {novoCodVndea}");
+                Log($"✔ Venda {codVendaPDV} integrada como {novoCodVenda}");
                 return true;
             }
             catch (Exception ex)
@@ -1707,8 +1707,7 @@ descricaoPrecoPrazo
 
                 // ExecuteScalar returns the single code from the final SELECT. If no row came
                 // back, the null result makes Convert.ToInt32 return 0.
-                int novoCod = Convert.ToInt32(cmd.ExecuteScalar());
-                return novoCod;
+                return Convert.ToInt32(cmd.ExecuteScalar());
             }
         }
 

@@ -217,10 +217,9 @@ namespace Principal.Classes
             using (SqlDataReader c = comando.ExecuteReader(CommandBehavior.CloseConnection))
             {
                 c.Read();
-                int codigoretorno = 0;
                 if (c.HasRows)
                 {
-                    return codigoretorno = int.Parse(c["Codigo"].ToString());
+                    return int.Parse(c["Codigo"].ToString());
                 }
                 else
                     return 0;
