@@ -9,7 +9,7 @@ namespace Principal.Classes
         {
             ConexaoThread conThread = new ConexaoThread();
             // --- 1ª consulta ---
-            string cs = @"
+            string sqlConsulta = @"
         SELECT ISNULL(Valor, '') AS Parametro 
         FROM ParametroDinamico
         WHERE CodEmp = @cod 
@@ -18,7 +18,7 @@ namespace Principal.Classes
 
             using (var conn = conThread.Nova())
             {
-                using (var cmd = new SqlCommand(cs, conn))
+                using (var cmd = new SqlCommand(sqlConsulta, conn))
                 {
                     cmd.Parameters.AddWithValue("@cod", codigoEmpresa);
                     cmd.Parameters.AddWithValue("@param", parametroDinamico);
@@ -33,14 +33,14 @@ namespace Principal.Classes
             }
 
             // --- INSERT se não existir ---
-            string csInsert = @"
+            string sqlInsert = @"
         INSERT INTO ParametroDinamico
         (CodEmp, Parametro, Grupo, Descricao, Valor, ValorPadrao, DataHoraUltimaGravacao, UsuarioUltimaGravacao)
         VALUES (@cod, @param, @grupo, @descr, @valor, @valor, GETDATE(), 'MILAFEN')";
 
             using (var conn = conThread.Nova())
             {
-                using (var cmd = new SqlCommand(csInsert, conn))
+                using (var cmd = new SqlCommand(sqlInsert, conn))
                 {
                     cmd.Parameters.AddWithValue("@cod", codigoEmpresa);
                     cmd.Parameters.AddWithValue("@param", parametroDinamico);
@@ -54,7 +54,7 @@ namespace Principal.Classes
             // --- 2ª consulta ---
             using (var conn = conThread.Nova())
             {
-                using (var cmd = new SqlCommand(cs, conn))
+                using (var cmd = new SqlCommand(sqlConsulta, conn))
                 {
                     cmd.Parameters.AddWithValue("@cod", codigoEmpresa);
                     cmd.Parameters.AddWithValue("@param", parametroDinamico);

@@ -21,21 +21,21 @@ namespace Principal.Classes
         public int nivelCategorias(string codigoCategoria)
         {
 
-            int verificaCategoria1 = int.Parse(codigoCategoria.Remove(3, 8)); // Exemplo 123.000.000  -> Resultado -> 123
-            int verificaCategoria2 = int.Parse(codigoCategoria.Remove(0, 4).Remove(3, 4));// Exemplo 123.000.000  -> Resultado -> 000
-            int verificaCategoria3 = int.Parse(codigoCategoria.Remove(0, 8));// Exemplo 123.000.000  -> Resultado -> 000
+            int nivel1 = int.Parse(codigoCategoria.Remove(3, 8)); // Exemplo 123.000.000  -> Resultado -> 123
+            int nivel2 = int.Parse(codigoCategoria.Remove(0, 4).Remove(3, 4));// Exemplo 123.000.000  -> Resultado -> 000
+            int nivel3 = int.Parse(codigoCategoria.Remove(0, 8));// Exemplo 123.000.000  -> Resultado -> 000
 
             // Levels follow the trailing zero groups: "123.000.000" is 1, "123.045.000" is 2,
             // "123.045.007" is 3. Any other mix, such as "000.045.000", is 4.
-            if (verificaCategoria1 > 0 && verificaCategoria2 == 0 && verificaCategoria3 == 0)
+            if (nivel1 > 0 && nivel2 == 0 && nivel3 == 0)
             {
                 return 1;
             }
-            else if (verificaCategoria1 > 0 && verificaCategoria2 > 0 && verificaCategoria3 == 0)
+            else if (nivel1 > 0 && nivel2 > 0 && nivel3 == 0)
             {
                 return 2;
             }
-            else if (verificaCategoria1 > 0 && verificaCategoria2 > 0 && verificaCategoria3 > 0)
+            else if (nivel1 > 0 && nivel2 > 0 && nivel3 > 0)
             {
                 return 3;
             }

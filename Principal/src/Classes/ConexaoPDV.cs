@@ -143,13 +143,13 @@ namespace Principal.Classes
         public string buscaServidor()
         {
 
-            int tamanho = Servidor.LastIndexOf('\\');
+            int posicaoBarra = Servidor.LastIndexOf('\\');
 
             int total = Servidor.Length;
 
-            int final = total - tamanho;
-            if (tamanho > 0)
-                return Servidor.Remove(tamanho, final);
+            int quantidadeRemover = total - posicaoBarra;
+            if (posicaoBarra > 0)
+                return Servidor.Remove(posicaoBarra, quantidadeRemover);
 
             else
                 return Servidor;

@@ -91,7 +91,7 @@ namespace Principal.Classes
         #region ObterProdutosVenda
         public string ObterProdutosVenda()
         {
-            StringBuilder resumoMargens = new StringBuilder();
+            StringBuilder resumoEstoque = new StringBuilder();
             conn.desconectar();
 
             //escreve o resumo dos produtos, estoque e media diaria de venda
@@ -107,18 +107,18 @@ namespace Principal.Classes
             {
                 while (dr.Read())
                 {
-                    resumoMargens.AppendLine($"- {dr["Codigo"]} Código do Produto: {dr["Descricao"]} , {dr["EstoqueAtual"]} Estoque Atual do Produto, {dr["MediaDiaria"]} Média de Venda diária do produto");
+                    resumoEstoque.AppendLine($"- {dr["Codigo"]} Código do Produto: {dr["Descricao"]} , {dr["EstoqueAtual"]} Estoque Atual do Produto, {dr["MediaDiaria"]} Média de Venda diária do produto");
                 }
             }
             conn.desconectar();
-            return resumoMargens.ToString();
+            return resumoEstoque.ToString();
         }
         #endregion
 
         #region ObterSegmentoEmpesa
         public string ObterSegmentoEmpesa()
         {
-            StringBuilder resumoMargens = new StringBuilder();
+            StringBuilder resumoSegmento = new StringBuilder();
             conn.desconectar();
 
             //escreve o segmento da empresa
@@ -132,18 +132,18 @@ namespace Principal.Classes
             {
                 while (dr.Read())
                 {
-                    resumoMargens.AppendLine($"- {dr["Segmento"]}");
+                    resumoSegmento.AppendLine($"- {dr["Segmento"]}");
                 }
             }
             conn.desconectar();
-            return resumoMargens.ToString();
+            return resumoSegmento.ToString();
         }
         #endregion
 
         #region ObterResumoProdutoSemGiro
         public string ObterResumoProdutoSemGiro()
         {
-            StringBuilder resumoMargens = new StringBuilder();
+            StringBuilder resumoSemGiro = new StringBuilder();
             conn.desconectar();
 
             //escreve o resumo dos produtos sem giro
@@ -157,11 +157,11 @@ namespace Principal.Classes
             {
                 while (dr.Read())
                 {
-                    resumoMargens.AppendLine($"-  {dr["Descricao"]} , {dr["DataMovimento"]} Data Última Venda");
+                    resumoSemGiro.AppendLine($"-  {dr["Descricao"]} , {dr["DataMovimento"]} Data Última Venda");
                 }
             }
             conn.desconectar();
-            return resumoMargens.ToString();
+            return resumoSemGiro.ToString();
         }
         #endregion
     }

@@ -62,14 +62,14 @@ namespace Principal.Classes
                         if (descr.Length > 150) //campo no banco de dados é varchar(150)
                             descr = descr.Substring(0, 150);
 
-                        string descr1 = row[6];
+                        string descricaoCompleta = row[6];
 
-                        descr1 = descr1.Replace("\"", "");
+                        descricaoCompleta = descricaoCompleta.Replace("\"", "");
 
                         // Truncates to 499 characters, one short of the varchar(500) limit noted
                         // in the comment.
-                        if (descr1.Length > 499) //campo no banco de dados é varchar(500)
-                            descr1 = descr1.Substring(0, 499);
+                        if (descricaoCompleta.Length > 499) //campo no banco de dados é varchar(500)
+                            descricaoCompleta = descricaoCompleta.Substring(0, 499);
 
                         // Closes and reopens the connection before each insert, so each row runs
                         // on a freshly opened connection.
@@ -83,7 +83,7 @@ namespace Principal.Classes
                         comando.Parameters.Clear();
                         comando.Parameters.AddWithValue("@cfop", row[0]);
                         comando.Parameters.AddWithValue("@descricao", descr);
-                        comando.Parameters.AddWithValue("@descricaoCompleta", descr1);
+                        comando.Parameters.AddWithValue("@descricaoCompleta", descricaoCompleta);
                         
                         comando.ExecuteNonQuery();
                         conn.desconectar();
@@ -135,14 +135,14 @@ namespace Principal.Classes
 
 
                         conn.desconectar();
-                        string ncmExiste = @"select NCM FROM NCM WHERE NCM = @ncm";
-                        SqlCommand cmdfornecedorsExiste = new SqlCommand(ncmExiste, conn.conectar());
-                        cmdfornecedorsExiste.Parameters.AddWithValue("@ncm", row[0]);
+                        string sqlNcmExiste = @"select NCM FROM NCM WHERE NCM = @ncm";
+                        SqlCommand cmdNcmExiste = new SqlCommand(sqlNcmExiste, conn.conectar());
+                        cmdNcmExiste.Parameters.AddWithValue("@ncm", row[0]);
                         conn.conectar();
 
                         // The reader decides between insert and update for this code, so existing
                         // NCMs get refreshed descriptions and rates.
-                        SqlDataReader ncmJaExisteReader = cmdfornecedorsExiste.ExecuteReader(); 
+                        SqlDataReader ncmJaExisteReader = cmdNcmExiste.ExecuteReader(); 
                         if (!ncmJaExisteReader.HasRows)
                         {                            
                             conn.desconectar();

@@ -34,9 +34,9 @@ namespace Principal.Classes
 
             if (d.HasRows)
             {
-                String teste = d["DataVencimento"].ToString();
+                String dataVencimento = d["DataVencimento"].ToString();
                 // A null MIN reads as an empty string, meaning there is nothing overdue.
-                if (teste == "")
+                if (dataVencimento == "")
                 {
                     return false;
                 }

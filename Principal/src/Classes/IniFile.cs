@@ -44,7 +44,7 @@ namespace Principal
             // The buffer holds at most 255 characters, so longer values come back cut short. A
             // missing key returns the default "".
             StringBuilder temp = new StringBuilder(255);
-            int i = GetPrivateProfileString(Section, Key, "", temp,
+            GetPrivateProfileString(Section, Key, "", temp,
                                             255, this.path);
             return temp.ToString();
 

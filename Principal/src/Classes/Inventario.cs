@@ -129,15 +129,15 @@ namespace Principal.Classes
             comando.Connection = conn.conectar();
             // Turns a comma-decimal culture string into dot-decimal. Example: 1234.5 becomes
             // "1.234,500", then "1234,500", then "1234.500".
-            String quantidadefloat2 = quantidade.ToString("N3");
-            quantidadefloat2 = quantidadefloat2.Replace(".", "");
-            quantidadefloat2 = quantidadefloat2.Replace(',', '.');
+            String quantidadeTexto = quantidade.ToString("N3");
+            quantidadeTexto = quantidadeTexto.Replace(".", "");
+            quantidadeTexto = quantidadeTexto.Replace(',', '.');
             try
             {
                 conn.desconectar();
                 conn.conectar();
                 comando.Parameters.Clear();
-                comando.Parameters.AddWithValue("@Contagem1", quantidadefloat2);
+                comando.Parameters.AddWithValue("@Contagem1", quantidadeTexto);
                 comando.Parameters.AddWithValue("@CodInventarioC", codigoinventario ?? "");
                 comando.Parameters.AddWithValue("@CodProduto", codigoproduto ?? "");
                 comando.CommandText = "update InventarioD set Contagem1 = @Contagem1, DataHoraContagem1 = getdate() where CodInventarioC = @CodInventarioC and CodProduto = @CodProduto";

@@ -22,11 +22,11 @@ namespace Principal.Classes {
 
                 
                 var request = new RestRequest("/v1/auth/generateToken", Method.Post);
-                string ToBase64String = "CLIENT_ID_PLACEHOLDER:CLIENT_SECRET_PLACEHOLDER";               
+                string credenciais = "CLIENT_ID_PLACEHOLDER:CLIENT_SECRET_PLACEHOLDER";               
 
-                byte[] textoAsBytes = System.Text.Encoding.ASCII.GetBytes(ToBase64String);
-                string _authorization = Convert.ToBase64String(textoAsBytes);
-                request.AddHeader("Authorization", "Basic "+ _authorization);
+                byte[] textoAsBytes = System.Text.Encoding.ASCII.GetBytes(credenciais);
+                string autorizacao = Convert.ToBase64String(textoAsBytes);
+                request.AddHeader("Authorization", "Basic "+ autorizacao);
 
                 RestResponse response = await client.ExecuteAsync(request);
 

@@ -599,9 +599,9 @@ namespace Principal.Classes
 
                 // Unit cost is the recipe total divided by the yield of one batch: a total of 50
                 // with a yield of 10 gives 5.00. A yield of 0 gives infinity.
-                float precoCL = totalReceita / quantidadeProdutoPrincipal;
+                float custoPorUnidade = totalReceita / quantidadeProdutoPrincipal;
 
-                string preco = precoCL.ToString("N2");
+                string preco = custoPorUnidade.ToString("N2");
                 preco = preco.Replace(".", "");
                 preco = preco.Replace(',', '.');
 

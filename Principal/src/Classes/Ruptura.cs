@@ -39,8 +39,8 @@ namespace Principal.Classes
 
             // Loads every product, with no company filter; the company filter is applied per
             // product in listaRuptura.
-            string cod = "Select Codigo from Produto";
-            SqlCommand cmd = new SqlCommand(cod, conn.conectar());
+            string sql = "Select Codigo from Produto";
+            SqlCommand cmd = new SqlCommand(sql, conn.conectar());
 
             SqlDataReader leitor = cmd.ExecuteReader();
             while (leitor.Read())
