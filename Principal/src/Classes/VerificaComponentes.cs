@@ -73,9 +73,9 @@ namespace Principal.Classes
                 while (dr.Read())
                 {
                     parametros.ProdutosComponentes p = new parametros.ProdutosComponentes();
-                    float a = float.Parse(dr["Quantidade"].ToString());
+                    float quantidade = float.Parse(dr["Quantidade"].ToString());
                     p.CodProduto = dr["CodProduto"].ToString();
-                    p.Quantidade = a;
+                    p.Quantidade = quantidade;
                     lista.Add(p);
                 }
             }
@@ -83,7 +83,7 @@ namespace Principal.Classes
 
             // DataHora takes the database server clock through getdate(), while Data keeps the
             // issue date that was passed in.
-            string i = "insert into Estoque (CodProduto, TipoMovimento, Quantidade, Entrada, Venda, CodEmp, Data, Observacao, CodProdutoBase, CodTrocaC, DataHora, Usuario) values (@CodProduto, @TipoMovimento, @Quantidade, @Entrada, @Venda, @CodEmp, @Data, @Observacao, @CodProdutoBase, @CodTrocaC, getdate(), @Usuario)";
+            string queryInsercao = "insert into Estoque (CodProduto, TipoMovimento, Quantidade, Entrada, Venda, CodEmp, Data, Observacao, CodProdutoBase, CodTrocaC, DataHora, Usuario) values (@CodProduto, @TipoMovimento, @Quantidade, @Entrada, @Venda, @CodEmp, @Data, @Observacao, @CodProdutoBase, @CodTrocaC, getdate(), @Usuario)";
 
             try
             {
@@ -94,29 +94,29 @@ namespace Principal.Classes
                 // fails, because no transaction wraps the loop.
                 for (int x = 0; x <= lista.Count - 1; x++)
                 {
-                    SqlCommand cmd1 = new SqlCommand(i, conn.conectar());
+                    SqlCommand cmd1 = new SqlCommand(queryInsercao, conn.conectar());
 
                     // Parsed on every pass. A value that does not parse throws here, before any
                     // row is inserted.
                     float valorquantidade = float.Parse(quantidade_produto_base);
-                    float valorrecebe = lista[x].Quantidade;
-                    float valorsoma = valorrecebe * valorquantidade;
+                    float quantidadeComponente = lista[x].Quantidade;
+                    float quantidadeTotal = quantidadeComponente * valorquantidade;
 
                     // Formats the scaled quantity with two decimals in the current culture, then
                     // turns it into a dot-decimal string. Under a comma-decimal culture, 2.5
                     // components per kit times 3 kits gives 7.5, shown as "7,50" and stored as
                     // "7.50". A total of 1234.5 shows as "1.234,50", loses the group dot to become
                     // "1234,50", and ends as "1234.50".
-                    string valorqnatidade = System.Convert.ToString(valorsoma.ToString("N2"));
+                    string quantidadeTexto = quantidadeTotal.ToString("N2");
                     // The group separator must be removed before the comma is swapped, or the
                     // swapped comma could not be told apart from the group dots.
-                    valorqnatidade = valorqnatidade.Replace(".", "");
-                    valorqnatidade = valorqnatidade.Replace(',', '.');
+                    quantidadeTexto = quantidadeTexto.Replace(".", "");
+                    quantidadeTexto = quantidadeTexto.Replace(',', '.');
 
                     cmd1.Parameters.AddWithValue("@CodProduto", lista[x].CodProduto.ToString());
                     // 'S' marks stock leaving. The matching reversal is written with 'E'.
                     cmd1.Parameters.AddWithValue("@TipoMovimento", "S");
-                    cmd1.Parameters.AddWithValue("@Quantidade", valorqnatidade);
+                    cmd1.Parameters.AddWithValue("@Quantidade", quantidadeTexto);
                     // Entrada is always 0 in this class. The direction of the movement is carried
                     // only by TipoMovimento.
                     cmd1.Parameters.AddWithValue("@Entrada", 0);
@@ -127,7 +127,7 @@ namespace Principal.Classes
                     cmd1.Parameters.AddWithValue("@CodProdutoBase", codigo_produto);
                     cmd1.Parameters.AddWithValue("@CodTrocaC", codigo_troca);
                     cmd1.Parameters.AddWithValue("@Usuario", parametros.usuario);
-                    cmd1.CommandText = i;
+                    cmd1.CommandText = queryInsercao;
                     cmd1.ExecuteNonQuery();
 
                 }
@@ -162,15 +162,15 @@ namespace Principal.Classes
                 while (dr.Read())
                 {
                     parametros.ProdutosComponentes p = new parametros.ProdutosComponentes();
-                    float a = float.Parse(dr["Quantidade"].ToString());
+                    float quantidade = float.Parse(dr["Quantidade"].ToString());
                     p.CodProduto = dr["CodProduto"].ToString();
-                    p.Quantidade = a;
+                    p.Quantidade = quantidade;
                     lista.Add(p);
                 }
             }
             conn.desconectar();
 
-            string i = "insert into Estoque (CodProduto, TipoMovimento, Quantidade, Entrada, Venda, CodEmp, Data, Observacao, CodProdutoBase, CodTrocaC, DataHora, Usuario) values (@CodProduto, @TipoMovimento, @Quantidade, @Entrada, @Venda, @CodEmp, @Data, @Observacao, @CodProdutoBase, @CodTrocaC, getdate(), @Usuario)";
+            string queryInsercao = "insert into Estoque (CodProduto, TipoMovimento, Quantidade, Entrada, Venda, CodEmp, Data, Observacao, CodProdutoBase, CodTrocaC, DataHora, Usuario) values (@CodProduto, @TipoMovimento, @Quantidade, @Entrada, @Venda, @CodEmp, @Data, @Observacao, @CodProdutoBase, @CodTrocaC, getdate(), @Usuario)";
 
             try
             {
@@ -179,19 +179,19 @@ namespace Principal.Classes
 
                 for (int x = 0; x <= lista.Count - 1; x++)
                 {
-                    SqlCommand cmd1 = new SqlCommand(i, conn.conectar());
+                    SqlCommand cmd1 = new SqlCommand(queryInsercao, conn.conectar());
 
                     float valorquantidade = float.Parse(quantidade_produto_base);
-                    float valorrecebe = lista[x].Quantidade;
-                    float valorsoma = valorrecebe * valorquantidade;
+                    float quantidadeComponente = lista[x].Quantidade;
+                    float quantidadeTotal = quantidadeComponente * valorquantidade;
 
-                    string valorqnatidade = System.Convert.ToString(valorsoma.ToString("N2"));
-                    valorqnatidade = valorqnatidade.Replace(".", "");
-                    valorqnatidade = valorqnatidade.Replace(',', '.');
+                    string quantidadeTexto = quantidadeTotal.ToString("N2");
+                    quantidadeTexto = quantidadeTexto.Replace(".", "");
+                    quantidadeTexto = quantidadeTexto.Replace(',', '.');
 
                     cmd1.Parameters.AddWithValue("@CodProduto", lista[x].CodProduto.ToString());
                     cmd1.Parameters.AddWithValue("@TipoMovimento", "E");
-                    cmd1.Parameters.AddWithValue("@Quantidade", valorqnatidade);
+                    cmd1.Parameters.AddWithValue("@Quantidade", quantidadeTexto);
                     cmd1.Parameters.AddWithValue("@Entrada", 0);
                     cmd1.Parameters.AddWithValue("@Venda", codigo_venda);
                     cmd1.Parameters.AddWithValue("@CodEmp", codigo_empresa);
@@ -200,7 +200,7 @@ namespace Principal.Classes
                     cmd1.Parameters.AddWithValue("@CodProdutoBase", codigo_produto);
                     cmd1.Parameters.AddWithValue("@CodTrocaC", codigo_troca);
                     cmd1.Parameters.AddWithValue("@Usuario", parametros.usuario);
-                    cmd1.CommandText = i;
+                    cmd1.CommandText = queryInsercao;
                     cmd1.ExecuteNonQuery();
 
                 }
@@ -266,15 +266,15 @@ namespace Principal.Classes
                 while (dr.Read())
                 {
                     parametros.ProdutosComponentes p = new parametros.ProdutosComponentes();
-                    float a = float.Parse(dr["Quantidade"].ToString());
+                    float quantidade = float.Parse(dr["Quantidade"].ToString());
                     p.CodProduto = dr["CodProduto"].ToString();
-                    p.Quantidade = a;
+                    p.Quantidade = quantidade;
                     lista.Add(p);
                 }
             }
             conn.desconectar();
 
-            string i = "insert into Estoque (CodProduto, TipoMovimento, Quantidade, Entrada, Venda, CodEmp, Data, Observacao, CodProdutoBase, DataHora, Usuario) values (@CodProduto, @TipoMovimento, @Quantidade, @Entrada, @Venda, @CodEmp, @Data, @Observacao, @CodProdutoBase, getdate(), @Usuario)";
+            string queryInsercao = "insert into Estoque (CodProduto, TipoMovimento, Quantidade, Entrada, Venda, CodEmp, Data, Observacao, CodProdutoBase, DataHora, Usuario) values (@CodProduto, @TipoMovimento, @Quantidade, @Entrada, @Venda, @CodEmp, @Data, @Observacao, @CodProdutoBase, getdate(), @Usuario)";
 
             try
             {
@@ -283,22 +283,22 @@ namespace Principal.Classes
 
                 for (int x = 0; x <= lista.Count - 1; x++)
                 {
-                    SqlCommand cmd1 = new SqlCommand(i, conn.conectar());
+                    SqlCommand cmd1 = new SqlCommand(queryInsercao, conn.conectar());
 
 
 
-                    float valorqnatidade1 = lista[x].Quantidade;
+                    float quantidadeRegistrada = lista[x].Quantidade;
 
                     // The quantity is copied as recorded on the original stock row, so it already
                     // includes the kit count. It is not multiplied again, and
                     // quantidade_produto_base plays no part in the result.
-                    string valorqnatidade = System.Convert.ToString(valorqnatidade1.ToString("N2"));
-                    valorqnatidade = valorqnatidade.Replace(".", "");
-                    valorqnatidade = valorqnatidade.Replace(',', '.');
+                    string quantidadeTexto = quantidadeRegistrada.ToString("N2");
+                    quantidadeTexto = quantidadeTexto.Replace(".", "");
+                    quantidadeTexto = quantidadeTexto.Replace(',', '.');
 
                     cmd1.Parameters.AddWithValue("@CodProduto", lista[x].CodProduto.ToString());
                     cmd1.Parameters.AddWithValue("@TipoMovimento", "E");
-                    cmd1.Parameters.AddWithValue("@Quantidade", valorqnatidade);
+                    cmd1.Parameters.AddWithValue("@Quantidade", quantidadeTexto);
                     cmd1.Parameters.AddWithValue("@Entrada", 0);
                     cmd1.Parameters.AddWithValue("@Venda", codigo_venda);
                     cmd1.Parameters.AddWithValue("@CodEmp", codigo_empresa);
@@ -306,7 +306,7 @@ namespace Principal.Classes
                     cmd1.Parameters.AddWithValue("@Observacao", observacao);
                     cmd1.Parameters.AddWithValue("@CodProdutoBase", codigo_produto);
                     cmd1.Parameters.AddWithValue("@Usuario", parametros.usuario);
-                    cmd1.CommandText = i;
+                    cmd1.CommandText = queryInsercao;
                     cmd1.ExecuteNonQuery();
 
                 }
@@ -366,15 +366,15 @@ namespace Principal.Classes
                 while (dr.Read())
                 {
                     parametros.ProdutosComponentes p = new parametros.ProdutosComponentes();
-                    float a = float.Parse(dr["Quantidade"].ToString());
+                    float quantidade = float.Parse(dr["Quantidade"].ToString());
                     p.CodProduto = dr["CodProduto"].ToString();
-                    p.Quantidade = a;
+                    p.Quantidade = quantidade;
                     lista.Add(p);
                 }
             }
             conn.desconectar();
 
-            string i = "insert into Estoque (CodProduto, TipoMovimento, Quantidade, Entrada, Venda, CodEmp, Data, Observacao, CodProdutoBase, CodTrocaC, DataHora, Usuario) values (@CodProduto, @TipoMovimento, @Quantidade, @Entrada, @Venda, @CodEmp, @Data, @Observacao, @CodProdutoBase, @CodTrocaC, getdate(), @Usuario)";
+            string queryInsercao = "insert into Estoque (CodProduto, TipoMovimento, Quantidade, Entrada, Venda, CodEmp, Data, Observacao, CodProdutoBase, CodTrocaC, DataHora, Usuario) values (@CodProduto, @TipoMovimento, @Quantidade, @Entrada, @Venda, @CodEmp, @Data, @Observacao, @CodProdutoBase, @CodTrocaC, getdate(), @Usuario)";
 
             try
             {
@@ -383,21 +383,21 @@ namespace Principal.Classes
 
                 for (int x = 0; x <= lista.Count - 1; x++)
                 {
-                    SqlCommand cmd1 = new SqlCommand(i, conn.conectar());
+                    SqlCommand cmd1 = new SqlCommand(queryInsercao, conn.conectar());
 
 
 
                     // Copies the recorded quantity unchanged, so the reversal matches the original
                     // exit exactly.
-                    float valorqnatidade1 = lista[x].Quantidade;
+                    float quantidadeRegistrada = lista[x].Quantidade;
 
-                    string valorqnatidade = System.Convert.ToString(valorqnatidade1.ToString("N2"));
-                    valorqnatidade = valorqnatidade.Replace(".", "");
-                    valorqnatidade = valorqnatidade.Replace(',', '.');
+                    string quantidadeTexto = quantidadeRegistrada.ToString("N2");
+                    quantidadeTexto = quantidadeTexto.Replace(".", "");
+                    quantidadeTexto = quantidadeTexto.Replace(',', '.');
 
                     cmd1.Parameters.AddWithValue("@CodProduto", lista[x].CodProduto.ToString());
                     cmd1.Parameters.AddWithValue("@TipoMovimento", "E");
-                    cmd1.Parameters.AddWithValue("@Quantidade", valorqnatidade);
+                    cmd1.Parameters.AddWithValue("@Quantidade", quantidadeTexto);
                     cmd1.Parameters.AddWithValue("@Entrada", 0);
                     cmd1.Parameters.AddWithValue("@Venda", codigo_venda);
                     cmd1.Parameters.AddWithValue("@CodEmp", codigo_empresa);
@@ -406,7 +406,7 @@ namespace Principal.Classes
                     cmd1.Parameters.AddWithValue("@CodProdutoBase", codigo_produto);
                     cmd1.Parameters.AddWithValue("@CodTrocaC", codigo_troca);
                     cmd1.Parameters.AddWithValue("@Usuario", parametros.usuario);
-                    cmd1.CommandText = i;
+                    cmd1.CommandText = queryInsercao;
                     cmd1.ExecuteNonQuery();
 
                 }
@@ -464,15 +464,15 @@ namespace Principal.Classes
                 while (dr.Read())
                 {
                     parametros.ProdutosComponentes p = new parametros.ProdutosComponentes();
-                    float a = float.Parse(dr["Quantidade"].ToString());
+                    float quantidade = float.Parse(dr["Quantidade"].ToString());
                     p.CodProduto = dr["CodProduto"].ToString();
-                    p.Quantidade = a;
+                    p.Quantidade = quantidade;
                     lista.Add(p);
                 }
             }
             conn.desconectar();
 
-            string i = "insert into Estoque (CodProduto, TipoMovimento, Quantidade, Entrada, Venda, CodEmp, Data, Observacao, CodProdutoBase, CodTrocaC, DataHora, Usuario) values (@CodProduto, @TipoMovimento, @Quantidade, @Entrada, @Venda, @CodEmp, @Data, @Observacao, @CodProdutoBase, @CodTrocaC, getdate(), @Usuario)";
+            string queryInsercao = "insert into Estoque (CodProduto, TipoMovimento, Quantidade, Entrada, Venda, CodEmp, Data, Observacao, CodProdutoBase, CodTrocaC, DataHora, Usuario) values (@CodProduto, @TipoMovimento, @Quantidade, @Entrada, @Venda, @CodEmp, @Data, @Observacao, @CodProdutoBase, @CodTrocaC, getdate(), @Usuario)";
 
             try
             {
@@ -481,21 +481,21 @@ namespace Principal.Classes
 
                 for (int x = 0; x <= lista.Count - 1; x++)
                 {
-                    SqlCommand cmd1 = new SqlCommand(i, conn.conectar());
+                    SqlCommand cmd1 = new SqlCommand(queryInsercao, conn.conectar());
 
 
 
                     // Copies the recorded quantity unchanged, so the reversal matches the original
                     // entry exactly.
-                    float valorqnatidade1 = lista[x].Quantidade;
+                    float quantidadeRegistrada = lista[x].Quantidade;
 
-                    string valorqnatidade = System.Convert.ToString(valorqnatidade1.ToString("N2"));
-                    valorqnatidade = valorqnatidade.Replace(".", "");
-                    valorqnatidade = valorqnatidade.Replace(',', '.');
+                    string quantidadeTexto = quantidadeRegistrada.ToString("N2");
+                    quantidadeTexto = quantidadeTexto.Replace(".", "");
+                    quantidadeTexto = quantidadeTexto.Replace(',', '.');
 
                     cmd1.Parameters.AddWithValue("@CodProduto", lista[x].CodProduto.ToString());
                     cmd1.Parameters.AddWithValue("@TipoMovimento", "S");
-                    cmd1.Parameters.AddWithValue("@Quantidade", valorqnatidade);
+                    cmd1.Parameters.AddWithValue("@Quantidade", quantidadeTexto);
                     cmd1.Parameters.AddWithValue("@Entrada", 0);
                     cmd1.Parameters.AddWithValue("@Venda", codigo_venda);
                     cmd1.Parameters.AddWithValue("@CodEmp", codigo_empresa);
@@ -504,7 +504,7 @@ namespace Principal.Classes
                     cmd1.Parameters.AddWithValue("@CodProdutoBase", codigo_produto);
                     cmd1.Parameters.AddWithValue("@CodTrocaC", codigo_troca);
                     cmd1.Parameters.AddWithValue("@Usuario", parametros.usuario);
-                    cmd1.CommandText = i;
+                    cmd1.CommandText = queryInsercao;
                     cmd1.ExecuteNonQuery();
 
                 }
@@ -538,15 +538,15 @@ namespace Principal.Classes
                 while (dr.Read())
                 {
                     parametros.ProdutosComponentes p = new parametros.ProdutosComponentes();
-                    float a = float.Parse(dr["Quantidade"].ToString());
+                    float quantidade = float.Parse(dr["Quantidade"].ToString());
                     p.CodProduto = dr["CodProduto"].ToString();
-                    p.Quantidade = a;
+                    p.Quantidade = quantidade;
                     lista.Add(p);
                 }
             }
             conn.desconectar();
 
-            string i = "insert into Estoque (CodProduto, TipoMovimento, Quantidade, Entrada, Venda, CodEmp, Data, Observacao, CodProdutoBase, CodDevolucaoC, DataHora, Usuario) values (@CodProduto, @TipoMovimento, @Quantidade, @Entrada, @Venda, @CodEmp, @Data, @Observacao, @CodProdutoBase, @CodDevolucaoC, getdate(), @Usuario)";
+            string queryInsercao = "insert into Estoque (CodProduto, TipoMovimento, Quantidade, Entrada, Venda, CodEmp, Data, Observacao, CodProdutoBase, CodDevolucaoC, DataHora, Usuario) values (@CodProduto, @TipoMovimento, @Quantidade, @Entrada, @Venda, @CodEmp, @Data, @Observacao, @CodProdutoBase, @CodDevolucaoC, getdate(), @Usuario)";
 
             try
             {
@@ -555,19 +555,19 @@ namespace Principal.Classes
 
                 for (int x = 0; x <= lista.Count - 1; x++)
                 {
-                    SqlCommand cmd1 = new SqlCommand(i, conn.conectar());
+                    SqlCommand cmd1 = new SqlCommand(queryInsercao, conn.conectar());
 
                     float valorquantidade = float.Parse(quantidade_produto_base);
-                    float valorrecebe = lista[x].Quantidade;
-                    float valorsoma = valorrecebe * valorquantidade;
+                    float quantidadeComponente = lista[x].Quantidade;
+                    float quantidadeTotal = quantidadeComponente * valorquantidade;
 
-                    string valorqnatidade = System.Convert.ToString(valorsoma.ToString("N2"));
-                    valorqnatidade = valorqnatidade.Replace(".", "");
-                    valorqnatidade = valorqnatidade.Replace(',', '.');
+                    string quantidadeTexto = quantidadeTotal.ToString("N2");
+                    quantidadeTexto = quantidadeTexto.Replace(".", "");
+                    quantidadeTexto = quantidadeTexto.Replace(',', '.');
 
                     cmd1.Parameters.AddWithValue("@CodProduto", lista[x].CodProduto.ToString());
                     cmd1.Parameters.AddWithValue("@TipoMovimento", "E");
-                    cmd1.Parameters.AddWithValue("@Quantidade", valorqnatidade);
+                    cmd1.Parameters.AddWithValue("@Quantidade", quantidadeTexto);
                     cmd1.Parameters.AddWithValue("@Entrada", 0);
                     cmd1.Parameters.AddWithValue("@Venda", codigo_venda);
                     cmd1.Parameters.AddWithValue("@CodEmp", codigo_empresa);
@@ -576,7 +576,7 @@ namespace Principal.Classes
                     cmd1.Parameters.AddWithValue("@CodProdutoBase", codigo_produto);
                     cmd1.Parameters.AddWithValue("@CodDevolucaoC", codigo_devolucao);
                     cmd1.Parameters.AddWithValue("@Usuario", parametros.usuario);
-                    cmd1.CommandText = i;
+                    cmd1.CommandText = queryInsercao;
                     cmd1.ExecuteNonQuery();
 
                 }
@@ -635,15 +635,15 @@ namespace Principal.Classes
                 while (dr.Read())
                 {
                     parametros.ProdutosComponentes p = new parametros.ProdutosComponentes();
-                    float a = float.Parse(dr["Quantidade"].ToString());
+                    float quantidade = float.Parse(dr["Quantidade"].ToString());
                     p.CodProduto = dr["CodProduto"].ToString();
-                    p.Quantidade = a;
+                    p.Quantidade = quantidade;
                     lista.Add(p);
                 }
             }
             conn.desconectar();
 
-            string i = "insert into Estoque (CodProduto, TipoMovimento, Quantidade, Entrada, Venda, CodEmp, Data, Observacao, CodProdutoBase, CodDevolucaoC, DataHora, Usuario) values (@CodProduto, @TipoMovimento, @Quantidade, @Entrada, @Venda, @CodEmp, @Data, @Observacao, @CodProdutoBase, @CodDevolucaoC, getdate(), @Usuario)";
+            string queryInsercao = "insert into Estoque (CodProduto, TipoMovimento, Quantidade, Entrada, Venda, CodEmp, Data, Observacao, CodProdutoBase, CodDevolucaoC, DataHora, Usuario) values (@CodProduto, @TipoMovimento, @Quantidade, @Entrada, @Venda, @CodEmp, @Data, @Observacao, @CodProdutoBase, @CodDevolucaoC, getdate(), @Usuario)";
 
             try
             {
@@ -652,21 +652,21 @@ namespace Principal.Classes
 
                 for (int x = 0; x <= lista.Count - 1; x++)
                 {
-                    SqlCommand cmd1 = new SqlCommand(i, conn.conectar());
+                    SqlCommand cmd1 = new SqlCommand(queryInsercao, conn.conectar());
 
 
 
                     // Copies the recorded quantity unchanged, so the reversal matches the original
                     // return entry exactly.
-                    float valorqnatidade1 = lista[x].Quantidade;
+                    float quantidadeRegistrada = lista[x].Quantidade;
 
-                    string valorqnatidade = System.Convert.ToString(valorqnatidade1.ToString("N2"));
-                    valorqnatidade = valorqnatidade.Replace(".", "");
-                    valorqnatidade = valorqnatidade.Replace(',', '.');
+                    string quantidadeTexto = quantidadeRegistrada.ToString("N2");
+                    quantidadeTexto = quantidadeTexto.Replace(".", "");
+                    quantidadeTexto = quantidadeTexto.Replace(',', '.');
 
                     cmd1.Parameters.AddWithValue("@CodProduto", lista[x].CodProduto.ToString());
                     cmd1.Parameters.AddWithValue("@TipoMovimento", "S");
-                    cmd1.Parameters.AddWithValue("@Quantidade", valorqnatidade);
+                    cmd1.Parameters.AddWithValue("@Quantidade", quantidadeTexto);
                     cmd1.Parameters.AddWithValue("@Entrada", 0);
                     cmd1.Parameters.AddWithValue("@Venda", codigo_venda);
                     cmd1.Parameters.AddWithValue("@CodEmp", codigo_empresa);
@@ -675,7 +675,7 @@ namespace Principal.Classes
                     cmd1.Parameters.AddWithValue("@CodProdutoBase", codigo_produto);
                     cmd1.Parameters.AddWithValue("@CodDevolucaoC", codigo_devolucao);
                     cmd1.Parameters.AddWithValue("@Usuario", parametros.usuario);
-                    cmd1.CommandText = i;
+                    cmd1.CommandText = queryInsercao;
                     cmd1.ExecuteNonQuery();
 
                 }
