@@ -33,15 +33,15 @@ namespace Principal.Classes
                         {
                             // "SetupObvaNo 1.2.3.exe" (the setup the updater downloads) becomes "123";
                             // the newest of the listed setups is compared.
-                            string nomeArquivo = files.Select(f => f.Replace("SetupObvaNo ", "").Replace(".", "").Replace("exe", ""))
+                            string numeroVersao = files.Select(f => f.Replace("SetupObvaNo ", "").Replace(".", "").Replace("exe", ""))
                                 .Where(n => int.TryParse(n, out _)).OrderByDescending(int.Parse).First();
 
                             // The comparison uses >=, so an equal version also counts as
                             // available.
-                            if (int.Parse(nomeArquivo) >= versaobanco)
+                            if (int.Parse(numeroVersao) >= versaobanco)
                             {
 
-                                string version = nomeArquivo;
+                                string version = numeroVersao;
                                 // The version is rebuilt from digit positions: "100203" becomes
                                 // "10.02.03". This needs at least five digits, otherwise the throw
                                 // is caught and "" is returned.

@@ -34,9 +34,9 @@ namespace Principal.Classes
             comando.Parameters.AddWithValue("@codigobusca", codigobusca ?? "");
             SqlDataReader dr = comando.ExecuteReader();
             dr.Read();
-            int codigo = int.Parse(dr["codigo"].ToString());
+            int quantidade = int.Parse(dr["codigo"].ToString());
             conn.desconectar();
-            return codigo >= 1;
+            return quantidade >= 1;
         }
     }
 }

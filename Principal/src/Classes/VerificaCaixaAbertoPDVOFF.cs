@@ -52,9 +52,9 @@ namespace Principal.Classes
             comando.Parameters.AddWithValue("@codigobusca", codigobusca ?? "");
             SqlDataReader dr = comando.ExecuteReader();
             dr.Read();
-            int codigo = int.Parse(dr["codigo"].ToString());
+            int quantidade = int.Parse(dr["codigo"].ToString());
             conn.desconectar();
-            if (codigo >= 1)
+            if (quantidade >= 1)
             {
                 return true;
             }
