@@ -207,11 +207,11 @@ namespace Principal.Classes
             try
             {
 
-                string ss = Usuario + ":" + Senha;
-                byte[] b = null;
-                b = Encoding.UTF8.GetBytes(ss);
-                string st = Convert.ToBase64String(b); //AUTH64                   
-                return "Basic " + st;
+                string credenciais = Usuario + ":" + Senha;
+                byte[] dados = null;
+                dados = Encoding.UTF8.GetBytes(credenciais);
+                string base64 = Convert.ToBase64String(dados); //AUTH64                   
+                return "Basic " + base64;
             }
             catch (Exception e)
             {
@@ -259,8 +259,7 @@ namespace Principal.Classes
             try
             {
                 UTF8Encoding encoding = new UTF8Encoding();
-                byte[] _dados = encoding.GetBytes(J);
-                return _dados;
+                return encoding.GetBytes(J);
             }
             catch (Exception e)
             {
@@ -313,13 +312,13 @@ namespace Principal.Classes
             // The header date is formatted as text and parsed back, so it takes the machine's
             // local offset. The default ToString drops milliseconds, so ".fff" always comes out as
             // "000".
-            var dateutc = DateTimeOffset.Parse(dhVenda.ToString()).ToString("yyyy-MM-ddTHH:mm:ss.fff");
+            var dataHora = DateTimeOffset.Parse(dhVenda.ToString()).ToString("yyyy-MM-ddTHH:mm:ss.fff");
             // The offset loses its colon, so "-03:00" becomes "-0300" and fecha ends like
             // "...T14:05:09.000-0300".
-            var horaUtc = DateTimeOffset.Parse(dhVenda.ToString()).ToString("zzz").Replace(":", "");
+            var fusoHorario = DateTimeOffset.Parse(dhVenda.ToString()).ToString("zzz").Replace(":", "");
             VendaJson venda = new VendaJson()
                                         {
-                                            fecha = dateutc + horaUtc,
+                                            fecha = dataHora + fusoHorario,
                                             numero = codigoVendaC, //Recebe chave primaria da venda (VendaC)
                                             descuentoTotal = desconto,
                                             recargoTotal = 0,
@@ -366,11 +365,11 @@ namespace Principal.Classes
             }
             conn.desconectar();
 
-            var dateutc = DateTimeOffset.Parse(dhVenda.ToString()).ToString("yyyy-MM-ddTHH:mm:ss.fff");
-            var horaUtc = DateTimeOffset.Parse(dhVenda.ToString()).ToString("zzz").Replace(":", "");
+            var dataHora = DateTimeOffset.Parse(dhVenda.ToString()).ToString("yyyy-MM-ddTHH:mm:ss.fff");
+            var fusoHorario = DateTimeOffset.Parse(dhVenda.ToString()).ToString("zzz").Replace(":", "");
             VendaJson venda = new VendaJson()
             {
-                fecha = dateutc + horaUtc,
+                fecha = dataHora + fusoHorario,
                 numero = "-" + codigoVendaC, //Recebe chave primaria do cancelamento (VendaCancelamentoC) com o codigo venda ("-000000065"), excluir o código de cancelamento.
                 descuentoTotal = desconto,
                 recargoTotal = 0,
@@ -416,11 +415,11 @@ namespace Principal.Classes
             }
             conn.desconectar();
 
-            var dateutc = DateTimeOffset.Parse(dhVenda.ToString()).ToString("yyyy-MM-ddTHH:mm:ss.fff");
-            var horaUtc = DateTimeOffset.Parse(dhVenda.ToString()).ToString("zzz").Replace(":", "");
+            var dataHora = DateTimeOffset.Parse(dhVenda.ToString()).ToString("yyyy-MM-ddTHH:mm:ss.fff");
+            var fusoHorario = DateTimeOffset.Parse(dhVenda.ToString()).ToString("zzz").Replace(":", "");
             VendaJson venda = new VendaJson()
             {
-                fecha = dateutc + horaUtc,
+                fecha = dataHora + fusoHorario,
                 numero = codigoVendaC, //Recebe chave primaria venda (VendaCancelamentoC) sem o codigo venda ("000000065"), excluir o código de cancelamento.
                 descuentoTotal = desconto,
                 recargoTotal = 0,
@@ -872,9 +871,9 @@ namespace Principal.Classes
                     request.Authenticator = new RestSharp.Authenticators.HttpBasicAuthenticator(usuario, senha);
 
                     //body
-                    double tamanhoSaldo = Math.Round(montoVenda,2);
+                    double montoVendaArredondado = Math.Round(montoVenda,2);
                     // fechaVentas holds the session opening date read from the query.
-                    body = new { montoVentaLiquida = tamanhoSaldo, montoCancelaciones = montoCancelamentos, cantidadMovimientos = cantMovimientos, fechaVentas = dataAbertura, cantidadCancelationes = cantCancelamentos };
+                    body = new { montoVentaLiquida = montoVendaArredondado, montoCancelaciones = montoCancelamentos, cantidadMovimientos = cantMovimientos, fechaVentas = dataAbertura, cantidadCancelationes = cantCancelamentos };
                     string objetoJson = JsonConvert.SerializeObject(body);
                     string versao = Principal.Variaveis.Versao.versao.ToString();
                     versao = versao.Insert(2, ".");
