@@ -280,7 +280,7 @@ namespace Principal.Aplicacoes
             // 27 is the Escape key code, and KeyPreview lets the form see it before the focused
             // control. With a code entered, Escape clears the screen; on an empty code it closes
             // the form.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 if (txbCodigo.Text != "")
                     LimpaTela();

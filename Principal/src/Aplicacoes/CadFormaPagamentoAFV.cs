@@ -52,8 +52,7 @@ namespace Principal.Aplicacoes
         }
         private void CadFormaPagamentoAFV_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is the Escape key code.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
@@ -69,7 +68,7 @@ namespace Principal.Aplicacoes
         {
             // Stops the Enter character from reaching the focused control, since KeyDown has
             // already moved focus.
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 e.Handled = true;
             }

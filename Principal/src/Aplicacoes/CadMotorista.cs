@@ -194,9 +194,8 @@ namespace Principal.Aplicacoes
         }
         private void CadMotorista_KeyDown(object sender, KeyEventArgs e)
         {            
-            // 27 is the Esc key. It closes the form when no code is entered and otherwise clears
-            // it.
-            if (e.KeyValue.Equals(27))
+            // Esc closes the form when no code is entered and otherwise clears it.
+            if (e.KeyCode == Keys.Escape)
             {
                 if (txbCodigo.Text == "")
                     Close();
@@ -228,7 +227,7 @@ namespace Principal.Aplicacoes
         {            
             // Swallows the Enter character after KeyDown has turned it into a Tab, so the focused
             // control does not receive it.
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 e.Handled = true;                
             }

@@ -60,7 +60,7 @@ namespace Principal.Aplicacoes
         private void CadTicket_KeyDown(object sender, KeyEventArgs e)
         {
             // Funcionalidade do ESC
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }

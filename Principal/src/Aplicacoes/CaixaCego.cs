@@ -171,7 +171,7 @@ namespace Principal.Aplicacoes
         /// </summary>
         private void CaixaCego_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }

@@ -74,7 +74,7 @@ namespace Principal.Aplicacoes {
         #region Teclas
 
         private void Cobranca_KeyDown(object sender, KeyEventArgs e) {
-            if (e.KeyValue.Equals(27)) {
+            if (e.KeyCode == Keys.Escape) {
                 this.Close();
             }
             if (e.KeyCode == Keys.Return) {
@@ -85,7 +85,7 @@ namespace Principal.Aplicacoes {
         }
 
         private void Cobranca_KeyPress(object sender, KeyPressEventArgs e) {
-            if (e.KeyChar == (char)13) {
+            if (e.KeyChar == (char)Keys.Enter) {
                 // Stops Enter from reaching the focused control, so the multiline note gets no
                 // line break from it.
                 e.Handled = true;

@@ -34,7 +34,7 @@ namespace Principal.Aplicacoes
 
         private void DescricaoPlanoContas_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
                 this.Close();
             if (e.KeyCode != Keys.Return)
                 return;
@@ -43,7 +43,7 @@ namespace Principal.Aplicacoes
 
         private void DescricaoPlanoContas_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar != (char)13)
+            if (e.KeyChar != (char)Keys.Enter)
                 return;
             e.Handled = true;
         }

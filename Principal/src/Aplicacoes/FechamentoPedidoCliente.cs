@@ -1181,8 +1181,8 @@ namespace Principal.Aplicacoes
 
         private void FechamentoPedidoCliente_KeyDown(object sender, KeyEventArgs e)
         {
-            // Esc (27) clears a loaded record, or closes the form when nothing is loaded.
-            if (e.KeyValue.Equals(27))
+            // Esc clears a loaded record, or closes the form when nothing is loaded.
+            if (e.KeyCode == Keys.Escape)
             {
                 if (txbCodigo.Text != "") limpaTela();
                 else Close();
@@ -1198,7 +1198,7 @@ namespace Principal.Aplicacoes
         private void FechamentoPedidoCliente_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Marks Enter as handled so it does not also reach the focused control.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 e.Handled = true;
             }

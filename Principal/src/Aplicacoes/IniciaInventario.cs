@@ -524,7 +524,7 @@ namespace Principal.Aplicacoes
         /// </summary>
         private void IniciaInventario_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
@@ -540,7 +540,7 @@ namespace Principal.Aplicacoes
         /// </summary>
         private void IniciaInventario_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
                 e.Handled = true;
         }
 

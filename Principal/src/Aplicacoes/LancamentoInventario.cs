@@ -80,9 +80,9 @@ namespace Principal.Aplicacoes
         }
         private void LancamentoInventario_KeyDown(object sender, KeyEventArgs e)
         {
-            // Key value 27 is Escape, which closes the screen. KeyPreview lets the form see keys
-            // before the focused control does.
-            if (e.KeyValue.Equals(27))
+            // Escape closes the screen. KeyPreview lets the form see keys before the focused
+            // control does.
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }

@@ -321,8 +321,8 @@ namespace Principal.Aplicacoes
 
         private void MapaCalor_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is Escape. KeyPreview lets the form see keys before the focused control.
-            if (e.KeyValue.Equals(27))
+            // KeyPreview lets the form see keys before the focused control.
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }

@@ -102,9 +102,9 @@ namespace Principal.Aplicacoes
 
         private void SugestaoPreco_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is the Escape key code. These key handlers see keys for every box only because
-            // the designer sets KeyPreview.
-            if (e.KeyValue.Equals(27))
+            // These key handlers see keys for every box only because the designer sets
+            // KeyPreview.
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }

@@ -148,7 +148,7 @@ namespace Principal.Aplicacoes
         /// </summary>
         private void Ticket_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 if (txbTicket.Text == "")
                     Close();
@@ -169,7 +169,7 @@ namespace Principal.Aplicacoes
         /// </summary>
         private void Ticket_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 e.Handled = true;
             }
