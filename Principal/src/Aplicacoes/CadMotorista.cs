@@ -76,11 +76,11 @@ namespace Principal.Aplicacoes
             }
             else
             {
-                string cgc = txbCpf.Text;
+                string textoCpf = txbCpf.Text;
                 // With a comma as the culture's decimal separator, the '.' placeholders in the
                 // mask "000.000.000-00" show as commas. This is the text of the mask with no
                 // digits typed.
-                if (cgc == "   ,   ,   -")
+                if (textoCpf == "   ,   ,   -")
                 {
                     MessageBox.Show("CPF Não Pode Ficar em Branco!", "Cadastro", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     txbCpf.Focus();
@@ -167,11 +167,11 @@ namespace Principal.Aplicacoes
         /// </summary>
         private void avaliaCPF()
         {
-            string CGCC = txbCpf.Text;
-            CGCC = CGCC.Trim();
-            CGCC = (CGCC.Replace(",", "").Replace(".", "").Replace("-", "").Replace("/", ""));
-            CGCC = CGCC.Trim();            
-            if (CGCC != "")
+            string digitosCpf = txbCpf.Text;
+            digitosCpf = digitosCpf.Trim();
+            digitosCpf = (digitosCpf.Replace(",", "").Replace(".", "").Replace("-", "").Replace("/", ""));
+            digitosCpf = digitosCpf.Trim();            
+            if (digitosCpf != "")
             {
                 validaCPFCNPJ();                
             }
@@ -256,23 +256,23 @@ namespace Principal.Aplicacoes
                 SqlCommand cmd = new SqlCommand(comandoSql, conn.conectar());
                 cmd.Parameters.AddWithValue("@Codigo", txbCodigo.Text);
                 conn.conectar();
-                SqlDataReader dr6 = cmd.ExecuteReader();
+                SqlDataReader dr = cmd.ExecuteReader();
                 
-                if (!dr6.HasRows)
+                if (!dr.HasRows)
                 {
                     limpaTela();                    
                     MessageBox.Show("Nenhum dado foi encontrado!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     conn.desconectar();
                     return;
                 }
-                if (dr6.HasRows)
+                if (dr.HasRows)
                 {                    
                     // If several rows match, the form shows the last one read.
-                    while (dr6.Read())
+                    while (dr.Read())
                     {
-                        txbNome.Text = dr6["Nome"].ToString();
-                        txbCpf.Text = dr6["CPF"].ToString();
-                        toolUsuariodata.Text = dr6["UsuarioUltimaGravacao"] + " " + dr6["DataHoraUltimaGravacao"];
+                        txbNome.Text = dr["Nome"].ToString();
+                        txbCpf.Text = dr["CPF"].ToString();
+                        toolUsuariodata.Text = dr["UsuarioUltimaGravacao"] + " " + dr["DataHoraUltimaGravacao"];
                     }
                 }
                 // A disabled code box marks a loaded record, so the next save updates the row with

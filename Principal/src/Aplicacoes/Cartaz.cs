@@ -95,10 +95,10 @@ namespace Principal.Aplicacoes
             string centavos = "," + ((int)((preco - reais) * 100)).ToString("00");
             RectangleF areaPreco = new RectangleF(area.X + 40, area.Y + 375 * escala, area.Width - 80, 300 * escala);
             // Prices of four digits or more get smaller figures so that they stay on the sheet.
-            float fPreco = escala * Math.Min(1f, 3f / reais.ToString().Length);
-            using (Font rs = new Font("Arial", 60 * fPreco, FontStyle.Bold, GraphicsUnit.Point))
-            using (Font valor = new Font("Arial", 160 * fPreco, FontStyle.Bold, GraphicsUnit.Point))
-            using (Font cent = new Font("Arial", 75 * fPreco, FontStyle.Bold, GraphicsUnit.Point))
+            float escalaPreco = escala * Math.Min(1f, 3f / reais.ToString().Length);
+            using (Font rs = new Font("Arial", 60 * escalaPreco, FontStyle.Bold, GraphicsUnit.Point))
+            using (Font valor = new Font("Arial", 160 * escalaPreco, FontStyle.Bold, GraphicsUnit.Point))
+            using (Font cent = new Font("Arial", 75 * escalaPreco, FontStyle.Bold, GraphicsUnit.Point))
             {
                 Brush pincel = new SolidBrush(vermelho);
                 SizeF tRs = g.MeasureString("R$ ", rs);

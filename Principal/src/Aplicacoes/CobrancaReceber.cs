@@ -150,9 +150,9 @@ namespace Principal.Aplicacoes {
                     decimal valordevido = decimal.Parse(table["Valor"].ToString()); // Valor base da conta
                     decimal acrescimo = 0;
                     decimal resultado = 0;
-                    decimal newvalor = decimal.Parse(valordevido.ToString());
+                    decimal valorBase = valordevido;
                     //percentual de juros
-                    decimal pv = jurosreceber;
+                    decimal percentualJuros = jurosreceber;
                     //data vencimento do item selecionado
                     DateTime datavencimento = DateTime.Parse(table["DataVencimento"].ToString());
                     //data de hoje
@@ -167,9 +167,9 @@ namespace Principal.Aplicacoes {
                         // grace period is passed. Example: 100.00 at 3% a month, 10 days late:
                         // 0.03/30 = 0.001 a day, 100 × (1 + 0.01) = 101.00, so the increase is
                         // 1.00.
-                        decimal jurosdiarios = pv / 30 / 100;
-                        resultado = newvalor * (1 + jurosdiarios * totaldias);
-                        acrescimo = resultado - newvalor;
+                        decimal jurosdiarios = percentualJuros / 30 / 100;
+                        resultado = valorBase * (1 + jurosdiarios * totaldias);
+                        acrescimo = resultado - valorBase;
                     }
 
                     //Multa
@@ -178,15 +178,15 @@ namespace Principal.Aplicacoes {
                             // With no interest charged, resultado is still 0, so it starts from
                             // the base value before the fine is added.
                             if (resultado == 0)
-                                resultado = newvalor;
+                                resultado = valorBase;
                             // The fine is a percentage of the base value only, never of value plus
                             // interest. Example: 100.00 with 2% fine and the 1.00 interest above
                             // gives 101.00 + 2.00 = 103.00, and the increase becomes 3.00.
-                            decimal porcentmulta = decimal.Parse(newvalor.ToString()) * percentualmulta / 100;
-                            resultado += porcentmulta;
+                            decimal valorMulta = valorBase * percentualmulta / 100;
+                            resultado += valorMulta;
                             // The increase is recomputed so that it holds interest and fine
                             // together, not just the fine.
-                            acrescimo = resultado - (decimal.Parse(newvalor.ToString()));
+                            acrescimo = resultado - valorBase;
                         }
                     }
 
@@ -244,27 +244,27 @@ namespace Principal.Aplicacoes {
                 MessageBox.Show("Data inválida!");
                 return;
             }
-            string dataformatadaentregafinal = dateAgendamento.Text;
+            string dataAgendamento = dateAgendamento.Text;
             // The date is read in the current culture and rewritten as yyyy-MM-dd, so the
             // invariant ParseExact below matches it.
-            dataformatadaentregafinal = DateTime.Parse(dateAgendamento.Text).ToString("yyyy-MM-dd");
-            string horaentrega = txbHoraAgendamento.Text;
+            dataAgendamento = DateTime.Parse(dateAgendamento.Text).ToString("yyyy-MM-dd");
+            string horaAgendamento = txbHoraAgendamento.Text;
 
             // Only a fully blank hour from the 00:00 mask is caught here. A partly typed hour
             // is caught when it is parsed below.
-            if (horaentrega == "  :") {
+            if (horaAgendamento == "  :") {
                 MessageBox.Show("Hora incorreta");
                 txbHoraAgendamento.Focus();
             }
             else {
-                string entregafinaluniao = dataformatadaentregafinal + " " + txbHoraAgendamento.Text;
+                string dataHoraAgendamento = dataAgendamento + " " + txbHoraAgendamento.Text;
                 DateTime agendamentoFinal;
-                if (!DateTime.TryParseExact(entregafinaluniao, "yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out agendamentoFinal)) {
+                if (!DateTime.TryParseExact(dataHoraAgendamento, "yyyy-MM-dd HH:mm", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out agendamentoFinal)) {
                     MessageBox.Show("Hora incorreta");
                     txbHoraAgendamento.Focus();
                     return;
                 }
-                string dataformatada2 = agendamentoFinal.ToString("yyyy-MM-dd HH:mm:ss");
+                string agendamentoFormatado = agendamentoFinal.ToString("yyyy-MM-dd HH:mm:ss");
                 // The same schedule, note and contact are written to every title in the lower
                 // grid, which holds all overdue titles of the selected customer. Nothing is
                 // written when the grid is empty.
@@ -280,7 +280,7 @@ namespace Principal.Aplicacoes {
                             // comando is shared by the form, so its parameters are cleared before
                             // every update to avoid duplicate names.
                             comando.Parameters.Clear();
-                            comando.Parameters.AddWithValue("@agendamento", dataformatada2);
+                            comando.Parameters.AddWithValue("@agendamento", agendamentoFormatado);
                             comando.Parameters.AddWithValue("@observacao", txbObservacao.Text);
                             comando.Parameters.AddWithValue("@contato", txbContato.Text);
                             comando.Parameters.AddWithValue("@codigo", codigopedido);
@@ -358,38 +358,38 @@ namespace Principal.Aplicacoes {
                 // The credentials are read from Cliente rows. With several matching rows the last
                 // one read wins. With none, the token stays empty and gerarPagamentoAsync returns
                 // "".
-                string comandoTable5231 = "SELECT TipoPIX, EmailMercadoPago, CPFMercadoPago, TokenMercadoPago from Cliente where TipoCliente = 'PIX' and TipoPIX = 'MercadoPago'";
-                SqlCommand comandoTable5331 = new SqlCommand(comandoTable5231, conn.conectar());
+                string consultaPix = "SELECT TipoPIX, EmailMercadoPago, CPFMercadoPago, TokenMercadoPago from Cliente where TipoCliente = 'PIX' and TipoPIX = 'MercadoPago'";
+                SqlCommand comandoPix = new SqlCommand(consultaPix, conn.conectar());
                 conn.conectar();
-                SqlDataReader table5331 = comandoTable5331.ExecuteReader();
-                if (table5331.HasRows) {
-                    while (table5331.Read()) {
-                        tipoPix = table5331["TipoPIX"].ToString();
-                        cpfPix = table5331["CPFMercadoPago"].ToString();
-                        emailPix = table5331["EmailMercadoPago"].ToString();
-                        tokenPix = table5331["TokenMercadoPago"].ToString().Trim();
+                SqlDataReader leitorPix = comandoPix.ExecuteReader();
+                if (leitorPix.HasRows) {
+                    while (leitorPix.Read()) {
+                        tipoPix = leitorPix["TipoPIX"].ToString();
+                        cpfPix = leitorPix["CPFMercadoPago"].ToString();
+                        emailPix = leitorPix["EmailMercadoPago"].ToString();
+                        tokenPix = leitorPix["TokenMercadoPago"].ToString().Trim();
                     }
                     conn.desconectar();
                 }
 
                 // The N2 text is parsed in the current culture.
                 decimal valorCobrar = decimal.Parse(txbTotalReceberGrid.Text);
-                string cpph1 = gerarPagamentoAsync(valorCobrar, tokenPix, "Mensalidade cliente: " + nomeCliente + " Títulos: " + codContas, "99999999999", emailPix, "JALSAVAN");
+                string linkPix = gerarPagamentoAsync(valorCobrar, tokenPix, "Mensalidade cliente: " + nomeCliente + " Títulos: " + codContas, "99999999999", emailPix, "JALSAVAN");
 
                 // When payment creation fails, an empty link is appended.
-                textoMensagem = textoMensagem + "\n\n" + cpph1;
+                textoMensagem = textoMensagem + "\n\n" + linkPix;
             }
 
             conn.desconectar();
             // The phone is looked up through the last title. With an empty grid codConta is "", no
             // row is found and the no-phone message is shown.
-            string comandoTable5233 = "select Celular from Cliente cli inner join ContaReceber rec on rec.CodCliente = cli.Codigo where rec.Codigo = @codigo";
-            SqlCommand comandoTable5332 = new SqlCommand(comandoTable5233, conn.conectar());
-            comandoTable5332.Parameters.AddWithValue("@codigo", codConta);
+            string consultaCelular = "select Celular from Cliente cli inner join ContaReceber rec on rec.CodCliente = cli.Codigo where rec.Codigo = @codigo";
+            SqlCommand comandoCelular = new SqlCommand(consultaCelular, conn.conectar());
+            comandoCelular.Parameters.AddWithValue("@codigo", codConta);
             conn.conectar();
-            SqlDataReader table5332 = comandoTable5332.ExecuteReader();
-            if (table5332.Read()) {
-                celular = table5332["Celular"].ToString();
+            SqlDataReader leitorCelular = comandoCelular.ExecuteReader();
+            if (leitorCelular.Read()) {
+                celular = leitorCelular["Celular"].ToString();
             }
             conn.desconectar();
 
@@ -472,18 +472,18 @@ namespace Principal.Aplicacoes {
 
         private void dgvReceber_DoubleClick(object sender, EventArgs e) {
             if (dgvReceber.RowCount > 0 && dgvReceber.SelectedRows.Count > 0) {
-                string coddta = dgvReceber.SelectedRows[0].Cells[0].Value.ToString();
+                string codigoTitulo = dgvReceber.SelectedRows[0].Cells[0].Value.ToString();
 
                 conn.desconectar();
-                string comandoTable21 = "select CodVendaC from ContaReceber where Codigo = @codigo";
-                SqlCommand comandoTable32 = new SqlCommand(comandoTable21, conn.conectar());
-                comandoTable32.Parameters.AddWithValue("@codigo", coddta);
+                string consultaVenda = "select CodVendaC from ContaReceber where Codigo = @codigo";
+                SqlCommand comandoVenda = new SqlCommand(consultaVenda, conn.conectar());
+                comandoVenda.Parameters.AddWithValue("@codigo", codigoTitulo);
                 conn.conectar();
-                SqlDataReader table32 = comandoTable32.ExecuteReader();
-                if (table32.Read()) {
+                SqlDataReader leitorVenda = comandoVenda.ExecuteReader();
+                if (leitorVenda.Read()) {
                     // When no row is found, parametros.codigovenda keeps its previous value when
                     // InfoTitulo opens.
-                    parametros.codigovenda = int.Parse(table32["CodVendaC"].ToString());
+                    parametros.codigovenda = int.Parse(leitorVenda["CodVendaC"].ToString());
                 }
                 conn.desconectar();
 
@@ -539,34 +539,34 @@ namespace Principal.Aplicacoes {
             if (ChaveApiKey != "") {
 
                 conn.desconectar();
-                string comandoTable5231 = "SELECT TipoPIX, EmailMercadoPago, CPFMercadoPago, TokenMercadoPago from Cliente where TipoCliente = 'PIX' and TipoPIX = 'MercadoPago'";
-                SqlCommand comandoTable5331 = new SqlCommand(comandoTable5231, conn.conectar());
+                string consultaPix = "SELECT TipoPIX, EmailMercadoPago, CPFMercadoPago, TokenMercadoPago from Cliente where TipoCliente = 'PIX' and TipoPIX = 'MercadoPago'";
+                SqlCommand comandoPix = new SqlCommand(consultaPix, conn.conectar());
                 conn.conectar();
-                SqlDataReader table5331 = comandoTable5331.ExecuteReader();
-                if (table5331.HasRows) {
-                    while (table5331.Read()) {
-                        tipoPix = table5331["TipoPIX"].ToString();
-                        cpfPix = table5331["CPFMercadoPago"].ToString();
-                        emailPix = table5331["EmailMercadoPago"].ToString();
-                        tokenPix = table5331["TokenMercadoPago"].ToString().Trim();
+                SqlDataReader leitorPix = comandoPix.ExecuteReader();
+                if (leitorPix.HasRows) {
+                    while (leitorPix.Read()) {
+                        tipoPix = leitorPix["TipoPIX"].ToString();
+                        cpfPix = leitorPix["CPFMercadoPago"].ToString();
+                        emailPix = leitorPix["EmailMercadoPago"].ToString();
+                        tokenPix = leitorPix["TokenMercadoPago"].ToString().Trim();
                     }
                     conn.desconectar();
                 }
 
                 decimal valorCobrar = decimal.Parse(txbTotalReceberGrid.Text);
-                string cpph1 = gerarPagamentoAsync(valorCobrar, tokenPix, "Mensalidade cliente: " + nomeCliente + " Títulos: " + codContas, "99999999999", emailPix, "JALSAVAN");
+                string linkPix = gerarPagamentoAsync(valorCobrar, tokenPix, "Mensalidade cliente: " + nomeCliente + " Títulos: " + codContas, "99999999999", emailPix, "JALSAVAN");
 
-                textoMensagem = textoMensagem + "\n\n" + cpph1;
+                textoMensagem = textoMensagem + "\n\n" + linkPix;
             }
 
             conn.desconectar();
-            string comandoTable5233 = "select Celular from Cliente cli inner join ContaReceber rec on rec.CodCliente = cli.Codigo where rec.Codigo = @codigo";
-            SqlCommand comandoTable5332 = new SqlCommand(comandoTable5233, conn.conectar());
-            comandoTable5332.Parameters.AddWithValue("@codigo", codConta);
+            string consultaCelular = "select Celular from Cliente cli inner join ContaReceber rec on rec.CodCliente = cli.Codigo where rec.Codigo = @codigo";
+            SqlCommand comandoCelular = new SqlCommand(consultaCelular, conn.conectar());
+            comandoCelular.Parameters.AddWithValue("@codigo", codConta);
             conn.conectar();
-            SqlDataReader table5332 = comandoTable5332.ExecuteReader();
-            if (table5332.Read()) {
-                celular = table5332["Celular"].ToString();
+            SqlDataReader leitorCelular = comandoCelular.ExecuteReader();
+            if (leitorCelular.Read()) {
+                celular = leitorCelular["Celular"].ToString();
             }
             conn.desconectar();
 
