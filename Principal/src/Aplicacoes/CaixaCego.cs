@@ -167,7 +167,7 @@ namespace Principal.Aplicacoes
         }
 
         /// <summary>
-        /// Esc (key 27) closes the form without closing the register.
+        /// Esc closes the form without closing the register.
         /// </summary>
         private void CaixaCego_KeyDown(object sender, KeyEventArgs e)
         {
@@ -221,7 +221,7 @@ namespace Principal.Aplicacoes
                     // held in CodigoCaixa.
                     comando.CommandText = "update CaixaC set Status = 'F', DataHoraFechamento = getdate(), UsuarioFechamento = @Usuario where Status = 'A' and Terminal = @Terminal and CodEmp = '" + codigoempresa.ToString() + "'";
                     comando.Parameters.Clear();
-                    comando.Parameters.AddWithValue("@Usuario", Convert.ToString(parametros.permissaousuario) ?? "");
+                    comando.Parameters.AddWithValue("@Usuario", parametros.permissaousuario ?? "");
                     comando.Parameters.AddWithValue("@Terminal", txbTerminal.Text);
                     comando.ExecuteNonQuery();
                     conn.desconectar();
@@ -382,127 +382,127 @@ namespace Principal.Aplicacoes
             // An aggregate without GROUP BY always returns exactly one row, so a single Read()
             // positions the reader. The CASE turns a NULL sum (no matching rows) into 0.
             comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'ABERTURA'";
-            SqlDataReader dados2 = comando.ExecuteReader();
-            dados2.Read();
+            SqlDataReader dadosAberturaDIN = comando.ExecuteReader();
+            dadosAberturaDIN.Read();
             // float.Parse of the database value's text follows the current culture, the same as
             // its ToString.
-            float VendaDIN2 = float.Parse(dados2["Valor"].ToString());
+            float AberturaDIN = float.Parse(dadosAberturaDIN["Valor"].ToString());
             conn.desconectar();
 
             /*Venda-Sem parametros*/
             conn.conectar();
             comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
-            SqlDataReader dados3 = comando.ExecuteReader();
-            dados3.Read();
-            float VendaDIN = float.Parse(dados3["Valor"].ToString());
+            SqlDataReader dadosVendaDIN = comando.ExecuteReader();
+            dadosVendaDIN.Read();
+            float VendaDIN = float.Parse(dadosVendaDIN["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
             comando.CommandText = "select case when sum(CRD) is null then 0 when sum(CRD) > 0 then sum(CRD) when sum(CRD) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
-            SqlDataReader dados5 = comando.ExecuteReader();
-            dados5.Read();
-            float VendaCRD = float.Parse(dados5["Valor"].ToString());
+            SqlDataReader dadosVendaCRD = comando.ExecuteReader();
+            dadosVendaCRD.Read();
+            float VendaCRD = float.Parse(dadosVendaCRD["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
             comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV) when sum(CHV) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
-            SqlDataReader dados7 = comando.ExecuteReader();
-            dados7.Read();
-            float VendaCHV = float.Parse(dados7["Valor"].ToString());
+            SqlDataReader dadosVendaCHV = comando.ExecuteReader();
+            dadosVendaCHV.Read();
+            float VendaCHV = float.Parse(dadosVendaCHV["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
             comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP) when sum(CHP) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
-            SqlDataReader dados9 = comando.ExecuteReader();
-            dados9.Read();
-            float VendaCHP = float.Parse(dados9["Valor"].ToString());
+            SqlDataReader dadosVendaCHP = comando.ExecuteReader();
+            dadosVendaCHP.Read();
+            float VendaCHP = float.Parse(dadosVendaCHP["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
             comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC) when sum(CRC) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
-            SqlDataReader dados11 = comando.ExecuteReader();
-            dados11.Read();
-            float VendaCRC = float.Parse(dados11["Valor"].ToString());
+            SqlDataReader dadosVendaCRC = comando.ExecuteReader();
+            dadosVendaCRC.Read();
+            float VendaCRC = float.Parse(dadosVendaCRC["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
             comando.CommandText = "select case when sum(PIX) is null then 0 when sum(PIX) > 0 then sum(PIX) when sum(PIX) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
-            SqlDataReader dados21 = comando.ExecuteReader();
-            dados21.Read();
-            float VendaPIX = float.Parse(dados21["Valor"].ToString());
+            SqlDataReader dadosVendaPIX = comando.ExecuteReader();
+            dadosVendaPIX.Read();
+            float VendaPIX = float.Parse(dadosVendaPIX["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
             comando.CommandText = "select case when sum(TKT) is null then 0 when sum(TKT) > 0 then sum(TKT) when sum(TKT) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'VENDA'";
-            SqlDataReader dados27 = comando.ExecuteReader();
-            dados27.Read();
-            float VendaTKT = float.Parse(dados27["Valor"].ToString());
+            SqlDataReader dadosVendaTKT = comando.ExecuteReader();
+            dadosVendaTKT.Read();
+            float VendaTKT = float.Parse(dadosVendaTKT["Valor"].ToString());
             conn.desconectar();
 
             /*Recebimento - Sem parametros*/
             conn.conectar();
             comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
-            SqlDataReader dados13 = comando.ExecuteReader();
-            dados13.Read();
-            float ReceberDIN = float.Parse(dados13["Valor"].ToString());
+            SqlDataReader dadosReceberDIN = comando.ExecuteReader();
+            dadosReceberDIN.Read();
+            float ReceberDIN = float.Parse(dadosReceberDIN["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
             comando.CommandText = "select case when sum(CHV) is null then 0 when sum(CHV) > 0 then sum(CHV) when sum(CHV) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
-            SqlDataReader dados15 = comando.ExecuteReader();
-            dados15.Read();
-            float ReceberCHV = float.Parse(dados15["Valor"].ToString());
+            SqlDataReader dadosReceberCHV = comando.ExecuteReader();
+            dadosReceberCHV.Read();
+            float ReceberCHV = float.Parse(dadosReceberCHV["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
             comando.CommandText = "select case when sum(CHP) is null then 0 when sum(CHP) > 0 then sum(CHP) when sum(CHP) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
-            SqlDataReader dados17 = comando.ExecuteReader();
-            dados17.Read();
-            float ReceberCHP = float.Parse(dados17["Valor"].ToString());
+            SqlDataReader dadosReceberCHP = comando.ExecuteReader();
+            dadosReceberCHP.Read();
+            float ReceberCHP = float.Parse(dadosReceberCHP["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
             comando.CommandText = "select case when sum(CRC) is null then 0 when sum(CRC) > 0 then sum(CRC) when sum(CRC) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
-            SqlDataReader dados19 = comando.ExecuteReader();
-            dados19.Read();
-            float ReceberCRC = float.Parse(dados19["Valor"].ToString());
+            SqlDataReader dadosReceberCRC = comando.ExecuteReader();
+            dadosReceberCRC.Read();
+            float ReceberCRC = float.Parse(dadosReceberCRC["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
             comando.CommandText = "select case when sum(PIX) is null then 0 when sum(PIX) > 0 then sum(PIX) when sum(PIX) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
-            SqlDataReader dados22 = comando.ExecuteReader();
-            dados22.Read();
-            float ReceberPIX = float.Parse(dados22["Valor"].ToString());
+            SqlDataReader dadosReceberPIX = comando.ExecuteReader();
+            dadosReceberPIX.Read();
+            float ReceberPIX = float.Parse(dadosReceberPIX["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
             comando.CommandText = "select case when sum(TKT) is null then 0 when sum(TKT) > 0 then sum(TKT) when sum(TKT) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RECEBIMENTO'";
-            SqlDataReader dados28 = comando.ExecuteReader();
-            dados28.Read();
-            float ReceberTKT = float.Parse(dados28["Valor"].ToString());
+            SqlDataReader dadosReceberTKT = comando.ExecuteReader();
+            dadosReceberTKT.Read();
+            float ReceberTKT = float.Parse(dadosReceberTKT["Valor"].ToString());
             conn.desconectar();
 
             /*Dinheiro*/
             conn.conectar();
             comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'RETIRADA'";
-            SqlDataReader dados23 = comando.ExecuteReader();
-            dados23.Read();
-            float RetirarDIN = float.Parse(dados23["Valor"].ToString());
+            SqlDataReader dadosRetirarDIN = comando.ExecuteReader();
+            dadosRetirarDIN.Read();
+            float RetirarDIN = float.Parse(dadosRetirarDIN["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
             comando.CommandText = "select case when sum(DIN) is null then 0 when sum(DIN) > 0 then sum(DIN) when sum(DIN) = 0 then 0 end as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'ACRESCIMO'";
-            SqlDataReader dados29 = comando.ExecuteReader();
-            dados29.Read();
-            float AcrescimoDIN = float.Parse(dados29["Valor"].ToString());
+            SqlDataReader dadosAcrescimoDIN = comando.ExecuteReader();
+            dadosAcrescimoDIN.Read();
+            float AcrescimoDIN = float.Parse(dadosAcrescimoDIN["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
             // isnull gives 0 when no return rows exist for this register.
             comando.CommandText = "select isnull(sum(DIN), 0) as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'DEVOLUCAO'";
-            SqlDataReader dados31 = comando.ExecuteReader();
-            dados31.Read();
-            float DevolveVendaDIN = float.Parse(dados31["Valor"].ToString());
+            SqlDataReader dadosDevolveVendaDIN = comando.ExecuteReader();
+            dadosDevolveVendaDIN.Read();
+            float DevolveVendaDIN = float.Parse(dadosDevolveVendaDIN["Valor"].ToString());
             conn.desconectar();
         }
 

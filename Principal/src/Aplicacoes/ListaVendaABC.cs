@@ -85,14 +85,14 @@ namespace Principal.Aplicacoes
                 while (dr.Read())
                 {
 
-                    float Total = float.Parse(dr["TotalVenda"].ToString());
-                    float Desconto = float.Parse(dr["Desconto"].ToString());
-                    float SubTotal = float.Parse(dr["SubTotal"].ToString());
+                    float total = float.Parse(dr["TotalVenda"].ToString());
+                    float desconto = float.Parse(dr["Desconto"].ToString());
+                    float subTotal = float.Parse(dr["SubTotal"].ToString());
 
                     // Cells are filled by position, so this order must follow the dgvVendas
                     // columns. The handlers read the sale code back from cell 0.
-                    dgvVendas.Rows.Add(Convert.ToInt32(dr["Codigo"]), dr["NomeCliente"].ToString(), dr["FormaPagamento"].ToString(), Total.ToString("N2"), dr["DataMovimento"].ToString(),
-                        Desconto.ToString("N2"), SubTotal.ToString("N2"), dr["StatusSAT"].ToString(), dr["TipoFiscal"].ToString(), dr["CodCliente"].ToString(), dr["CodOrdemServicoC"].ToString());
+                    dgvVendas.Rows.Add(Convert.ToInt32(dr["Codigo"]), dr["NomeCliente"].ToString(), dr["FormaPagamento"].ToString(), total.ToString("N2"), dr["DataMovimento"].ToString(),
+                        desconto.ToString("N2"), subTotal.ToString("N2"), dr["StatusSAT"].ToString(), dr["TipoFiscal"].ToString(), dr["CodCliente"].ToString(), dr["CodOrdemServicoC"].ToString());
                     dgvVendas.ClearSelection();
                 }
                 // After loading, the first sale's items and receivables are shown without waiting
@@ -163,13 +163,13 @@ namespace Principal.Aplicacoes
                 while (dr.Read())
                 {
 
-                    float PrecoVend = float.Parse(dr["PrecoVenda"].ToString());
-                    float PrecoTota = float.Parse(dr["PrecoTotal"].ToString());
-                    float Quant = float.Parse(dr["Quantidade"].ToString());
+                    float precoVenda = float.Parse(dr["PrecoVenda"].ToString());
+                    float precoTotal = float.Parse(dr["PrecoTotal"].ToString());
+                    float quantidade = float.Parse(dr["Quantidade"].ToString());
 
                     // Quantity keeps three decimals, e.g. 1.5 shows as 1,500 under a comma
                     // culture, while prices keep two.
-                    dgvProdutos.Rows.Add(Convert.ToInt32(dr["CodProduto"]), dr["NomeProduto"].ToString(), Quant.ToString("N3"), PrecoVend.ToString("N2"), PrecoTota.ToString("N2"), dr["Unidade"].ToString());
+                    dgvProdutos.Rows.Add(Convert.ToInt32(dr["CodProduto"]), dr["NomeProduto"].ToString(), quantidade.ToString("N3"), precoVenda.ToString("N2"), precoTotal.ToString("N2"), dr["Unidade"].ToString());
                     dgvProdutos.ClearSelection();
                 }
             }
@@ -207,7 +207,7 @@ namespace Principal.Aplicacoes
                 while (dr.Read())
                 {
 
-                    float Valor = float.Parse(dr["Valor"].ToString());
+                    float valor = float.Parse(dr["Valor"].ToString());
                     // Visibility is set for the whole column on every row, so the last receivable
                     // read decides whether the card type column shows.
                     if (dr["TipoPagamento"].ToString() != "CRC")
@@ -215,7 +215,7 @@ namespace Principal.Aplicacoes
                     else
                         TipoCart.Visible = true;
 
-                    dgvPagamentos.Rows.Add(Convert.ToInt32(dr["Codigo"]), dr["TipoPagamento"].ToString(), Valor.ToString("N2"), dr["DataMovimento"].ToString(), dr["DataVencimento"].ToString(),
+                    dgvPagamentos.Rows.Add(Convert.ToInt32(dr["Codigo"]), dr["TipoPagamento"].ToString(), valor.ToString("N2"), dr["DataMovimento"].ToString(), dr["DataVencimento"].ToString(),
                       dr["Situacao"].ToString(), dr["TipoCartao"].ToString());
                     dgvPagamentos.ClearSelection();
                 }

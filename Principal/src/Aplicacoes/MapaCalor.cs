@@ -298,7 +298,7 @@ namespace Principal.Aplicacoes
 
             // A start date later than the end date is rejected before querying. Only blank hour
             // fields are checked here.
-            if (DateTime.Compare(Convert.ToDateTime(dataInicio), dataFim) > 0)
+            if (DateTime.Compare(dataInicio, dataFim) > 0)
             {
                 MessageBox.Show("Data1 maior que a data2!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
