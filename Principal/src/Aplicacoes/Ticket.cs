@@ -443,11 +443,11 @@ namespace Principal.Aplicacoes
         /// </summary>
         private void gravaVendaPagamentos()
         {
-            string setar = txbNovaCarga.Text;
+            string valorCarga = txbNovaCarga.Text;
             // Turns screen text into the dot-decimal form sent to SQL. "1.234,56" loses the group
             // dot to give "1234,56", and the comma then becomes a dot to give "1234.56".
-            setar = setar.Replace(".", "");
-            setar = setar.Replace(',', '.');
+            valorCarga = valorCarga.Replace(".", "");
+            valorCarga = valorCarga.Replace(',', '.');
 
             string troco = "0";
             for (int i = 0; i < listaPagamento.Count; i++)
@@ -525,7 +525,7 @@ namespace Principal.Aplicacoes
                 comando.CommandText = "INSERT INTO TicketD(CodTicketC, Tipo, Valor, DataHora, Usuario, CodEmp, Data, Observacao) " +
                 "VALUES (@codTicketC, 'E', @valor, getdate(), @usuario, @codEmp, getdate(), 'ENTRADA POR CARGA'); SELECT SCOPE_IDENTITY()";
                 adicionaParametro(comando, "@codTicketC", codigoTicketC.ToString());
-                adicionaParametro(comando, "@valor", setar);
+                adicionaParametro(comando, "@valor", valorCarga);
                 adicionaParametro(comando, "@usuario", usuario);
                 adicionaParametro(comando, "@codEmp", codigoempresa.ToString());
                 codigoTicketD = Convert.ToInt32(comando.ExecuteScalar());
@@ -539,7 +539,7 @@ namespace Principal.Aplicacoes
                 comando.CommandText = "INSERT INTO TicketD(CodTicketC, Tipo, Valor, DataHora, Usuario, CodEmp, Data, Observacao) " +
                 "VALUES (@codTicketC, 'E', @valor, getdate(), @usuario, @codEmp, getdate(), 'ENTRADA POR CARGA'); SELECT SCOPE_IDENTITY()";
                 adicionaParametro(comando, "@codTicketC", codigoTicketCAberto);
-                adicionaParametro(comando, "@valor", setar);
+                adicionaParametro(comando, "@valor", valorCarga);
                 adicionaParametro(comando, "@usuario", usuario);
                 adicionaParametro(comando, "@codEmp", codigoempresa.ToString());
                 codigoTicketD = Convert.ToInt32(comando.ExecuteScalar());
@@ -936,7 +936,7 @@ namespace Principal.Aplicacoes
                     adicionaParametro(comando, "@usuario", usuario);
                     // The code the PIX receivable insert returns is stored as TitulosBaixa to tie
                     // the bank movement to that receivable.
-                    int buscaCodigo = Convert.ToInt32(comando.ExecuteScalar());
+                    int codigoReceber = Convert.ToInt32(comando.ExecuteScalar());
                     conn.desconectar();
 
                     // Read before the movement is inserted, so SaldoAntComp holds the account
@@ -962,7 +962,7 @@ namespace Principal.Aplicacoes
                         adicionaParametro(comando, "@data", data);
                         adicionaParametro(comando, "@saldoAnterior", saldoAnterior);
                         adicionaParametro(comando, "@valor", valor);
-                        adicionaParametro(comando, "@titulosBaixa", buscaCodigo.ToString());
+                        adicionaParametro(comando, "@titulosBaixa", codigoReceber.ToString());
                         comando.ExecuteNonQuery();
                         conn.desconectar();
                     }
@@ -1211,10 +1211,10 @@ namespace Principal.Aplicacoes
             // Relies on the current culture writing a comma as the decimal mark. decimal.ToString
             // adds no group separators, so the dot removal has nothing to strip and only the comma
             // becomes a dot ("1300,25" becomes "1300.25").
-            string saldoFloat = total.ToString();
-            saldoFloat = saldoFloat.Replace(".", "");
-            saldoFloat = saldoFloat.Replace(',', '.');
-            return saldoFloat;
+            string saldoTexto = total.ToString();
+            saldoTexto = saldoTexto.Replace(".", "");
+            saldoTexto = saldoTexto.Replace(',', '.');
+            return saldoTexto;
         }
 
         /// <summary>
@@ -1280,8 +1280,8 @@ namespace Principal.Aplicacoes
         {
             // Both boxes must hold text the current culture can parse; Ticket_Load and limpaTela
             // set them to "0,00".
-            float saldatu = float.Parse(txbNovaCarga.Text) + float.Parse(txbSaldoAtual.Text);
-            txbSaldoTotal.Text = saldatu.ToString("N2");
+            float saldoTotal = float.Parse(txbNovaCarga.Text) + float.Parse(txbSaldoAtual.Text);
+            txbSaldoTotal.Text = saldoTotal.ToString("N2");
         }
 
         /// <summary>
