@@ -106,12 +106,12 @@ namespace Principal.Aplicacoes
                                 conn.desconectar();
                                 // Prices come back with the point turned into a comma so that
                                 // float.Parse reads them under a comma-decimal culture.
-                                string sql6 = "SELECT prd.Codigo, Descricao, REPLACE(PrecoCusto, '.', ','), REPLACE(PrecoVenda, '.', ','), NCM FROM Produto as prd inner join ProdutoPreco as pre on pre.CodProduto = prd.Codigo WHERE " + busca + " and Ativo = 'S' and pre.CodEmp = @CodEmp ";
-                                SqlCommand myCommand6 = new SqlCommand(sql6, conn.conectar());
-                                myCommand6.Parameters.AddWithValue("@Busca", txbBuscaProduto.Text);
-                                myCommand6.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresa.ToString());
+                                string sqlProduto = "SELECT prd.Codigo, Descricao, REPLACE(PrecoCusto, '.', ','), REPLACE(PrecoVenda, '.', ','), NCM FROM Produto as prd inner join ProdutoPreco as pre on pre.CodProduto = prd.Codigo WHERE " + busca + " and Ativo = 'S' and pre.CodEmp = @CodEmp ";
+                                SqlCommand cmdProduto = new SqlCommand(sqlProduto, conn.conectar());
+                                cmdProduto.Parameters.AddWithValue("@Busca", txbBuscaProduto.Text);
+                                cmdProduto.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresa.ToString());
                                 conn.conectar();
-                                using (IDataReader rd = myCommand6.ExecuteReader())
+                                using (IDataReader rd = cmdProduto.ExecuteReader())
                                 {
                                     // With no matching row, reading column 0 throws, and the catch
                                     // below reports the record as not found.
@@ -277,9 +277,8 @@ namespace Principal.Aplicacoes
 
         private void CadCotacao_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is the Escape key code, and KeyPreview lets the form see it before the focused
-            // control. With a code entered, Escape clears the screen; on an empty code it closes
-            // the form.
+            // KeyPreview lets the form see Escape before the focused control. With a code
+            // entered, Escape clears the screen; on an empty code it closes the form.
             if (e.KeyCode == Keys.Escape)
             {
                 if (txbCodigo.Text != "")
@@ -745,11 +744,11 @@ namespace Principal.Aplicacoes
                 conn.desconectar();
                 // Style 103 gives dd/mm/yyyy and style 14 gives hh:mi:ss:mmm, which is cut to
                 // eight characters to drop the milliseconds.
-                string sql9 = "select Descricao, Situacao, CONVERT(VARCHAR(10), DataHoraUltimaGravacao, 103) + ' '  + convert(VARCHAR(8), DataHoraUltimaGravacao, 14) as DataHoraUltimaGravacao, UsuarioUltimaGravacao from CotacaoC WHERE codigo = @Codigo";
-                SqlCommand myCommand9 = new SqlCommand(sql9, conn.conectar());
-                myCommand9.Parameters.AddWithValue("@Codigo", txbCodigo.Text);
+                string sqlCabecalho = "select Descricao, Situacao, CONVERT(VARCHAR(10), DataHoraUltimaGravacao, 103) + ' '  + convert(VARCHAR(8), DataHoraUltimaGravacao, 14) as DataHoraUltimaGravacao, UsuarioUltimaGravacao from CotacaoC WHERE codigo = @Codigo";
+                SqlCommand cmdCabecalho = new SqlCommand(sqlCabecalho, conn.conectar());
+                cmdCabecalho.Parameters.AddWithValue("@Codigo", txbCodigo.Text);
                 conn.conectar();
-                using (IDataReader rd = myCommand9.ExecuteReader())
+                using (IDataReader rd = cmdCabecalho.ExecuteReader())
                 {
                     // With no header row for the code, the first column access throws and the
                     // catch clears the screen.
@@ -764,17 +763,17 @@ namespace Principal.Aplicacoes
                     txbSituacao.Text = situacao;
                 }
 
-                string sql3 = "select CodFornecedor, NomeFornecedor  FROM CotacaoFornecedor WHERE CodCotacaoC  = @Codigo";
-                SqlCommand myCommand3 = new SqlCommand(sql3, conn.conectar());
-                myCommand3.Parameters.AddWithValue("@Codigo", txbCodigo.Text);
+                string sqlFornecedores = "select CodFornecedor, NomeFornecedor  FROM CotacaoFornecedor WHERE CodCotacaoC  = @Codigo";
+                SqlCommand cmdFornecedores = new SqlCommand(sqlFornecedores, conn.conectar());
+                cmdFornecedores.Parameters.AddWithValue("@Codigo", txbCodigo.Text);
                 conn.conectar();
-                SqlDataReader drDetalhe3 = myCommand3.ExecuteReader();
+                SqlDataReader drFornecedores = cmdFornecedores.ExecuteReader();
 
-                while (drDetalhe3.Read())
+                while (drFornecedores.Read())
                 {
                     // Names are read again from Fornecedor and Produto by code rather than from
                     // the names stored with the quotation.
-                    dgvFornecedor.Rows.Add(drDetalhe3["CodFornecedor"].ToString(), campo.buscaCampoTabela("Nome", "Fornecedor", drDetalhe3["CodFornecedor"].ToString()));
+                    dgvFornecedor.Rows.Add(drFornecedores["CodFornecedor"].ToString(), campo.buscaCampoTabela("Nome", "Fornecedor", drFornecedores["CodFornecedor"].ToString()));
                     dgvFornecedor.ClearSelection();
                 }
                 conn.desconectar();
@@ -782,16 +781,16 @@ namespace Principal.Aplicacoes
                 // the box.
                 txbCodigo.Enabled = false;
 
-                string sql2 = "select CodProduto, NomeProduto, Quantidade FROM CotacaoProduto WHERE CodCotacaoC  = @Codigo";
-                SqlCommand myCommand2 = new SqlCommand(sql2, conn.conectar());
-                myCommand2.Parameters.AddWithValue("@Codigo", txbCodigo.Text);
+                string sqlProdutos = "select CodProduto, NomeProduto, Quantidade FROM CotacaoProduto WHERE CodCotacaoC  = @Codigo";
+                SqlCommand cmdProdutos = new SqlCommand(sqlProdutos, conn.conectar());
+                cmdProdutos.Parameters.AddWithValue("@Codigo", txbCodigo.Text);
                 conn.conectar();
-                SqlDataReader drDetalhe2 = myCommand2.ExecuteReader();
+                SqlDataReader drProdutos = cmdProdutos.ExecuteReader();
 
-                while (drDetalhe2.Read())
+                while (drProdutos.Read())
                 {
-                    float quantidade = float.Parse(drDetalhe2["Quantidade"].ToString());
-                    dgvProduto.Rows.Add(drDetalhe2["CodProduto"].ToString(), campo.buscaCampoTabela("Descricao", "Produto", drDetalhe2["CodProduto"].ToString()), quantidade.ToString("N3"));
+                    float quantidade = float.Parse(drProdutos["Quantidade"].ToString());
+                    dgvProduto.Rows.Add(drProdutos["CodProduto"].ToString(), campo.buscaCampoTabela("Descricao", "Produto", drProdutos["CodProduto"].ToString()), quantidade.ToString("N3"));
                     dgvProduto.ClearSelection();
                 }
 
