@@ -280,7 +280,7 @@ namespace Principal.Aplicacoes
                             return;
                         }
                         txbNomeProduto.Text = nome;
-                        txbCodProduto.Text = codigo.ToString();
+                        txbCodProduto.Text = codigo;
                     }
                     else
                     {
@@ -305,16 +305,16 @@ namespace Principal.Aplicacoes
                         int cont = 0;
                         int cod = 0;
                         string nom = "";
-                        string prc = "";
-                        string prr = "";
+                        string precoCusto = "";
+                        string precoVenda = "";
                         // After the loop these hold the last row read. They are used only when
                         // exactly one row came back.
                         while (reader.Read())
                         {
                             cod = Convert.ToInt32(reader[0].ToString());
                             nom = reader[1].ToString();
-                            prc = reader[2].ToString();
-                            prr = reader[3].ToString();
+                            precoCusto = reader[2].ToString();
+                            precoVenda = reader[3].ToString();
                             cont += 1;
                         }
                         if (cont != 1)
@@ -519,8 +519,7 @@ namespace Principal.Aplicacoes
         }
 
         /// <summary>
-        /// Esc (key value 27) closes the form. Enter is turned into Tab, so Enter moves between
-        /// fields.
+        /// Esc closes the form. Enter is turned into Tab, so Enter moves between fields.
         /// </summary>
         private void IniciaInventario_KeyDown(object sender, KeyEventArgs e)
         {
@@ -634,8 +633,8 @@ namespace Principal.Aplicacoes
                             while (reader.Read())
                             {
                                 decimal qtd = decimal.Parse(reader["EstoqueAtual"].ToString());
-                                decimal preCus = decimal.Parse(reader["PrecoCusto"].ToString());
-                                decimal preVen = decimal.Parse(reader["PrecoVenda"].ToString());
+                                decimal precoCusto = decimal.Parse(reader["PrecoCusto"].ToString());
+                                decimal precoVenda = decimal.Parse(reader["PrecoVenda"].ToString());
 
                                 // N2 rounds to two decimals in the current culture, and the two
                                 // Replace calls turn that into a dot-decimal string with no
@@ -643,22 +642,22 @@ namespace Principal.Aplicacoes
                                 // decimals, 1234.567 becomes "1.234,57", then "1234,57", then
                                 // "1234.57". Each of the four snapshot loops repeats this step for
                                 // quantity, cost and sale price.
-                                string qtdSo = qtd.ToString("N2");
-                                qtdSo = qtdSo.Replace(".", "");
-                                qtdSo = qtdSo.Replace(",", ".");
+                                string qtdTexto = qtd.ToString("N2");
+                                qtdTexto = qtdTexto.Replace(".", "");
+                                qtdTexto = qtdTexto.Replace(",", ".");
 
-                                string preCusSo = preCus.ToString("N2");
-                                preCusSo = preCusSo.Replace(".", "");
-                                preCusSo = preCusSo.Replace(",", ".");
+                                string precoCustoTexto = precoCusto.ToString("N2");
+                                precoCustoTexto = precoCustoTexto.Replace(".", "");
+                                precoCustoTexto = precoCustoTexto.Replace(",", ".");
 
-                                string preVenSo = preVen.ToString("N2");
-                                preVenSo = preVenSo.Replace(".", "");
-                                preVenSo = preVenSo.Replace(",", ".");
+                                string precoVendaTexto = precoVenda.ToString("N2");
+                                precoVendaTexto = precoVendaTexto.Replace(".", "");
+                                precoVendaTexto = precoVendaTexto.Replace(",", ".");
 
                                 // The snapshot holds current stock, cost and sale price. The three
                                 // trailing "0" arguments and the company code are passed unchanged
                                 // for every product.
-                                inventario.insereInventarioD(codInv.ToString(), reader["Codigo"].ToString(), qtdSo, preCusSo, preVenSo, "0", "0", "0", parametros.CodEmpresa);
+                                inventario.insereInventarioD(codInv.ToString(), reader["Codigo"].ToString(), qtdTexto, precoCustoTexto, precoVendaTexto, "0", "0", "0", parametros.CodEmpresa);
                             }
                         }
                     }
@@ -678,22 +677,22 @@ namespace Principal.Aplicacoes
                             while (reader.Read())
                             {
                                 decimal qtd = decimal.Parse(reader["EstoqueAtual"].ToString());
-                                decimal preCus = decimal.Parse(reader["PrecoCusto"].ToString());
-                                decimal preVen = decimal.Parse(reader["PrecoVenda"].ToString());
+                                decimal precoCusto = decimal.Parse(reader["PrecoCusto"].ToString());
+                                decimal precoVenda = decimal.Parse(reader["PrecoVenda"].ToString());
 
-                                string qtdSo = qtd.ToString("N2");
-                                qtdSo = qtdSo.Replace(".", "");
-                                qtdSo = qtdSo.Replace(",", ".");
+                                string qtdTexto = qtd.ToString("N2");
+                                qtdTexto = qtdTexto.Replace(".", "");
+                                qtdTexto = qtdTexto.Replace(",", ".");
 
-                                string preCusSo = preCus.ToString("N2");
-                                preCusSo = preCusSo.Replace(".", "");
-                                preCusSo = preCusSo.Replace(",", ".");
+                                string precoCustoTexto = precoCusto.ToString("N2");
+                                precoCustoTexto = precoCustoTexto.Replace(".", "");
+                                precoCustoTexto = precoCustoTexto.Replace(",", ".");
 
-                                string preVenSo = preVen.ToString("N2");
-                                preVenSo = preVenSo.Replace(".", "");
-                                preVenSo = preVenSo.Replace(",", ".");
+                                string precoVendaTexto = precoVenda.ToString("N2");
+                                precoVendaTexto = precoVendaTexto.Replace(".", "");
+                                precoVendaTexto = precoVendaTexto.Replace(",", ".");
 
-                                inventario.insereInventarioD(codInv.ToString(), reader["Codigo"].ToString(), qtdSo, preCusSo, preVenSo, "0", "0", "0", parametros.CodEmpresa);
+                                inventario.insereInventarioD(codInv.ToString(), reader["Codigo"].ToString(), qtdTexto, precoCustoTexto, precoVendaTexto, "0", "0", "0", parametros.CodEmpresa);
                             }
                         }
                     }
@@ -713,22 +712,22 @@ namespace Principal.Aplicacoes
                             while (reader.Read())
                             {
                                 decimal qtd = decimal.Parse(reader["EstoqueAtual"].ToString());
-                                decimal preCus = decimal.Parse(reader["PrecoCusto"].ToString());
-                                decimal preVen = decimal.Parse(reader["PrecoVenda"].ToString());
+                                decimal precoCusto = decimal.Parse(reader["PrecoCusto"].ToString());
+                                decimal precoVenda = decimal.Parse(reader["PrecoVenda"].ToString());
 
-                                string qtdSo = qtd.ToString("N2");
-                                qtdSo = qtdSo.Replace(".", "");
-                                qtdSo = qtdSo.Replace(",", ".");
+                                string qtdTexto = qtd.ToString("N2");
+                                qtdTexto = qtdTexto.Replace(".", "");
+                                qtdTexto = qtdTexto.Replace(",", ".");
 
-                                string preCusSo = preCus.ToString("N2");
-                                preCusSo = preCusSo.Replace(".", "");
-                                preCusSo = preCusSo.Replace(",", ".");
+                                string precoCustoTexto = precoCusto.ToString("N2");
+                                precoCustoTexto = precoCustoTexto.Replace(".", "");
+                                precoCustoTexto = precoCustoTexto.Replace(",", ".");
 
-                                string preVenSo = preVen.ToString("N2");
-                                preVenSo = preVenSo.Replace(".", "");
-                                preVenSo = preVenSo.Replace(",", ".");
+                                string precoVendaTexto = precoVenda.ToString("N2");
+                                precoVendaTexto = precoVendaTexto.Replace(".", "");
+                                precoVendaTexto = precoVendaTexto.Replace(",", ".");
 
-                                inventario.insereInventarioD(codInv.ToString(), reader["Codigo"].ToString(), qtdSo, preCusSo, preVenSo, "0", "0", "0", parametros.CodEmpresa);
+                                inventario.insereInventarioD(codInv.ToString(), reader["Codigo"].ToString(), qtdTexto, precoCustoTexto, precoVendaTexto, "0", "0", "0", parametros.CodEmpresa);
                             }
                         }
                     }
@@ -736,7 +735,7 @@ namespace Principal.Aplicacoes
                     {
                         // Product scope runs one query per grid row. Cells[0] holds the product
                         // code, since btnInserirProduto_Click adds rows as (code, description).
-                        for (int et = 0; et < dgvProdutos.Rows.Count; et++)
+                        for (int i = 0; i < dgvProdutos.Rows.Count; i++)
                         {
                             conn.desconectar();
                             string sql = "select prd.Codigo, pre.PrecoCusto, pre.PrecoVenda, est.EstoqueAtual from Produto as prd inner join ProdutoPreco as pre on prd.Codigo = pre.CodProduto inner join ProdutoEstoque as est on prd.Codigo = est.CodProduto where pre.CodEmp = @codEmp and est.CodEmp = @codEmp and prd.Codigo = @codigo";
@@ -744,7 +743,7 @@ namespace Principal.Aplicacoes
 
                             SqlCommand cmd = new SqlCommand(sql, conn.conectar());
                             cmd.Parameters.AddWithValue("@codEmp", parametros.CodEmpresa.ToString());
-                            cmd.Parameters.AddWithValue("@codigo", dgvProdutos.Rows[et].Cells[0].Value.ToString());
+                            cmd.Parameters.AddWithValue("@codigo", dgvProdutos.Rows[i].Cells[0].Value.ToString());
                             conn.conectar();
                             SqlDataReader reader = cmd.ExecuteReader();
                             if (reader.HasRows == true)
@@ -752,22 +751,22 @@ namespace Principal.Aplicacoes
                                 while (reader.Read())
                                 {
                                     decimal qtd = decimal.Parse(reader["EstoqueAtual"].ToString());
-                                    decimal preCus = decimal.Parse(reader["PrecoCusto"].ToString());
-                                    decimal preVen = decimal.Parse(reader["PrecoVenda"].ToString());
+                                    decimal precoCusto = decimal.Parse(reader["PrecoCusto"].ToString());
+                                    decimal precoVenda = decimal.Parse(reader["PrecoVenda"].ToString());
 
-                                    string qtdSo = qtd.ToString("N2");
-                                    qtdSo = qtdSo.Replace(".", "");
-                                    qtdSo = qtdSo.Replace(",", ".");
+                                    string qtdTexto = qtd.ToString("N2");
+                                    qtdTexto = qtdTexto.Replace(".", "");
+                                    qtdTexto = qtdTexto.Replace(",", ".");
 
-                                    string preCusSo = preCus.ToString("N2");
-                                    preCusSo = preCusSo.Replace(".", "");
-                                    preCusSo = preCusSo.Replace(",", ".");
+                                    string precoCustoTexto = precoCusto.ToString("N2");
+                                    precoCustoTexto = precoCustoTexto.Replace(".", "");
+                                    precoCustoTexto = precoCustoTexto.Replace(",", ".");
 
-                                    string preVenSo = preVen.ToString("N2");
-                                    preVenSo = preVenSo.Replace(".", "");
-                                    preVenSo = preVenSo.Replace(",", ".");
+                                    string precoVendaTexto = precoVenda.ToString("N2");
+                                    precoVendaTexto = precoVendaTexto.Replace(".", "");
+                                    precoVendaTexto = precoVendaTexto.Replace(",", ".");
 
-                                    inventario.insereInventarioD(codInv.ToString(), reader["Codigo"].ToString(), qtdSo, preCusSo, preVenSo, "0", "0", "0", parametros.CodEmpresa);
+                                    inventario.insereInventarioD(codInv.ToString(), reader["Codigo"].ToString(), qtdTexto, precoCustoTexto, precoVendaTexto, "0", "0", "0", parametros.CodEmpresa);
                                 }
                             }
                         }

@@ -254,7 +254,7 @@ namespace Principal.Aplicacoes
                                 }
                             }
 
-                            txbCodProduto.Text = codigo.ToString();
+                            txbCodProduto.Text = codigo;
                             txbNomeProduto.Text = nomeproduto;
                         }
                         catch (Exception exp)
@@ -378,13 +378,13 @@ namespace Principal.Aplicacoes
                 // count is shown and the entry is dropped.
                 if (chkVerificaProdutoInventariado.Checked)
                 {
-                    for (int product = 0; product < dgvProduto.RowCount; product++)
+                    for (int linha = 0; linha < dgvProduto.RowCount; linha++)
                     {
                         // Grid columns are fixed by position: 0 code, 1 name, 2 quantity as N3
                         // text, 3 date and time.
-                        if (dgvProduto.Rows[product].Cells[0].Value.ToString() == txbCodProduto.Text)
+                        if (dgvProduto.Rows[linha].Cells[0].Value.ToString() == txbCodProduto.Text)
                         {
-                            MessageBox.Show("Produto: " + dgvProduto.Rows[product].Cells[1].Value + " com quantidade conferida de: " + dgvProduto.Rows[product].Cells[2].Value);
+                            MessageBox.Show("Produto: " + dgvProduto.Rows[linha].Cells[1].Value + " com quantidade conferida de: " + dgvProduto.Rows[linha].Cells[2].Value);
                             atualizaTotais();
                             limpaDadosProduto();
                             return;
@@ -515,11 +515,11 @@ namespace Principal.Aplicacoes
                 // A product already in the grid gets a new running total, not a new row, and that
                 // total is what is saved. For example, a grid showing 2,000 plus an entered 1,500
                 // saves 3,500.
-                for (int product = 0; product < dgvProduto.RowCount; product++)
+                for (int linha = 0; linha < dgvProduto.RowCount; linha++)
                 {
-                    if (dgvProduto.Rows[product].Cells[0].Value.ToString() == txbCodProduto.Text)
+                    if (dgvProduto.Rows[linha].Cells[0].Value.ToString() == txbCodProduto.Text)
                     {
-                        float qtdconferidaAnterior = float.Parse(dgvProduto.Rows[product].Cells[2].Value.ToString());
+                        float qtdconferidaAnterior = float.Parse(dgvProduto.Rows[linha].Cells[2].Value.ToString());
                         float qtdconferida = qtdconferidaAnterior + float.Parse(txbQuantidade.Text);
                         // The database is written before the grid. If the update reports failure,
                         // the row keeps its old quantity and time.
@@ -529,8 +529,8 @@ namespace Principal.Aplicacoes
                             MessageBox.Show("Não atualizou quantidade do produto!!!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                             return;
                         }
-                        dgvProduto.Rows[product].Cells[2].Value = qtdconferida.ToString("N3");
-                        dgvProduto.Rows[product].Cells[3].Value = dt;
+                        dgvProduto.Rows[linha].Cells[2].Value = qtdconferida.ToString("N3");
+                        dgvProduto.Rows[linha].Cells[3].Value = dt;
                         atualizaTotais();
                         limpaDadosProduto();
                         return;
