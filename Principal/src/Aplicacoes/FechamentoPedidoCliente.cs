@@ -503,8 +503,8 @@ namespace Principal.Aplicacoes
             }
             // Dates are parsed under the current culture and sent as yyyy-MM-dd text, which SQL
             // Server reads the same regardless of its language setting.
-            String dataVencimento = DateTime.Parse(txbVencimentoFruta.Text).ToString("yyyy-MM-dd");
-            String dataNota = DateTime.Parse(txbDataVencimento.Text).ToString("yyyy-MM-dd");
+            String vencimentoFruta = DateTime.Parse(txbVencimentoFruta.Text).ToString("yyyy-MM-dd");
+            String dataVencimento = DateTime.Parse(txbDataVencimento.Text).ToString("yyyy-MM-dd");
             String dataFechamento = DateTime.Parse(txbDataFechamento.Text).ToString("yyyy-MM-dd");
 
             if (txbCodFornecedor.Text == "")
@@ -587,8 +587,8 @@ namespace Principal.Aplicacoes
             comando.Parameters.AddWithValue("@LucroLiquido", lucroLiquido);
             comando.Parameters.AddWithValue("@Usuario", parametros.usuario ?? "");
             comando.Parameters.AddWithValue("@ImpostoCompra", impostoCompra);
-            comando.Parameters.AddWithValue("@VencimentoFruta", dataVencimento);
-            comando.Parameters.AddWithValue("@DataVencimento", dataNota);
+            comando.Parameters.AddWithValue("@VencimentoFruta", vencimentoFruta);
+            comando.Parameters.AddWithValue("@DataVencimento", dataVencimento);
             comando.Parameters.AddWithValue("@FormaPagamento", txbFormaPagamento.Text);
             comando.Parameters.AddWithValue("@DataFechamento", dataFechamento);
             comando.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresa.ToString());
@@ -1359,8 +1359,8 @@ namespace Principal.Aplicacoes
                 if (perm.permissaoAplicacao(codigoUsuario, codigoAplicacao, "MUDAR NOTA FISCAL RECEBIDO", codEmp) == "N") dgvNotas.Columns[2].ReadOnly = true;
                 // Records in EXCLUINDO or EXCLUIDO status are hidden, unless the form was opened
                 // for excluded records.
-                string excluido1 = " and Status NOT IN ('EXCLUINDO', 'EXCLUIDO') ";
-                if (excluido) excluido1 = "";
+                string filtroExcluidos = " and Status NOT IN ('EXCLUINDO', 'EXCLUIDO') ";
+                if (excluido) filtroExcluidos = "";
                 conn.desconectar();
                 // isnull(CodEmp, 1) counts rows with no company as company 1. Dates come back as
                 // dd/mm/yyyy (style 103), and the time style 14 string is cut to 8 characters,
@@ -1368,7 +1368,7 @@ namespace Principal.Aplicacoes
                 String sql = "select Pedido, CodCliente, Status, PesoTotal, PesoLiquido, QuantidadeFrutas, CustoQualidade, PagamentoFruta, ImpostoVenda, CustoCargaDescarga, PrecoPosta, ValorRecebimento, TotalFrete, TotalComissao, " +
                     "CustoTotal, ReceitaTotal, LucroLiquido, CONVERT(VARCHAR(10), DataHoraUltimaGravacao, 103) + ' '  + convert(VARCHAR(8), DataHoraUltimaGravacao, 14) as DataHoraUltimaGravacao, UsuarioUltimaGravacao, ImpostoCompra, convert(varchar, VencimentoFruta, 103) as VencimentoFruta, convert(varchar, DataFechamento, 103) as DataFechamento, " +
                     "convert(varchar, DataVencimento, 103) as DataVencimento, FormaPagamento, isnull(PGCustoQualidade,'N') PGCustoQualidade, isnull(PGPagamentoFruta,'N') PGPagamentoFruta, isnull(PGImpostoCompra,'N') PGImpostoCompra, " +
-                    "isnull(PGImpostoVenda,'N') PGImpostoVenda, isnull(PGCustoCargaDescarga,'N') PGCustoCargaDescarga, isnull(CustoTurma,0) CustoTurma, isnull(PGCustoTurma,'N') PGCustoTurma from FechamentoPedidoC WHERE codigo = @Codigo and isnull(CodEmp, 1) = '" + parametros.CodEmpresa.ToString() + "' " + excluido1;
+                    "isnull(PGImpostoVenda,'N') PGImpostoVenda, isnull(PGCustoCargaDescarga,'N') PGCustoCargaDescarga, isnull(CustoTurma,0) CustoTurma, isnull(PGCustoTurma,'N') PGCustoTurma from FechamentoPedidoC WHERE codigo = @Codigo and isnull(CodEmp, 1) = '" + parametros.CodEmpresa.ToString() + "' " + filtroExcluidos;
                 SqlCommand comando = new SqlCommand(sql, conn.conectar());
                 comando.Parameters.AddWithValue("@Codigo", txbCodigo.Text);
                 conn.conectar();
@@ -1383,7 +1383,7 @@ namespace Principal.Aplicacoes
                     float qtdFrutasD = float.Parse(dr["QuantidadeFrutas"].ToString());
                     float custoQualidadeD = float.Parse(dr["CustoQualidade"].ToString());
                     float pagtoFrutaD = float.Parse(dr["PagamentoFruta"].ToString());
-                    float impCompraD = float.Parse(dr["ImpostoVenda"].ToString());
+                    float impostoVendaD = float.Parse(dr["ImpostoVenda"].ToString());
                     float custoCaDesD = float.Parse(dr["CustoCargaDescarga"].ToString());
                     float precoPostaD = float.Parse(dr["PrecoPosta"].ToString());
                     float valorRecD = float.Parse(dr["ValorRecebimento"].ToString());
@@ -1392,7 +1392,7 @@ namespace Principal.Aplicacoes
                     float custoTotD = float.Parse(dr["CustoTotal"].ToString());
                     float recTotD = float.Parse(dr["ReceitaTotal"].ToString());
                     float lucroLiqD = float.Parse(dr["LucroLiquido"].ToString());
-                    float impVenD = float.Parse(dr["ImpostoCompra"].ToString());
+                    float impostoCompraD = float.Parse(dr["ImpostoCompra"].ToString());
                     float custoTurma = float.Parse(dr["CustoTurma"].ToString());
                     bool PGQualidade = dr["PGCustoQualidade"].ToString() == "S";
                     bool PGPagCompra = dr["PGPagamentoFruta"].ToString() == "S";
@@ -1422,7 +1422,7 @@ namespace Principal.Aplicacoes
                     txbQuantidadeFrutas.Text = qtdFrutasD.ToString("N2");
                     txbCustoQualidade.Text = custoQualidadeD.ToString("N2");
                     txbPagamentoFruta.Text = pagtoFrutaD.ToString("N2");
-                    txbImpostoVenda.Text = impCompraD.ToString("N2");
+                    txbImpostoVenda.Text = impostoVendaD.ToString("N2");
                     txbCustoCargaDescarga.Text = custoCaDesD.ToString("N2");
                     txbPrecoPosta.Text = precoPostaD.ToString("N2");
                     txbValorRecebimento.Text = valorRecD.ToString("N2");
@@ -1432,7 +1432,7 @@ namespace Principal.Aplicacoes
                     txbReceitaTotal.Text = recTotD.ToString("N2");
                     txbLucroLiquido.Text = lucroLiqD.ToString("N2");
                     toolUsuariodata.Text = dr["UsuarioUltimaGravacao"].ToString() + " " + dr["DataHoraUltimaGravacao"].ToString();
-                    txbImpostoCompra.Text = impVenD.ToString("N2");
+                    txbImpostoCompra.Text = impostoCompraD.ToString("N2");
                     txbVencimentoFruta.Text = dr["VencimentoFruta"].ToString();
                     txbDataVencimento.Text = dr["DataVencimento"].ToString();
                     txbFormaPagamento.Text = dr["FormaPagamento"].ToString();
@@ -1495,10 +1495,10 @@ namespace Principal.Aplicacoes
                 SqlCommand comandoPlaca = new SqlCommand(sqlPlaca, conn.conectar());
                 comandoPlaca.Parameters.AddWithValue("@Codigo", txbCodigo.Text);
                 conn.conectar();
-                SqlDataReader drPlca = comandoPlaca.ExecuteReader();
-                while (drPlca.Read())
+                SqlDataReader drPlaca = comandoPlaca.ExecuteReader();
+                while (drPlaca.Read())
                 {
-                    dgvPlaca.Rows.Add(drPlca["Placa"].ToString());
+                    dgvPlaca.Rows.Add(drPlaca["Placa"].ToString());
                     dgvPlaca.ClearSelection();
                 }
                 conn.desconectar();
@@ -1567,13 +1567,13 @@ namespace Principal.Aplicacoes
                 MessageBox.Show("Você não tem permissão para inserir ou alterar ou excluir!");
                 return;
             }
-            var confirma1 = MessageBox.Show("Confirma Exclusão?",
+            var resposta = MessageBox.Show("Confirma Exclusão?",
                  "Fechamento",
                  MessageBoxButtons.YesNo,
                  MessageBoxIcon.Question,
                  MessageBoxDefaultButton.Button1);
             // DialogResult.Yes.ToString() is "Yes", hence the upper-case compare with "YES".
-            if (confirma1.ToString().ToUpper() == "YES")
+            if (resposta.ToString().ToUpper() == "YES")
             {
                 comando.Parameters.Clear();
                 comando.Parameters.AddWithValue("@Usuario", parametros.usuario ?? "");
@@ -1590,10 +1590,10 @@ namespace Principal.Aplicacoes
                 comando.CommandText = "update FechamentoPedidoC set status = 'EXCLUINDO' where Codigo = @Codigo";
                 comando.ExecuteNonQuery();
                 conn.desconectar();
-                Principal.Variaveis.InsereLog i = new Principal.Variaveis.InsereLog();
+                Principal.Variaveis.InsereLog log = new Principal.Variaveis.InsereLog();
                 // The log entry is written after both updates. If either update throws, no log
                 // entry is made and the screen is not cleared.
-                i.insereLog(txbFornecedor.Text, "FECHAMENTO_PEDIDO_CLIENTE", "DELETE", "DELETOU O FECHAMENTO: " + txbCodigo.Text + "DO CLIENTE: " + txbFornecedor.Text);
+                log.insereLog(txbFornecedor.Text, "FECHAMENTO_PEDIDO_CLIENTE", "DELETE", "DELETOU O FECHAMENTO: " + txbCodigo.Text + "DO CLIENTE: " + txbFornecedor.Text);
                 limpaTela();
                 MessageBox.Show("Solicitação de exclusão realizada com sucesso!", "Fechamento", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -1607,8 +1607,8 @@ namespace Principal.Aplicacoes
 
         private void permissõesToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            PermissaoAplicacao aa = new PermissaoAplicacao(codigoAplicacao);
-            aa.ShowDialog();
+            PermissaoAplicacao permissoes = new PermissaoAplicacao(codigoAplicacao);
+            permissoes.ShowDialog();
         }
 
         private void toolStrip1_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
