@@ -298,7 +298,7 @@ namespace Principal.Aplicacoes
 
             // A start date later than the end date is rejected before querying. Only blank hour
             // fields are checked here.
-            if (DateTime.Compare(Convert.ToDateTime(dataInicio), dataFim) > 0)
+            if (DateTime.Compare(dataInicio, dataFim) > 0)
             {
                 MessageBox.Show("Data1 maior que a data2!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -321,8 +321,8 @@ namespace Principal.Aplicacoes
 
         private void MapaCalor_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is Escape. KeyPreview lets the form see keys before the focused control.
-            if (e.KeyValue.Equals(27))
+            // KeyPreview lets the form see keys before the focused control.
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
