@@ -83,9 +83,9 @@ namespace Consumer
         /// </summary>
         private void Consumer_KeyDown(object sender, KeyEventArgs e)
         {
-            if(e.KeyValue.Equals(27))
+            if(e.KeyCode == Keys.Escape)
             {
-                if(MessageBox.Show("Confirma saída do sistema?", "ObvaNo", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1).ToString().ToUpper() == "YES")
+                if(MessageBox.Show("Confirma saída do sistema?", "ObvaNo", MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                 {
                     fechar = true;                    
                     Application.Exit();
@@ -410,17 +410,17 @@ namespace Consumer
             // Each serial setting is applied only when the INI text parses as the enum. Otherwise
             // the library's current value stays. Porta is always overwritten, even with an empty
             // value.
-            if (Enum.TryParse<ACBrBALModelo>(iniCentralizador.IniReadValue("BALANCA", "MODELO"), out ACBrBALModelo mod))
-                bal.Config.Modelo = mod;
+            if (Enum.TryParse<ACBrBALModelo>(iniCentralizador.IniReadValue("BALANCA", "MODELO"), out ACBrBALModelo modelo))
+                bal.Config.Modelo = modelo;
             bal.Config.Porta = iniCentralizador.IniReadValue("BALANCA", "PORTA");
-            if (Enum.TryParse<SerialBaud>(iniCentralizador.IniReadValue("BALANCA", "BAUND"), out SerialBaud bau))
-                bal.Config.Device.Baud = bau;
-            if (Enum.TryParse<SerialDataBits>(iniCentralizador.IniReadValue("BALANCA", "DATABITS"), out SerialDataBits dat))
-                bal.Config.Device.Data = dat;
-            if (Enum.TryParse<SerialParity>(iniCentralizador.IniReadValue("BALANCA", "PARITY"), out SerialParity par))
-                bal.Config.Device.Parity = par;
-            if (Enum.TryParse<SerialStopBytes>(iniCentralizador.IniReadValue("BALANCA", "STOPBITS"), out SerialStopBytes sto))
-                bal.Config.Device.Stop = sto;
+            if (Enum.TryParse<SerialBaud>(iniCentralizador.IniReadValue("BALANCA", "BAUND"), out SerialBaud baud))
+                bal.Config.Device.Baud = baud;
+            if (Enum.TryParse<SerialDataBits>(iniCentralizador.IniReadValue("BALANCA", "DATABITS"), out SerialDataBits bitsDados))
+                bal.Config.Device.Data = bitsDados;
+            if (Enum.TryParse<SerialParity>(iniCentralizador.IniReadValue("BALANCA", "PARITY"), out SerialParity paridade))
+                bal.Config.Device.Parity = paridade;
+            if (Enum.TryParse<SerialStopBytes>(iniCentralizador.IniReadValue("BALANCA", "STOPBITS"), out SerialStopBytes bitsParada))
+                bal.Config.Device.Stop = bitsParada;
             // Flow control and throttling are fixed here and are not read from the INI.
             bal.Config.Device.HandShake = SerialHandShake.hsNenhum;
             bal.Config.Device.MaxBandwidth = 0;
@@ -492,12 +492,12 @@ namespace Consumer
                         if (!dr.HasRows)
                         {
                             string name;
-                            MesaButton botao3;
+                            MesaButton botao;
                             name = i.ToString();
                             // The lookup by Name relies on each button being named with its table
                             // number, as set in Load and in AplicarQuantidadeMesas.
-                            botao3 = (MesaButton)floPanel.Controls[name];
-                            botao3.Invoke((MethodInvoker)(() => botao3.Atualizar(i, "", EstadoMesa.Livre, 0)));
+                            botao = (MesaButton)floPanel.Controls[name];
+                            botao.Invoke((MethodInvoker)(() => botao.Atualizar(i, "", EstadoMesa.Livre, 0)));
                             contador = contador + 1;
                         }
                         else
@@ -514,28 +514,28 @@ namespace Consumer
                                     if (dr["PediuConta"].ToString() == "S")
                                     {
                                         string numcomanda;
-                                        MesaButton botao2;
+                                        MesaButton botao;
                                         numcomanda = dr["NumeroComanda"].ToString();
-                                        botao2 = (MesaButton)floPanel.Controls[numcomanda];
-                                        botao2.Invoke((MethodInvoker)(() => botao2.Atualizar(Convert.ToInt32(dr["NumeroComanda"]), dr["NomeComanda"].ToString(), EstadoMesa.ContaSolicitada, Convert.ToDecimal(dr["TotalComanda"]))));
+                                        botao = (MesaButton)floPanel.Controls[numcomanda];
+                                        botao.Invoke((MethodInvoker)(() => botao.Atualizar(Convert.ToInt32(dr["NumeroComanda"]), dr["NomeComanda"].ToString(), EstadoMesa.ContaSolicitada, Convert.ToDecimal(dr["TotalComanda"]))));
                                         mesasocupadas = mesasocupadas + 1;
                                     }
                                     else
                                     {
                                         string numcomanda;
-                                        MesaButton botao2;
+                                        MesaButton botao;
                                         numcomanda = dr["NumeroComanda"].ToString();
-                                        botao2 = (MesaButton)floPanel.Controls[numcomanda];
-                                        botao2.Invoke((MethodInvoker)(() => botao2.Atualizar(Convert.ToInt32(dr["NumeroComanda"]), dr["NomeComanda"].ToString(), EstadoMesa.Ocupada, Convert.ToDecimal(dr["TotalComanda"]))));
+                                        botao = (MesaButton)floPanel.Controls[numcomanda];
+                                        botao.Invoke((MethodInvoker)(() => botao.Atualizar(Convert.ToInt32(dr["NumeroComanda"]), dr["NomeComanda"].ToString(), EstadoMesa.Ocupada, Convert.ToDecimal(dr["TotalComanda"]))));
                                         mesasocupadas = mesasocupadas + 1;
                                     }
                                 }
                                 else
                                 {
                                     string numcomanda;
-                                    MesaButton botao2;
+                                    MesaButton botao;
                                     numcomanda = i.ToString();
-                                    botao2 = (MesaButton)floPanel.Controls[numcomanda];
+                                    botao = (MesaButton)floPanel.Controls[numcomanda];
                                 }
                             }
                         }
@@ -1498,7 +1498,7 @@ namespace Consumer
                     // read-back differs, the catch below shows an error and the grid is left
                     // unchanged.
                     ini.IniWriteValue("CONSUMER", "QUANTIDADE_MESAS_TELA", novaQuantidade.ToString());
-                    if (Convert.ToString(ini.IniReadValue("CONSUMER", "QUANTIDADE_MESAS_TELA")).Trim() != novaQuantidade.ToString())
+                    if (ini.IniReadValue("CONSUMER", "QUANTIDADE_MESAS_TELA").Trim() != novaQuantidade.ToString())
                         throw new IOException("Não foi possível salvar a configuração em Parametros.ini.");
                     AplicarQuantidadeMesas(novaQuantidade);
                 }

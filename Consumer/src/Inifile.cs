@@ -41,7 +41,7 @@ namespace Consumer
             // Values are read into a 255-character buffer and longer ones are cut. A missing key
             // returns the empty default.
             StringBuilder retVal = new StringBuilder(byte.MaxValue);
-            int num = IniFile.GetPrivateProfileString(Section, Key, "", retVal, (int)byte.MaxValue, this.path);
+            IniFile.GetPrivateProfileString(Section, Key, "", retVal, (int)byte.MaxValue, this.path);
             return retVal.ToString();
         }
     }

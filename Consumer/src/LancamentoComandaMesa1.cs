@@ -39,19 +39,19 @@ namespace Consumer
 
                 // Only receipts on the open tab ('O') of this company count. isnull turns "no
                 // receipts" into 0, so one row always comes back.
-                string query2 = "select isnull(sum(Valor),0) Valor from ComandaReceber rec join ComandaC c on c.Codigo = rec.CodComandaC " +
+                string consultaRecebido = "select isnull(sum(Valor),0) Valor from ComandaReceber rec join ComandaC c on c.Codigo = rec.CodComandaC " +
                     "where NumeroComanda = @NumeroComanda and Situacao = 'O' and CodEmp = @CodEmp";
 
-                SqlCommand comandb = new SqlCommand(query2, conn.conectar());
-                comandb.Parameters.AddWithValue("@NumeroComanda", lblComandaMesa.Text);
-                comandb.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresaConsumer.ToString());
+                SqlCommand comandoRecebido = new SqlCommand(consultaRecebido, conn.conectar());
+                comandoRecebido.Parameters.AddWithValue("@NumeroComanda", lblComandaMesa.Text);
+                comandoRecebido.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresaConsumer.ToString());
                 conn.conectar();
-                SqlDataReader readerb = comandb.ExecuteReader();
-                if (readerb.HasRows == true)
+                SqlDataReader readerRecebido = comandoRecebido.ExecuteReader();
+                if (readerRecebido.HasRows == true)
                 {
-                    while (readerb.Read())
+                    while (readerRecebido.Read())
                     {
-                        totalpagamento = decimal.Parse(readerb["Valor"].ToString());
+                        totalpagamento = decimal.Parse(readerRecebido["Valor"].ToString());
                     }
                 }
                 conn.desconectar();
@@ -60,26 +60,26 @@ namespace Consumer
                 // this open tab. For example, 150.00 with 100.00 already paid leaves 50.00.
                 valorrestante = totalpagamentocomanda - totalpagamento;
 
-                FormaPagamentoPDV frmfpairvalor = new FormaPagamentoPDV("PIX",
+                FormaPagamentoPDV formaPagamentoPix = new FormaPagamentoPDV("PIX",
                     valorrestante.ToString("N2"),
                     txbTerminal.Text,
                     parametros.CodEmpresaConsumer,
                     parametros.usuarioConsumer,
                     txbVenda.Text);
 
-                frmfpairvalor.ShowDialog();
+                formaPagamentoPix.ShowDialog();
 
                 // The previous payment list is always cleared, so a cancelled dialog leaves
                 // nothing to record.
                 listaPagamento.Clear();
 
-                if (frmfpairvalor.finalizouPagamento)
+                if (formaPagamentoPix.finalizouPagamento)
                 {
 
 
                     // The partial payment is added before the payments are written, so both steps
                     // see the same list.
-                    listaPagamento = frmfpairvalor.listaPagamento;
+                    listaPagamento = formaPagamentoPix.listaPagamento;
 
                     adicionaPagamentoParcial();
 
@@ -91,9 +91,9 @@ namespace Consumer
         {
             // This terminal's highest sale code is treated as the current sale. isnull gives 0 when
             // it has none.
-            string saldo = "select isnull(max(codigo),0) as Codigo from vendac where Terminal = @Terminal";
+            string consulta = "select isnull(max(codigo),0) as Codigo from vendac where Terminal = @Terminal";
 
-            SqlCommand command = new SqlCommand(saldo, conn.conectar());
+            SqlCommand command = new SqlCommand(consulta, conn.conectar());
             command.Parameters.AddWithValue("@Terminal", txbTerminal.Text);
             conn.conectar();
             SqlDataReader reader = command.ExecuteReader();
@@ -113,9 +113,9 @@ namespace Consumer
             conn.desconectar();
 
             // The highest receivable code is returned, or 0 when the table is empty.
-            string saldo = "select isnull(max(codigo),0) as Codigo from ContaReceber";
+            string consulta = "select isnull(max(codigo),0) as Codigo from ContaReceber";
 
-            SqlCommand command = new SqlCommand(saldo, conn.conectar());
+            SqlCommand command = new SqlCommand(consulta, conn.conectar());
             conn.conectar();
             SqlDataReader reader = command.ExecuteReader();
             if (reader.HasRows == true)
@@ -134,13 +134,13 @@ namespace Consumer
         public void VerificaCaixa()
         {
             //REALIZA VERIFICAÇÃO DE FECHAMENTO DO CAIXA E DE TERMINAL
-            string saldo = "SELECT Codigo from CaixaC where Terminal = @Terminal and Status = 'A' and CodEmp = @CodEmp";
+            string consulta = "SELECT Codigo from CaixaC where Terminal = @Terminal and Status = 'A' and CodEmp = @CodEmp";
              
-            SqlCommand dto = new SqlCommand(saldo, conn.conectar());
-            dto.Parameters.AddWithValue("@Terminal", txbTerminal.Text);
-            dto.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresaConsumer.ToString());
+            SqlCommand comandoCaixa = new SqlCommand(consulta, conn.conectar());
+            comandoCaixa.Parameters.AddWithValue("@Terminal", txbTerminal.Text);
+            comandoCaixa.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresaConsumer.ToString());
             conn.conectar();
-            SqlDataReader reader = dto.ExecuteReader();
+            SqlDataReader reader = comandoCaixa.ExecuteReader();
             if (reader.HasRows == true)
             {
                 while (reader.Read())
@@ -163,27 +163,27 @@ namespace Consumer
             comando.CommandText = "select isnull(SUM(ValorMovimento),0) Valor from movimentacaobancaria where estornado = 'N' and tipocreditodebito = 'C' and CodConta = @CodConta";
             SqlDataReader reader = comando.ExecuteReader();
             reader.Read();
-            decimal curPrice = decimal.Parse(reader["Valor"].ToString());
+            decimal totalCreditos = decimal.Parse(reader["Valor"].ToString());
             conn.desconectar();
 
             conn.conectar();
             comando.CommandText = "select isnull(SUM(ValorMovimento),0) Valor from movimentacaobancaria where estornado = 'N' and tipocreditodebito = 'D' and CodConta = @CodConta";
             SqlDataReader reader2 = comando.ExecuteReader();
             reader2.Read();
-            decimal curPrice2 = decimal.Parse(reader2["Valor"].ToString());
+            decimal totalDebitos = decimal.Parse(reader2["Valor"].ToString());
             conn.desconectar();
 
             decimal totalsaldo = 0;
 
-            totalsaldo = curPrice - curPrice2;
+            totalsaldo = totalCreditos - totalDebitos;
 
             // The balance is turned into a dot-decimal string with no thousands separator. For
             // example, in a comma-decimal culture, 1234,50 becomes "1234.50".
-            string aa = totalsaldo.ToString();
-            aa = aa.Replace(".", "");
-            aa = aa.Replace(',', '.');
+            string saldoTexto = totalsaldo.ToString();
+            saldoTexto = saldoTexto.Replace(".", "");
+            saldoTexto = saldoTexto.Replace(',', '.');
 
-            return aa;
+            return saldoTexto;
 
         }
 
@@ -207,41 +207,41 @@ namespace Consumer
                     // The grid holds values in the current culture, such as "1.234,56". Dropping
                     // the dots and turning the comma into a dot gives "1234.56", which the
                     // invariant parse and the SQL parameters expect.
-                    string ab = Convert.ToString(dgvProduto.Rows[i].Cells[6].Value);
-                    ab = ab.Replace(".", "");
-                    ab = ab.Replace(',', '.');
+                    string precoTotalTexto = Convert.ToString(dgvProduto.Rows[i].Cells[6].Value);
+                    precoTotalTexto = precoTotalTexto.Replace(".", "");
+                    precoTotalTexto = precoTotalTexto.Replace(',', '.');
 
-                    string ac = Convert.ToString(dgvProduto.Rows[i].Cells[4].Value);
-                    ac = ac.Replace(".", "");
-                    ac = ac.Replace(',', '.');
+                    string precoVendaTexto = Convert.ToString(dgvProduto.Rows[i].Cells[4].Value);
+                    precoVendaTexto = precoVendaTexto.Replace(".", "");
+                    precoVendaTexto = precoVendaTexto.Replace(',', '.');
 
-                    string ad = Convert.ToString(dgvProduto.Rows[i].Cells[7].Value);
-                    ad = ad.Replace(".", "");
-                    ad = ad.Replace(',', '.');
+                    string precoCustoTexto = Convert.ToString(dgvProduto.Rows[i].Cells[7].Value);
+                    precoCustoTexto = precoCustoTexto.Replace(".", "");
+                    precoCustoTexto = precoCustoTexto.Replace(',', '.');
 
-                    string ae = Convert.ToString(dgvProduto.Rows[i].Cells[5].Value);
-                    ae = ae.Replace(".", "");
-                    ae = ae.Replace(',', '.');
+                    string quantidadeTexto = Convert.ToString(dgvProduto.Rows[i].Cells[5].Value);
+                    quantidadeTexto = quantidadeTexto.Replace(".", "");
+                    quantidadeTexto = quantidadeTexto.Replace(',', '.');
 
-                    decimal de = decimal.Parse(ab, CultureInfo.InvariantCulture.NumberFormat);
+                    decimal precoTotalItem = decimal.Parse(precoTotalTexto, CultureInfo.InvariantCulture.NumberFormat);
                     // Each item's share of the sale discount is proportional to its line total.
                     // For example, a line of 30.00 in a 120.00 subtotal with a 12.00 discount
                     // takes 30 × 12 / 120 = 3.00. A subtotal of zero makes this divide by zero.
-                    decimal descontoapor = de * descontocampo / txbvalortotal;
-                    decimal desc = decimal.Round(descontoapor, 2);
+                    decimal descontoProporcional = precoTotalItem * descontocampo / txbvalortotal;
+                    decimal descontoItem = decimal.Round(descontoProporcional, 2);
 
                     // The service or delivery fee is spread across the items the same way. For
                     // example, a 30.00 line in a 120.00 subtotal with an 8.00 fee takes 2.00.
-                    decimal acresccom = de * taxaval / txbvalortotal;
-                    decimal acre = decimal.Round(acresccom, 2);
+                    decimal acrescimoProporcional = precoTotalItem * taxaval / txbvalortotal;
+                    decimal acrescimoItem = decimal.Round(acrescimoProporcional, 2);
 
                     // These totals subtract the unrounded share, while DescontoTotal stores the
                     // share rounded to two places.
-                    decimal calculatotal = decimal.Parse(Convert.ToString(dgvProduto.Rows[i].Cells[6].Value)) - descontoapor;
+                    decimal calculatotal = decimal.Parse(Convert.ToString(dgvProduto.Rows[i].Cells[6].Value)) - descontoProporcional;
                     // The discount share is divided by the quantity, so only the per-unit part
                     // comes off the unit price. For example, 3.00 off 3 units lowers a 10.00 unit
                     // price to 9.00.
-                    decimal calculatotalunitario = decimal.Parse(Convert.ToString(dgvProduto.Rows[i].Cells[4].Value)) - descontoapor / decimal.Parse(dgvProduto.Rows[i].Cells[5].Value.ToString());
+                    decimal calculatotalunitario = decimal.Parse(Convert.ToString(dgvProduto.Rows[i].Cells[4].Value)) - descontoProporcional / decimal.Parse(dgvProduto.Rows[i].Cells[5].Value.ToString());
 
                     decimal totalfinaldescitens = decimal.Round(calculatotal, 2);
                     decimal totalfinalunitario = decimal.Round(calculatotalunitario, 2);
@@ -251,15 +251,15 @@ namespace Consumer
                     comando.Parameters.AddWithValue("@CodigoVendaC", codigovenda);
                     comando.Parameters.AddWithValue("@CodProduto", dgvProduto.Rows[i].Cells[1].Value);
                     comando.Parameters.AddWithValue("@NomeProduto", dgvProduto.Rows[i].Cells[2].Value);
-                    comando.Parameters.AddWithValue("@Quantidade", ae);
-                    comando.Parameters.AddWithValue("@PrecoVenda", ac);
+                    comando.Parameters.AddWithValue("@Quantidade", quantidadeTexto);
+                    comando.Parameters.AddWithValue("@PrecoVenda", precoVendaTexto);
                     comando.Parameters.AddWithValue("@Unidade", dgvProduto.Rows[i].Cells[3].Value);
                     comando.Parameters.AddWithValue("@Iten", dgvProduto.Rows[i].Cells[0].Value);
                     comando.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresaConsumer);
-                    comando.Parameters.AddWithValue("@PrecoTotal", ab);
-                    comando.Parameters.AddWithValue("@PrecoCusto", ad);
-                    comando.Parameters.AddWithValue("@DescontoTotal", desc);
-                    comando.Parameters.AddWithValue("@AcrescimoTotal", acre);
+                    comando.Parameters.AddWithValue("@PrecoTotal", precoTotalTexto);
+                    comando.Parameters.AddWithValue("@PrecoCusto", precoCustoTexto);
+                    comando.Parameters.AddWithValue("@DescontoTotal", descontoItem);
+                    comando.Parameters.AddWithValue("@AcrescimoTotal", acrescimoItem);
                     comando.CommandText = query;
                     comando.ExecuteNonQuery();
                     // The connection is closed and reopened around each statement, so each insert
@@ -302,14 +302,14 @@ namespace Consumer
                 {
                     SqlCommand comando = new SqlCommand(query, conn.conectar());
 
-                    string ad = Convert.ToString(dgvProduto.Rows[i].Cells[5].Value);//QUANTIDADE
-                    ad = ad.Replace(".", "");
-                    ad = ad.Replace(',', '.');
+                    string quantidadeTexto = Convert.ToString(dgvProduto.Rows[i].Cells[5].Value);//QUANTIDADE
+                    quantidadeTexto = quantidadeTexto.Replace(".", "");
+                    quantidadeTexto = quantidadeTexto.Replace(',', '.');
 
-                    string da = txbDataAtual.Text;
+                    string dataMovimento = txbDataAtual.Text;
                     // The date from the screen is stored as yyyy-MM-dd so the database reads it
                     // the same way in any culture.
-                    da = DateTime.Parse(txbDataAtual.Text).ToString("yyyy-MM-dd");
+                    dataMovimento = DateTime.Parse(txbDataAtual.Text).ToString("yyyy-MM-dd");
 
                     // Products made of components have their stock taken out through the
                     // components. Only plain products get their own "S" (outgoing) row tied to
@@ -318,7 +318,7 @@ namespace Consumer
                     {
                         componentes.insereEstoqueProdutosComponentes(int.Parse(dgvProduto.Rows[i].Cells[1].Value.ToString()),
                                                              dgvProduto.Rows[i].Cells[5].Value.ToString(), 
-                                                             codigovenda.ToString(), da, 
+                                                             codigovenda.ToString(), dataMovimento, 
                                                              parametros.CodEmpresaConsumer,
                                                              "VENDA",
                                                              0);
@@ -327,11 +327,11 @@ namespace Consumer
                     {
                         comando.Parameters.AddWithValue("@CodProduto", dgvProduto.Rows[i].Cells[1].Value);
                         comando.Parameters.AddWithValue("@TipoMovimento", "S");
-                        comando.Parameters.AddWithValue("@Quantidade", ad);
+                        comando.Parameters.AddWithValue("@Quantidade", quantidadeTexto);
                         comando.Parameters.AddWithValue("@Entrada", 0);
                         comando.Parameters.AddWithValue("@Venda", codigovenda);
                         comando.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresaConsumer);
-                        comando.Parameters.AddWithValue("@Data", da);
+                        comando.Parameters.AddWithValue("@Data", dataMovimento);
                         comando.Parameters.AddWithValue("@Observacao", "VENDA");
                         comando.Parameters.AddWithValue("@Usuario", parametros.usuarioConsumer);
                         comando.CommandText = query;
@@ -368,12 +368,12 @@ namespace Consumer
 
             // Rows are grouped by the same columns they are selected from, including PrecoTotal
             // and Quantidade. Only rows that match on all of these merge into one line.
-            string criaTabela = "select CodProduto, NomeProduto, ObservacaoItem, PrecoVenda, sum(PrecoTotal) as PrecoTotal," +
+            string consulta = "select CodProduto, NomeProduto, ObservacaoItem, PrecoVenda, sum(PrecoTotal) as PrecoTotal," +
                 " sum(Quantidade) as Quantidade, NumeroComanda, d.Complemento from ComandaD d " +
                 " inner join ComandaC c on c.Codigo = d.CodComandaC where d.CodComandaC = @CodComandaC  group by CodProduto, NomeProduto, ObservacaoItem, " +
                 " PrecoVenda, PrecoTotal, Quantidade, NumeroComanda, d.Complemento";
 
-            SqlCommand comando = new SqlCommand(criaTabela, conn.conectar());
+            SqlCommand comando = new SqlCommand(consulta, conn.conectar());
             comando.Parameters.AddWithValue("@CodComandaC", codigocomanda.ToString());
             conn.conectar();
             SqlDataReader reader = comando.ExecuteReader();
@@ -407,8 +407,8 @@ namespace Consumer
                 EnviandoMensagem _enviandomensagem = new EnviandoMensagem("PEDIDO POR WHATSAPP");
                 _enviandomensagem.Show();
 
-                string messageteste = "Olá, " + txbNomeClienteInivioVendas.Text + " aqui está o resumo do seu pedido";
-                messageteste += "\nData: " + DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString();
+                string mensagem = "Olá, " + txbNomeClienteInivioVendas.Text + " aqui está o resumo do seu pedido";
+                mensagem += "\nData: " + DateTime.Now.ToShortDateString() + " " + DateTime.Now.ToLongTimeString();
 
                 string servico;
                 servico = "";
@@ -416,29 +416,29 @@ namespace Consumer
                 if (delivery) servico = "Delivery";
                 else if (balcao) servico = "Balcão";
 
-                messageteste += "\n\nTipo de serviço: " + servico;
+                mensagem += "\n\nTipo de serviço: " + servico;
 
-                messageteste += "\n\nNome: " + txbNomeClienteInivioVendas.Text;
-                messageteste += "\nTelefone: " + telefonecliente;
+                mensagem += "\n\nNome: " + txbNomeClienteInivioVendas.Text;
+                mensagem += "\nTelefone: " + telefonecliente;
 
-                messageteste += "\nEndereço: " + enderecocliente;
-                messageteste += "\nNúmero: " + numeroenderecocliente;
-                messageteste += "\nBairro: " + bairrocliente;
+                mensagem += "\nEndereço: " + enderecocliente;
+                mensagem += "\nNúmero: " + numeroenderecocliente;
+                mensagem += "\nBairro: " + bairrocliente;
 
 
-                messageteste += "\n\nForma de Pagamento: " + pagamento;
+                mensagem += "\n\nForma de Pagamento: " + pagamento;
 
-                messageteste += "\n\nValores ";
+                mensagem += "\n\nValores ";
 
-                messageteste += "\nProdutos: R$ " + lblSubTotal.Text;
-                messageteste += "\nEntrega: R$ " + txbTaxaServicoEntrega.Text;
-                messageteste += "\nTotal: R$ " + txbValorTotalVenda.Text;
+                mensagem += "\nProdutos: R$ " + lblSubTotal.Text;
+                mensagem += "\nEntrega: R$ " + txbTaxaServicoEntrega.Text;
+                mensagem += "\nTotal: R$ " + txbValorTotalVenda.Text;
 
                 List<produtosComanda> listaprodutoscomanda = new List<produtosComanda>();
 
                 listaprodutoscomanda = buscaProdutosComandaResumido();
 
-                messageteste += "\n\nPedido: ";
+                mensagem += "\n\nPedido: ";
 
                 for (int i = 0; i < listaprodutoscomanda.Count; i++)
                 {
@@ -454,7 +454,7 @@ namespace Consumer
                         if (pdQuantidadeCasasDecimaisProdutos == "2")
                         casasDecimais = "N2";
 
-                    messageteste += "\n" + qtd.ToString(casasDecimais) + " - " + listaprodutoscomanda[i].descricaoproduto;
+                    mensagem += "\n" + qtd.ToString(casasDecimais) + " - " + listaprodutoscomanda[i].descricaoproduto;
 
                     if(listaprodutoscomanda[i].complemento != "")
                     {
@@ -465,21 +465,21 @@ namespace Consumer
 
                             // The complement is split on '|'. The first piece is skipped, and each
                             // later piece is listed in lower case under its item.
-                            string[] nomeP = separaString.Split('|');
+                            string[] partesComplemento = separaString.Split('|');
 
-                            for (int p = 0; p < nomeP.Length; p++)
+                            for (int p = 0; p < partesComplemento.Length; p++)
                             {
 
                                 if (p > 0)
                                 {
-                                    messageteste += "\n > " + nomeP[p].ToLower();
+                                    mensagem += "\n > " + partesComplemento[p].ToLower();
                                 }                               
                             }
                         }
                     }
                 }
 
-                messageteste += "\n\n" + mensagemPadraoWhats;
+                mensagem += "\n\n" + mensagemPadraoWhats;
 
                 // 'A' sends the message through the API, and any other value opens a browser link.
                 // When the parameter is not set, it defaults to 'A'.
@@ -499,9 +499,9 @@ namespace Consumer
 
                         // The account balance is checked first, then the sender's connection
                         // state. Each failure closes the progress window before returning.
-                        GenericResult<Whatsapp.RetornoRecebimento> resultredimento = WhatsApp.ConsultarSaldo(ApiKey);
+                        GenericResult<Whatsapp.RetornoRecebimento> resultadoSaldo = WhatsApp.ConsultarSaldo(ApiKey);
 
-                        if (!resultredimento.Success)
+                        if (!resultadoSaldo.Success)
                         {
                             MessageBox.Show("Você não possui saldo suficiente para envio da mensagem", "Saldo", MessageBoxButtons.OK, MessageBoxIcon.Error);
                             _enviandomensagem.Hide();
@@ -517,7 +517,7 @@ namespace Consumer
                             return;
                         }
 
-                        GenericResult<Whatsapp.RetornoRecebimento> resultMsg = WhatsApp.EnvioMensagemTexto(telefoneemitente, telefonecliente, messageteste, ApiKey);
+                        GenericResult<Whatsapp.RetornoRecebimento> resultMsg = WhatsApp.EnvioMensagemTexto(telefoneemitente, telefonecliente, mensagem, ApiKey);
 
                         if (resultMsg.Success)
                         {
@@ -540,8 +540,8 @@ namespace Consumer
                 {
                     // Line breaks and spaces are percent-encoded so the text survives in the URL.
                     // Other characters are passed as they are.
-                    messageteste = messageteste.Replace("\n", "%0D");
-                    messageteste = messageteste.Replace(" ", "%20");
+                    mensagem = mensagem.Replace("\n", "%0D");
+                    mensagem = mensagem.Replace(" ", "%20");
 
                     //link do whatsapp
                     string telefone = telefonecliente;
@@ -555,7 +555,7 @@ namespace Consumer
                     telefone = telefone.Replace(")", "");
                     telefone = telefone.Replace(",", "");
 
-                    Process.Start("chrome.exe", "https://api.whatsapp.com/send/?phone=55" + telefone + "&text=" + messageteste);
+                    Process.Start("chrome.exe", "https://api.whatsapp.com/send/?phone=55" + telefone + "&text=" + mensagem);
                     _enviandomensagem.Hide();
                 }
             }
@@ -709,7 +709,7 @@ namespace Consumer
         private void txbNomeClienteInivioVendas_KeyDown(object sender, KeyEventArgs e)
         {
             // Esc closes the form. Delivery and counter orders with items must be paid first.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 if (delivery || balcao)
                 {
@@ -727,7 +727,7 @@ namespace Consumer
         private void txbNomeClienteInivioVendas_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Enter is swallowed so it does not beep or insert anything in the name box.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Return)
             {
                 e.Handled = true;
             }
@@ -766,12 +766,12 @@ namespace Consumer
 
                         string buscanomecliente = "SELECT Codigo, Nome FROM Cliente WHERE Inativo = 'N' and codigo = @Codigo and TipoCliente = 'NORMAL'";
 
-                        SqlCommand comando31 = new SqlCommand(buscanomecliente, conn.conectar());
-                        comando31.Parameters.AddWithValue("@Codigo", txbNomeClienteInivioVendas.Text);
+                        SqlCommand comandoCliente = new SqlCommand(buscanomecliente, conn.conectar());
+                        comandoCliente.Parameters.AddWithValue("@Codigo", txbNomeClienteInivioVendas.Text);
 
                         conn.conectar();
 
-                        using (var rdr = comando31.ExecuteReader())
+                        using (var rdr = comandoCliente.ExecuteReader())
                         {
                             rdr.Read();
                             txbCodClienteInicioVendas.Text = rdr[0].ToString();
@@ -796,13 +796,13 @@ namespace Consumer
                     // Otherwise the text is matched as part of an active, normal customer's name.
                     string buscanomecliente = "SELECT Codigo, Nome FROM Cliente WHERE Inativo = 'N' and nome like  '%' + @Nome + '%' and TipoCliente = 'NORMAL'";
 
-                    SqlCommand comando31 = new SqlCommand(buscanomecliente, conn.conectar());
-                    comando31.Parameters.AddWithValue("@Nome", txbNomeClienteInivioVendas.Text);
+                    SqlCommand comandoCliente = new SqlCommand(buscanomecliente, conn.conectar());
+                    comandoCliente.Parameters.AddWithValue("@Nome", txbNomeClienteInivioVendas.Text);
 
                     conn.conectar();
 
-                    SqlDataReader readert = comando31.ExecuteReader();
-                    if (!readert.HasRows)
+                    SqlDataReader readerCliente = comandoCliente.ExecuteReader();
+                    if (!readerCliente.HasRows)
                     {
                         MessageBox.Show("Registro não encontrado!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
@@ -824,10 +824,10 @@ namespace Consumer
                         string nomecliente = "";
 
 
-                        while (readert.Read())
+                        while (readerCliente.Read())
                         {
-                            codigocl = Convert.ToInt32(readert[0].ToString());
-                            nomecliente = readert[1].ToString();
+                            codigocl = Convert.ToInt32(readerCliente[0].ToString());
+                            nomecliente = readerCliente[1].ToString();
 
 
                             contador++;

@@ -359,7 +359,7 @@ namespace Consumer.Aplicacoes
                         //O select retornou produto ?
                         if (!dr.HasRows)
                         {
-                            DialogResult dialogResult = MessageBox.Show("Registro não encontrado!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                            MessageBox.Show("Registro não encontrado!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
                             txbCodProduto.Text = "";
                             txbNomeProduto.Text = "";
@@ -400,15 +400,15 @@ namespace Consumer.Aplicacoes
                             {
                                 // Price and cost come from the search dialog as text and are
                                 // parsed with the current culture.
-                                decimal precovenda2 = decimal.Parse(parametros.precovendanota);
-                                decimal precocusto2 = decimal.Parse(parametros.precocusto);
+                                decimal precovendaPesquisa = decimal.Parse(parametros.precovendanota);
+                                decimal precocustoPesquisa = decimal.Parse(parametros.precocusto);
 
                                 #region Produto Promocao Valida    
                                 Principal.Classes.VerificaPrecoPromocaoProduto precoPromocao = new Principal.Classes.VerificaPrecoPromocaoProduto();
 
                                 if (precoPromocao.buscaPrecoPromocao(parametros.codigo, CodEmpresaConsumer) != 0)
                                 {
-                                    precovenda2 = Decimal.Parse(precoPromocao.buscaPrecoPromocao(parametros.codigo, CodEmpresaConsumer).ToString());
+                                    precovendaPesquisa = Decimal.Parse(precoPromocao.buscaPrecoPromocao(parametros.codigo, CodEmpresaConsumer).ToString());
                                 }
                                 #endregion
 
@@ -420,7 +420,7 @@ namespace Consumer.Aplicacoes
 
                                     if (Principal.parametros.produtogelado)
                                     {
-                                        precovenda2 = precovenda2 + precoPromocao.buscaPrecoGelado(parametros.codigo, parametros.CodEmpresaConsumer);
+                                        precovendaPesquisa = precovendaPesquisa + precoPromocao.buscaPrecoGelado(parametros.codigo, parametros.CodEmpresaConsumer);
                                     }
                                     produtogelado = true;
                                 }
@@ -429,8 +429,8 @@ namespace Consumer.Aplicacoes
 
                                 txbNomeProduto.Text = parametros.pesquisa;
                                 txbCodProduto.Text = parametros.codigo.ToString();
-                                txbPrecoVenda.Text = precovenda2.ToString("N2");
-                                txbPrecoVendaTotal.Text = precovenda2.ToString("N2");
+                                txbPrecoVenda.Text = precovendaPesquisa.ToString("N2");
+                                txbPrecoVendaTotal.Text = precovendaPesquisa.ToString("N2");
                                 txbQuantidade.Text = "1";
                                 // Moves focus to the next control after a pick, or to the previous
                                 // one when Shift is held.
@@ -535,8 +535,8 @@ namespace Consumer.Aplicacoes
         }
         private void AgregaProdutos_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is the Escape key code. It closes the dialog without touching listaProdutos.
-            if (e.KeyValue.Equals(27))
+            // Escape closes the dialog without touching listaProdutos.
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }
