@@ -77,8 +77,8 @@ namespace Financeiro.Aplicacoes
 
         private void ImpressaoRecibo_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is the Escape key code, which closes the form.
-            if (e.KeyValue.Equals(27))
+            // Escape closes the form.
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
@@ -213,10 +213,10 @@ namespace Financeiro.Aplicacoes
                 // Verificar se há algum cliente na lista
                 if (dgvCliente.RowCount == 0)
                 {
-                    DialogResult resultado02 = System.Windows.Forms.MessageBox.Show("Nenhum cliente selecionado. Deseja gerar recibos para TODOS os clientes do período?",
+                    DialogResult respostaTodos = System.Windows.Forms.MessageBox.Show("Nenhum cliente selecionado. Deseja gerar recibos para TODOS os clientes do período?",
                     "Confirmação", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
-                    if (resultado02 == DialogResult.Yes)
+                    if (respostaTodos == DialogResult.Yes)
                     {
                         GerarRecibosTodosClientesPeriodo();
                     }
@@ -287,7 +287,7 @@ namespace Financeiro.Aplicacoes
                 bool primeirapagina = true;
                 // Saved because the loop puts each client's code in txbCodCliente, which
                 // BuscarDadosEmpresa reads. The value is put back once the loop ends.
-                string codigBkp = txbCodCliente.Text;
+                string codigoBkp = txbCodCliente.Text;
                 // Processar cada cliente
                 foreach (int codigoCliente in clientes)
                 {
@@ -378,7 +378,7 @@ namespace Financeiro.Aplicacoes
                     System.Windows.Forms.Application.DoEvents();
                 }
 
-                txbCodCliente.Text = codigBkp;
+                txbCodCliente.Text = codigoBkp;
 
                 // Finalizar documento
                 if (geradosComSucesso == 0)
@@ -741,7 +741,7 @@ namespace Financeiro.Aplicacoes
                 // BuscarDadosRecibo turns a NULL complement into an empty string, so no separator
                 // is added then.
                 if (!string.IsNullOrEmpty(item.Complemento))
-                    descricao += " / " + item.Complemento.ToString();
+                    descricao += " / " + item.Complemento;
 
                 tableItens.AddCell(new PdfPCell(new Phrase(descricao, fontItens)));
 
@@ -780,18 +780,14 @@ namespace Financeiro.Aplicacoes
 
             // Issue and due dates come from the first entry only. Today plus 10 days is used only
             // when the list or that date string is empty.
-            string dataVencimentoFinal = dtRecibos.Count > 0 && !string.IsNullOrEmpty(dtRecibos[0].DataVencimento)
+            string dataVencimento = dtRecibos.Count > 0 && !string.IsNullOrEmpty(dtRecibos[0].DataVencimento)
                             ? dtRecibos[0].DataVencimento
                             : DateTime.Now.AddDays(10).ToString("dd/MM/yyyy");
 
-            string dataVencimento = dataVencimentoFinal;
 
-
-            string dataMovimentoResultado = dtRecibos.Count > 0 && !string.IsNullOrEmpty(dtRecibos[0].DataMovimento)
+            string dataMovimento = dtRecibos.Count > 0 && !string.IsNullOrEmpty(dtRecibos[0].DataMovimento)
                             ? dtRecibos[0].DataMovimento
                             : DateTime.Now.AddDays(10).ToString("dd/MM/yyyy");
-
-            string dataMovimento = dataMovimentoResultado;
 
             PdfPCell cellVencimento = new PdfPCell(new Phrase($"Emitido em: {dataMovimento}\nVencimento: {dataVencimento}", fontRodape));
             cellVencimento.Border = Rectangle.NO_BORDER;
@@ -1075,14 +1071,14 @@ where a.CodCliente = @Codigo and MesFaturamento = @Mes and AnoFaturamento = @Ano
                 return;
 
             // The blank row's DBNull code maps to null, so no query runs for it.
-            int? FilaC = cmbFila.SelectedValue == DBNull.Value ? (int?)null : Convert.ToInt32(cmbFila.SelectedValue);
+            int? codigoFila = cmbFila.SelectedValue == DBNull.Value ? (int?)null : Convert.ToInt32(cmbFila.SelectedValue);
 
-            if (FilaC != null)
+            if (codigoFila != null)
             {
                 conn.desconectar();
                 string sql = "SELECT CodCliente from FilaD where CodFilaC = @CodFilaC";
                 SqlCommand cmd = new SqlCommand(sql, conn.conectar());
-                cmd.Parameters.AddWithValue("@CodFilaC", FilaC.Value);
+                cmd.Parameters.AddWithValue("@CodFilaC", codigoFila.Value);
                 conn.conectar();
 
                 using (IDataReader dr = cmd.ExecuteReader())

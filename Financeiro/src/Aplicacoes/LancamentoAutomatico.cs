@@ -255,16 +255,16 @@ namespace Financeiro.Aplicacoes
                         else
                         {
                             int Contador = 0;
-                            int Codigo2 = 0;
-                            string Nome2 = "";
-                            string PreCusto2 = "";
-                            string PreVenda2 = "";
+                            int codigoServico = 0;
+                            string nomeServico = "";
+                            string precoCustoTexto = "";
+                            string precoVendaTexto = "";
                             while (DR.Read())
                             {
-                                Codigo2 = Convert.ToInt32(DR[0].ToString());
-                                Nome2 = DR[1].ToString();
-                                PreCusto2 = DR[2].ToString();
-                                PreVenda2 = DR[3].ToString();
+                                codigoServico = Convert.ToInt32(DR[0].ToString());
+                                nomeServico = DR[1].ToString();
+                                precoCustoTexto = DR[2].ToString();
+                                precoVendaTexto = DR[3].ToString();
                                 Contador += 1;
                             }
 
@@ -292,8 +292,8 @@ namespace Financeiro.Aplicacoes
                             }
                             else
                             {
-                                txbNomeServico.Text = Nome2;
-                                txbCodServico.Text = Codigo2.ToString();
+                                txbNomeServico.Text = nomeServico;
+                                txbCodServico.Text = codigoServico.ToString();
                             }
                         }
 
@@ -316,7 +316,7 @@ namespace Financeiro.Aplicacoes
         //Chama o evento de fechar o form se apertar a tecla ESC 
         private void LancamentoAutomatico_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
@@ -615,17 +615,17 @@ namespace Financeiro.Aplicacoes
                         FROM LancamentoEventos
                         WHERE CodCliente = @CodCliente;
                         ";
-                SqlCommand Comando = new SqlCommand(sql, conn.conectar());
-                Comando.Parameters.AddWithValue("@CodCliente", codigoCliente);
+                SqlCommand cmd = new SqlCommand(sql, conn.conectar());
+                cmd.Parameters.AddWithValue("@CodCliente", codigoCliente);
                 conn.conectar();
-                using (IDataReader dr = Comando.ExecuteReader())
+                using (IDataReader dr = cmd.ExecuteReader())
                 {
                     while (dr.Read())
                     {
-                        decimal d1, d2, d3;
-                        d1 = decimal.Parse(dr["Quantidade"].ToString());
-                        d2 = decimal.Parse(dr["PrecoUnitario"].ToString());
-                        d3 = decimal.Parse(dr["PrecoTotal"].ToString());
+                        decimal quantidade, precoUnitario, precoTotal;
+                        quantidade = decimal.Parse(dr["Quantidade"].ToString());
+                        precoUnitario = decimal.Parse(dr["PrecoUnitario"].ToString());
+                        precoTotal = decimal.Parse(dr["PrecoTotal"].ToString());
 
                         // Column order must match the designer grid: hidden Codigo first, then
                         // description, complement, quantity, unit price and total.
@@ -633,9 +633,9 @@ namespace Financeiro.Aplicacoes
                             dr["Codigo"].ToString(),
                             campo.buscaCampoTabela("Descricao", "Servico", dr["CodServico"].ToString()),
                             dr["Complemento"].ToString(),
-                            d1.ToString("N2"),
-                            d2.ToString("N2"),
-                            d3.ToString("N2")
+                            quantidade.ToString("N2"),
+                            precoUnitario.ToString("N2"),
+                            precoTotal.ToString("N2")
                         );
 
                         dgvServico.ClearSelection();

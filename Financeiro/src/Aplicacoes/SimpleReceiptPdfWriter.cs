@@ -45,58 +45,58 @@ namespace Financeiro.Aplicacoes
             _pages.Add(_content);
         }
 
-        private void DrawReceipt(ReciboModel r, double x, double y, double w, double h, int via)
+        private void DrawReceipt(ReciboModel recibo, double x, double y, double w, double h, int via)
         {
-            var t = y + h; var r2 = x + w;
+            var topo = y + h; var direita = x + w;
             // Vertical bands from the top: 55 for the company, 45 for customer lines, 18 for the
             // column header, and 54 at the bottom for dates and total.
-            var empresaBottom = t - 55; var headerTop = empresaBottom - 45; var headerBottom = headerTop - 18; var itemBottom = y + 54;
-            var especieRight = x + 90; var historicoRight = r2 - 100;
+            var empresaBottom = topo - 55; var headerTop = empresaBottom - 45; var headerBottom = headerTop - 18; var itemBottom = y + 54;
+            var especieRight = x + 90; var historicoRight = direita - 100;
 
             Rect(x, y, w, h);
-            Line(x, empresaBottom, r2, empresaBottom);
-            Line(x, headerTop, r2, headerTop);
-            Line(x, headerBottom, r2, headerBottom);
-            Line(x, itemBottom, r2, itemBottom);
+            Line(x, empresaBottom, direita, empresaBottom);
+            Line(x, headerTop, direita, headerTop);
+            Line(x, headerBottom, direita, headerBottom);
+            Line(x, itemBottom, direita, itemBottom);
             Line(especieRight, headerTop, especieRight, itemBottom);
             Line(historicoRight, headerTop, historicoRight, itemBottom);
 
-            TextCenter(r.EmpresaNome, x, t - 17, w, 13, true);
-            TextCenter(r.EmpresaLinha1, x, t - 32, w, 8, false);
-            TextCenter(r.EmpresaLinha2, x, t - 43, w, 8, false);
-            TextCenter(r.EmpresaLinha3, x, t - 53, w, 8, false);
+            TextCenter(recibo.EmpresaNome, x, topo - 17, w, 13, true);
+            TextCenter(recibo.EmpresaLinha1, x, topo - 32, w, 8, false);
+            TextCenter(recibo.EmpresaLinha2, x, topo - 43, w, 8, false);
+            TextCenter(recibo.EmpresaLinha3, x, topo - 53, w, 8, false);
             // The copy number printed in the top-right corner.
-            TextRight(via.ToString(CultureInfo.InvariantCulture), r2 - 12, t - 15, 8, false);
+            TextRight(via.ToString(CultureInfo.InvariantCulture), direita - 12, topo - 15, 8, false);
 
             TextCenter("NOTA DE COBRANCA", x, empresaBottom - 14, w, 9, false);
-            Text($"Firma: {Safe(r.Firma)}", x + 8, empresaBottom - 27, 8, false);
-            Text($"End.: {Safe(r.Endereco)}", x + 8, empresaBottom - 41, 8, false);
-            if (!string.IsNullOrWhiteSpace(r.NumeroDocumento)) Text($"No. Doc.: {Safe(r.NumeroDocumento)}", x + 330, empresaBottom - 41, 8, false);
+            Text($"Firma: {Safe(recibo.Firma)}", x + 8, empresaBottom - 27, 8, false);
+            Text($"End.: {Safe(recibo.Endereco)}", x + 8, empresaBottom - 41, 8, false);
+            if (!string.IsNullOrWhiteSpace(recibo.NumeroDocumento)) Text($"No. Doc.: {Safe(recibo.NumeroDocumento)}", x + 330, empresaBottom - 41, 8, false);
 
             TextCenter("ESPEC.", x, headerTop - 12, especieRight - x, 8, true);
             TextCenter("HISTORICO", especieRight, headerTop - 12, historicoRight - especieRight, 8, true);
-            TextCenter("VALOR", historicoRight, headerTop - 12, r2 - historicoRight, 8, true);
+            TextCenter("VALOR", historicoRight, headerTop - 12, direita - historicoRight, 8, true);
 
             double posicao = headerBottom - 13;
             // Only eight items fit between the header and the footer at 13 points each.
-            foreach (var item in (r.Itens ?? new List<ReciboItem>()).Take(8))
+            foreach (var item in (recibo.Itens ?? new List<ReciboItem>()).Take(8))
             {
                 Text(Safe(item.Especie), x + 8, posicao, 8, false);
                 Text(Safe(item.Historico), especieRight + 8, posicao, 8, false);
-                TextRight(item.Valor.ToString("N2", CultureInfo.GetCultureInfo("pt-BR")), r2 - 12, posicao, 8, false);
+                TextRight(item.Valor.ToString("N2", CultureInfo.GetCultureInfo("pt-BR")), direita - 12, posicao, 8, false);
                 posicao -= 13;
             }
 
-            Text($"Emitido em:  {r.EmitidoEm:dd/MM/yyyy}", x + 8, itemBottom - 16, 8, false);
-            Text($"Vencimento: {r.Vencimento:dd/MM/yyyy}", x + 8, itemBottom - 31, 8, false);
-            if (!string.IsNullOrWhiteSpace(r.Observacoes)) Text($"Obs.: {Safe(r.Observacoes)}", x + 8, itemBottom - 46, 7, false);
+            Text($"Emitido em:  {recibo.EmitidoEm:dd/MM/yyyy}", x + 8, itemBottom - 16, 8, false);
+            Text($"Vencimento: {recibo.Vencimento:dd/MM/yyyy}", x + 8, itemBottom - 31, 8, false);
+            if (!string.IsNullOrWhiteSpace(recibo.Observacoes)) Text($"Obs.: {Safe(recibo.Observacoes)}", x + 8, itemBottom - 46, 7, false);
             TextRight("TOTAL R$:", historicoRight - 8, itemBottom - 15, 8, true);
-            TextRight(r.Total.ToString("N2", CultureInfo.GetCultureInfo("pt-BR")), r2 - 12, itemBottom - 15, 9, true);
+            TextRight(recibo.Total.ToString("N2", CultureInfo.GetCultureInfo("pt-BR")), direita - 12, itemBottom - 15, 9, true);
             TextRight("RECEBIDO EM:", historicoRight - 8, itemBottom - 34, 8, false);
-            Line(historicoRight + 14, itemBottom - 34, r2 - 32, itemBottom - 34);
-            TextCenter("____/____/____", historicoRight + 14, itemBottom - 33, r2 - historicoRight - 46, 8, false);
-            Line(historicoRight + 34, y + 28, r2 - 34, y + 28);
-            TextCenter("Assinatura", historicoRight, y + 10, r2 - historicoRight, 8, false);
+            Line(historicoRight + 14, itemBottom - 34, direita - 32, itemBottom - 34);
+            TextCenter("____/____/____", historicoRight + 14, itemBottom - 33, direita - historicoRight - 46, 8, false);
+            Line(historicoRight + 34, y + 28, direita - 34, y + 28);
+            TextCenter("Assinatura", historicoRight, y + 10, direita - historicoRight, 8, false);
         }
 
         private void WritePdf(string fileName)
