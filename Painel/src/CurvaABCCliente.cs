@@ -90,11 +90,11 @@ namespace Painel
 
             else
             { 
-                string vr;
+                string primeiroCaractere;
                  // The list always begins with a comma at this point, so the first character is
                  // dropped.
-                 vr = anoselecionado[0].ToString();
-                if (vr == ",")
+                 primeiroCaractere = anoselecionado[0].ToString();
+                if (primeiroCaractere == ",")
                 {
                     anoselecionado = anoselecionado.Substring(1);
                 }
@@ -142,7 +142,7 @@ namespace Painel
             dgvReceber.DataSource = null;
             dgvReceber.Rows.Clear();
             dgvReceber.Refresh();
-            float vals=0, vals1=0, vals2=0, vals3=0, vals4=0, vals5=0, vals6=0, vals7=0, vals8=0, vals9=0, vals10=0, vals11=0;
+            float janeiro=0, fevereiro=0, marco=0, abril=0, maio=0, junho=0, julho=0, agosto=0, setembro=0, outubro=0, novembro=0, dezembro=0;
             buscaTotal();
 
             // Grouping sets yield per-client-per-month rows, per-month rows (NomeCliente becomes
@@ -218,96 +218,96 @@ namespace Painel
                             // Months with no sales come back as NULL from the pivot, which
                             // ToString turns into an empty string, so they are shown as zero.
                             if (reader["1"].ToString() == "")
-                                vals = 0;
+                                janeiro = 0;
                             else
-                                vals = float.Parse(reader["1"].ToString());
+                                janeiro = float.Parse(reader["1"].ToString());
 
                             if (reader["2"].ToString() == "")
-                                vals1 = 0;
+                                fevereiro = 0;
                             else
-                                vals1 = float.Parse(reader["2"].ToString());
+                                fevereiro = float.Parse(reader["2"].ToString());
 
                             if (reader["3"].ToString() == "")
-                                vals2 = 0;
+                                marco = 0;
                             else
-                                vals2 = float.Parse(reader["3"].ToString());
+                                marco = float.Parse(reader["3"].ToString());
 
                             if (reader["4"].ToString() == "")
-                                vals3 = 0;
+                                abril = 0;
                             else
-                                vals3 = float.Parse(reader["4"].ToString());
+                                abril = float.Parse(reader["4"].ToString());
 
                             if (reader["5"].ToString() == "")
-                                vals4 = 0;
+                                maio = 0;
                             else
-                                vals4 = float.Parse(reader["5"].ToString());
+                                maio = float.Parse(reader["5"].ToString());
 
                             if (reader["6"].ToString() == "")
-                                vals5 = 0;
+                                junho = 0;
                             else
-                                vals5 = float.Parse(reader["6"].ToString());
+                                junho = float.Parse(reader["6"].ToString());
 
                             if (reader["7"].ToString() == "")
-                                vals6 = 0;
+                                julho = 0;
                             else
-                                vals6 = float.Parse(reader["7"].ToString());
+                                julho = float.Parse(reader["7"].ToString());
 
                             if (reader["8"].ToString() == "")
-                                vals7 = 0;
+                                agosto = 0;
                             else
-                                vals7 = float.Parse(reader["8"].ToString());
+                                agosto = float.Parse(reader["8"].ToString());
 
                             if (reader["9"].ToString() == "")
-                                vals8 = 0;
+                                setembro = 0;
                             else
-                                vals8 = float.Parse(reader["9"].ToString());
+                                setembro = float.Parse(reader["9"].ToString());
 
                             if (reader["10"].ToString() == "")
-                                vals9 = 0;
+                                outubro = 0;
                             else
-                                vals9 = float.Parse(reader["10"].ToString());
+                                outubro = float.Parse(reader["10"].ToString());
 
                             if (reader["11"].ToString() == "")
-                                vals10 = 0;
+                                novembro = 0;
                             else
-                                vals10 = float.Parse(reader["11"].ToString());
+                                novembro = float.Parse(reader["11"].ToString());
 
                             if (reader["12"].ToString() == "")
-                                vals11 = 0;
+                                dezembro = 0;
                             else
-                                vals11 = float.Parse(reader["12"].ToString());
+                                dezembro = float.Parse(reader["12"].ToString());
 
                             dgvReceber.Rows.Add(reader["NomeCliente"].ToString(),
-                                                vals.ToString("N2"),
-                                                vals1.ToString("N2"),
-                                                vals2.ToString("N2"),
-                                                vals3.ToString("N2"),
-                                                vals4.ToString("N2"),
-                                                vals5.ToString("N2"),
-                                                vals6.ToString("N2"),
-                                                vals7.ToString("N2"),
-                                                vals8.ToString("N2"),
-                                                vals9.ToString("N2"),
-                                                vals10.ToString("N2"),
-                                                vals11.ToString("N2"),
+                                                janeiro.ToString("N2"),
+                                                fevereiro.ToString("N2"),
+                                                marco.ToString("N2"),
+                                                abril.ToString("N2"),
+                                                maio.ToString("N2"),
+                                                junho.ToString("N2"),
+                                                julho.ToString("N2"),
+                                                agosto.ToString("N2"),
+                                                setembro.ToString("N2"),
+                                                outubro.ToString("N2"),
+                                                novembro.ToString("N2"),
+                                                dezembro.ToString("N2"),
                                                 totalocorrencia.ToString("N2"),
                                                 perc.ToString("N2"),
                                                 curva);
 
                             totalocorrencia = 0;
                             perc = 0;
-                            vals = 0;
-                            vals1 = 0;
-                            vals2 = 0;
-                            vals3 = 0;
-                            vals4 = 0;
-                            vals5 = 0;
-                            vals6 = 0;
-                            vals7 = 0;
-                            vals8 = 0;
-                            vals9 = 0;
-                            vals10 = 0;
-                            vals11 = 0;
+                            janeiro = 0;
+                            fevereiro = 0;
+                            marco = 0;
+                            abril = 0;
+                            maio = 0;
+                            junho = 0;
+                            julho = 0;
+                            agosto = 0;
+                            setembro = 0;
+                            outubro = 0;
+                            novembro = 0;
+                            dezembro = 0;
                         }
                     }
                 }
@@ -317,8 +317,8 @@ namespace Painel
 
         private void CurvaABCCliente_KeyDown(object sender, KeyEventArgs e)
         {
-            // Key value 27 is Escape, which closes the form.
-            if (e.KeyValue.Equals(27))
+            // Escape closes the form.
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }
@@ -336,7 +336,7 @@ namespace Painel
         {
             // Marks Enter handled so it does not also beep or act on the focused control after
             // being turned into Tab.
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Return)
             {
                 e.Handled = true;
             }
@@ -348,18 +348,18 @@ namespace Painel
         /// </summary>
         private void buscaTotal()
         {
-            float vals = 0;
-            float vals1 = 0;
-            float vals2 = 0;
-            float vals3 = 0;
-            float vals4 = 0;
-            float vals5 = 0;
-            float vals6 = 0;
-            float vals7 = 0;
-            float vals8 = 0;
-            float vals9 = 0;
-            float vals10 = 0;
-            float vals11 = 0;
+            float janeiro = 0;
+            float fevereiro = 0;
+            float marco = 0;
+            float abril = 0;
+            float maio = 0;
+            float junho = 0;
+            float julho = 0;
+            float agosto = 0;
+            float setembro = 0;
+            float outubro = 0;
+            float novembro = 0;
+            float dezembro = 0;
             totalgeral = 0;
 
             // The NULLs that grouping sets put in subtotal rows are replaced by markers: day 33
@@ -402,67 +402,67 @@ namespace Painel
                             totalLocal = float.Parse(reader["VALOR"].ToString());
                             if (reader["MES"].ToString() == "1")
                             {
-                                vals = vals + totalLocal;
+                                janeiro = janeiro + totalLocal;
                             }
 
 
                             if (reader["MES"].ToString() == "2")
                             {
-                                vals1 = vals1 + totalLocal;
+                                fevereiro = fevereiro + totalLocal;
                             }
 
                             if (reader["MES"].ToString() == "3")
                             {
-                                vals2 = vals2 + totalLocal;
+                                marco = marco + totalLocal;
                             }
 
                             if (reader["MES"].ToString() == "4")
                             {
-                                vals3 = vals3 + totalLocal;
+                                abril = abril + totalLocal;
                             }
 
                             if (reader["MES"].ToString() == "5")
                             {
-                                vals4 = vals4 + totalLocal;
+                                maio = maio + totalLocal;
                             }
 
                             if (reader["MES"].ToString() == "6")
                             {
-                                vals5 = vals5 + totalLocal;
+                                junho = junho + totalLocal;
                             }
 
                             if (reader["MES"].ToString() == "7")
                             {
-                                vals6 = vals6 + totalLocal;
+                                julho = julho + totalLocal;
                             }
 
                             if (reader["MES"].ToString() == "8")
                             {
-                                vals7 = vals7 + totalLocal;
+                                agosto = agosto + totalLocal;
                             }
 
                             if (reader["MES"].ToString() == "9")
                             {
-                                vals8 = vals8 + totalLocal;
+                                setembro = setembro + totalLocal;
                             }
 
                             if (reader["MES"].ToString() == "10")
                             {
-                                vals9 = vals9 + totalLocal;
+                                outubro = outubro + totalLocal;
                             }
 
                             if (reader["MES"].ToString() == "11")
                             {
-                                vals10 = vals10 + totalLocal;
+                                novembro = novembro + totalLocal;
                             }
 
                             if (reader["MES"].ToString() == "12")
                             {
-                                vals11 = vals11 + totalLocal;
+                                dezembro = dezembro + totalLocal;
                             }
 
 
-                            total = vals + vals1 + vals2 + vals3 + vals4 + vals5 + vals6 + vals7 + vals8 + vals9 + vals10 + vals11;
+                            total = janeiro + fevereiro + marco + abril + maio + junho + julho + agosto + setembro + outubro + novembro + dezembro;
                            
                         }
 
@@ -473,18 +473,18 @@ namespace Painel
                         {
                             totalgeral = totalgeral + total;
                             total = 0;
-                            vals = 0;
-                            vals1 = 0;
-                            vals2 = 0;
-                            vals3 = 0;
-                            vals4 = 0;
-                            vals5 = 0;
-                            vals6 = 0;
-                            vals7 = 0;
-                            vals8 = 0;
-                            vals9 = 0;
-                            vals10 = 0;
-                            vals11 = 0;
+                            janeiro = 0;
+                            fevereiro = 0;
+                            marco = 0;
+                            abril = 0;
+                            maio = 0;
+                            junho = 0;
+                            julho = 0;
+                            agosto = 0;
+                            setembro = 0;
+                            outubro = 0;
+                            novembro = 0;
+                            dezembro = 0;
                         }
                         
                     }

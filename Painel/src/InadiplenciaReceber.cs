@@ -166,17 +166,17 @@ namespace Painel
                 " TipoPagamento = 'CRD' and codemp = @codemp and YEAR(DataVencimento) in (" + listaAnos + ") and DataPagamento is null and ValorPago is null group by MONTH(DataVencimento), " +
                 "YEAR(DataVencimento), DataVencimento, ValorPago, Valor  ";
 
-            SqlCommand comecomando = new SqlCommand(sqlReceber, conn.conectar());
+            SqlCommand comandoReceber = new SqlCommand(sqlReceber, conn.conectar());
             // The company code comes from parametros.CodEmpresaPainel and limits every row to that
             // company.
-            comecomando.Parameters.AddWithValue("@codemp", parametros.CodEmpresaPainel.ToString());
+            comandoReceber.Parameters.AddWithValue("@codemp", parametros.CodEmpresaPainel.ToString());
             // Removes the quote characters added in btnBuscar_Click, so "'2017'" is bound as 2017.
             for (int i = 0; i < anos.Length; i++)
-                comecomando.Parameters.AddWithValue("@ano" + i, anos[i].Trim('\''));
+                comandoReceber.Parameters.AddWithValue("@ano" + i, anos[i].Trim('\''));
 
             conn.conectar();
 
-            SqlDataReader dr = comecomando.ExecuteReader();
+            SqlDataReader dr = comandoReceber.ExecuteReader();
 
             if (!dr.HasRows)
             {
@@ -339,12 +339,12 @@ namespace Painel
         }
 
         /// <summary>
-        /// The form has KeyPreview set, so it sees keys before the focused control. Escape (27)
+        /// The form has KeyPreview set, so it sees keys before the focused control. Escape
         /// closes the form. Enter moves focus to the next control, and Shift+Enter moves it back.
         /// </summary>
         private void InadiplenciaReceber_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
@@ -359,7 +359,7 @@ namespace Painel
         /// </summary>
         private void InadiplenciaReceber_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Return)
                 e.Handled = true;
         }
     }

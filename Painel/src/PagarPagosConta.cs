@@ -29,13 +29,13 @@ namespace Painel
         {
             // This tooltip is created in code; the toolInformacao component declared in the
             // designer is not used.
-            ToolTip TootipMenssagem = new ToolTip();
-            TootipMenssagem.AutoPopDelay = 5000;
-            TootipMenssagem.InitialDelay = 1000;
-            TootipMenssagem.ReshowDelay = 500;
-            TootipMenssagem.ShowAlways = true;
+            ToolTip toolTipMensagem = new ToolTip();
+            toolTipMensagem.AutoPopDelay = 5000;
+            toolTipMensagem.InitialDelay = 1000;
+            toolTipMensagem.ReshowDelay = 500;
+            toolTipMensagem.ShowAlways = true;
 
-            TootipMenssagem.SetToolTip(this.imagemInterrogacao, "Contempla somente títulos pagos");
+            toolTipMensagem.SetToolTip(this.imagemInterrogacao, "Contempla somente títulos pagos");
         }
 
         /// <summary>
@@ -149,8 +149,8 @@ namespace Painel
 
             string anosParametros = "";
             // One placeholder per checked year, for example "@ano0,@ano1" for two years. The loop
-            // at 136 binds them with the same index, so the two loops must walk CheckedItems in
-            // the same order.
+            // that adds the parameters below binds them with the same index, so the two loops
+            // must walk CheckedItems in the same order.
             for (int x = 0; x <= chkbAno.CheckedItems.Count - 1; x++)
             {
                 anosParametros += (anosParametros == "" ? "" : ",") + "@ano" + x;
@@ -275,7 +275,7 @@ namespace Painel
 
         private void PagarPagosConta_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))//ESC
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }

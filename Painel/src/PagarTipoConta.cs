@@ -60,7 +60,7 @@ namespace Painel
 
         private void btnBuscar_Click(object sender, EventArgs e)
         {
-            string resultado = "";
+            string primeiroCaractere = "";
             anoselecionado = "";
             int indiceAno = 0;
             foreach (object itemChecked in chkbAno.CheckedItems)
@@ -78,8 +78,8 @@ namespace Painel
             }
             else
             {
-                resultado = anoselecionado.Substring(0, 1);
-                if (resultado == ",")
+                primeiroCaractere = anoselecionado.Substring(0, 1);
+                if (primeiroCaractere == ",")
                 {
                     anoselecionado = anoselecionado.Substring(1);
                 }
@@ -261,8 +261,8 @@ namespace Painel
 
         private void PagarTipoConta_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is the Escape key code; pressing it closes the window.
-            if (e.KeyValue.Equals(27))
+            // Pressing Escape closes the window.
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }

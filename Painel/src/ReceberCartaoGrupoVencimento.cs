@@ -81,9 +81,9 @@ namespace Painel
             dgvReceber.Rows.Clear();
             dgvReceber.Refresh();
 
-            double sete = 0;
-            double quatorze = 0;
-            double sessenta = 0;
+            double valor0a30 = 0;
+            double valor30a60 = 0;
+            double valorMaior60 = 0;
             // The query groups by DataVencimento, so it returns one row per due date, and the loop
             // below adds them up per band. Dates earlier than now fall into '0 A 30' through the
             // third WHEN.
@@ -109,11 +109,11 @@ namespace Painel
                         double valor = double.Parse(sqldr["Valor"].ToString());
 
                         if (sqldr["Grupo"].ToString() == "0 A 30")
-                            sete += valor;
+                            valor0a30 += valor;
                         else if (sqldr["Grupo"].ToString() == "30 A 60")
-                            quatorze += valor;
+                            valor30a60 += valor;
                         else
-                            sessenta += valor;
+                            valorMaior60 += valor;
 
                     }
 
@@ -121,13 +121,13 @@ namespace Painel
 
                 // Each percent is that band's share of the sum of all three. For example, 300, 100
                 // and 100 give 60.00, 20.00 and 20.00.
-                double total = sete + quatorze + sessenta;
-                double percentualSete = ((sete / total) * 100);
-                double percentualQuatorze = ((quatorze / total) * 100);
-                double percentualSessenta = ((sessenta / total) * 100);
-                dgvReceber.Rows.Add("0 a 30", sete.ToString("N2"), percentualSete.ToString("N2"));
-                dgvReceber.Rows.Add("30 a 60", quatorze.ToString("N2"), percentualQuatorze.ToString("N2"));
-                dgvReceber.Rows.Add("Maior 60", sessenta.ToString("N2"), percentualSessenta.ToString("N2"));
+                double total = valor0a30 + valor30a60 + valorMaior60;
+                double percentual0a30 = ((valor0a30 / total) * 100);
+                double percentual30a60 = ((valor30a60 / total) * 100);
+                double percentualMaior60 = ((valorMaior60 / total) * 100);
+                dgvReceber.Rows.Add("0 a 30", valor0a30.ToString("N2"), percentual0a30.ToString("N2"));
+                dgvReceber.Rows.Add("30 a 60", valor30a60.ToString("N2"), percentual30a60.ToString("N2"));
+                dgvReceber.Rows.Add("Maior 60", valorMaior60.ToString("N2"), percentualMaior60.ToString("N2"));
 
 
                 conn.desconectar();
@@ -136,9 +136,9 @@ namespace Painel
 
         private void ReceberCartaoGrupoVencimento_KeyDown(object sender, KeyEventArgs e)
         {
-            // Key value 27 is Escape, which closes the form. KeyPreview lets the form see keys
+            // Escape closes the form. KeyPreview lets the form see keys
             // before the focused control does.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }
@@ -154,7 +154,7 @@ namespace Painel
         {
             // Marking Enter as handled stops the character from reaching the focused control,
             // which has already been moved by KeyDown.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Return)
             {
                 e.Handled = true;
             }

@@ -98,37 +98,37 @@ namespace Painel
                 buscaReceber();
 
                 //totais posição 1
-                string Mes = dgvReceber.Rows
+                string totalDIN = dgvReceber.Rows
                                      .Cast<DataGridViewRow>()
                                      .Sum(i => Convert.ToDecimal(i.Cells[1].Value ?? 0)).ToString("N2");
 
                 //totais posição 2
-                string Cliente = dgvReceber.Rows
+                string totalCHV = dgvReceber.Rows
                                      .Cast<DataGridViewRow>()
                                      .Sum(i => Convert.ToDecimal(i.Cells[2].Value ?? 0)).ToString("N2");
 
                 //totais posição 3
-                string CHP = dgvReceber.Rows
+                string totalCHP = dgvReceber.Rows
                                      .Cast<DataGridViewRow>()
                                      .Sum(i => Convert.ToDecimal(i.Cells[3].Value ?? 0)).ToString("N2");
 
                 //totais posição 4
-                string CRC = dgvReceber.Rows
+                string totalCRC = dgvReceber.Rows
                                      .Cast<DataGridViewRow>()
                                      .Sum(i => Convert.ToDecimal(i.Cells[4].Value ?? 0)).ToString("N2");
 
                 //totais posição 5
-                string CRD = dgvReceber.Rows
+                string totalCRD = dgvReceber.Rows
                                      .Cast<DataGridViewRow>()
                                      .Sum(i => Convert.ToDecimal(i.Cells[5].Value ?? 0)).ToString("N2");
 
                 //totais posição 6
-                string PIX = dgvReceber.Rows
+                string totalPIX = dgvReceber.Rows
                                      .Cast<DataGridViewRow>()
                                      .Sum(i => Convert.ToDecimal(i.Cells[6].Value ?? 0)).ToString("N2");
 
                 // colocar totais na última linha
-                dgvReceber.Rows.Add("TOTAL", Mes, Cliente, CHP, CRC, CRD, PIX);
+                dgvReceber.Rows.Add("TOTAL", totalDIN, totalCHV, totalCHP, totalCRC, totalCRD, totalPIX);
 
                 // limpar seleção no grid
                 dgvReceber.ClearSelection();
@@ -160,7 +160,7 @@ namespace Painel
             // grand total. A missing month becomes 33 and a missing method becomes 'Total
             // Cliente', so PIVOT can place each row. After pivoting, column 0 is NomeCliente,
             // followed by the IN list in order.
-            string mysql = "select * from " +
+            string sql = "select * from " +
                             "( " +
                             "  select " +
                             "  coalesce(FormaPagamento, 'Total Cliente') as Mes, coalesce(MONTH(DataMovimento), 33) as NomeCliente, SUM(TotalVenda) as Valor " +
@@ -177,7 +177,7 @@ namespace Painel
                             "(sum(Valor) for Mes in ([DIN],[CHV],[CHP],[CRC],[CRD], [PIX], [Total Cliente])) em_colunas " +
                             " order by [NomeCliente]";
 
-            SqlCommand command = new SqlCommand(mysql, conn.conectar());
+            SqlCommand command = new SqlCommand(sql, conn.conectar());
             command.Parameters.AddWithValue("@CodEmp", Principal.parametros.CodEmpresaPainel.ToString());
             for (int idx = 0; idx < anos.Length; idx++)
             {
@@ -198,11 +198,11 @@ namespace Painel
             }
             else
             {
-                float TemCliente = 0;
-                float TemFormaRecebera = 0;
+                float totalMes = 0;
+                float totalFormas = 0;
                 if (dr.HasRows)
                 {
-                    TemFormaRecebera = 0;
+                    totalFormas = 0;
                     while (dr.Read())
                     {
                         // total receber
@@ -217,7 +217,7 @@ namespace Painel
                             // btnBuscar_Click.
                             if (dr["NomeCliente"].ToString() != "33")
                             {
-                                TemCliente = dr["Total Cliente"].ToString() == "" ? 0 : float.Parse(dr["Total Cliente"].ToString());
+                                totalMes = dr["Total Cliente"].ToString() == "" ? 0 : float.Parse(dr["Total Cliente"].ToString());
 
                                 // The positions dr[1]..dr[6] follow the PIVOT IN list order (DIN,
                                 // CHV, CHP, CRC, CRD, PIX). Reordering that list shifts every grid
@@ -233,7 +233,7 @@ namespace Painel
                                 // Values are added as "N2" strings. The totals later parse them
                                 // back with Convert.ToDecimal using the current culture.
                                 dgvReceber.Rows.Add(dr["NomeCliente"].ToString(), DIN.ToString("N2"), CHV.ToString("N2"), CHP.ToString("N2"), CRC.ToString("N2"), CRD.ToString("N2"), PIX.ToString("N2"));
-                                TemCliente = 0;
+                                totalMes = 0;
                             }
                         }
                     }
@@ -246,7 +246,7 @@ namespace Painel
         {
             // KeyPreview is on, so the form sees keys before its controls. Esc closes the form,
             // and Enter moves focus like Tab, with Shift+Enter moving backwards.
-            if (e.KeyValue.Equals(27)) this.Close();
+            if (e.KeyCode == Keys.Escape) this.Close();
             if (e.KeyCode == Keys.Return) SendKeys.Send((e.Shift ? "+" : "") + "{TAB}");
         }
 
@@ -254,7 +254,7 @@ namespace Painel
         {
             // This suppresses the Enter character after KeyDown has turned it into a Tab, so
             // controls do not also act on it.
-            if ((int)e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Return)
             {
                 e.Handled = true;
             }

@@ -143,8 +143,8 @@ namespace Painel
             else
             {
 
-                string aspa = anoselecionado[0].ToString();
-                if (aspa == ",")
+                string primeiroCaractere = anoselecionado[0].ToString();
+                if (primeiroCaractere == ",")
                 {
                     anoselecionado = anoselecionado.Substring(1);
                 }
@@ -190,16 +190,16 @@ namespace Painel
             // labelled 'Venda'. The pivot turns months 1..12 and 'Total Cliente' into columns. A
             // month with no sales comes back as NULL, which ToString turns into "", and that is
             // why each month below checks for "".
-            string procuraCfop = "select * from ( select coalesce(cast(MONTH(DataMovimento)as varchar(50)), 'Total Cliente') as Mes, coalesce('Venda', 'TOTAL MES') as NomeCliente, SUM(TotalVenda) as Valor from VendaC where CodEmp = @codEmp and YEAR(DataMovimento) in (" + anosParametros() + ") group by GROUPING sets( (NomeCliente, MONTH(DataMovimento)), () )) em_linhas pivot (sum(Valor) for Mes in ([1],[2],[3],[4],[5],[6],[7],[8],[9],[10],[11],[12], [Total Cliente])) em_colunas order by [Total Cliente] desc";
-            SqlCommand consultaCfop = new SqlCommand(procuraCfop, conn.conectar());
+            string sqlVendas = "select * from ( select coalesce(cast(MONTH(DataMovimento)as varchar(50)), 'Total Cliente') as Mes, coalesce('Venda', 'TOTAL MES') as NomeCliente, SUM(TotalVenda) as Valor from VendaC where CodEmp = @codEmp and YEAR(DataMovimento) in (" + anosParametros() + ") group by GROUPING sets( (NomeCliente, MONTH(DataMovimento)), () )) em_linhas pivot (sum(Valor) for Mes in ([1],[2],[3],[4],[5],[6],[7],[8],[9],[10],[11],[12], [Total Cliente])) em_colunas order by [Total Cliente] desc";
+            SqlCommand consultaVendas = new SqlCommand(sqlVendas, conn.conectar());
             // The placeholder list from anosParametros and the parameters added here both index
             // CheckedItems in the same order. The two must stay in step, or the IN list will name
             // a parameter that was never supplied.
-            adicionaParametros(consultaCfop);
+            adicionaParametros(consultaVendas);
                 conn.conectar();
                 // The reader is kept in the field dr and is not closed here; only conn.desconectar
                 // is called afterwards.
-                dr = consultaCfop.ExecuteReader();
+                dr = consultaVendas.ExecuteReader();
 
                 // With no rows, the message is shown and nothing is added to the grid. buscaCMV
                 // still runs after this and shows its own message.
@@ -458,9 +458,9 @@ namespace Painel
 
         private void VendasMensaisResumida_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is the Escape key's value. KeyPreview is set on the form, so this fires whichever
+            // Escape closes the form. KeyPreview is set on the form, so this fires whichever
             // control has focus.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }
@@ -475,7 +475,7 @@ namespace Painel
         {
             // Swallows the Enter character that KeyDown has already turned into a Tab, so it is
             // not processed a second time.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Return)
             {
                 e.Handled = true;
             }
@@ -493,11 +493,11 @@ namespace Painel
                 // Cost is the sum of VendaD.PrecoCusto times Quantidade over the items joined to
                 // their VendaC header for the chosen company and years: one row per month and the
                 // grand total, pivoted into the single 'CMV' row.
-                string procuraCfop = "select * from ( select coalesce(cast(MONTH(c.DataMovimento)as varchar(50)), 'Total Cliente') as Mes, coalesce('CMV', 'TOTAL MES') as NomeCliente, SUM(d.PrecoCusto * d.Quantidade) as Valor from VendaC c inner join VendaD d on c.Codigo = d.CodigoVendaC where c.CodEmp = @codEmp and YEAR(c.DataMovimento) in (" + anosParametros() + ") group by GROUPING sets( (MONTH(DataMovimento)), () )) em_linhas pivot (sum(Valor) for Mes in ([1],[2],[3],[4],[5],[6],[7],[8],[9],[10],[11],[12], [Total Cliente])) em_colunas order by [Total Cliente] desc";
-            SqlCommand consultaCfop = new SqlCommand(procuraCfop, conn.conectar());
-            adicionaParametros(consultaCfop);
+                string sqlCmv = "select * from ( select coalesce(cast(MONTH(c.DataMovimento)as varchar(50)), 'Total Cliente') as Mes, coalesce('CMV', 'TOTAL MES') as NomeCliente, SUM(d.PrecoCusto * d.Quantidade) as Valor from VendaC c inner join VendaD d on c.Codigo = d.CodigoVendaC where c.CodEmp = @codEmp and YEAR(c.DataMovimento) in (" + anosParametros() + ") group by GROUPING sets( (MONTH(DataMovimento)), () )) em_linhas pivot (sum(Valor) for Mes in ([1],[2],[3],[4],[5],[6],[7],[8],[9],[10],[11],[12], [Total Cliente])) em_colunas order by [Total Cliente] desc";
+            SqlCommand consultaCmv = new SqlCommand(sqlCmv, conn.conectar());
+            adicionaParametros(consultaCmv);
                 conn.conectar();
-                dr = consultaCfop.ExecuteReader();
+                dr = consultaCmv.ExecuteReader();
 
                 if (dr.HasRows == false)
                 {

@@ -82,9 +82,8 @@ namespace Painel
 
         private void VendasQuantidade_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // 13 is Enter. Marking it handled keeps the character from reaching the focused
-            // control.
-            if (e.KeyChar == 13)
+            // Marking Enter handled keeps the character from reaching the focused control.
+            if (e.KeyChar == (char)Keys.Return)
             {
                 e.Handled = true;
             }
@@ -93,9 +92,9 @@ namespace Painel
         private void VendasQuantidade_KeyDown(object sender, KeyEventArgs e)
         {
 
-            // 27 is Escape. KeyPreview is on in the designer, so the form sees these keys before
-            // its child controls do.
-            if (e.KeyValue.Equals(27))
+            // Escape closes the form. KeyPreview is on in the designer, so the form sees these keys
+            // before its child controls do.
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }
@@ -125,8 +124,8 @@ namespace Painel
             else
             {
 
-                string aa = anoselecionado[0].ToString();
-                if (aa == ",")
+                string primeiroCaractere = anoselecionado[0].ToString();
+                if (primeiroCaractere == ",")
                 {
                     anoselecionado = anoselecionado.Substring(1);
                 }

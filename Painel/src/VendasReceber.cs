@@ -149,8 +149,7 @@ namespace Painel
 
         private void VendasReceber_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is the key value of Escape.
-            if (e.KeyValue.Equals(27)) // ESC - Fecha a tela
+            if (e.KeyCode == Keys.Escape) // ESC - Fecha a tela
             {
                 this.Close();
             }
