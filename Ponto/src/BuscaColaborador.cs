@@ -74,7 +74,7 @@ namespace Ponto
                 // The city name is looked up with one extra query per row, so up to 100 lookups
                 // per search.
                 while (sqlDataReader.Read())
-                    this.dgvCliente.Rows.Add(Convert.ToInt32(sqlDataReader["Codigo"]), sqlDataReader["Nome"].ToString(), sqlDataReader["CPF"].ToString(), sqlDataReader["Endereco"].ToString(), sqlDataReader["Bairro"].ToString(), (object)this.campo.buscaCampoTabela("Nome", "Cidade", sqlDataReader["CodCidade"].ToString()), sqlDataReader["Celular"].ToString(), sqlDataReader["Status"].ToString());
+                    this.dgvCliente.Rows.Add(Convert.ToInt32(sqlDataReader["Codigo"]), sqlDataReader["Nome"].ToString(), sqlDataReader["CPF"].ToString(), sqlDataReader["Endereco"].ToString(), sqlDataReader["Bairro"].ToString(), this.campo.buscaCampoTabela("Nome", "Cidade", sqlDataReader["CodCidade"].ToString()), sqlDataReader["Celular"].ToString(), sqlDataReader["Status"].ToString());
             }
             this.conn.desconectar();
             this.dgvCliente.Focus();
@@ -82,8 +82,8 @@ namespace Ponto
 
         private void BuscaColaborador_KeyDown(object sender, KeyEventArgs e)
         {
-            // Key value 27 is Escape; KeyPreview lets the form close from any control.
-            if (e.KeyValue.Equals(27))
+            // Escape closes the form; KeyPreview lets it close from any control.
+            if (e.KeyCode == Keys.Escape)
                 this.Close();
             if (e.KeyCode == Keys.Return)
             {
@@ -110,7 +110,7 @@ namespace Ponto
 
         private void txbNome_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
                 this.Close();
             if (e.KeyCode != Keys.Return)
                 return;

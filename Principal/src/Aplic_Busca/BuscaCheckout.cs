@@ -30,22 +30,22 @@ namespace Principal.Aplic_Busca {
             txbTipo.Focus();
         }
         void BuscaCheckout_KeyDown(object sender, KeyEventArgs e) {
-            // 27 is Escape. Without KeyPreview this only runs when the form itself has focus, so
-            // the text box checks Escape as well.
-            if (e.KeyValue.Equals(27)) {
+            // Without KeyPreview this only runs when the form itself has focus, so the text box
+            // checks Escape as well.
+            if (e.KeyCode == Keys.Escape) {
                 Close();
             }
         }
         void clienteToolStripMenuItem_Click(object sender, EventArgs e) {
             dgvTipo.DataSource = ObterLista(txbTipo.Text);
         }
-        List<Funcionario> ObterLista(string nomeFuncionario) {
-            List<Funcionario> conts = new List<Funcionario>();
+        List<Funcionario> ObterLista(string descricao) {
+            List<Funcionario> lista = new List<Funcionario>();
             string sql = "SELECT Codigo, Descricao FROM Checkout WHERE Descricao LIKE @descricao";
             SqlCommand comando = new SqlCommand(sql, conn.conectar());
             // The % on both sides matches the text anywhere in Descricao. Empty text matches every
             // non-null Descricao, and a typed % or _ acts as a wildcard.
-            comando.Parameters.AddWithValue("@descricao", "%" + nomeFuncionario + "%");
+            comando.Parameters.AddWithValue("@descricao", "%" + descricao + "%");
             conn.conectar();
             SqlDataReader ler = comando.ExecuteReader();
             if (ler.HasRows) {
@@ -53,13 +53,13 @@ namespace Principal.Aplic_Busca {
                     Funcionario func = new Funcionario();
                     func.Codigo = Convert.ToInt32(ler["Codigo"]);
                     func.Descricao = ler["Descricao"].ToString();
-                    conts.Add(func);
+                    lista.Add(func);
                 }
             }
             conn.desconectar();
             // Focus moves to the grid so that Enter now picks a row instead of searching again.
             dgvTipo.Focus();
-            return conts;
+            return lista;
         }
         /// <summary>
         /// Row shape bound to the grid, so property names become the column headers.
@@ -91,7 +91,7 @@ namespace Principal.Aplic_Busca {
             }
         }
         void txbTipo_KeyDown(object sender, KeyEventArgs e) {
-            if (e.KeyValue.Equals(27)) {
+            if (e.KeyCode == Keys.Escape) {
                 Close();
             }
             if (e.KeyCode == Keys.Enter) {
@@ -99,7 +99,7 @@ namespace Principal.Aplic_Busca {
             }
         }
         void BuscaCheckout_KeyPress(object sender, KeyPressEventArgs e) {
-            if (e.KeyChar == 13) {
+            if (e.KeyChar == (char)Keys.Return) {
                 e.Handled = true;
             }
         }

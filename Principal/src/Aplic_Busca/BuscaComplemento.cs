@@ -32,20 +32,20 @@ namespace Principal.Aplic_Busca {
         void BuscaComplemento_KeyDown(object sender, KeyEventArgs e) {
             // KeyPreview is on, so this sees Escape before the focused control does and closes the
             // form from anywhere.
-            if (e.KeyValue.Equals(27)) {
+            if (e.KeyCode == Keys.Escape) {
                 Close();
             }
         }
         void clienteToolStripMenuItem_Click(object sender, EventArgs e) {
             dgvTipo.DataSource = ObterLista(txbTipo.Text);
         }
-        List<Funcionario> ObterLista(string nomeFuncionario) {
-            List<Funcionario> conts = new List<Funcionario>();
+        List<Funcionario> ObterLista(string descricao) {
+            List<Funcionario> lista = new List<Funcionario>();
             string sql = "SELECT Codigo, Descricao FROM ComplementoProduto WHERE Descricao LIKE @descricao";
             SqlCommand comando = new SqlCommand(sql, conn.conectar());
             // The % on both sides matches the text anywhere in Descricao. Empty text lists every
             // non-null Descricao.
-            comando.Parameters.AddWithValue("@descricao", "%" + nomeFuncionario + "%");
+            comando.Parameters.AddWithValue("@descricao", "%" + descricao + "%");
             conn.conectar();
             SqlDataReader ler = comando.ExecuteReader();
             // With no matches, binding the empty list clears the grid.
@@ -54,13 +54,13 @@ namespace Principal.Aplic_Busca {
                     Funcionario func = new Funcionario();
                     func.Codigo = Convert.ToInt32(ler["Codigo"]);
                     func.Descricao = ler["Descricao"].ToString();
-                    conts.Add(func);
+                    lista.Add(func);
                 }
             }
             conn.desconectar();
             // Focus moves to the grid so that Enter now picks a row.
             dgvTipo.Focus();
-            return conts;
+            return lista;
         }
         public class Funcionario {
             public int Codigo {
@@ -88,7 +88,7 @@ namespace Principal.Aplic_Busca {
             }
         }
         void txbTipo_KeyDown(object sender, KeyEventArgs e) {
-            if (e.KeyValue.Equals(27)) {
+            if (e.KeyCode == Keys.Escape) {
                 Close();
             }
             if (e.KeyCode == Keys.Enter) {
@@ -98,7 +98,7 @@ namespace Principal.Aplic_Busca {
         void BuscaComplemento_KeyPress(object sender, KeyPressEventArgs e) {
             // With KeyPreview on, this runs before the text box, so the Enter character never
             // reaches it.
-            if (e.KeyChar == 13) {
+            if (e.KeyChar == (char)Keys.Return) {
                 e.Handled = true;
             }
         }

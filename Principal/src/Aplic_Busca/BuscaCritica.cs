@@ -29,9 +29,9 @@ namespace Principal.Aplic_Busca
 
         private void BuscaCritica_KeyDown(object sender, KeyEventArgs e)
         {
-            // KeyValue 27 is Escape. With KeyPreview on, the form sees it first, so it closes from
+            // Escape closes the form. With KeyPreview on, the form sees it first, so it closes from
             // any control.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }
@@ -51,7 +51,7 @@ namespace Principal.Aplic_Busca
             public int Codigo { get; set; }
             public string Descricao { get; set; }
         }
-        private List<Funcionario> ObterLista(string nomeFuncionario)
+        private List<Funcionario> ObterLista(string descricao)
         {
             var listaDeFuncionario = new List<Funcionario>();
             string sql_nomes = "SELECT Codigo, Descricao FROM Critica WHERE Descricao LIKE @descricao";
@@ -59,7 +59,7 @@ namespace Principal.Aplic_Busca
             SqlCommand cmd_nomes = new SqlCommand(sql_nomes, conn.conectar());
             // Contains match: "ABC" becomes "%ABC%", and empty text matches every non-null
             // Descricao.
-            cmd_nomes.Parameters.AddWithValue("@descricao", "%" + nomeFuncionario + "%");
+            cmd_nomes.Parameters.AddWithValue("@descricao", "%" + descricao + "%");
 
             conn.conectar();
 
@@ -111,7 +111,7 @@ namespace Principal.Aplic_Busca
 
         private void txbTipo_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }

@@ -39,7 +39,7 @@ namespace Principal.Aplic_Busca
 
         private void PesquisaAgenteVendedor_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }
@@ -82,10 +82,10 @@ namespace Principal.Aplic_Busca
         /// </summary>
         private List<Funcionario> ObterLista(string nomeFuncionario)
         {
-            List<Funcionario> filter = new List<Funcionario>();
+            List<Funcionario> lista = new List<Funcionario>();
 
-            string cosulta = "SELECT Codigo, Nome FROM AgenteVendedor WHERE Inativo = 'N' and Nome LIKE '%' + @nome + '%'";
-            SqlCommand cmd = new SqlCommand(cosulta, conn.conectar());
+            string consulta = "SELECT Codigo, Nome FROM AgenteVendedor WHERE Inativo = 'N' and Nome LIKE '%' + @nome + '%'";
+            SqlCommand cmd = new SqlCommand(consulta, conn.conectar());
             cmd.Parameters.AddWithValue("@nome", parametros.pesquisa ?? "");
             conn.conectar();
             SqlDataReader r = cmd.ExecuteReader();
@@ -99,7 +99,7 @@ namespace Principal.Aplic_Busca
                     novo.Codigo = Convert.ToInt32(r["Codigo"]);
                     novo.Nome = r["Nome"].ToString();
 
-                    filter.Add(novo);
+                    lista.Add(novo);
                 }
             }
 
@@ -108,7 +108,7 @@ namespace Principal.Aplic_Busca
             // Focus moves to the grid so Enter and double-click act on the list straight away.
             dgvTipo.Focus();
 
-            return filter;
+            return lista;
         }
 
         protected override void Dispose(bool disposing)

@@ -109,13 +109,13 @@ namespace Principal
 
         private void PesquisaPadrao_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
                 Close();
         }
 
         private void PesquisaPadrao_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Return)
                 e.Handled = true;
         }
 

@@ -52,7 +52,7 @@ namespace Principal.DAO
                 // Strips "." and turns "," into "." so a comma-decimal culture string like
                 // "1.234,5" is sent as "1234.5"; under a culture with "." as decimal separator,
                 // "1234.5" would become "12345".
-                string s = saldo.ToString().Replace(".", "").Replace(',', '.');
+                string saldoTexto = saldo.ToString().Replace(".", "").Replace(',', '.');
 
                 conn.desconectar();
 
@@ -80,7 +80,7 @@ namespace Principal.DAO
                     ins.Parameters.AddWithValue("@Compensado", movimentacao.Compensado);
                     ins.Parameters.AddWithValue("@Estornado", movimentacao.Estornado);
                     ins.Parameters.AddWithValue("@DataCompensacao", movimentacao.DataCompensacao);
-                    ins.Parameters.AddWithValue("@SaldoAntComp", s);
+                    ins.Parameters.AddWithValue("@SaldoAntComp", saldoTexto);
                     ins.Parameters.AddWithValue("@ValorMovimento", movimentacao.ValorMovimento);
                     ins.Parameters.AddWithValue("@CodFornecedor", movimentacao.CodFornecedor);
                     ins.Parameters.AddWithValue("@CodTipoConta", movimentacao.CodTipoConta);

@@ -46,8 +46,8 @@ namespace MetaWhatsApp
             body = new
             {
                 apikey = "YOUR_WHATSGW_API_KEY",
-                phone_number = "55" + NumeroCelularEmitente.ToString().Trim(),
-                contact_phone_number = "55" + NumeroCelularDestinatario.ToString().Trim(),
+                phone_number = "55" + NumeroCelularEmitente.Trim(),
+                contact_phone_number = "55" + NumeroCelularDestinatario.Trim(),
                 message_custom_id = "yoursoftwareid",
                 message_type = "text",
                 message_body = Texto.Trim()
@@ -109,8 +109,8 @@ namespace MetaWhatsApp
             body = new
             {
                 apikey = "YOUR_WHATSGW_API_KEY",
-                phone_number = "55" + NumeroCelularEmitente.ToString().Trim(),
-                contact_phone_number = "55" + NumeroCelularDestinatario.ToString().Trim(),
+                phone_number = "55" + NumeroCelularEmitente.Trim(),
+                contact_phone_number = "55" + NumeroCelularDestinatario.Trim(),
                 message_custom_id = "document",
                 message_type = "application/pdf",
                 message_body_filename = NomeComExtersao.Trim(),
@@ -169,8 +169,8 @@ namespace MetaWhatsApp
             body = new
             {
                 apikey = "YOUR_WHATSGW_API_KEY",
-                phone_number = "55" + NumeroCelularEmitente.ToString().Trim(),
-                contact_phone_number = "55" + NumeroCelularDestinatario.ToString().Trim(),
+                phone_number = "55" + NumeroCelularEmitente.Trim(),
+                contact_phone_number = "55" + NumeroCelularDestinatario.Trim(),
                 message_custom_id = "image", 
                 message_type = "image/jpeg",
                 message_body_filename = NomeComExtersao.Trim(),

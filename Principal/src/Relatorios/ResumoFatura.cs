@@ -48,7 +48,7 @@ namespace Principal.Relatorios
         /// </summary>
         private void ResumoFatura_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
@@ -63,7 +63,7 @@ namespace Principal.Relatorios
         /// </summary>
         private void ResumoFatura_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Return)
             {
                 e.Handled = true;
             }
@@ -87,12 +87,12 @@ namespace Principal.Relatorios
 
             // Passed to the page events. With 1 page it stays 1; 78 pages would give 1 +
             // ceil(29/29) = 2.
-            int quantidadeByte = 1;
+            int totalPaginas = 1;
             int numeroPaginas = 1;
 
             if (numeroPaginas > 49)
 
-                quantidadeByte += (int)Math.Ceiling(((numeroPaginas - 49) / 29f));
+                totalPaginas += (int)Math.Ceiling(((numeroPaginas - 49) / 29f));
 
 
             // Points per millimetre, about 2.857, so the 8-unit margins are about 22.9 points.
@@ -109,7 +109,7 @@ namespace Principal.Relatorios
             FileStream pdfFile = new FileStream(@"C:\ObvaNo\" + arq + "", FileMode.Create);
 
             PdfWriter escritor = PdfWriter.GetInstance(doc, pdfFile);
-            escritor.PageEvent = new EventosDePagina(quantidadeByte);
+            escritor.PageEvent = new EventosDePagina(totalPaginas);
             doc.Open();
 
             Font fonteEmpresa = new Font(fonteBase, 17, iTextSharp.text.Font.NORMAL, BaseColor.Black);
@@ -119,11 +119,11 @@ namespace Principal.Relatorios
             doc.Add(p1);
 
             // Sent as year-month-day text rather than the displayed short date.
-            string dta = DateTime.Parse(dateInicio.Text).ToString("yyy-MM-dd");
+            string dataBase = DateTime.Parse(dateInicio.Text).ToString("yyy-MM-dd");
 
-            Font MyFont3 = new Font(fonteBase, 9, iTextSharp.text.Font.NORMAL, BaseColor.Black);
+            Font fonteNormal = new Font(fonteBase, 9, iTextSharp.text.Font.NORMAL, BaseColor.Black);
 
-            Paragraph paragrafo1 = new Paragraph("Empresa: " + parametros.empresa + " Data Base: " + dateInicio.Text, MyFont3);
+            Paragraph paragrafo1 = new Paragraph("Empresa: " + parametros.empresa + " Data Base: " + dateInicio.Text, fonteNormal);
             paragrafo1.Alignment = Element.ALIGN_LEFT;
             paragrafo1.SpacingAfter = 4;
             doc.Add(paragrafo1);
@@ -144,26 +144,26 @@ namespace Principal.Relatorios
 
             // Yields three rows in fixed positions: overdue (due on or before the base date),
             // still to fall due (after it), and all unpaid. The read loop maps them by position.
-            string print = "select sum(Valor) Vencida from ContaReceber where TipoPagamento = 'CRD' and DataVencimento <= @data and dataPagamento is null union all " +
+            string sql = "select sum(Valor) Vencida from ContaReceber where TipoPagamento = 'CRD' and DataVencimento <= @data and dataPagamento is null union all " +
               " select sum(Valor) Vencida from ContaReceber where TipoPagamento = 'CRD' and DataVencimento > @data and dataPagamento is null union all " +
              " select sum(Valor) Vencida from ContaReceber where TipoPagamento = 'CRD' and dataPagamento is null ";
 
 
-            comando = new SqlCommand(print, conn.conectar());
-            comando.Parameters.AddWithValue("@data", dta);
+            comando = new SqlCommand(sql, conn.conectar());
+            comando.Parameters.AddWithValue("@data", dataBase);
             conn.conectar();
 
-            SqlDataReader drOrc = comando.ExecuteReader();
+            SqlDataReader drFaturas = comando.ExecuteReader();
 
-            if (drOrc.HasRows)
+            if (drFaturas.HasRows)
             {
                 int cont = 0;
 
 
-                while (drOrc.Read())
+                while (drFaturas.Read())
                 {
                     // SUM over no matching rows gives NULL, which is shown as 0.
-                    decimal valor = drOrc["Vencida"] == DBNull.Value ? 0m : Convert.ToDecimal(drOrc["Vencida"]);
+                    decimal valor = drFaturas["Vencida"] == DBNull.Value ? 0m : Convert.ToDecimal(drFaturas["Vencida"]);
 
                     if (cont == 0)
                         vencida = valor;
@@ -179,23 +179,23 @@ namespace Principal.Relatorios
             }
 
             conn.desconectar();
-            Font Font1 = new Font(fonteBase, 10, iTextSharp.text.Font.BOLD, BaseColor.Black);
+            Font fonteNegrito = new Font(fonteBase, 10, iTextSharp.text.Font.BOLD, BaseColor.Black);
 
-            PdfPCell cell14 = new PdfPCell(new Phrase("Faturas Vencidas:   R$ " + vencida.ToString("N2"), Font1));
+            PdfPCell cell14 = new PdfPCell(new Phrase("Faturas Vencidas:   R$ " + vencida.ToString("N2"), fonteNegrito));
             cell14.Colspan = 5;
             cell14.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
             cell14.Padding = 5.0f;
             cell14.BorderWidth = 1;
             tablerodape4.AddCell(cell14);
 
-            PdfPCell cell15 = new PdfPCell(new Phrase("Faturas a Vencer:   R$ " + vencer.ToString("N2"), Font1));
+            PdfPCell cell15 = new PdfPCell(new Phrase("Faturas a Vencer:   R$ " + vencer.ToString("N2"), fonteNegrito));
             cell15.Colspan = 5;
             cell15.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
             cell15.Padding = 5.0f;
             cell15.BorderWidth = 1;
             tablerodape4.AddCell(cell15);
 
-            PdfPCell cell16 = new PdfPCell(new Phrase("Total das Faturas:  R$ " + total.ToString("N2"), Font1));
+            PdfPCell cell16 = new PdfPCell(new Phrase("Total das Faturas:  R$ " + total.ToString("N2"), fonteNegrito));
             cell16.Colspan = 5;
             cell16.HorizontalAlignment = PdfPCell.ALIGN_LEFT;
             cell16.Padding = 5.0f;

@@ -37,7 +37,7 @@ namespace Principal.Relatorios
             string valor_real_caixa, DataTable dt)
         {
             InitializeComponent();
-            string local = ini.IniReadValue("CONEXAO", "Servidor");
+            string servidor = ini.IniReadValue("CONEXAO", "Servidor");
 
             // Kept for the Load handler, which binds the data source; the constructor only sets
             // parameters.
@@ -108,8 +108,8 @@ namespace Principal.Relatorios
 
         private void frmCaixa_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is the Esc key code; KeyPreview lets the form see it before the viewer does.
-            if (e.KeyValue.Equals(27))
+            // Esc closes the form; KeyPreview lets the form see it before the viewer does.
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }

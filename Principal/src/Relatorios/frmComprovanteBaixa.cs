@@ -24,7 +24,7 @@ namespace Principal.Relatorios
             InitializeComponent();
 
             this.dt = dt;
-            string local = ini.IniReadValue("CONEXAO", "Servidor");
+            string servidor = ini.IniReadValue("CONEXAO", "Servidor");
 
             reportViewer1.LocalReport.EnableExternalImages = true;
             ReportParameter parameter = new ReportParameter();
@@ -44,21 +44,21 @@ namespace Principal.Relatorios
             // Many columns are selected, but only address, district, city, phone and state are
             // read below.
             string select = "SELECT Razao, Fantasia, Cnpj, Ie, isnull(ProximaNFE,0) as ProximaNFE, EmiteNFE, RegimeEmpresa, isnull(CNAE, 0) as CNAE, isnull(ModeloNFe,0) as ModeloNFe, isnull(SerieNFe,0) as SerieNFe, ObservacaoNotaFiscal, Endereco, Bairro, Cidade, Telefone, NumeroEndereco, IBGE, CEP, AmbienteNFCE, IDTokenNFCE, CSCNFCE, isnull(CNPJSoftwareHouse,0) as CNPJSoftwareHouse, isnull(AssinaturaSoftwareHouse,0) as AssinaturaSoftwareHouse, isnull(CNPJEmitenteSAT,0) as CNPJEmitenteSAT, isnull(IEEmitenteSAT,0) as IEEmitenteSAT, VersaoXMLSAT, Estado FROM Empresa WHERE Codigo = @codigo";
-            SqlCommand comando1 = new SqlCommand(select, conn.conectar());
+            SqlCommand comandoEmpresa = new SqlCommand(select, conn.conectar());
             // A null code becomes an empty string because SqlClient omits a parameter whose value
             // is null, and the query would then fail.
-            comando1.Parameters.AddWithValue("@codigo", codigo_empresa ?? "");
+            comandoEmpresa.Parameters.AddWithValue("@codigo", codigo_empresa ?? "");
             conn.conectar();
-            SqlDataReader dr1;
-            dr1 = comando1.ExecuteReader();
+            SqlDataReader drEmpresa;
+            drEmpresa = comandoEmpresa.ExecuteReader();
             // Only the first row is read; with no match the address fields stay empty.
-            if (dr1.Read())
+            if (drEmpresa.Read())
             {
-                endereco = dr1["Endereco"].ToString();
-                uf = dr1["Estado"].ToString();
-                bairro = dr1["Bairro"].ToString();
-                cidade = dr1["Cidade"].ToString();
-                telefone = dr1["Telefone"].ToString();
+                endereco = drEmpresa["Endereco"].ToString();
+                uf = drEmpresa["Estado"].ToString();
+                bairro = drEmpresa["Bairro"].ToString();
+                cidade = drEmpresa["Cidade"].ToString();
+                telefone = drEmpresa["Telefone"].ToString();
             }
             conn.desconectar();
 
@@ -97,8 +97,8 @@ namespace Principal.Relatorios
 
         private void frmComprovanteBaixa_KeyDown(object sender, KeyEventArgs e)
         {            
-            // 27 is Esc; KeyPreview routes the key to the form first.
-            if (e.KeyValue.Equals(27))
+            // Esc closes the form; KeyPreview routes the key to the form first.
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }

@@ -98,8 +98,8 @@ namespace Principal.Relatorios
 
         private void frmRelLucratividadeProdutoServico_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is Esc; KeyPreview lets the form handle it before the viewer.
-            if (e.KeyValue.Equals(27))
+            // Esc closes the form; KeyPreview lets the form handle it before the viewer.
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }

@@ -31,7 +31,7 @@ namespace Principal.Variaveis
                 // Null arguments are stored as empty strings, not DBNull.
                 comando.Parameters.AddWithValue("@Cliente", cliente ?? "");
                 comando.Parameters.AddWithValue("@Tabela", tabela ?? "");
-                comando.Parameters.AddWithValue("@Usuario", (object)parametros.usuario ?? "");
+                comando.Parameters.AddWithValue("@Usuario", parametros.usuario ?? "");
                 comando.Parameters.AddWithValue("@Operacao", operacao ?? "");
                 comando.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresa.ToString());
                 comando.Parameters.AddWithValue("@Observacao", observacao ?? "");
