@@ -41,9 +41,9 @@ namespace Principal.Aplic_Busca
 
         private void BuscaCotacao_KeyDown(object sender, KeyEventArgs e)
         {
-            // KeyValue 27 is Escape. KeyPreview is on, so the form sees it before the focused
+            // KeyPreview is on, so the form sees Escape before the focused
             // control and Escape closes the dialog from anywhere.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }
@@ -64,7 +64,7 @@ namespace Principal.Aplic_Busca
             public string Descricao { get; set; }
             public string Situacao { get; set; }
         }
-        private List<Funcionario> ObterLista(string nomeFuncionario)
+        private List<Funcionario> ObterLista(string descricao)
         {
             string Complemento = "";
 
@@ -80,7 +80,7 @@ namespace Principal.Aplic_Busca
 
             SqlCommand cmd_nomes = new SqlCommand(sql_nomes, conn.conectar());
             // The typed text is wrapped for a contains match, e.g. "PECA" becomes "%PECA%".
-            cmd_nomes.Parameters.AddWithValue("@descricao", "%" + nomeFuncionario + "%");
+            cmd_nomes.Parameters.AddWithValue("@descricao", "%" + descricao + "%");
 
             conn.conectar();
 
@@ -140,7 +140,7 @@ namespace Principal.Aplic_Busca
 
         private void txbTipo_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }

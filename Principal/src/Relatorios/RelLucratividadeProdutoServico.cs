@@ -31,7 +31,7 @@ namespace Principal.Relatorios
 
         private void RelLucratividadeProdutoServico_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
@@ -46,7 +46,7 @@ namespace Principal.Relatorios
         private void RelLucratividadeProdutoServico_KeyPress(object sender, KeyPressEventArgs e)
         {
             // Marks Enter as handled so the control does not also receive it as a typed character.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Return)
             {
                 e.Handled = true;
             }
@@ -64,7 +64,7 @@ namespace Principal.Relatorios
 
             // Equal dates pass. A start after the end only shows a warning, and no report is
             // built.
-            if (DateTime.Compare(Convert.ToDateTime(data1), data2) > 0)
+            if (DateTime.Compare(data1, data2) > 0)
             {
                 MessageBox.Show("Data1 maior que a data2!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -81,12 +81,12 @@ namespace Principal.Relatorios
                 string dataFim = DateTime.Parse(dateFim.Text).ToString("yyy-MM-dd");
 
                 conn.desconectar();
-                decimal PrecoTotal = 0;
-                decimal DescontoTotal = 0;
-                decimal FaturamentoLiquido = 0;
-                decimal CustoTotal = 0;
-                decimal Lucratividade = 0;
-                decimal PorcentagemLucratividade = 0;
+                decimal totalProduto = 0;
+                decimal descontoProduto = 0;
+                decimal totalLiquidoProduto = 0;
+                decimal custoProduto = 0;
+                decimal lucroProduto = 0;
+                decimal percentualLucroProduto = 0;
                 // Parts group: net revenue is price less discount, and cost is unit cost times
                 // quantity. With price 1000, discount 100 and cost 600, net is 900, profit 300 and
                 // margin 30.00, because the margin is taken over the gross price, not the net.
@@ -105,23 +105,23 @@ namespace Principal.Relatorios
                     // period with no closed orders into 0 instead of DBNull, so the Parse calls
                     // succeed.
                     rw.Read();
-                    PrecoTotal = decimal.Parse(rw["PrecoTotal"].ToString());
-                    DescontoTotal = decimal.Parse(rw["DescontoTotal"].ToString());
-                    FaturamentoLiquido = PrecoTotal - DescontoTotal;
-                    CustoTotal = decimal.Parse(rw["PrecoCusto"].ToString());
-                    Lucratividade = FaturamentoLiquido - CustoTotal;
+                    totalProduto = decimal.Parse(rw["PrecoTotal"].ToString());
+                    descontoProduto = decimal.Parse(rw["DescontoTotal"].ToString());
+                    totalLiquidoProduto = totalProduto - descontoProduto;
+                    custoProduto = decimal.Parse(rw["PrecoCusto"].ToString());
+                    lucroProduto = totalLiquidoProduto - custoProduto;
                     // The margin stays 0 when profit is zero or negative, or when there were no
                     // sales. This also avoids dividing by zero.
-                    if (Lucratividade > 0 && PrecoTotal > 0)
-                        PorcentagemLucratividade = (Lucratividade / PrecoTotal) * 100;
+                    if (lucroProduto > 0 && totalProduto > 0)
+                        percentualLucroProduto = (lucroProduto / totalProduto) * 100;
                 }
                 conn.desconectar();
 
                 conn.desconectar();
-                decimal PrecoTotal2 = 0;
-                decimal DescontoTotal2 = 0;
-                decimal FaturamentoLiquido2 = 0;
-                decimal Salarios2 = 0;
+                decimal totalInterna = 0;
+                decimal descontoInterna = 0;
+                decimal totalLiquidoInterna = 0;
+                decimal despesasInterna = 0;
                 // Own-labour services are lines with no supplier cost, null or 0. Query4 takes
                 // only lines with a supplier cost above 0, so no service line is counted in both
                 // groups.
@@ -137,17 +137,17 @@ namespace Principal.Relatorios
                 using (var rw = command2.ExecuteReader())
                 {
                     rw.Read();
-                    PrecoTotal2 = decimal.Parse(rw["PrecoTotal"].ToString());
-                    DescontoTotal2 = decimal.Parse(rw["DescontoTotal"].ToString());
-                    FaturamentoLiquido2 = PrecoTotal2 - DescontoTotal2;
-                    Salarios2 = 0;
+                    totalInterna = decimal.Parse(rw["PrecoTotal"].ToString());
+                    descontoInterna = decimal.Parse(rw["DescontoTotal"].ToString());
+                    totalLiquidoInterna = totalInterna - descontoInterna;
+                    despesasInterna = 0;
                 }
                 conn.desconectar();
 
                 conn.desconectar();
-                decimal Salarios = 0;
-                decimal Lucratividade3 = 0;
-                decimal PorcentagemLucratividade3 = 0;
+                decimal salariosInterna = 0;
+                decimal lucroInterna = 0;
+                decimal percentualLucroInterna = 0;
                 // Salaries are summed over every row of Vendedor, with no period or company
                 // filter. The whole amount is charged against own-labour revenue for whatever
                 // range was picked.
@@ -157,20 +157,20 @@ namespace Principal.Relatorios
                 using (var rw = command3.ExecuteReader())
                 {
                     rw.Read();
-                    Salarios = decimal.Parse(rw["Salarios"].ToString());
+                    salariosInterna = decimal.Parse(rw["Salarios"].ToString());
                     // With net own-labour revenue of 5000 and salaries of 3000, profit is 2000.
                     // With a gross price of 5000 the margin is 40.00.
-                    Lucratividade3 = FaturamentoLiquido2 - Salarios - Salarios2;
-                    if (Lucratividade3 > 0 && PrecoTotal2 > 0)
-                        PorcentagemLucratividade3 = (Lucratividade3 / PrecoTotal2) * 100;
+                    lucroInterna = totalLiquidoInterna - salariosInterna - despesasInterna;
+                    if (lucroInterna > 0 && totalInterna > 0)
+                        percentualLucroInterna = (lucroInterna / totalInterna) * 100;
                 }
                 conn.desconectar();
 
                 conn.desconectar();
-                decimal PrecoTotal4 = 0;
-                decimal CustoTotal4 = 0;
-                decimal Lucratividade4 = 0;
-                decimal PorcentagemLucratividade4 = 0;
+                decimal totalExterna = 0;
+                decimal custoTerceiroExterna = 0;
+                decimal lucroExterna = 0;
+                decimal percentualLucroExterna = 0;
                 // Outsourced services: profit is price less supplier cost. No discount is read for
                 // this group.
                 string query4 = "select isnull(sum(isnull(PrecoTotal,0)),0) PrecoTotal, isnull(sum(isnull(CustoFornecedor,0)),0) CustoFornecedor" +
@@ -185,41 +185,41 @@ namespace Principal.Relatorios
                 using (var rw = command4.ExecuteReader())
                 {
                     rw.Read();
-                    PrecoTotal4 = decimal.Parse(rw["PrecoTotal"].ToString());
-                    CustoTotal4 = decimal.Parse(rw["CustoFornecedor"].ToString());
-                    Lucratividade4 = PrecoTotal4 - CustoTotal4;
-                    if (Lucratividade4 > 0 && PrecoTotal4 > 0)
-                        PorcentagemLucratividade4 = (Lucratividade4 / PrecoTotal4) * 100;
+                    totalExterna = decimal.Parse(rw["PrecoTotal"].ToString());
+                    custoTerceiroExterna = decimal.Parse(rw["CustoFornecedor"].ToString());
+                    lucroExterna = totalExterna - custoTerceiroExterna;
+                    if (lucroExterna > 0 && totalExterna > 0)
+                        percentualLucroExterna = (lucroExterna / totalExterna) * 100;
                 }
                 conn.desconectar();
 
-                decimal PrecoTotal5 = 0;
-                decimal DescontoTotal5 = 0;
-                decimal FaturamentoLiquido5 = 0;
-                decimal CustoTotal5 = 0;
-                decimal Lucratividade5 = 0;
-                decimal PorcentagemLucratividade5 = 0;
+                decimal totalGeral = 0;
+                decimal descontoGeral = 0;
+                decimal totalLiquidoGeral = 0;
+                decimal custoGeral = 0;
+                decimal lucroGeral = 0;
+                decimal percentualLucroGeral = 0;
                 // Totals combine the three groups. Only parts and own labour add to the discount
                 // total, so outsourced price goes into net revenue as it stands. Cost is parts
                 // cost plus salaries plus supplier cost. Total profit equals the sum of the group
                 // profits.
-                PrecoTotal5 = PrecoTotal + PrecoTotal2 + PrecoTotal4;
-                DescontoTotal5 = DescontoTotal + DescontoTotal2;
-                FaturamentoLiquido5 = FaturamentoLiquido + FaturamentoLiquido2 + PrecoTotal4;
-                CustoTotal5 = CustoTotal + Salarios + CustoTotal4;
-                Lucratividade5 = Lucratividade + Lucratividade3 + Lucratividade4;
+                totalGeral = totalProduto + totalInterna + totalExterna;
+                descontoGeral = descontoProduto + descontoInterna;
+                totalLiquidoGeral = totalLiquidoProduto + totalLiquidoInterna + totalExterna;
+                custoGeral = custoProduto + salariosInterna + custoTerceiroExterna;
+                lucroGeral = lucroProduto + lucroInterna + lucroExterna;
                 // The overall margin also uses the gross total as its base and stays 0 when total
                 // profit is not positive.
-                if (Lucratividade5 > 0 && PrecoTotal5 > 0)
-                    PorcentagemLucratividade5 = (Lucratividade5 / PrecoTotal5) * 100;
+                if (lucroGeral > 0 && totalGeral > 0)
+                    percentualLucroGeral = (lucroGeral / totalGeral) * 100;
 
                 // Every value is sent as text with two decimals in the current culture. The report
                 // form is disposed when its dialog closes.
                 using (frmRelLucratividadeProdutoServico frm = new frmRelLucratividadeProdutoServico(Principal.parametros.empresa, dateInicio.Text, dateFim.Text,
-                    PrecoTotal.ToString("N2"), DescontoTotal.ToString("N2"), FaturamentoLiquido.ToString("N2"), CustoTotal.ToString("N2"), Lucratividade.ToString("N2"), PorcentagemLucratividade.ToString("N2"),
-                    PrecoTotal2.ToString("N2"), DescontoTotal2.ToString("N2"), FaturamentoLiquido2.ToString("N2"), Salarios.ToString("N2"), Salarios2.ToString("N2"), Lucratividade3.ToString("N2"), PorcentagemLucratividade3.ToString("N2"),
-                    PrecoTotal4.ToString("N2"), CustoTotal4.ToString("N2"), Lucratividade4.ToString("N2"), PorcentagemLucratividade4.ToString("N2"),
-                    PrecoTotal5.ToString("N2"), DescontoTotal5.ToString("N2"), FaturamentoLiquido5.ToString("N2"), CustoTotal5.ToString("N2"), Lucratividade5.ToString("N2"), PorcentagemLucratividade5.ToString("N2")))
+                    totalProduto.ToString("N2"), descontoProduto.ToString("N2"), totalLiquidoProduto.ToString("N2"), custoProduto.ToString("N2"), lucroProduto.ToString("N2"), percentualLucroProduto.ToString("N2"),
+                    totalInterna.ToString("N2"), descontoInterna.ToString("N2"), totalLiquidoInterna.ToString("N2"), salariosInterna.ToString("N2"), despesasInterna.ToString("N2"), lucroInterna.ToString("N2"), percentualLucroInterna.ToString("N2"),
+                    totalExterna.ToString("N2"), custoTerceiroExterna.ToString("N2"), lucroExterna.ToString("N2"), percentualLucroExterna.ToString("N2"),
+                    totalGeral.ToString("N2"), descontoGeral.ToString("N2"), totalLiquidoGeral.ToString("N2"), custoGeral.ToString("N2"), lucroGeral.ToString("N2"), percentualLucroGeral.ToString("N2")))
                 {
                     frm.ShowDialog();
                 }
