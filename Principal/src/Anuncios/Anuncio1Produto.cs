@@ -43,10 +43,10 @@ namespace Principal.Anuncios
                 conn.desconectar();
 
                 string query = "SELECT Imagem from Produto where Codigo = @Codigo";
-                System.Data.SqlClient.SqlCommand comando2 = new System.Data.SqlClient.SqlCommand(query, conn.conectar());
-                comando2.Parameters.AddWithValue("@Codigo", System.Convert.ToString((object)produtos[0].Codigo));
+                System.Data.SqlClient.SqlCommand comandoImagem = new System.Data.SqlClient.SqlCommand(query, conn.conectar());
+                comandoImagem.Parameters.AddWithValue("@Codigo", System.Convert.ToString((object)produtos[0].Codigo));
                 conn.conectar();
-                System.Data.SqlClient.SqlDataReader leitura = comando2.ExecuteReader();
+                System.Data.SqlClient.SqlDataReader leitura = comandoImagem.ExecuteReader();
                 if (leitura.Read())
                 {
                     if (produtos[0].Imagem != null && leitura["Imagem"] != System.DBNull.Value)
@@ -54,9 +54,9 @@ namespace Principal.Anuncios
                         // The bytes come from the database column, but whether they are decoded
                         // depends on the Imagem field of the list entry; when that field or the
                         // column is null the picture is cleared.
-                        byte[] métodobytes = (byte[])leitura["Imagem"];
+                        byte[] imagemBytes = (byte[])leitura["Imagem"];
 
-                        using (System.IO.MemoryStream ms = new System.IO.MemoryStream(métodobytes))
+                        using (System.IO.MemoryStream ms = new System.IO.MemoryStream(imagemBytes))
                         {
                             using (System.Drawing.Image img = System.Drawing.Image.FromStream(ms))
                             {

@@ -81,11 +81,11 @@ namespace Principal.Anuncios
                             // the Imagem column of the Produto row.
                             if (produtos[i].Imagem != "" && reader["Imagem"] != DBNull.Value)
                             {
-                                byte[] imagem2Bytes;
-                                imagem2Bytes = (byte[])reader["Imagem"];
-                                var mem2Stream = new MemoryStream(imagem2Bytes);
+                                byte[] imagemBytes;
+                                imagemBytes = (byte[])reader["Imagem"];
+                                var memStream = new MemoryStream(imagemBytes);
                                 {
-                                    picProduto1.Image = Image.FromStream(mem2Stream);
+                                    picProduto1.Image = Image.FromStream(memStream);
                                     picProduto1.BackgroundImageLayout = ImageLayout.Zoom;
                                 }
 
@@ -112,11 +112,11 @@ namespace Principal.Anuncios
                         {
                             if (produtos[i].Imagem != "" && reader["Imagem"] != DBNull.Value)
                             {
-                                byte[] imagem2Bytes;
-                                imagem2Bytes = (byte[])reader["Imagem"];
-                                var mem2Stream = new MemoryStream(imagem2Bytes);
+                                byte[] imagemBytes;
+                                imagemBytes = (byte[])reader["Imagem"];
+                                var memStream = new MemoryStream(imagemBytes);
                                 {
-                                    picProduto2.Image = Image.FromStream(mem2Stream);
+                                    picProduto2.Image = Image.FromStream(memStream);
                                     picProduto2.BackgroundImageLayout = ImageLayout.Zoom;
                                 }
 
@@ -166,11 +166,11 @@ namespace Principal.Anuncios
                     // The company code is taken from the shared parametros value, not from the
                     // constructor arguments.
                     cmd.Parameters.Add("@Codigo", SqlDbType.Int).Value = parametros.CodEmpresa;
-                    object obj = cmd.ExecuteScalar();
+                    object resultado = cmd.ExecuteScalar();
                     // ExecuteScalar gives null when no company row exists and DBNull when the
                     // column is empty. Both cases leave the logo blank.
-                    if (obj != null && obj != DBNull.Value)
-                        logoBytes = (byte[])obj;
+                    if (resultado != null && resultado != DBNull.Value)
+                        logoBytes = (byte[])resultado;
                 }
             }
             catch (Exception)
@@ -423,17 +423,17 @@ namespace Principal.Anuncios
                 byte[] imagemBytes;
                 imagemBytes = edit.ImagemParaByte(bitmap);
                 conn.desconectar();
-                string updade = "update AnuncioC set Arte = @arte where Codigo = @Codigo ";
+                string atualizacao = "update AnuncioC set Arte = @arte where Codigo = @Codigo ";
                 try
                 {
                     conn.conectar();
-                    SqlCommand cmd = new SqlCommand(updade, conn.conectar());
+                    SqlCommand cmd = new SqlCommand(atualizacao, conn.conectar());
 
                     cmd.Parameters.Add("@Arte", System.Data.SqlDbType.Image, imagemBytes.Length).Value = imagemBytes;
                     // A null codigoanuncio becomes DBNull, which matches no row, so nothing is
                     // updated and no error is raised.
                     cmd.Parameters.AddWithValue("@Codigo", (object)codigoanuncio ?? DBNull.Value);
-                    cmd.CommandText = updade;
+                    cmd.CommandText = atualizacao;
                     cmd.ExecuteNonQuery();
 
                 }

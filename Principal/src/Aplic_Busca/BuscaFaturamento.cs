@@ -56,21 +56,21 @@ namespace Principal.Aplic_Busca
                                         "where CodEmp = @CodEmp and " +
                                         "CodCliente = @CodCliente and " +
                                         "DataFaturamento between @DataInicio and @DataFim");
-            SqlCommand cmd1 = new SqlCommand(vSQL, conn.conectar());
-            cmd1.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresa.ToString());
-            cmd1.Parameters.AddWithValue("@CodCliente", txbCodCliente.Text);
-            cmd1.Parameters.AddWithValue("@DataInicio", dataInicio);
-            cmd1.Parameters.AddWithValue("@DataFim", dataFim);
+            SqlCommand cmd = new SqlCommand(vSQL, conn.conectar());
+            cmd.Parameters.AddWithValue("@CodEmp", parametros.CodEmpresa.ToString());
+            cmd.Parameters.AddWithValue("@CodCliente", txbCodCliente.Text);
+            cmd.Parameters.AddWithValue("@DataInicio", dataInicio);
+            cmd.Parameters.AddWithValue("@DataFim", dataFim);
             conn.conectar();
-            SqlDataReader dr1 = cmd1.ExecuteReader();
-            if (dr1.HasRows)
+            SqlDataReader dr = cmd.ExecuteReader();
+            if (dr.HasRows)
             {
-                while (dr1.Read())
+                while (dr.Read())
                 {
                     // isnull in the query turns a missing total into 0, so the parse does not meet
                     // an empty string.
-                    float vtotalFat = float.Parse(dr1["TotalFatura"].ToString());
-                    string status = dr1["Status"].ToString();
+                    float vtotalFat = float.Parse(dr["TotalFatura"].ToString());
+                    string status = dr["Status"].ToString();
                     // Codes other than F and D are shown as they are. The reversal check and the
                     // cell colours compare against these labels, so they must stay in step.
                     if (status == "F")
@@ -78,8 +78,8 @@ namespace Principal.Aplic_Busca
                     else if (status == "D")
                         status = "DESFATURADO";
 
-                    dgvFaturas.Rows.Add(dr1["Codigo"].ToString(), vtotalFat.ToString("N2"), dr1["DataHoraFaturamento"].ToString(), dr1["UsuarioFaturamento"].ToString(), status, dr1["NumeroNota"].ToString(),
-                                                dr1["Pedidos"].ToString());
+                    dgvFaturas.Rows.Add(dr["Codigo"].ToString(), vtotalFat.ToString("N2"), dr["DataHoraFaturamento"].ToString(), dr["UsuarioFaturamento"].ToString(), status, dr["NumeroNota"].ToString(),
+                                                dr["Pedidos"].ToString());
 
                     // Leaves no row highlighted, so nothing looks selected while codigoFatura is
                     // still 0.
@@ -140,12 +140,12 @@ namespace Principal.Aplic_Busca
                 SqlCommand cmd = new SqlCommand(vSQL1, conn.conectar());
                 cmd.Parameters.AddWithValue("@Codigo", codigoFatura);
                 conn.conectar();
-                SqlDataReader dr1 = cmd.ExecuteReader();
-                if (dr1.HasRows)
+                SqlDataReader dr = cmd.ExecuteReader();
+                if (dr.HasRows)
                 {
-                    while (dr1.Read())
+                    while (dr.Read())
                     {
-                        vTemNota = int.Parse(dr1["Codigo"].ToString());
+                        vTemNota = int.Parse(dr["Codigo"].ToString());
                     }
                 }
                 conn.desconectar();
