@@ -106,9 +106,9 @@ namespace Principal.Relatorios
             {
                 // Every item adds a leading comma, so the first character is always a comma here
                 // and is stripped.
-                string AA = anoselecionado[0].ToString();
+                string primeiroCaractere = anoselecionado[0].ToString();
 
-                if (AA == ",")
+                if (primeiroCaractere == ",")
                 {
                     anoselecionado = anoselecionado.Substring(1);
                 }
@@ -344,9 +344,9 @@ namespace Principal.Relatorios
 
         private void CurvaABCProdutos_KeyDown(object sender, KeyEventArgs e)
         {
-            // Key code 27 is Escape, which closes the form; KeyPreview is set so the form sees
+            // Escape closes the form; KeyPreview is set so the form sees
             // keys before its controls.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
@@ -362,7 +362,7 @@ namespace Principal.Relatorios
         {
             // Suppresses the Enter character after KeyDown has already turned it into a Tab,
             // avoiding a beep or a second action in the focused control.
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Return)
             {
                 e.Handled = true;
             }

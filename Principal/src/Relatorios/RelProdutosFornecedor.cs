@@ -161,12 +161,12 @@ namespace Principal.Relatorios
             FileStream file = null;
             try
             {
-                int pagina = 1;
+                int totalPaginas = 1;
 
                 int quantidadeItens = 1;
 
                 if (quantidadeItens > 49)
-                    pagina += (int)Math.Ceiling((quantidadeItens - 49) / 29f);
+                    totalPaginas += (int)Math.Ceiling((quantidadeItens - 49) / 29f);
 
                 // Each margin is 8 × 20 / 7 ≈ 22.86 points.
                 float fator = 20f / 7f;
@@ -179,7 +179,7 @@ namespace Principal.Relatorios
                 // open, this throws and the catch shows the "close the PDF" message.
                 file = new FileStream("C:\\ObvaNo\\" + nomeArquivo, FileMode.Create);
                 PdfWriter writer = PdfWriter.GetInstance(doc, file);
-                writer.PageEvent = new Principal.Relatorios.EventosDePagina(pagina);
+                writer.PageEvent = new Principal.Relatorios.EventosDePagina(totalPaginas);
 
                 //Abrir
                 doc.Open();
@@ -336,11 +336,11 @@ namespace Principal.Relatorios
 
             Font fonte = new Font(fonteBase, tamanhoFonte, estilo, BaseColor.Black);
 
-            var iTextSharpBaseColor = BaseColor.White;
+            var corFundo = BaseColor.White;
 
             // Rows.Count counts only completed rows, so all five cells of a row get the same
             // colour. The header is row 0 (white), and data rows alternate starting with grey.
-            if (tabela.Rows.Count % 2 == 1) iTextSharpBaseColor = new BaseColor(242, 242, 242);
+            if (tabela.Rows.Count % 2 == 1) corFundo = new BaseColor(242, 242, 242);
 
             PdfPCell cel = new PdfPCell(new Phrase(texto, fonte));
             cel.HorizontalAlignment = alinhamentoHorz;
@@ -351,7 +351,7 @@ namespace Principal.Relatorios
             // wrapped.
             cel.FixedHeight = alturaCelula;
             cel.PaddingBottom = 5;
-            cel.BackgroundColor = iTextSharpBaseColor;
+            cel.BackgroundColor = corFundo;
             tabela.AddCell(cel);
         }
 
@@ -374,7 +374,7 @@ namespace Principal.Relatorios
         private void RelProdutosFornecedor_KeyDown(object sender, KeyEventArgs e)
         {
             // Key value 27 is Escape.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
@@ -389,7 +389,7 @@ namespace Principal.Relatorios
 
         private void RelProdutosFornecedor_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13) //Enter
+            if (e.KeyChar == (char)Keys.Return) //Enter
             {
                 // Marking Enter as handled stops it from reaching the focused control as a
                 // character.

@@ -58,7 +58,7 @@ namespace Principal.Relatorios
                 {
                     // The first page takes 49 rows and each later page takes 29. For example, 78
                     // records give 1 + ceil(29 / 29) = 2 pages, and 79 records give 3.
-                    numeroTotalDePaginas = numeroTotalDePaginas + (int)Math.Ceiling((float)((numeroRegistros - 49) / 29F));
+                    numeroTotalDePaginas = numeroTotalDePaginas + (int)Math.Ceiling((numeroRegistros - 49) / 29F);
                 }
 
                 // TAMANHO DA FOLHA PDF
@@ -77,13 +77,13 @@ namespace Principal.Relatorios
                 doc.Open();
 
                 // TÍTULO DO RELATÓRIO
-                iTextSharp.text.Font fonteTitulo = new iTextSharp.text.Font(fonteBase, 17, 0, BaseColor.Black);
+                iTextSharp.text.Font fonteTitulo = new iTextSharp.text.Font(fonteBase, 17, iTextSharp.text.Font.NORMAL, BaseColor.Black);
                 Paragraph txt_Titulo = new Paragraph("Produtos por Seção", fonteTitulo);
                 txt_Titulo.Alignment = Element.ALIGN_LEFT;
                 txt_Titulo.SpacingAfter = 1;
                 doc.Add(txt_Titulo);
 
-                iTextSharp.text.Font fonteEmpresa = new iTextSharp.text.Font(fonteBase, 9, 0, BaseColor.Black);
+                iTextSharp.text.Font fonteEmpresa = new iTextSharp.text.Font(fonteBase, 9, iTextSharp.text.Font.NORMAL, BaseColor.Black);
                 Paragraph txt_Empresa = new Paragraph("Empresa: " + parametros.empresa, fonteEmpresa);
                 txt_Empresa.Alignment = Element.ALIGN_LEFT;
                 txt_Empresa.SpacingAfter = 4;
@@ -101,13 +101,13 @@ namespace Principal.Relatorios
                 SqlCommand comando = new SqlCommand(sql, conn.conectar());
                 if (where != "") comando.Parameters.AddWithValue("@codigo", txbCodSecao.Text);
                 conn.conectar();
-                SqlDataReader tst = comando.ExecuteReader();
-                while (tst.Read())
+                SqlDataReader drSecoes = comando.ExecuteReader();
+                while (drSecoes.Read())
                 {
-                    centroCusto n = new centroCusto();
-                    n.codigo = tst["Codigo"].ToString();
-                    n.descricao = tst["Descricao"].ToString();
-                    listaSecao.Add(n);
+                    centroCusto secao = new centroCusto();
+                    secao.codigo = drSecoes["Codigo"].ToString();
+                    secao.descricao = drSecoes["Descricao"].ToString();
+                    listaSecao.Add(secao);
                 }
                 conn.desconectar();
 
@@ -139,14 +139,14 @@ namespace Principal.Relatorios
                                 tabela.SetWidths(larguraCelulasEntradas);
                                 tabela.DefaultCell.BorderWidth = 0;
                                 tabela.WidthPercentage = 100;
-                                CriarCelulaTexto(tabela, "CodProduto", 0, true, false, 8, 15);
-                                CriarCelulaTexto(tabela, "Produto", 0, true, false, 8, 15);
+                                CriarCelulaTexto(tabela, "CodProduto", Element.ALIGN_LEFT, true, false, 8, 15);
+                                CriarCelulaTexto(tabela, "Produto", Element.ALIGN_LEFT, true, false, 8, 15);
                                 temRegistro = true;
 
                                 // The section heading is added only once a product is read, and
                                 // before that section's table. A section with no products gets
                                 // neither a heading nor a table.
-                                fonteTitulo = new iTextSharp.text.Font(fonteBase, 9, 1, BaseColor.Black);
+                                fonteTitulo = new iTextSharp.text.Font(fonteBase, 9, iTextSharp.text.Font.BOLD, BaseColor.Black);
                                 txt_Titulo = new Paragraph("\nSeção: " + listaSecao[i].descricao, fonteTitulo);
                                 txt_Titulo.Alignment = Element.ALIGN_LEFT;
                                 txt_Titulo.SpacingAfter = 4;
@@ -196,27 +196,26 @@ namespace Principal.Relatorios
 
         private void insereLinha(PdfPTable tabela, string codigoProduto, string descricaoProduto)
         {
-            CriarCelulaTexto(tabela, codigoProduto, 0, false, false, 8, 15);
-            CriarCelulaTexto(tabela, descricaoProduto, 0, false, false, 8, 15);
+            CriarCelulaTexto(tabela, codigoProduto, Element.ALIGN_LEFT, false, false, 8, 15);
+            CriarCelulaTexto(tabela, descricaoProduto, Element.ALIGN_LEFT, false, false, 8, 15);
         }
 
-        private static void CriarCelulaTexto(PdfPTable tabela, string texto, int alinhamentoHorz = 0, bool negrito = false, bool italico = false, int tamanhoFonte = 8, int alturaCelula = 15)
+        private static void CriarCelulaTexto(PdfPTable tabela, string texto, int alinhamentoHorz = Element.ALIGN_LEFT, bool negrito = false, bool italico = false, int tamanhoFonte = 8, int alturaCelula = 15)
         {
-            int fonte = 0;
-            // iTextSharp style flags are 1 for bold, 2 for italic and 3 for both.
+            int estilo = iTextSharp.text.Font.NORMAL;
             if (negrito & italico)
             {
-                fonte = 3;
+                estilo = iTextSharp.text.Font.BOLDITALIC;
             }
             else if (negrito)
             {
-                fonte = 1;
+                estilo = iTextSharp.text.Font.BOLD;
             }
             else if (italico)
             {
-                fonte = 2;
+                estilo = iTextSharp.text.Font.ITALIC;
             }
-            iTextSharp.text.Font f = new iTextSharp.text.Font(fonteBase, tamanhoFonte, fonte, BaseColor.Black);
+            iTextSharp.text.Font f = new iTextSharp.text.Font(fonteBase, tamanhoFonte, estilo, BaseColor.Black);
             BaseColor corFundo = BaseColor.White;
             // Rows.Count counts only completed rows, so both cells of a row get the same colour.
             // The header (row 0) is white, the first product row is grey, and the colours
@@ -237,22 +236,22 @@ namespace Principal.Relatorios
         /// This builds exactly the same cell as CriarCelulaTexto. Keep the two in step if styling
         /// or striping changes.
         /// </summary>
-        private static void CriarCelulaMesclada(PdfPTable tabela, string texto, int alinhamentoHorz = 0, bool negrito = false, bool italico = false, int tamanhoFonte = 8, int alturaCelula = 15)
+        private static void CriarCelulaMesclada(PdfPTable tabela, string texto, int alinhamentoHorz = Element.ALIGN_LEFT, bool negrito = false, bool italico = false, int tamanhoFonte = 8, int alturaCelula = 15)
         {
-            int fonte = 0;
+            int estilo = iTextSharp.text.Font.NORMAL;
             if (negrito & italico)
             {
-                fonte = 3;
+                estilo = iTextSharp.text.Font.BOLDITALIC;
             }
             else if (negrito)
             {
-                fonte = 1;
+                estilo = iTextSharp.text.Font.BOLD;
             }
             else if (italico)
             {
-                fonte = 2;
+                estilo = iTextSharp.text.Font.ITALIC;
             }
-            iTextSharp.text.Font f = new iTextSharp.text.Font(fonteBase, tamanhoFonte, fonte, BaseColor.Black);
+            iTextSharp.text.Font f = new iTextSharp.text.Font(fonteBase, tamanhoFonte, estilo, BaseColor.Black);
             BaseColor corFundo = BaseColor.White;
             if (tabela.Rows.Count % 2 == 1) corFundo = new BaseColor(0.95f, 0.95f, 0.95f);
             iTextSharp.text.pdf.PdfPCell cell = new iTextSharp.text.pdf.PdfPCell(new Phrase(texto, f));
@@ -268,8 +267,7 @@ namespace Principal.Relatorios
 
         private void RelProdutosSecao_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is the Escape key.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }
@@ -283,7 +281,7 @@ namespace Principal.Relatorios
 
         private void RelProdutosSecao_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Return)
             {
                 // This stops Enter from reaching the focused control as a typed character.
                 e.Handled = true;
