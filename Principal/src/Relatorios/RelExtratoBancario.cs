@@ -156,7 +156,7 @@ namespace Principal.Relatorios
 
         private void RelExtratoBancario_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyCode.CompareTo(Keys.Escape).Equals(0))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
@@ -171,7 +171,7 @@ namespace Principal.Relatorios
 
         private void RelExtratoBancario_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == ((Char)13))
+            if (e.KeyChar == (char)Keys.Return)
             {
                 // Swallow the Enter character so the focused control does not also receive it.
                 e.Handled = true;
@@ -189,9 +189,9 @@ namespace Principal.Relatorios
                 return;
             }
 
-            DateTime Newdate;
-            DateTime Newdate1;
-            if (!DateTime.TryParse(dateInicio.Text, out Newdate) || !DateTime.TryParse(dateFim.Text, out Newdate1))
+            DateTime inicio;
+            DateTime fim;
+            if (!DateTime.TryParse(dateInicio.Text, out inicio) || !DateTime.TryParse(dateFim.Text, out fim))
             {
                 MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
@@ -199,7 +199,7 @@ namespace Principal.Relatorios
 
             // Only a start date after the end date is rejected; equal dates give a single-day
             // statement.
-            if (DateTime.Compare(Convert.ToDateTime(Newdate), Newdate1) > 0)
+            if (DateTime.Compare(inicio, fim) > 0)
             {
                 MessageBox.Show("Data1 maior que a data2!", "Aviso",
                MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -220,7 +220,7 @@ namespace Principal.Relatorios
                 //Quantidade de paginas devem começar em 1
                 int quantidadePaginas = 1;
                 int qtdItens = 1;
-                if (qtdItens > 49) quantidadePaginas += (int)Math.Ceiling((float)((qtdItens - 49) / 29f));
+                if (qtdItens > 49) quantidadePaginas += (int)Math.Ceiling((qtdItens - 49) / 29f);
                 // With this factor, each 8-unit margin is about 22.86 points on every side of the
                 // A4 page.
                 float pixel = 2.8571427f;
@@ -234,15 +234,15 @@ namespace Principal.Relatorios
                 pdfWriter.PageEvent = new EventosDePagina(quantidadePaginas);
                 pdfDoc.Open();
                 //Texto
-                iTextSharp.text.Font font1 = new iTextSharp.text.Font(fonteBase, 17, iTextSharp.text.Font.NORMAL, BaseColor.Black);
-                var nome = new Paragraph("Extrato Bancário", font1);
+                iTextSharp.text.Font fonteTitulo = new iTextSharp.text.Font(fonteBase, 17, iTextSharp.text.Font.NORMAL, BaseColor.Black);
+                var nome = new Paragraph("Extrato Bancário", fonteTitulo);
                 nome.Alignment = Element.ALIGN_LEFT;
                 nome.SpacingAfter = 1;
                 pdfDoc.Add(nome);
-                iTextSharp.text.Font font2 = new iTextSharp.text.Font(fonteBase, 9, iTextSharp.text.Font.NORMAL, BaseColor.Black);
+                iTextSharp.text.Font fonteCabecalho = new iTextSharp.text.Font(fonteBase, 9, iTextSharp.text.Font.NORMAL, BaseColor.Black);
                 // The company name comes from parametros.empresa; the account and period are taken
                 // from the form as shown.
-                var referencia = new Paragraph("Empresa: " + parametros.empresa + "\nBanco: " + txbCodConta.Text + "-" + txbNomeConta.Text + " \nPeríodo de  " + dateInicio.Text + " até " + dateFim.Text, font2);
+                var referencia = new Paragraph("Empresa: " + parametros.empresa + "\nBanco: " + txbCodConta.Text + "-" + txbNomeConta.Text + " \nPeríodo de  " + dateInicio.Text + " até " + dateFim.Text, fonteCabecalho);
                 referencia.Alignment = Element.ALIGN_LEFT;
                 referencia.SpacingAfter = 4;
                 pdfDoc.Add(referencia);
@@ -279,15 +279,15 @@ namespace Principal.Relatorios
                     tabela.DefaultCell.BorderWidth = 0;
                     tabela.WidthPercentage = 100;
 
-                    // Header cells are bold. Alignment 1 is centre and 0 is left. They must stay
-                    // in the same order as the cells written by insereLinha.
-                    CriarCelulaTexto(tabela, "Histórico", 1, true, false, 8, 15);
-                    CriarCelulaTexto(tabela, "Tipo", 0, true, false, 8, 15);
-                    CriarCelulaTexto(tabela, "SaldoAnterior", 0, true, false, 8, 15);
-                    CriarCelulaTexto(tabela, "Crédito", 1, true, false, 8, 15);
-                    CriarCelulaTexto(tabela, "Débito", 1, true, false, 8, 15);
-                    CriarCelulaTexto(tabela, "Saldo Atual", 1, true, false, 8, 15);
-                    CriarCelulaTexto(tabela, "Data", 1, true, false, 8, 15);
+                    // Header cells are bold. They must stay in the same order as the cells written
+                    // by insereLinha.
+                    CriarCelulaTexto(tabela, "Histórico", Element.ALIGN_CENTER, true, false, 8, 15);
+                    CriarCelulaTexto(tabela, "Tipo", Element.ALIGN_LEFT, true, false, 8, 15);
+                    CriarCelulaTexto(tabela, "SaldoAnterior", Element.ALIGN_LEFT, true, false, 8, 15);
+                    CriarCelulaTexto(tabela, "Crédito", Element.ALIGN_CENTER, true, false, 8, 15);
+                    CriarCelulaTexto(tabela, "Débito", Element.ALIGN_CENTER, true, false, 8, 15);
+                    CriarCelulaTexto(tabela, "Saldo Atual", Element.ALIGN_CENTER, true, false, 8, 15);
+                    CriarCelulaTexto(tabela, "Data", Element.ALIGN_CENTER, true, false, 8, 15);
                 }
 
                 int contLinha = 0;
@@ -365,15 +365,15 @@ namespace Principal.Relatorios
         /// <summary>
         /// The cell order must match the seven header columns added in gerarRelatorioPDF.
         /// </summary>
-        private void insereLinha(PdfPTable tabela, string historico, string tipo, string saldoAnterios, string credito, string debito, string saldoAtual, string data)
+        private void insereLinha(PdfPTable tabela, string historico, string tipo, string saldoAnterior, string credito, string debito, string saldoAtual, string data)
         {
-            CriarCelulaTexto(tabela, historico, 1, false, false, 8, 15);
-            CriarCelulaTexto(tabela, tipo, 1, false, false, 8, 15);
-            CriarCelulaTexto(tabela, saldoAnterios, 0, false, false, 8, 15);
-            CriarCelulaTexto(tabela, credito, 1, false, false, 8, 15);
-            CriarCelulaTexto(tabela, debito, 1, false, false, 8, 15);
-            CriarCelulaTexto(tabela, saldoAtual, 1, false, false, 8, 15);
-            CriarCelulaTexto(tabela, data, 1, false, false, 8, 15);
+            CriarCelulaTexto(tabela, historico, Element.ALIGN_CENTER, false, false, 8, 15);
+            CriarCelulaTexto(tabela, tipo, Element.ALIGN_CENTER, false, false, 8, 15);
+            CriarCelulaTexto(tabela, saldoAnterior, Element.ALIGN_LEFT, false, false, 8, 15);
+            CriarCelulaTexto(tabela, credito, Element.ALIGN_CENTER, false, false, 8, 15);
+            CriarCelulaTexto(tabela, debito, Element.ALIGN_CENTER, false, false, 8, 15);
+            CriarCelulaTexto(tabela, saldoAtual, Element.ALIGN_CENTER, false, false, 8, 15);
+            CriarCelulaTexto(tabela, data, Element.ALIGN_CENTER, false, false, 8, 15);
         }
 
         private static void CriarCelulaTexto(PdfPTable tabela, string texto, int alinhamentoHorz = PdfPCell.ALIGN_LEFT, bool negrito = false, bool italico = false, int tamanhoFonte = 8, int alturaCelula = 15)

@@ -38,7 +38,7 @@ namespace Principal.Relatorios
         private void RelOSTecnico_KeyDown(object sender, KeyEventArgs e)
         {
             // Esc closes the form.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }
@@ -76,7 +76,7 @@ namespace Principal.Relatorios
 
             // The search runs only when the start date is not after the end date and a technician
             // is set.
-            if (DateTime.Compare(Convert.ToDateTime(valor1), valor2) > 0)
+            if (DateTime.Compare(valor1, valor2) > 0)
             {
                 MessageBox.Show("Data1 maior que a data2!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
@@ -114,33 +114,33 @@ namespace Principal.Relatorios
                 " inner join OrdemServicoS s on s.CodOrdemServicoC = c.Codigo" +
                " where Status = 'F' and s.CodVendedor = @codVendedor and DataFechamento between @dIni and @dFim and c.CodEmp = @codEmp";
 
-            SqlCommand Query3 = new SqlCommand(query, conn.conectar());
-            Query3.Parameters.AddWithValue("@codVendedor", txbCodVendedor.Text);
-            Query3.Parameters.AddWithValue("@dIni", dIni);
-            Query3.Parameters.AddWithValue("@dFim", dFim);
-            Query3.Parameters.AddWithValue("@codEmp", parametros.CodEmpresa.ToString());
+            SqlCommand comandoOS = new SqlCommand(query, conn.conectar());
+            comandoOS.Parameters.AddWithValue("@codVendedor", txbCodVendedor.Text);
+            comandoOS.Parameters.AddWithValue("@dIni", dIni);
+            comandoOS.Parameters.AddWithValue("@dFim", dFim);
+            comandoOS.Parameters.AddWithValue("@codEmp", parametros.CodEmpresa.ToString());
             conn.conectar();
 
-            SqlDataReader reader = Query3.ExecuteReader();
+            SqlDataReader reader = comandoOS.ExecuteReader();
 
             if (reader.HasRows)
             {
                 while (reader.Read())
                 {
-                    decimal pVenda = decimal.Parse(reader["Total"].ToString());
+                    decimal valorTotal = decimal.Parse(reader["Total"].ToString());
                     
                     // The percentage is read for every row; a text that is no number counts as 0.
                     // Example: a Total of 250.00 at 10 gives a commission of 25.00.
-                    decimal comiss;
-                    decimal.TryParse(txbComissao.Text, out comiss);
-                    decimal valcom = 0;
-                    if (comiss != 0)
-                        valcom = pVenda * comiss / 100;
+                    decimal percentualComissao;
+                    decimal.TryParse(txbComissao.Text, out percentualComissao);
+                    decimal valorComissao = 0;
+                    if (percentualComissao != 0)
+                        valorComissao = valorTotal * percentualComissao / 100;
 
                     // Cell order must stay OS, Cliente, Serviço, Total, Abertura, Fechamento,
                     // Comissão, because the totals and the PDF read cells by index.
-                    dgvVendas.Rows.Add(Convert.ToInt32(reader["Codigo"]), reader["CodCliente"].ToString() + "-" + reader["NomeCliente"].ToString(), reader["CodServico"].ToString() + "-" + reader["NomeServico"].ToString(), pVenda.ToString("N2"), reader["DataMovimento"].ToString(), reader["DataFechamento"].ToString(),
-                         valcom.ToString("N2"));
+                    dgvVendas.Rows.Add(Convert.ToInt32(reader["Codigo"]), reader["CodCliente"].ToString() + "-" + reader["NomeCliente"].ToString(), reader["CodServico"].ToString() + "-" + reader["NomeServico"].ToString(), valorTotal.ToString("N2"), reader["DataMovimento"].ToString(), reader["DataFechamento"].ToString(),
+                         valorComissao.ToString("N2"));
                     dgvVendas.ClearSelection();
                 }
             }
@@ -192,8 +192,8 @@ namespace Principal.Relatorios
 
                 doc.Open();
 
-                Font DoisCatFont = new Font(fonteBase, 17f, iTextSharp.text.Font.NORMAL, BaseColor.Black);
-                Paragraph paragraphTitulo = new Paragraph("Ordem de Serviço por Técnico", DoisCatFont);
+                Font fonteTitulo = new Font(fonteBase, 17f, iTextSharp.text.Font.NORMAL, BaseColor.Black);
+                Paragraph paragraphTitulo = new Paragraph("Ordem de Serviço por Técnico", fonteTitulo);
                 paragraphTitulo.Alignment = Element.ALIGN_LEFT;
                 paragraphTitulo.SpacingAfter = 1;
                 doc.Add(paragraphTitulo);
@@ -278,19 +278,18 @@ namespace Principal.Relatorios
         private static BaseFont fonteBase = BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.CP1252, false);
         private static void CriarCelulaTexto(PdfPTable tabela, string texto, int alinhamentoHorz = PdfPCell.ALIGN_LEFT, bool negrito = false, bool italico = false, int tamanhoFonte = 8, int alturaCelula = 25)
         {
-            // These values match the iTextSharp style flags: 1 is bold, 2 is italic, 3 is both.
-            int estilofonte = 0;
+            int estilofonte = iTextSharp.text.Font.NORMAL;
             if (negrito && italico)
             {
-                estilofonte = 3;
+                estilofonte = iTextSharp.text.Font.BOLDITALIC;
             }
             else if (negrito)
             {
-                estilofonte = 1;
+                estilofonte = iTextSharp.text.Font.BOLD;
             }
             else if (italico)
             {
-                estilofonte = 2;
+                estilofonte = iTextSharp.text.Font.ITALIC;
             }
 
             //estilo da fonte
@@ -343,11 +342,11 @@ namespace Principal.Relatorios
                             string query = "SELECT Codigo, Nome FROM Vendedor WHERE Inativo = 'N' and codigo = @codigo";
 
 
-                            SqlCommand Query = new SqlCommand(query, conn.conectar());
-                            Query.Parameters.AddWithValue("@codigo", txbNomeVendedor.Text);
+                            SqlCommand comandoVendedor = new SqlCommand(query, conn.conectar());
+                            comandoVendedor.Parameters.AddWithValue("@codigo", txbNomeVendedor.Text);
                             conn.conectar();
 
-                            using (IDataReader dataReader = Query.ExecuteReader())
+                            using (IDataReader dataReader = comandoVendedor.ExecuteReader())
                             {
 
                                 // When no row matches, reading the fields throws. The catch below
@@ -377,11 +376,11 @@ namespace Principal.Relatorios
                     {
                         conn.desconectar();
                         string query = "SELECT Codigo, Nome FROM Vendedor WHERE Inativo = 'N' and nome like @nome ";
-                        SqlCommand Query = new SqlCommand(query, conn.conectar());
-                        Query.Parameters.AddWithValue("@nome", "%" + txbNomeVendedor.Text + "%");
+                        SqlCommand comandoVendedor = new SqlCommand(query, conn.conectar());
+                        comandoVendedor.Parameters.AddWithValue("@nome", "%" + txbNomeVendedor.Text + "%");
                         conn.conectar();
 
-                        SqlDataReader reader = Query.ExecuteReader();
+                        SqlDataReader reader = comandoVendedor.ExecuteReader();
                         if (!reader.HasRows)
 
                         {
