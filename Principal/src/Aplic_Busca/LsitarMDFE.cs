@@ -89,7 +89,7 @@ namespace Principal.Aplic_Busca
 
             // A start date later than the end date only shows a warning, and the grid keeps its
             // previous rows.
-            if (DateTime.Compare(Convert.ToDateTime(data1), data2) > 0)
+            if (DateTime.Compare(data1, data2) > 0)
             {
                 MessageBox.Show("Data1 maior que a data2!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
@@ -171,7 +171,7 @@ namespace Principal.Aplic_Busca
 
         private void LsitarMDFE_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
                 Close();
 
             // Enter moves focus to the next control and Shift+Enter to the previous one.
@@ -219,7 +219,7 @@ namespace Principal.Aplic_Busca
 
         private void dgvCliente_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
                 Close();
 
             if (e.KeyCode == Keys.Return)

@@ -104,8 +104,8 @@ namespace Principal.Aplic_Busca
 
         private void PesquisaProdutoPromocao_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is the Escape key code. KeyPreview lets this fire even while the grid has focus.
-            if (e.KeyValue.Equals(27)) this.Close();
+            // KeyPreview lets Escape close the form even while the grid has focus.
+            if (e.KeyCode == Keys.Escape) this.Close();
 
             if (e.KeyCode == Keys.F3)
             {

@@ -100,7 +100,7 @@ namespace Principal.Relatorios
                         txbDescricaoMovimentacao.Focus();
                         return;
                     }
-                    int qunatReg = 0;
+                    int quantidadeRegistros = 0;
                     int codigo = 0;
                     string nome = "";
                     // Counts every match and keeps only the last one. It is used directly only
@@ -111,11 +111,11 @@ namespace Principal.Relatorios
                         // message.
                         codigo = Convert.ToInt32(reader[0].ToString());
                         nome = reader[1].ToString();
-                        qunatReg += 1;
+                        quantidadeRegistros += 1;
                     }
                     // Several matches open the search dialog, filtered by the typed text. An empty
                     // codigo there means nothing was picked, and the typed text is left as it is.
-                    if (qunatReg != 1)
+                    if (quantidadeRegistros != 1)
                     {
                         conn.desconectar();
                         PesquisaMovimentacaoEstoque localizar = new PesquisaMovimentacaoEstoque(txbDescricaoMovimentacao.Text);
@@ -155,7 +155,7 @@ namespace Principal.Relatorios
             }
 
             // A start after the end is rejected. Equal dates are allowed and give a single day.
-            if (DateTime.Compare(Convert.ToDateTime(dataI), dataF) > 0)
+            if (DateTime.Compare(dataI, dataF) > 0)
             {
                 MessageBox.Show("Data1 maior que a data2!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -216,10 +216,10 @@ namespace Principal.Relatorios
                 //cria o documento tamanho A4
                 Document doc = new Document(PageSize.A4, 8 * fatorConversao, 8 * fatorConversao, 8 * fatorConversao, 8 * fatorConversao);
                 //cria a instancia do arquivo PDF, usando o documento criado e local para gravar o arquivo
-                string nomeFatura = "MovimentacaoEstoque.pdf";
+                string nomeArquivo = "MovimentacaoEstoque.pdf";
                 // FileMode.Create overwrites the previous report. If that file is still open in a
                 // viewer, this throws and the catch asks the user to close it.
-                stream = new FileStream(@"C:\ObvaNo\" + nomeFatura, FileMode.Create);
+                stream = new FileStream(@"C:\ObvaNo\" + nomeArquivo, FileMode.Create);
                 PdfWriter pdfw = PdfWriter.GetInstance(doc, stream);
 
                 //adiciona o manipulador de eventos, necessario para formatar o cabeçalho e rodapé das páginas
@@ -316,9 +316,9 @@ namespace Principal.Relatorios
                             // The quantity is parsed with the current culture and shown with three
                             // decimals and group separators, e.g. 1234.5 as "1,234.500" under
                             // en-US.
-                            float p = float.Parse(readerItens["Quantidade"].ToString());
-                            totalPorProduto += p;
-                            insereLinha(tableLista, readerItens["CodProduto"].ToString() + "-" + readerItens["NomeProduto"].ToString(), p.ToString("N3"));
+                            float quantidade = float.Parse(readerItens["Quantidade"].ToString());
+                            totalPorProduto += quantidade;
+                            insereLinha(tableLista, readerItens["CodProduto"].ToString() + "-" + readerItens["NomeProduto"].ToString(), quantidade.ToString("N3"));
                         }
                         conn.desconectar();
 
@@ -337,17 +337,17 @@ namespace Principal.Relatorios
                 //fecha o manipulador de arquivos
                 stream.Close();
 
-                if (System.IO.File.Exists(@"C:\ObvaNo\" + nomeFatura))
+                if (System.IO.File.Exists(@"C:\ObvaNo\" + nomeArquivo))
                 {
                     // With the shell used to start the process, the PDF opens in the program
                     // registered for that file type.
-                    var p = new Process();
+                    var processo = new Process();
                     var pi = new ProcessStartInfo();
-                    pi.Arguments = @"/c start C:\ObvaNo\" + nomeFatura;
-                    pi.FileName = @"C:\ObvaNo\" + nomeFatura;
+                    pi.Arguments = @"/c start C:\ObvaNo\" + nomeArquivo;
+                    pi.FileName = @"C:\ObvaNo\" + nomeArquivo;
                     pi.CreateNoWindow = true;
-                    p.StartInfo = pi;
-                    p.Start();
+                    processo.StartInfo = pi;
+                    processo.Start();
                 }
             }
             catch (Exception ex)
@@ -373,22 +373,21 @@ namespace Principal.Relatorios
 
         static void CriarCelulaTexto(PdfPTable tabela, string texto, int alinhamentoHorz = Element.ALIGN_LEFT, bool negrito = false, bool italico = false, int tamanhoFonte = 8, int alturaCelula = 15)
         {
-            int fonte = 0;
+            int estilo = iTextSharp.text.Font.NORMAL;
 
             if (negrito & italico)
             {
-                // BOLD | ITALIC in iTextSharp's style flags.
-                fonte = 3;
+                estilo = iTextSharp.text.Font.BOLDITALIC;
             }
             else if (negrito)
             {
-                fonte = iTextSharp.text.Font.BOLD;
+                estilo = iTextSharp.text.Font.BOLD;
             }
             else if (italico)
             {
-                fonte = iTextSharp.text.Font.ITALIC;
+                estilo = iTextSharp.text.Font.ITALIC;
             }
-            Font fontePadrao = new Font(fonteBase, tamanhoFonte, fonte, BaseColor.Black);
+            Font fontePadrao = new Font(fonteBase, tamanhoFonte, estilo, BaseColor.Black);
             BaseColor cordeFundo = BaseColor.White;
             // Stripes by completed row count: both cells of a row see the same count, so the
             // header row (0) is white, the first item row grey, the next white, and so on.
@@ -408,21 +407,21 @@ namespace Principal.Relatorios
 
         static void CriarCelulaMesclada(PdfPTable tabela, string texto, int alinhamentoHorz = Element.ALIGN_LEFT, bool negrito = false, bool italico = false, int tamanhoFonte = 8, int alturaCelula = 15)
         {
-            int fonte = 0;
+            int estilo = iTextSharp.text.Font.NORMAL;
 
             if (negrito && italico)
             {
-                fonte = 3;
+                estilo = iTextSharp.text.Font.BOLDITALIC;
             }
             else if (negrito)
             {
-                fonte = iTextSharp.text.Font.BOLD;
+                estilo = iTextSharp.text.Font.BOLD;
             }
             else if (italico)
             {
-                fonte = iTextSharp.text.Font.ITALIC;
+                estilo = iTextSharp.text.Font.ITALIC;
             }
-            Font fontePadrao = new Font(fonteBase, tamanhoFonte, fonte, BaseColor.Black);
+            Font fontePadrao = new Font(fonteBase, tamanhoFonte, estilo, BaseColor.Black);
             BaseColor cordeFundo = BaseColor.White;
             if (tabela.Rows.Count % 2 == 1) cordeFundo = new BaseColor(0.95f, 0.95f, 0.95f);
             PdfPCell novaCelula = new PdfPCell(new Phrase(texto, fontePadrao));
@@ -438,8 +437,9 @@ namespace Principal.Relatorios
 
         private void RelMovimentacaoEstoque_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is Escape. KeyPreview lets the form see it before the focused control does.
-            if (e.KeyValue.Equals(27))
+            // Escape closes the form. KeyPreview lets the form see it before the focused control
+            // does.
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }
