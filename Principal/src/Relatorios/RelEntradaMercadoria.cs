@@ -146,15 +146,15 @@ namespace Principal.Relatorios
 
         private void btnImprimir_Click(object sender, EventArgs e)
         {
-            DateTime dataInicio1;
-            DateTime dataFim1;
-            if (!DateTime.TryParse(dateInicio.Text, out dataInicio1) || !DateTime.TryParse(dateFim.Text, out dataFim1))
+            DateTime inicio;
+            DateTime fim;
+            if (!DateTime.TryParse(dateInicio.Text, out inicio) || !DateTime.TryParse(dateFim.Text, out fim))
             {
                 MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             // Equal dates pass; only a start after the end is rejected.
-            if (DateTime.Compare(Convert.ToDateTime(dataInicio1), dataFim1) > 0)
+            if (DateTime.Compare(inicio, fim) > 0)
             {
                 MessageBox.Show("Data1 maior que a data2!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -181,11 +181,11 @@ namespace Principal.Relatorios
             FileStream file = null;
             try
             {
-                int nrPaginaInicial = 1;
-                int nrPagina = 1;
+                int totalPaginas = 1;
+                int quantidadeItens = 1;
 
-                if (nrPagina > 49)
-                    nrPaginaInicial = nrPaginaInicial + (int)Math.Ceiling((nrPagina - 49) / 29f);
+                if (quantidadeItens > 49)
+                    totalPaginas = totalPaginas + (int)Math.Ceiling((quantidadeItens - 49) / 29f);
 
                 // 72 / 25.2 ≈ 2.857 points, so each margin is 8 × 2.857 ≈ 22.9 points.
                 float cm = 72 / 25.2f;
@@ -195,14 +195,14 @@ namespace Principal.Relatorios
                 // viewer, this throws, which is the case the catch message below describes.
                 file = new FileStream("C:\\ObvaNo\\" + relatorio, FileMode.Create);
                 PdfWriter writer = PdfWriter.GetInstance(pdfDoc, file);
-                writer.PageEvent = new EventosDePagina(nrPaginaInicial);
+                writer.PageEvent = new EventosDePagina(totalPaginas);
                 pdfDoc.Open();
-                Font fontTitulo = new Font(fonteBase, 17, 0, BaseColor.Black);
+                Font fontTitulo = new Font(fonteBase, 17, iTextSharp.text.Font.NORMAL, BaseColor.Black);
                 Paragraph titulo = new Paragraph("Entrada de Mercadoria por Período", fontTitulo);
                 titulo.Alignment = Element.ALIGN_LEFT;
                 titulo.SpacingAfter = 1f;
                 pdfDoc.Add(titulo);
-                Font font9 = new Font(fonteBase, 9, 0, BaseColor.Black);
+                Font font9 = new Font(fonteBase, 9, iTextSharp.text.Font.NORMAL, BaseColor.Black);
                 Paragraph paragrafoFiltro = new Paragraph("Empresa: " + parametros.empresa + "\nPeríodo de " + dateInicio.Text + " até " + dateFim.Text, font9);
                 paragrafoFiltro.Alignment = Element.ALIGN_LEFT;
                 paragrafoFiltro.SpacingAfter = 4f;
@@ -298,16 +298,16 @@ namespace Principal.Relatorios
                             tabelafornecedores.SetWidths(widths);
                             tabelafornecedores.DefaultCell.BorderWidth = 0;
                             tabelafornecedores.WidthPercentage = 100;
-                            CriarCelulaTexto(tabelafornecedores, "Cod Produto", 1, true, false, 8, 15);
-                            CriarCelulaTexto(tabelafornecedores, "Produto", 0, true, false, 8, 15);
-                            CriarCelulaTexto(tabelafornecedores, "Quantidade", 1, true, false, 8, 15);
-                            CriarCelulaTexto(tabelafornecedores, "Custo Unitário", 1, true, false, 8, 15);
-                            CriarCelulaTexto(tabelafornecedores, "Custo Total", 1, true, false, 8, 15);
+                            CriarCelulaTexto(tabelafornecedores, "Cod Produto", Element.ALIGN_CENTER, true, false, 8, 15);
+                            CriarCelulaTexto(tabelafornecedores, "Produto", Element.ALIGN_LEFT, true, false, 8, 15);
+                            CriarCelulaTexto(tabelafornecedores, "Quantidade", Element.ALIGN_CENTER, true, false, 8, 15);
+                            CriarCelulaTexto(tabelafornecedores, "Custo Unitário", Element.ALIGN_CENTER, true, false, 8, 15);
+                            CriarCelulaTexto(tabelafornecedores, "Custo Total", Element.ALIGN_CENTER, true, false, 8, 15);
                             temfornecedor = true;
 
-                            // Style 1 is bold, so receipt headings stand out from the
-                            // normal-weight filter line above.
-                            font9 = new Font(fonteBase, 9, 1, BaseColor.Black);
+                            // Bold, so receipt headings stand out from the normal-weight filter
+                            // line above.
+                            font9 = new Font(fonteBase, 9, iTextSharp.text.Font.BOLD, BaseColor.Black);
                             paragrafoFiltro = new Paragraph("\nFornecedor: " + fornecedores[i].nomeFornecedor + "-" + fornecedores[i].codigoFornecedor + "             Entrada: "
                                                             + fornecedores[i].codigoEntrada, font9);
 
@@ -401,25 +401,25 @@ namespace Principal.Relatorios
             FileStream file = null;
             try
             {
-                int nrPaginaInicial = 1;
-                int nrPagina = 1;
+                int totalPaginas = 1;
+                int quantidadeItens = 1;
 
-                if (nrPagina > 49)
-                    nrPaginaInicial = nrPaginaInicial + (int)Math.Ceiling((nrPagina - 49) / 29f);
+                if (quantidadeItens > 49)
+                    totalPaginas = totalPaginas + (int)Math.Ceiling((quantidadeItens - 49) / 29f);
 
                 float cm = 72 / 25.2f;
                 Document pdfDoc = new Document(PageSize.A4, 8 * cm, 8 * cm, 8 * cm, 8 * cm);
                 string relatorio = "RelEntradaMercadoria.pdf";
                 file = new FileStream("C:\\ObvaNo\\" + relatorio, FileMode.Create);
                 PdfWriter writer = PdfWriter.GetInstance(pdfDoc, file);
-                writer.PageEvent = new EventosDePagina(nrPaginaInicial);
+                writer.PageEvent = new EventosDePagina(totalPaginas);
                 pdfDoc.Open();
-                Font fontTitulo = new Font(fonteBase, 17, 0, BaseColor.Black);
+                Font fontTitulo = new Font(fonteBase, 17, iTextSharp.text.Font.NORMAL, BaseColor.Black);
                 Paragraph titulo = new Paragraph("Entrada de Mercadoria por Período", fontTitulo);
                 titulo.Alignment = Element.ALIGN_LEFT;
                 titulo.SpacingAfter = 1f;
                 pdfDoc.Add(titulo);
-                Font font9 = new Font(fonteBase, 9, 0, BaseColor.Black);
+                Font font9 = new Font(fonteBase, 9, iTextSharp.text.Font.NORMAL, BaseColor.Black);
                 Paragraph paragrafoFiltro = new Paragraph("Empresa: " + parametros.empresa + "\nPeríodo de " + dateInicio.Text + " até " + dateFim.Text, font9);
                 paragrafoFiltro.Alignment = Element.ALIGN_LEFT;
                 paragrafoFiltro.SpacingAfter = 4f;
@@ -453,11 +453,11 @@ namespace Principal.Relatorios
                 tabelafornecedores.SetWidths(widths);
                 tabelafornecedores.DefaultCell.BorderWidth = 0;
                 tabelafornecedores.WidthPercentage = 100;
-                CriarCelulaTexto(tabelafornecedores, "Entrada", 1, true, false, 8, 15);
-                CriarCelulaTexto(tabelafornecedores, "CodForn", 1, true, false, 8, 15);
-                CriarCelulaTexto(tabelafornecedores, "Fornecedor", 0, true, false, 8, 15);
-                CriarCelulaTexto(tabelafornecedores, "Data Entrada", 1, true, false, 8, 15);
-                CriarCelulaTexto(tabelafornecedores, "Total Entrada", 1, true, false, 8, 15);
+                CriarCelulaTexto(tabelafornecedores, "Entrada", Element.ALIGN_CENTER, true, false, 8, 15);
+                CriarCelulaTexto(tabelafornecedores, "CodForn", Element.ALIGN_CENTER, true, false, 8, 15);
+                CriarCelulaTexto(tabelafornecedores, "Fornecedor", Element.ALIGN_LEFT, true, false, 8, 15);
+                CriarCelulaTexto(tabelafornecedores, "Data Entrada", Element.ALIGN_CENTER, true, false, 8, 15);
+                CriarCelulaTexto(tabelafornecedores, "Total Entrada", Element.ALIGN_CENTER, true, false, 8, 15);
 
                 decimal custoTotalFornecedor = 0;
 
@@ -526,21 +526,21 @@ namespace Principal.Relatorios
         private void insereLinha(PdfPTable tabela, string codigoProduto, string produto, string quantidade,
                                                     string custoUnitario, string custoTotal)
         {
-            CriarCelulaTexto(tabela, codigoProduto, 1, false, false, 8, 15);
-            CriarCelulaTexto(tabela, produto, 0, false, false, 8, 15);
-            CriarCelulaTexto(tabela, quantidade, 1, false, false, 8, 15);
-            CriarCelulaTexto(tabela, custoUnitario, 1, false, false, 8, 15);
-            CriarCelulaTexto(tabela, custoTotal, 1, false, false, 8, 15);
+            CriarCelulaTexto(tabela, codigoProduto, Element.ALIGN_CENTER, false, false, 8, 15);
+            CriarCelulaTexto(tabela, produto, Element.ALIGN_LEFT, false, false, 8, 15);
+            CriarCelulaTexto(tabela, quantidade, Element.ALIGN_CENTER, false, false, 8, 15);
+            CriarCelulaTexto(tabela, custoUnitario, Element.ALIGN_CENTER, false, false, 8, 15);
+            CriarCelulaTexto(tabela, custoTotal, Element.ALIGN_CENTER, false, false, 8, 15);
 
         }
 
         private void insereLinhaResumido(PdfPTable tabela, string codigoEntrada, string codigoFornecedor, string nomeFornecedor, string dataEntrada,  string totalEntrada)
         {
-            CriarCelulaTexto(tabela, codigoEntrada, 1, false, false, 8, 15);
-            CriarCelulaTexto(tabela, codigoFornecedor, 1, false, false, 8, 15);
-            CriarCelulaTexto(tabela, nomeFornecedor, 0, false, false, 8, 15);
-            CriarCelulaTexto(tabela, dataEntrada, 1, false, false, 8, 15);
-            CriarCelulaTexto(tabela, totalEntrada, 1, false, false, 8, 15);
+            CriarCelulaTexto(tabela, codigoEntrada, Element.ALIGN_CENTER, false, false, 8, 15);
+            CriarCelulaTexto(tabela, codigoFornecedor, Element.ALIGN_CENTER, false, false, 8, 15);
+            CriarCelulaTexto(tabela, nomeFornecedor, Element.ALIGN_LEFT, false, false, 8, 15);
+            CriarCelulaTexto(tabela, dataEntrada, Element.ALIGN_CENTER, false, false, 8, 15);
+            CriarCelulaTexto(tabela, totalEntrada, Element.ALIGN_CENTER, false, false, 8, 15);
 
         }
 
@@ -551,12 +551,12 @@ namespace Principal.Relatorios
         private static BaseFont fonteBase = BaseFont.CreateFont(BaseFont.HELVETICA, BaseFont.CP1252, false);
 
         /// <summary>
-        /// alinhamentoHorz takes iText's values: callers pass 0 for left and 1 for centred.
+        /// alinhamentoHorz takes iText's Element alignment values; callers pass left or centred.
         /// </summary>
         private static void CriarCelulaTexto(PdfPTable tabela, string texto, int alinhamentoHorz = PdfPCell.ALIGN_LEFT, bool negrito = false,
            bool italico = false, int tamanhoFonte = 8, int alturaCelula = 15)
         {
-            int estilos = 0;
+            int estilos = iTextSharp.text.Font.NORMAL;
             if (negrito && italico)
             {
                 estilos = iTextSharp.text.Font.BOLDITALIC;
@@ -602,9 +602,9 @@ namespace Principal.Relatorios
 
         private void RelEntradaMercadoria_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is Escape, which closes the form. KeyPreview lets the form see keys before the
+            // Escape closes the form. KeyPreview lets the form see keys before the
             // focused control does.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }
