@@ -157,9 +157,9 @@ namespace Principal.Relatorios
 
         private void btnImprimir_Click(object sender, EventArgs e)
         {
-            DateTime dateTemp1;
-            DateTime dateTemp2;
-            if (!DateTime.TryParse(dateInicio.Text, out dateTemp1) || !DateTime.TryParse(dateFim.Text, out dateTemp2))
+            DateTime inicio;
+            DateTime fim;
+            if (!DateTime.TryParse(dateInicio.Text, out inicio) || !DateTime.TryParse(dateFim.Text, out fim))
             {
                 MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -167,7 +167,7 @@ namespace Principal.Relatorios
 
             // Equal dates pass; only a start later than the end is rejected. Both texts are parsed
             // with the current culture, the same one ToShortDateString used on load.
-            if (DateTime.Compare(Convert.ToDateTime(dateTemp1), dateTemp2) > 0)
+            if (DateTime.Compare(inicio, fim) > 0)
             {
                 MessageBox.Show("Data1 maior que a data2!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -188,11 +188,11 @@ namespace Principal.Relatorios
             try
             {
                 // First page fits 49 lines, later pages 29. For example, 107 lines gives 1 +
-                // ceil(58 / 29) = 3. linhaAtual is 1 here, so linhaMAX stays 1.
-                int linhaMAX = 1;// no caso quando só tiver 1 linha
-                int linhaAtual = 1;
-                if (linhaAtual > 49)
-                    linhaMAX += (int)Math.Ceiling((linhaAtual - 49) / 29.0f);
+                // ceil(58 / 29) = 3. quantidadeLinhas is 1 here, so totalPaginas stays 1.
+                int totalPaginas = 1;// no caso quando só tiver 1 linha
+                int quantidadeLinhas = 1;
+                if (quantidadeLinhas > 49)
+                    totalPaginas += (int)Math.Ceiling((quantidadeLinhas - 49) / 29.0f);
 
                 // 8 * mm gives margins of about 22.86 points on every side.
                 float mm = 2.8571427f;
@@ -206,7 +206,7 @@ namespace Principal.Relatorios
                 PdfWriter writer = PdfWriter.GetInstance(doc, filestream);
 
                 //Adiciona Nro página
-                writer.PageEvent = new EventosDePagina(linhaMAX);
+                writer.PageEvent = new EventosDePagina(totalPaginas);
                 doc.Open();
 
                 //Título
@@ -359,16 +359,16 @@ namespace Principal.Relatorios
                             table.WidthPercentage = 100;
 
                             CriarCelulaTexto(table, "Título", alinhamentoHorz: PdfPCell.ALIGN_CENTER, negrito: true, tamanhoFonte: 8, alturaCelula: 15);
-                            CriarCelulaTexto(table, "Valor", 1, true, false, 8, 15);
-                            CriarCelulaTexto(table, "Movimento", 1, true, false, 8, 15);
-                            CriarCelulaTexto(table, "Vencimento", 1, true, false, 8, 15);
-                            CriarCelulaTexto(table, "Pagamento", 1, true, false, 8, 15);
-                            CriarCelulaTexto(table, "Valor Pago", 1, true, false, 8, 15);
+                            CriarCelulaTexto(table, "Valor", PdfPCell.ALIGN_CENTER, true, false, 8, 15);
+                            CriarCelulaTexto(table, "Movimento", PdfPCell.ALIGN_CENTER, true, false, 8, 15);
+                            CriarCelulaTexto(table, "Vencimento", PdfPCell.ALIGN_CENTER, true, false, 8, 15);
+                            CriarCelulaTexto(table, "Pagamento", PdfPCell.ALIGN_CENTER, true, false, 8, 15);
+                            CriarCelulaTexto(table, "Valor Pago", PdfPCell.ALIGN_CENTER, true, false, 8, 15);
 
                             temRegistros = true;
 
                             // Style 1 makes the client heading bold.
-                            fonteSubTitulo = new Font(fonteBase, 9, 1, BaseColor.Black);
+                            fonteSubTitulo = new Font(fonteBase, 9, iTextSharp.text.Font.BOLD, BaseColor.Black);
                             subTitle = new Paragraph($"\nCliente: {clientesReceber[i].nomeCliente}-{clientesReceber[i].codigoCliente}", fonteSubTitulo);
 
                             subTitle.Alignment = Element.ALIGN_LEFT;
@@ -478,10 +478,10 @@ namespace Principal.Relatorios
             FileStream filestream = null;
             try
             {
-                int linhaMAX = 1;// no caso quando só tiver 1 linha
-                int linhaAtual = 1;
-                if (linhaAtual > 49)
-                    linhaMAX += (int)Math.Ceiling((linhaAtual - 49) / 29.0f);
+                int totalPaginas = 1;// no caso quando só tiver 1 linha
+                int quantidadeLinhas = 1;
+                if (quantidadeLinhas > 49)
+                    totalPaginas += (int)Math.Ceiling((quantidadeLinhas - 49) / 29.0f);
 
                 float mm = 2.8571427f;
 
@@ -492,7 +492,7 @@ namespace Principal.Relatorios
                 PdfWriter writer = PdfWriter.GetInstance(doc, filestream);
 
                 //Adiciona Nro página
-                writer.PageEvent = new EventosDePagina(linhaMAX);
+                writer.PageEvent = new EventosDePagina(totalPaginas);
                 doc.Open();
 
                 //Título
@@ -669,13 +669,11 @@ namespace Principal.Relatorios
         private void insereLinha(PdfPTable tabela, string titulo, string valor, string movimento, string vencimento, string pagamento, string valorpago)
         {
             CriarCelulaTexto(tabela, titulo, alinhamentoHorz: PdfPCell.ALIGN_CENTER, negrito: false, tamanhoFonte: 8, alturaCelula: 15);
-            // The literal 1 is iText's ALIGN_CENTER value, so these cells are centred just like
-            // the named-argument call above.
-            CriarCelulaTexto(tabela, valor, 1, false, false, 8, 15);
-            CriarCelulaTexto(tabela, movimento, 1, false, false, 8, 15);
-            CriarCelulaTexto(tabela, vencimento, 1, false, false, 8, 15);
-            CriarCelulaTexto(tabela, pagamento, 1, false, false, 8, 15);
-            CriarCelulaTexto(tabela, valorpago, 1, false, false, 8, 15);
+            CriarCelulaTexto(tabela, valor, PdfPCell.ALIGN_CENTER, false, false, 8, 15);
+            CriarCelulaTexto(tabela, movimento, PdfPCell.ALIGN_CENTER, false, false, 8, 15);
+            CriarCelulaTexto(tabela, vencimento, PdfPCell.ALIGN_CENTER, false, false, 8, 15);
+            CriarCelulaTexto(tabela, pagamento, PdfPCell.ALIGN_CENTER, false, false, 8, 15);
+            CriarCelulaTexto(tabela, valorpago, PdfPCell.ALIGN_CENTER, false, false, 8, 15);
 
         }
 
@@ -684,21 +682,21 @@ namespace Principal.Relatorios
         /// </summary>
         private void insereLinhaResumido(PdfPTable tabela, string codCliente, string nomeCliente, string valor, string valorPago)
         {
-            CriarCelulaTexto(tabela, codCliente, 1, false, false, 8, 15);
+            CriarCelulaTexto(tabela, codCliente, PdfPCell.ALIGN_CENTER, false, false, 8, 15);
             CriarCelulaTexto(tabela, nomeCliente, alinhamentoHorz: PdfPCell.ALIGN_LEFT, negrito: false, tamanhoFonte: 8, alturaCelula: 15);
-            CriarCelulaTexto(tabela, valor, 1, false, false, 8, 15);
-            CriarCelulaTexto(tabela, valorPago, 1, false, false, 8, 15);
+            CriarCelulaTexto(tabela, valor, PdfPCell.ALIGN_CENTER, false, false, 8, 15);
+            CriarCelulaTexto(tabela, valorPago, PdfPCell.ALIGN_CENTER, false, false, 8, 15);
 
         }
 
         /// <summary>
         /// Builds one borderless cell with only a bottom line and adds it to the table. An italic
-        /// flag combined with negrito gives BOLDITALIC, and no flags gives style 0, the normal
+        /// flag combined with negrito gives BOLDITALIC, and no flags gives NORMAL, the regular
         /// font.
         /// </summary>
         private static void CriarCelulaTexto(PdfPTable tabela, string texto, int alinhamentoHorz = PdfPCell.ALIGN_LEFT, bool negrito = false, bool italico = false, int tamanhoFonte = 8, int alturaCelula = 15)
         {
-            int fonteEstilo = 0;// Variável para armazenar o estilo da fonte
+            int fonteEstilo = iTextSharp.text.Font.NORMAL;// Variável para armazenar o estilo da fonte
             if (negrito && italico)
             {
                 fonteEstilo = iTextSharp.text.Font.BOLDITALIC;
@@ -739,9 +737,9 @@ namespace Principal.Relatorios
 
         private void RelReceberCliente_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is the Escape key value. KeyPreview lets the form see keys before the focused
+            // Escape closes the form. KeyPreview lets the form see keys before the focused
             // control.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
