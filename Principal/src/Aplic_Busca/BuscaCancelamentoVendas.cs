@@ -89,8 +89,8 @@ namespace Principal.Aplic_Busca
         }
         private void BuscaCancelamentoVendas_KeyDown(object sender, KeyEventArgs e)
         {
-            // Key value 27 is Escape, which closes the screen.
-            if (e.KeyValue.Equals(27))
+            // Escape closes the screen.
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
@@ -118,7 +118,7 @@ namespace Principal.Aplic_Busca
             }
             // Returns before any grid is cleared, so the previous results stay on screen when the
             // period is reversed.
-            if (DateTime.Compare(Convert.ToDateTime(data1), data2) > 0)
+            if (DateTime.Compare(data1, data2) > 0)
             {
                 MessageBox.Show("Data1 maior que a data2!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
@@ -185,16 +185,16 @@ namespace Principal.Aplic_Busca
                 {
                     // float.Parse here expects the comma decimal produced by the REPLACE in the
                     // query.
-                    float totV = float.Parse(dr["TotalVenda"].ToString());
-                    float desc = float.Parse(dr["Desconto"].ToString());
-                    float tot = float.Parse(dr["SubTotal"].ToString());
-                    float acres = float.Parse(dr["Acrescimo"].ToString());
+                    float totalVenda = float.Parse(dr["TotalVenda"].ToString());
+                    float desconto = float.Parse(dr["Desconto"].ToString());
+                    float subTotal = float.Parse(dr["SubTotal"].ToString());
+                    float acrescimo = float.Parse(dr["Acrescimo"].ToString());
                     // When the total exceeds the subtotal, the difference is shown as the
                     // surcharge instead of the stored Acrescimo. For example, total 105,00 and
                     // subtotal 100,00 show 5,00. Otherwise the stored value is shown.
-                    if (totV > tot)
-                        acres = totV - tot;
-                    dgvVendas.Rows.Add(dr["CodVendaC"].ToString(), dr["CodCliente"].ToString() + "-" + dr["NomeCliente"].ToString(), totV.ToString("N2"), dr["DataMovimento"].ToString(), desc.ToString("N2"), tot.ToString("N2"), acres.ToString("N2"), dr["Terminal"].ToString(), dr["DataHoraCancelamento"].ToString(), dr["UsuarioCancelamento"] );
+                    if (totalVenda > subTotal)
+                        acrescimo = totalVenda - subTotal;
+                    dgvVendas.Rows.Add(dr["CodVendaC"].ToString(), dr["CodCliente"].ToString() + "-" + dr["NomeCliente"].ToString(), totalVenda.ToString("N2"), dr["DataMovimento"].ToString(), desconto.ToString("N2"), subTotal.ToString("N2"), acrescimo.ToString("N2"), dr["Terminal"].ToString(), dr["DataHoraCancelamento"].ToString(), dr["UsuarioCancelamento"] );
                 }
                 // The first listed sale's products and payments are loaded at once. With no rows,
                 // the detail grids stay empty because they were cleared above.
@@ -222,10 +222,10 @@ namespace Principal.Aplic_Busca
             {
                 while (dr.Read())
                 {
-                    float pV = float.Parse(dr["PrecoVenda"].ToString());
-                    float pT = float.Parse(dr["PrecoTotal"].ToString());
-                    float qt = float.Parse(dr["Quantidade"].ToString());
-                    dgvProdutos.Rows.Add(Convert.ToInt32(dr["CodProduto"]), dr["NomeProduto"].ToString(), qt.ToString("N3"), pV.ToString("N2"), pT.ToString("N2"), dr["Unidade"].ToString());
+                    float precoVenda = float.Parse(dr["PrecoVenda"].ToString());
+                    float precoTotal = float.Parse(dr["PrecoTotal"].ToString());
+                    float quantidade = float.Parse(dr["Quantidade"].ToString());
+                    dgvProdutos.Rows.Add(Convert.ToInt32(dr["CodProduto"]), dr["NomeProduto"].ToString(), quantidade.ToString("N3"), precoVenda.ToString("N2"), precoTotal.ToString("N2"), dr["Unidade"].ToString());
                     // Keeps the products grid without a highlighted row while it fills.
                     dgvProdutos.ClearSelection();
                 }
