@@ -69,7 +69,7 @@ namespace Principal.Relatorios
             }
 
             // Equal dates are accepted. Only a start date later than the end date is rejected.
-            if (DateTime.Compare(Convert.ToDateTime(data1), data2) > 0)
+            if (DateTime.Compare(data1, data2) > 0)
             {
                 MessageBox.Show("Data1 maior que a data2!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
@@ -228,12 +228,12 @@ namespace Principal.Relatorios
                 
                 while (dr.Read())
                 {                  
-                    centroCusto investimento = new centroCusto();
+                    centroCusto planoContas = new centroCusto();
 
-                    investimento.codigo = dr["Codigo"].ToString();
-                    investimento.descricao = dr["Descricao"].ToString();
+                    planoContas.codigo = dr["Codigo"].ToString();
+                    planoContas.descricao = dr["Descricao"].ToString();
 
-                    listCentroCusto.Add(investimento);
+                    listCentroCusto.Add(planoContas);
                 }
                 conn.desconectar();
 
@@ -255,12 +255,12 @@ namespace Principal.Relatorios
                         conn.desconectar();
                         // Style 103 formats the dates as dd/mm/yyyy text for display. A null
                         // DataPagamento stays an empty cell.
-                        string limparRegistros = "select cp.Codigo, cp.CodFornecedor, forn.Nome, isnull(cp.Valor,0) Valor, convert(varchar, DataMovimento, 103) as DataMovimento, convert(varchar, DataVencimento,103) as DataVencimento, convert(varchar, DataPagamento,103) as DataPagamento, "+
+                        string sqlContasPagar = "select cp.Codigo, cp.CodFornecedor, forn.Nome, isnull(cp.Valor,0) Valor, convert(varchar, DataMovimento, 103) as DataMovimento, convert(varchar, DataVencimento,103) as DataVencimento, convert(varchar, DataPagamento,103) as DataPagamento, "+
                                                   "isnull(cp.ValorPago,0) as ValorPago, pc.Descricao from ContaPagar cp inner join Fornecedor forn on forn.Codigo = cp.CodFornecedor "+
                                                   "inner join PlanoContas pc on pc.Codigo = cp.CodPlanoContas where cp.CodEmp = @codEmp and cp.CodPlanoContas  = @codPlanoContas "+
                                                   sqlData+" "+sqlSituacao+" "+
                                                   ordenar;
-                        SqlCommand cmd2 = new SqlCommand(limparRegistros, conn.conectar());
+                        SqlCommand cmd2 = new SqlCommand(sqlContasPagar, conn.conectar());
                         // Only bills of the current company are listed.
                         cmd2.Parameters.AddWithValue("@codEmp", parametros.CodEmpresa.ToString());
                         cmd2.Parameters.AddWithValue("@codPlanoContas", listCentroCusto[tipo].codigo);
@@ -310,17 +310,17 @@ namespace Principal.Relatorios
                             // empty strings, which decimal.Parse would reject. Parsing follows the
                             // current culture, the same one that formats the decimal.
                             decimal valorConvertido = decimal.Parse(dr2["Valor"].ToString());
-                            decimal valorConvertidoV = decimal.Parse(dr2["ValorPago"].ToString());
+                            decimal valorPagoConvertido = decimal.Parse(dr2["ValorPago"].ToString());
                             totalValorSub = totalValorSub +  valorConvertido;
-                            totalPagoSub = totalPagoSub + valorConvertidoV; 
+                            totalPagoSub = totalPagoSub + valorPagoConvertido; 
                             totalValor += valorConvertido;
-                            totalPago += valorConvertidoV;
+                            totalPago += valorPagoConvertido;
 
                             string valorPago = "";
                             // A zero ValorPago, which includes a null one through isnull, prints
                             // as a blank cell rather than 0,00.
-                            if (valorConvertidoV > 0)
-                                valorPago = valorConvertidoV.ToString("N2");
+                            if (valorPagoConvertido > 0)
+                                valorPago = valorPagoConvertido.ToString("N2");
 
                             insereLinha(tabela, dr2["Codigo"].ToString(), dr2["CodFornecedor"].ToString(), dr2["Nome"].ToString(), valorConvertido.ToString("N2"), dr2["DataMovimento"].ToString(), dr2["DataVencimento"].ToString(), dr2["DataPagamento"].ToString(), valorPago,  dr2["Descricao"].ToString());
                         }
@@ -390,13 +390,13 @@ namespace Principal.Relatorios
         /// <summary>
         /// Adds exactly nine cells, one full row. The argument order must match the header columns.
         /// </summary>
-        private void insereLinha(PdfPTable tabela, string pagar, string codFornecedor, string Fornecedor, string valor, string movimento, string vencimento, string pagamento, string valorPago, string planoContas)
+        private void insereLinha(PdfPTable tabela, string pagar, string codFornecedor, string fornecedor, string valor, string movimento, string vencimento, string pagamento, string valorPago, string planoContas)
         {
             CriarCelulaTexto(tabela, pagar, alinhamentoHorz: Element.ALIGN_CENTER, alturaCelula: 15);
             CriarCelulaTexto(tabela, codFornecedor, alinhamentoHorz: Element.ALIGN_CENTER, alturaCelula: 15);
-            CriarCelulaTexto(tabela, Fornecedor, alinhamentoHorz: Element.ALIGN_LEFT, alturaCelula: 15);
+            CriarCelulaTexto(tabela, fornecedor, alinhamentoHorz: Element.ALIGN_LEFT, alturaCelula: 15);
             CriarCelulaTexto(tabela, valor, alinhamentoHorz: Element.ALIGN_CENTER, alturaCelula: 15);
-            CriarCelulaTexto(tabela, movimento.ToString(), alinhamentoHorz: Element.ALIGN_CENTER, alturaCelula: 15);
+            CriarCelulaTexto(tabela, movimento, alinhamentoHorz: Element.ALIGN_CENTER, alturaCelula: 15);
             CriarCelulaTexto(tabela, vencimento, alinhamentoHorz: Element.ALIGN_CENTER, alturaCelula: 15);
             CriarCelulaTexto(tabela, pagamento, alinhamentoHorz: Element.ALIGN_CENTER, alturaCelula: 15);
             CriarCelulaTexto(tabela, valorPago, alinhamentoHorz: Element.ALIGN_CENTER, alturaCelula: 15);
@@ -494,8 +494,7 @@ namespace Principal.Relatorios
 
         private void RelPagarPlanoContas_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is the Escape key code.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
@@ -543,11 +542,11 @@ namespace Principal.Relatorios
                         // Busca pelo código
                         conn.desconectar();
                         // Only codes whose characters 9 to 11 are not zero are accepted.
-                        string Sql = "SELECT Codigo, Descricao FROM PlanoContas WHERE SUBSTRING(Codigo, 9, 3) <> 0 and codigo = @codigo";
-                        SqlCommand dr = new SqlCommand(Sql, conn.conectar());
-                        dr.Parameters.AddWithValue("@codigo", txbDescricaoPlanoContas.Text);
+                        string sql = "SELECT Codigo, Descricao FROM PlanoContas WHERE SUBSTRING(Codigo, 9, 3) <> 0 and codigo = @codigo";
+                        SqlCommand cmd = new SqlCommand(sql, conn.conectar());
+                        cmd.Parameters.AddWithValue("@codigo", txbDescricaoPlanoContas.Text);
                         conn.conectar();
-                        using (IDataReader rdr = dr.ExecuteReader())
+                        using (IDataReader rdr = cmd.ExecuteReader())
                         {
                             // When no row matches, Read returns false and rdr[0] throws. The catch
                             // then clears both fields.
@@ -571,13 +570,13 @@ namespace Principal.Relatorios
                 {
                     //Busca pelo descrição
                     conn.desconectar();
-                    string Sql2 = "SELECT Codigo, Descricao FROM PlanoContas WHERE SUBSTRING(Codigo, 9, 3) <> 0 and Descricao like @descricao";
-                    SqlCommand dr2 = new SqlCommand(Sql2, conn.conectar());
+                    string sql = "SELECT Codigo, Descricao FROM PlanoContas WHERE SUBSTRING(Codigo, 9, 3) <> 0 and Descricao like @descricao";
+                    SqlCommand cmd = new SqlCommand(sql, conn.conectar());
                     // Matches the text anywhere in the description.
-                    dr2.Parameters.AddWithValue("@descricao", "%" + txbDescricaoPlanoContas.Text + "%");
+                    cmd.Parameters.AddWithValue("@descricao", "%" + txbDescricaoPlanoContas.Text + "%");
                     conn.conectar();
-                    SqlDataReader rdr2 = dr2.ExecuteReader();
-                    if (!rdr2.HasRows)
+                    SqlDataReader rdr = cmd.ExecuteReader();
+                    if (!rdr.HasRows)
                     {
                         MessageBox.Show("Registro não encontrado!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         txbDescricaoPlanoContas.Text = "";
@@ -590,10 +589,10 @@ namespace Principal.Relatorios
                     string codigo = "";
                     string descricao = "";
 
-                    while (rdr2.Read())
+                    while (rdr.Read())
                     {
-                        codigo = rdr2[0].ToString();
-                        descricao = rdr2[1].ToString();
+                        codigo = rdr[0].ToString();
+                        descricao = rdr[1].ToString();
                         cont++;
                     }
 
