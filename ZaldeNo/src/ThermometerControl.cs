@@ -120,7 +120,7 @@ internal class ThermometerControl : Control
         {
             for (int i = 0; i <= tickCount; i++)
             {
-                float tickFraction = (float)i / (float)tickCount;
+                float tickFraction = (float)i / tickCount;
                 int y = tubeRect.Bottom - (int)(tubeRect.Height * tickFraction);
                 // Labels are kept 6px inside the tube ends so the top and bottom ones are not cut
                 // off.
