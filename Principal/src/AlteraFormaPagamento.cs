@@ -117,12 +117,12 @@ namespace Principal
         }
 
         /// <summary>
-        /// KeyPreview is on, so this runs before the focused control sees the key. Escape (27)
+        /// KeyPreview is on, so this runs before the focused control sees the key. Escape
         /// closes without writing parametros.
         /// </summary>
         private void AlteraFormaPagamento_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
@@ -138,7 +138,7 @@ namespace Principal
         {
             // Swallows the Enter character so the multiline value boxes do not take a newline
             // after KeyDown has already moved focus.
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 e.Handled = true;
             }

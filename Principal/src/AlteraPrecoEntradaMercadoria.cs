@@ -259,7 +259,7 @@ namespace Principal
 
         private void AlteraPrecoEntradaMercadoria_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
             }
             if (e.KeyCode == Keys.Return)

@@ -143,8 +143,8 @@ namespace Principal
 
         private void BaixaCartao_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is the Escape key. With KeyPreview on, the form sees keys before its controls do.
-            if (e.KeyValue.Equals(27))
+            // With KeyPreview on, the form sees keys before its controls do.
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }//esc
@@ -157,15 +157,14 @@ namespace Principal
 
         private void dgvCliente_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }//esc
             if ((e.KeyCode == Keys.Return))
             {
             }
-            // 32 is the space key.
-            if (e.KeyValue.Equals(32)) // espaço
+            if (e.KeyCode == Keys.Space) // espaço
             {
                 MessageBox.Show("Não pode usar o espaço");
             }
@@ -186,7 +185,7 @@ namespace Principal
 
         private void txbCodCliente_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }//esc

@@ -39,9 +39,9 @@ namespace Principal
 
         private void BuscaCFOP_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is Escape. With KeyPreview the form closes on it from any control and leaves
+            // With KeyPreview the form closes on Escape from any control and leaves
             // parametros.codigo unchanged.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
@@ -114,7 +114,7 @@ namespace Principal
 
         private void txbCFOP_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }

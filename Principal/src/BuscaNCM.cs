@@ -49,9 +49,9 @@ namespace Principal
 
         private void BuscaNCM_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is the Escape key code. KeyPreview lets the form see it before the focused
+            // KeyPreview lets the form see Escape before the focused
             // control does.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
@@ -136,7 +136,7 @@ namespace Principal
 
         private void txbNCM_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }

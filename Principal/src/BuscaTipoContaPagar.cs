@@ -58,8 +58,8 @@ namespace Principal
 
         private void BuscarTipo_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is the Escape key, which closes without choosing.
-            if (e.KeyValue.Equals(27))
+            // Escape closes without choosing.
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }
@@ -100,7 +100,7 @@ namespace Principal
 
         private void BuscaTipoContaPagar_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }

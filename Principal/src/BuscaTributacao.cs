@@ -45,8 +45,8 @@ namespace Principal
 
         private void BuscaTributacao_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is the Escape key. KeyPreview is on, so this fires before any focused control.
-            if ((e.KeyValue.Equals(27)))
+            // KeyPreview is on, so this fires before any focused control.
+            if ((e.KeyCode == Keys.Escape))
             {
                 this.Close();
             }
@@ -130,7 +130,7 @@ namespace Principal
 
         private void txbTipo_KeyDown(object sender, KeyEventArgs e)
         {
-            if ((e.KeyValue.Equals(27)))
+            if ((e.KeyCode == Keys.Escape))
             {
                 this.Close();
             }
@@ -143,8 +143,8 @@ namespace Principal
 
         private void BuscaTributacao_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Swallows Enter (13) so the single-line text box does not beep after a search.
-            if (e.KeyChar == 13 )
+            // Swallows Enter so the single-line text box does not beep after a search.
+            if (e.KeyChar == (char)Keys.Enter )
             {
                 e.Handled = true;
             }

@@ -254,9 +254,9 @@ namespace Principal
 
         private void CadTransportadora_KeyDown(object sender, KeyEventArgs e)
         {
-            // KeyValue 27 is Escape. With no record loaded it closes the form; with one loaded it
+            // With no record loaded, Escape closes the form; with one loaded it
             // only clears it, so a second Escape closes.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 if (txbCodigo.Text == "")
                     Close();

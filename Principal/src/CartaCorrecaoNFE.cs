@@ -42,8 +42,7 @@ namespace Principal
 
         private void CartaCorrecaoNFE_KeyDown(object sender, KeyEventArgs e)
         {
-            // Key value 27 is Escape.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }

@@ -194,9 +194,9 @@ namespace Principal
 
         private void Cartao_KeyDown(object sender, KeyEventArgs e)
         {
-            // Key value 27 is Esc. With no card loaded it closes the form; otherwise it only
+            // With no card loaded, Esc closes the form; otherwise it only
             // clears the screen.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 //Se codigo = '' Sair se nao limpa a tela;
                 if (txbCodigo.Text == "")
@@ -309,7 +309,7 @@ namespace Principal
 
         private void txbCodigo_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 //Se codigo = '' Sair se nao limpa a tela;
                 if (txbCodigo.Text == "")

@@ -206,7 +206,7 @@ namespace Principal
         /// </summary>
         private void DevolucaoProdutos_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 if (txbCodigo.Text == "")
                 {

@@ -70,7 +70,7 @@ namespace Principal
 
         private void EstoqueEmpresa_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }

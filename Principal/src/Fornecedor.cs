@@ -352,7 +352,7 @@ namespace Principal
         {
             // Esc closes the form only when no supplier is loaded; with one loaded it just clears
             // the screen.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 if (txbCodigo.Text == "") Close();
                 else
@@ -430,7 +430,7 @@ namespace Principal
 
         private void Fornecedor_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 // Enter is marked handled so the focused control does not process the character
                 // itself. Focus movement is done in Fornecedor_KeyDown.

@@ -216,8 +216,8 @@ namespace Principal
 
         private void HistoricoBaixaReceber_KeyDown(object sender, KeyEventArgs e)
         {
-            // Key code 27 is Escape. With KeyPreview on, the form sees keys before its controls.
-            if (e.KeyValue.Equals(27))
+            // With KeyPreview on, the form sees keys before its controls.
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }

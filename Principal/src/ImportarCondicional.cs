@@ -138,8 +138,8 @@ namespace Principal
 
         private void ImportarCondicional_KeyDown(object sender, KeyEventArgs e)
         {
-            // Key value 27 is Escape, which closes the screen without importing.
-            if (e.KeyValue.Equals(27))
+            // Escape closes the screen without importing.
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }

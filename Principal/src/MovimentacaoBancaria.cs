@@ -94,9 +94,9 @@ namespace Principal
 		}
 		void MovimentacaoBancariaKeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			// 27 is the Esc key value, which closes the form. This works because KeyPreview lets
+			// Esc closes the form. This works because KeyPreview lets
 			// the form see keys before its controls.
-			if (e.KeyValue.Equals(27))
+			if (e.KeyCode == Keys.Escape)
 			{
 				Close();
 			}

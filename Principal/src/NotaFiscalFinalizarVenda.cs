@@ -26,7 +26,7 @@ namespace Principal
 
         private void NotaFiscalFinalizarVenda_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }

@@ -141,7 +141,7 @@ namespace Principal
         private void OperacoesBancarias_KeyDown(object sender, KeyEventArgs e)
         {
             // Escape closes the form when no code is entered, otherwise it clears the screen.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 if (txbCodigo.Text == "")
                     Close();
@@ -232,7 +232,7 @@ namespace Principal
 
         private void txbCodigo_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 if (txbCodigo.Text == "")
                 {

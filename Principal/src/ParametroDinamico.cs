@@ -235,12 +235,12 @@ namespace Principal
 
         /// <summary>
         /// KeyPreview, set in InitializeComponent, lets this see keys before the focused control
-        /// does. Escape (27) closes the form. Enter moves focus like Tab, and Shift+Enter moves it
+        /// does. Escape closes the form. Enter moves focus like Tab, and Shift+Enter moves it
         /// backwards.
         /// </summary>
         private void ParametroDinamico_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
@@ -254,7 +254,7 @@ namespace Principal
         {
             // Keeps the Enter character from reaching the focused control after KeyDown has
             // already moved focus.
-            if (e.KeyChar == 13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 e.Handled = true;
             }

@@ -66,7 +66,7 @@ public class PesquisaTipoContaPagar : Form
 
     private void PesquisaTipoConta_KeyPress(object sender, KeyPressEventArgs e)
     {
-        if (e.KeyChar == (char)13)
+        if (e.KeyChar == (char)Keys.Enter)
         {
             e.Handled = true;
         }
@@ -74,7 +74,7 @@ public class PesquisaTipoContaPagar : Form
 
     private void PesquisaTipoConta_KeyDown(object sender, KeyEventArgs e)
     {
-        if (e.KeyValue.Equals(27))
+        if (e.KeyCode == Keys.Escape)
         {
             this.Close();
         }
@@ -281,7 +281,7 @@ public class PesquisaTipoContaReceber : Form
 
     private void PesquisaTipoContaReceber_KeyPress(object sender, KeyPressEventArgs e)
     {
-        if (e.KeyChar == (char)13)
+        if (e.KeyChar == (char)Keys.Enter)
         {
             e.Handled = true;
         }
@@ -289,7 +289,7 @@ public class PesquisaTipoContaReceber : Form
 
     private void PesquisaTipoContaReceber_KeyDown(object sender, KeyEventArgs e)
     {
-        if (e.KeyValue.Equals(27))
+        if (e.KeyCode == Keys.Escape)
         {
             this.Close();
         }

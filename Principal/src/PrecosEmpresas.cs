@@ -86,9 +86,9 @@ namespace Principal
         #region EVENTOS DE TECLAS
         private void PrecosEmpresas_KeyDown(object sender, KeyEventArgs e)
         {
-            // Key code 27 is Escape. Enter moves to the next control and Shift+Enter to the
+            // Enter moves to the next control and Shift+Enter to the
             // previous one. This works because the form has KeyPreview set.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }

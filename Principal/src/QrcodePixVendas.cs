@@ -115,7 +115,7 @@ namespace Principal
         private void QrcodePixVendas_KeyDown(object sender, KeyEventArgs e)
         {
             // Pressionando ESC fecha janela
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }

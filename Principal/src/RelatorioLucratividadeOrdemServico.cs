@@ -57,7 +57,7 @@ namespace Principal
         #region Atalhos do Teclado
         private void RelatorioLucratividadeOrdemServico_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }

@@ -176,7 +176,7 @@ namespace Principal
         /// </summary>
         private void RetiradaCaixa_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
@@ -192,7 +192,7 @@ namespace Principal
         /// </summary>
         private void RetiradaCaixa_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == (char)Keys.Enter)
             {
                 e.Handled = true;
             }

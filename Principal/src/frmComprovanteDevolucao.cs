@@ -74,9 +74,9 @@ namespace Principal
 
         private void frmComprovanteDevolucao_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is Escape. The form sees it before the viewer because KeyPreview is set in the
+            // The form sees Escape before the viewer because KeyPreview is set in the
             // designer.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }

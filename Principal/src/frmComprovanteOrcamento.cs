@@ -95,8 +95,8 @@ namespace Principal
 
         private void frmComprovanteOrcamento_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is Escape. It reaches the form first because KeyPreview is set in the designer.
-            if (e.KeyValue.Equals(27))
+            // Escape reaches the form first because KeyPreview is set in the designer.
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
