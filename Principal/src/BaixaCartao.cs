@@ -260,8 +260,8 @@ namespace Principal
                 Principal.Classes.MovimentacaoBancaria movbanc = new Principal.Classes.MovimentacaoBancaria();
                 // The settlement date must fall inside the period allowed for bank movements;
                 // otherwise nothing is written.
-                bool parmt = movbanc.verificaMovimentacaoDentroPrazo("", "", parametros.CodEmpresa, "", "", txbDataBaixa.Text);
-                if(parmt == false)
+                bool dentroPrazo = movbanc.verificaMovimentacaoDentroPrazo("", "", parametros.CodEmpresa, "", "", txbDataBaixa.Text);
+                if(dentroPrazo == false)
                 {
                     MessageBox.Show("Movimentação não pode ser alterada por estar fora do prazo na movimentação bancária!!!");
                     return;
@@ -295,10 +295,10 @@ namespace Principal
                                 compensado = "N";
                         }
 
-                        string codigopalcon = "";
-                        string codicencus = "";
-                        string codfornece = "";
-                        string Fornece = "";
+                        string codigoPlanoContas = "";
+                        string codigoCentroCusto = "";
+                        string codigoFornecedor = "";
+                        string nomeFornecedor = "";
                         // The fee-payable setting is read here, before any update. A card with no
                         // chart of accounts, cost centre or supplier then stops the settlement
                         // while no installment has been marked paid yet. The setting is read again
@@ -320,26 +320,26 @@ namespace Principal
                                 {
                                     while (dr54.Read())
                                     {
-                                        codigopalcon = dr54["CodPlanoContas"].ToString();
-                                        codicencus = dr54["CodCentroCusto"].ToString();
-                                        codfornece = dr54["CodFornecedor"].ToString();
-                                        Fornece = busca.buscaCampoTabela("Nome", "Fornecedor", codfornece);
+                                        codigoPlanoContas = dr54["CodPlanoContas"].ToString();
+                                        codigoCentroCusto = dr54["CodCentroCusto"].ToString();
+                                        codigoFornecedor = dr54["CodFornecedor"].ToString();
+                                        nomeFornecedor = busca.buscaCampoTabela("Nome", "Fornecedor", codigoFornecedor);
                                     }
                                 }
                                 conn.desconectar();
-                                if (codigopalcon == "")
+                                if (codigoPlanoContas == "")
                                 {
                                     MessageBox.Show("Sistema configurado para gerar contas a pagar da taxa, porém não está cadastrado o plano de contas e centro de custo no cartão!");
                                     return;
                                 }
-                                // codicencus comes from isnull(...,0), so it is "0" when no cost
+                                // codigoCentroCusto comes from isnull(...,0), so it is "0" when no cost
                                 // centre is set.
-                                if (int.Parse(codicencus) == 0)
+                                if (int.Parse(codigoCentroCusto) == 0)
                                 {
                                     MessageBox.Show("Sistema configurado para gerar contas a pagar da taxa, porém não está cadastrado o plano de contas e centro de custo no cartão!");
                                     return;
                                 }
-                                if (int.Parse(codfornece) == 0)
+                                if (int.Parse(codigoFornecedor) == 0)
                                 {
                                     MessageBox.Show("Sistema configurado para gerar contas a pagar da taxa, porém não está cadastrado o Fornecedor no cartão!");
                                     return;
@@ -397,7 +397,7 @@ namespace Principal
                                 comando.CommandText = "update ContaReceber set DataPagamento = @dataPagamento, ValorPago = @valorPago, DataHoraUltimaGravacao = getdate(), UsuarioUltimaGravacao = @usuario where codigo = @codigo";
                                 comando.Parameters.AddWithValue("@dataPagamento", dataalt);
                                 comando.Parameters.AddWithValue("@valorPago", valorSomaBx);
-                                comando.Parameters.AddWithValue("@usuario", (object)parametros.usuario ?? "");
+                                comando.Parameters.AddWithValue("@usuario", parametros.usuario ?? "");
                                 comando.Parameters.AddWithValue("@codigo", codigo);
                                 comando.ExecuteNonQuery();
 
@@ -417,11 +417,11 @@ namespace Principal
                             {
                                 try
                                 {
-                                    Principal.Classes.MovimentacaoBancaria sdsa = new Principal.Classes.MovimentacaoBancaria();
+                                    Principal.Classes.MovimentacaoBancaria movimentacao = new Principal.Classes.MovimentacaoBancaria();
                                     // Bank entry for the gross selected total, carrying the list
                                     // of settled title codes. A failure here is only shown to the
                                     // user, and the installments updated above remain paid.
-                                    int nota = sdsa.insereMovimentacaoBancaria(
+                                    int nota = movimentacao.insereMovimentacaoBancaria(
                                                          txbCodConta.Text, txbNomeCliente.Text, "-1", "1", "C",
                                                          dataalt,
                                                          dataalt, compensado, "N", dataalt, valortot,
@@ -448,11 +448,11 @@ namespace Principal
                                 comando.Parameters.AddWithValue("@dataBaixa", dataalt);
                                 comando.Parameters.AddWithValue("@valorTaxa", valortot2);
                                 comando.Parameters.AddWithValue("@codEmp", parametros.CodEmpresa.ToString());
-                                comando.Parameters.AddWithValue("@codFornecedor", codfornece);
-                                comando.Parameters.AddWithValue("@nomeFornecedor", Fornece ?? "");
-                                comando.Parameters.AddWithValue("@usuario", (object)parametros.usuario ?? "");
-                                comando.Parameters.AddWithValue("@codCentroCusto", codicencus);
-                                comando.Parameters.AddWithValue("@codPlanoContas", codigopalcon);
+                                comando.Parameters.AddWithValue("@codFornecedor", codigoFornecedor);
+                                comando.Parameters.AddWithValue("@nomeFornecedor", nomeFornecedor ?? "");
+                                comando.Parameters.AddWithValue("@usuario", parametros.usuario ?? "");
+                                comando.Parameters.AddWithValue("@codCentroCusto", codigoCentroCusto);
+                                comando.Parameters.AddWithValue("@codPlanoContas", codigoPlanoContas);
                                 comando.Parameters.AddWithValue("@codConta", txbCodConta.Text);
                                 comando.Parameters.AddWithValue("@nomeConta", txbNomeConta.Text);
                                 object novoCodigo = comando.ExecuteScalar();
@@ -463,11 +463,11 @@ namespace Principal
                                 // entry.
                                 int codigo = Convert.ToInt32(novoCodigo);
 
-                                Principal.Classes.MovimentacaoBancaria sdsa = new Principal.Classes.MovimentacaoBancaria();
+                                Principal.Classes.MovimentacaoBancaria movimentacao = new Principal.Classes.MovimentacaoBancaria();
                                 // Bank entry for the fee total, linked to the payable found above
                                 // and to the same title codes.
-                                int nota = sdsa.insereMovimentacaoBancaria(
-                                                     txbCodConta.Text, Fornece + " - TAXA CARTÃO", codigo.ToString(), "2", "D",
+                                int nota = movimentacao.insereMovimentacaoBancaria(
+                                                     txbCodConta.Text, nomeFornecedor + " - TAXA CARTÃO", codigo.ToString(), "2", "D",
                                                      dataalt,
                                                      dataalt, compensado, "N", dataalt, valortot2,
                                                      "", "", "S", "", "1", codigoselecionado);
@@ -624,8 +624,8 @@ namespace Principal
             {
                 while (dr2.Read())
                 {
-                    float a = float.Parse(dr2["TaxaCartao"].ToString());
-                    txbTaxa.Text = a.ToString("N2");
+                    float taxa = float.Parse(dr2["TaxaCartao"].ToString());
+                    txbTaxa.Text = taxa.ToString("N2");
                 }
             }
             conn.desconectar();
@@ -667,34 +667,34 @@ namespace Principal
                         // The query swaps the decimal dot for a comma, so the value parses under a
                         // culture with a comma decimal separator. The "0,00" defaults on this
                         // screen assume the same form.
-                        float c = float.Parse(dr["Valor"].ToString());
-                        valortotalvenda = c + valortotalvenda;
+                        float valorBruto = float.Parse(dr["Valor"].ToString());
+                        valortotalvenda = valorBruto + valortotalvenda;
                         lblTotal.Text = valortotalvenda.ToString("N2");
-                        float c2;
+                        float valorPago;
                         // A null ValorPago comes back as an empty string and is shown as 0,00.
                         if (dr["ValorPago"].ToString() == "")
                         {
-                            c2 = 0;
+                            valorPago = 0;
                         }
                         else
                         {
-                            c2 = float.Parse(dr["ValorPago"].ToString());
+                            valorPago = float.Parse(dr["ValorPago"].ToString());
                         }
 
                         float valortaxa = 0;
                         // Net after the card fee. A gross of 200,00 at a rate of 2,50 gives 200 -
                         // 200 × 2,5 / 100 = 195,00. A rate of "0,00" keeps net equal to gross.
                         if (txbTaxa.Text != "0,00")
-                            valortaxa = c - ((c * float.Parse(txbTaxa.Text)) / 100);
+                            valortaxa = valorBruto - ((valorBruto * float.Parse(txbTaxa.Text)) / 100);
                         else
-                            valortaxa = c;
+                            valortaxa = valorBruto;
                         // The cell order must match the grid columns. They are: 0 check box, 1
                         // status, 2 title code, 3 sale, 4 movement date, 5 due date, 6 gross, 7
                         // net, 8 authorization, 9 installment, 10 total installments, 11 payment
                         // date, 12 amount paid. Other methods read cells 2, 6 and 7 by index.
                         dgvCliente.Rows.Add(null, dr["Situ"].ToString(), Convert.ToInt32(dr["Codigo"]), Convert.ToInt32(dr["Venda"]),
-                        dr["DataMovimento"].ToString(), dr["DataVencimento"].ToString(), c.ToString("N2"), valortaxa.ToString("N2"),
-                        dr["AutorizacaoCartao"].ToString(), dr["Parcela"].ToString(), dr["TotalParcela"].ToString(), dr["DataPagamento"].ToString(), c2.ToString("N2"));
+                        dr["DataMovimento"].ToString(), dr["DataVencimento"].ToString(), valorBruto.ToString("N2"), valortaxa.ToString("N2"),
+                        dr["AutorizacaoCartao"].ToString(), dr["Parcela"].ToString(), dr["TotalParcela"].ToString(), dr["DataPagamento"].ToString(), valorPago.ToString("N2"));
                         dgvCliente.ClearSelection();
                     }
                 }
@@ -727,25 +727,25 @@ namespace Principal
                 {
                     while (dr.Read())
                     {
-                        float c = float.Parse(dr["Valor"].ToString());
-                        valortotalvenda = c + valortotalvenda;
+                        float valorBruto = float.Parse(dr["Valor"].ToString());
+                        valortotalvenda = valorBruto + valortotalvenda;
                         lblTotal.Text = valortotalvenda.ToString("N2");
-                        float c2;
+                        float valorPago;
                         if (dr["ValorPago"].ToString() == "")
                         {
-                            c2 = 0;
+                            valorPago = 0;
                         }
                         else
                         {
-                            c2 = float.Parse(dr["ValorPago"].ToString());
+                            valorPago = float.Parse(dr["ValorPago"].ToString());
                         }
                         float valortaxa = 0;
                         if (txbTaxa.Text != "0,00")
-                            valortaxa = c - ((c * float.Parse(txbTaxa.Text)) / 100);
+                            valortaxa = valorBruto - ((valorBruto * float.Parse(txbTaxa.Text)) / 100);
                         else
-                            valortaxa = c;
+                            valortaxa = valorBruto;
                         dgvCliente.Rows.Add(null, dr["Situ"].ToString(), Convert.ToInt32(dr["Codigo"]), Convert.ToInt32(dr["Venda"]),
-                         dr["DataMovimento"].ToString(), dr["DataVencimento"].ToString(), c.ToString("N2"), valortaxa.ToString("N2"), dr["AutorizacaoCartao"], dr["Parcela"].ToString(), dr["TotalParcela"].ToString(), dr["DataPagamento"].ToString(), c2.ToString("N2"));
+                         dr["DataMovimento"].ToString(), dr["DataVencimento"].ToString(), valorBruto.ToString("N2"), valortaxa.ToString("N2"), dr["AutorizacaoCartao"], dr["Parcela"].ToString(), dr["TotalParcela"].ToString(), dr["DataPagamento"].ToString(), valorPago.ToString("N2"));
 
                         dgvCliente.ClearSelection();
                     }
@@ -777,27 +777,27 @@ namespace Principal
                 {
                     while (dr.Read())
                     {
-                        float c = float.Parse(dr["Valor"].ToString());
-                        valortotalvenda = c + valortotalvenda;
+                        float valorBruto = float.Parse(dr["Valor"].ToString());
+                        valortotalvenda = valorBruto + valortotalvenda;
                         lblTotal.Text = valortotalvenda.ToString("N2");
-                        float c2;
+                        float valorPago;
                         if (dr["ValorPago"].ToString() == "")
                         {
-                            c2 = 0;
+                            valorPago = 0;
                         }
                         else
                         {
-                            c2 = float.Parse(dr["ValorPago"].ToString());
+                            valorPago = float.Parse(dr["ValorPago"].ToString());
                         }
 
                         float valortaxa = 0;
                         if (txbTaxa.Text != "0,00")
-                            valortaxa = c - ((c * float.Parse(txbTaxa.Text)) / 100);
+                            valortaxa = valorBruto - ((valorBruto * float.Parse(txbTaxa.Text)) / 100);
                         else
-                            valortaxa = c;
+                            valortaxa = valorBruto;
                         dgvCliente.Rows.Add(null, dr["Sit"].ToString(), Convert.ToInt32(dr["Codigo"]), Convert.ToInt32(dr["Venda"]),
-                        dr["DataMovimento"].ToString(), dr["DataVencimento"].ToString(), c.ToString("N2"), valortaxa.ToString("N2"),
-                        dr["AutorizacaoCartao"].ToString(), dr["Parcela"].ToString(), dr["TotalParcela"].ToString(), dr["DataPagamento"].ToString(), c2.ToString("N2"));
+                        dr["DataMovimento"].ToString(), dr["DataVencimento"].ToString(), valorBruto.ToString("N2"), valortaxa.ToString("N2"),
+                        dr["AutorizacaoCartao"].ToString(), dr["Parcela"].ToString(), dr["TotalParcela"].ToString(), dr["DataPagamento"].ToString(), valorPago.ToString("N2"));
                         dgvCliente.ClearSelection();
                     }
                 }
@@ -808,8 +808,8 @@ namespace Principal
             lblTotal.Text = dgvCliente.Rows.Cast<DataGridViewRow>().Sum(i => Convert.ToDecimal(i.Cells[6].Value ?? 0)).ToString("N2");
             if (dgvCliente.Rows.Count > 0)
             {
-                float ab = float.Parse(lblTotal.Text) - float.Parse(txbTotalLiquido.Text);
-                txbTaxaTotal.Text = ab.ToString("N2");
+                float taxaTotal = float.Parse(lblTotal.Text) - float.Parse(txbTotalLiquido.Text);
+                txbTaxaTotal.Text = taxaTotal.ToString("N2");
                 // When the net total is zero, the fee total is shown as 0,00 rather than the full
                 // gross.
                 if (float.Parse(txbTotalLiquido.Text) == 0)
@@ -838,7 +838,7 @@ namespace Principal
                 MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            if (DateTime.Compare(Convert.ToDateTime(data1), data2) > 0)
+            if (DateTime.Compare(data1, data2) > 0)
             {
                 MessageBox.Show("Data1 maior que a data2!", "Aviso",
                 MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -947,12 +947,12 @@ namespace Principal
                         return;
                     }
                     int numrow = 0;
-                    int codconta = 0;
-                    string descconta = "";
+                    int codigoCartao = 0;
+                    string nomeCartao = "";
                     while (dr4.Read())
                     {
-                        codconta = Convert.ToInt32(dr4[0].ToString());
-                        descconta = dr4[1].ToString();
+                        codigoCartao = Convert.ToInt32(dr4[0].ToString());
+                        nomeCartao = dr4[1].ToString();
                         numrow = numrow + 1;
                     }
                     // Exactly one match fills the code and name directly. More than one opens the
@@ -975,8 +975,8 @@ namespace Principal
                     }
                     else
                     {
-                        txbNomeCliente.Text = descconta;
-                        txbCodCliente.Text = codconta.ToString();
+                        txbNomeCliente.Text = nomeCartao;
+                        txbCodCliente.Text = codigoCartao.ToString();
                     }
                 }
                 conn.desconectar();
@@ -1113,8 +1113,8 @@ namespace Principal
                         // nothing was chosen.
                         parametros.codigo = 0;
                         parametros.pesquisa = txbNomeConta.Text;
-                        PesquisaContaBancaria bcli = new PesquisaContaBancaria();
-                        bcli.ShowDialog();
+                        PesquisaContaBancaria pesquisaContaBancaria = new PesquisaContaBancaria();
+                        pesquisaContaBancaria.ShowDialog();
                         if (Principal.parametros.codigo != 0)
                         {
                             txbNomeConta.Text = Principal.parametros.pesquisa;

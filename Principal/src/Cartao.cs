@@ -93,14 +93,14 @@ namespace Principal
                 }
                 else
                 {
-                    string pxTipoCartao = "";
+                    string tipoCartao = "";
 
                     // The combo text maps to a one-letter TipoCartao code. This must stay in step
                     // with the reverse mapping used when a card is loaded.
-                    if (cmbTipoCartao.Text == "Crédito") pxTipoCartao = "C";
-                    else if (cmbTipoCartao.Text == "Débito") pxTipoCartao = "D";
-                    else if (cmbTipoCartao.Text == "Alimentação") pxTipoCartao = "A";
-                    else if (cmbTipoCartao.Text == "Refeição") pxTipoCartao = "R";
+                    if (cmbTipoCartao.Text == "Crédito") tipoCartao = "C";
+                    else if (cmbTipoCartao.Text == "Débito") tipoCartao = "D";
+                    else if (cmbTipoCartao.Text == "Alimentação") tipoCartao = "A";
+                    else if (cmbTipoCartao.Text == "Refeição") tipoCartao = "R";
 
                     // The fee is sent as text in invariant form. First the thousands points are
                     // dropped, then the decimal comma becomes a point. For example, "1.234,50"
@@ -132,7 +132,7 @@ namespace Principal
                     // names.
                     comando.Parameters.Clear();
                     comando.Parameters.AddWithValue("@nome", txbDescricao.Text);
-                    comando.Parameters.AddWithValue("@tipoCartao", pxTipoCartao);
+                    comando.Parameters.AddWithValue("@tipoCartao", tipoCartao);
                     comando.Parameters.AddWithValue("@dias", dias);
                     // Appending "" turns a null user into an empty string instead of a null
                     // parameter.
@@ -149,12 +149,12 @@ namespace Principal
             }
             else
             {
-                string pxTipoCartao = "";
+                string tipoCartao = "";
 
-                if (cmbTipoCartao.Text == "Crédito") pxTipoCartao = "C";
-                else if (cmbTipoCartao.Text == "Débito") pxTipoCartao = "D";
-                else if (cmbTipoCartao.Text == "Alimentação") pxTipoCartao = "A";
-                else if (cmbTipoCartao.Text == "Refeição") pxTipoCartao = "R";
+                if (cmbTipoCartao.Text == "Crédito") tipoCartao = "C";
+                else if (cmbTipoCartao.Text == "Débito") tipoCartao = "D";
+                else if (cmbTipoCartao.Text == "Alimentação") tipoCartao = "A";
+                else if (cmbTipoCartao.Text == "Refeição") tipoCartao = "R";
 
                 string Taxa = txbTaxa.Text;
                 Taxa = Taxa.Replace(".", "");
@@ -177,7 +177,7 @@ namespace Principal
                     "CodFornecedor = @codFornecedor where  codigo = @codigo";
                 comando.Parameters.Clear();
                 comando.Parameters.AddWithValue("@nome", txbDescricao.Text);
-                comando.Parameters.AddWithValue("@tipoCartao", pxTipoCartao);
+                comando.Parameters.AddWithValue("@tipoCartao", tipoCartao);
                 comando.Parameters.AddWithValue("@dias", dias);
                 comando.Parameters.AddWithValue("@usuario", parametros.usuario + "");
                 comando.Parameters.AddWithValue("@taxa", Taxa);
@@ -367,7 +367,7 @@ namespace Principal
                                 // float.Parse as zero rather than an empty string. A parse failure
                                 // here still lands in the catch and reports the record as not
                                 // found.
-                                float olContaReceber = float.Parse(dr["TaxaCartao"].ToString());
+                                float taxa = float.Parse(dr["TaxaCartao"].ToString());
                                 this.txbDescricao.Text = dr[0].ToString();
                                 // This is the reverse of the C/D/A/R mapping in the save handler;
                                 // both must change together.
@@ -385,7 +385,7 @@ namespace Principal
                                 // "N2" gives two decimals with the current culture's group and
                                 // decimal separators. Under a comma-decimal culture, 1234.5 shows
                                 // as "1.234,50", which is the shape the save path expects to undo.
-                                txbTaxa.Text = olContaReceber.ToString("N2");
+                                txbTaxa.Text = taxa.ToString("N2");
                             }
                         }
                         // After a successful load the code is locked, so a later save takes the
@@ -526,8 +526,8 @@ namespace Principal
                             // the dialog means nothing was chosen.
                             parametros.codigoplanocontas = "";
                             parametros.pesquisa = txbDescricaoPlanoContas.Text;
-                            PesquisaPlanoContas _Grupo = new PesquisaPlanoContas();
-                            _Grupo.ShowDialog();
+                            PesquisaPlanoContas pesquisaPlanoContas = new PesquisaPlanoContas();
+                            pesquisaPlanoContas.ShowDialog();
                             if (parametros.codigoplanocontas != "")
                             {
                                 txbDescricaoPlanoContas.Text = parametros.pesquisa;
@@ -634,8 +634,8 @@ namespace Principal
                             // closes.
                             parametros.codigo = 0;
                             parametros.pesquisa = txbDescricaoCentroCusto.Text;
-                            PesquisaCentroCusto _Grupo = new PesquisaCentroCusto();
-                            _Grupo.ShowDialog();
+                            PesquisaCentroCusto pesquisaCentroCusto = new PesquisaCentroCusto();
+                            pesquisaCentroCusto.ShowDialog();
                             if (parametros.codigo != 0)
                             {
                                 txbDescricaoCentroCusto.Text = parametros.pesquisa;
@@ -738,8 +738,8 @@ namespace Principal
                             conn.desconectar();
                             parametros.codigo = 0;
                             parametros.pesquisa = txbFornecedor.Text;
-                            PesquisaFornecedor _Grupo = new PesquisaFornecedor();
-                            _Grupo.ShowDialog();
+                            PesquisaFornecedor pesquisaFornecedor = new PesquisaFornecedor();
+                            pesquisaFornecedor.ShowDialog();
                             if (parametros.codigo != 0)
                             {
                                 txbFornecedor.Text = parametros.pesquisa;
@@ -770,20 +770,20 @@ namespace Principal
         {
             // The supplier form opens modeless, so this screen stays usable while it is open. The
             // chart-of-accounts and cost-centre forms below are modal.
-            Fornecedor ftx = new Fornecedor(null, null, null, null, null, null, null, null, null, null, null, null);
-            ftx.Show();
+            Fornecedor fornecedor = new Fornecedor(null, null, null, null, null, null, null, null, null, null, null, null);
+            fornecedor.Show();
         }
 
         private void button2_Click(object sender, EventArgs e)
         {
-            PlanoContas pcx = new PlanoContas();
-            pcx.ShowDialog();
+            PlanoContas planoContas = new PlanoContas();
+            planoContas.ShowDialog();
         }
 
         private void button3_Click(object sender, EventArgs e)
         {
-            CentroCusto ccx = new CentroCusto();
-            ccx.ShowDialog();
+            CentroCusto centroCusto = new CentroCusto();
+            centroCusto.ShowDialog();
         }
     }
 }
