@@ -211,13 +211,13 @@ namespace Principal
                 if (txbCodigo.Text == "")
                 {
 
-                    string perguta = MessageBox.Show("Confirma Saída de Vendas?", "Vendas", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1).ToString().ToUpper();
+                    string resposta = MessageBox.Show("Confirma Saída de Vendas?", "Vendas", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1).ToString().ToUpper();
 
-                    if (perguta == "YES")
+                    if (resposta == "YES")
                     {
                         this.Close();
                     }
-                    if (perguta.ToString().ToUpper() == "NO")
+                    if (resposta == "NO")
                     {
                         MessageBox.Show("Cuidado, você pode perder a venda", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
@@ -479,13 +479,13 @@ namespace Principal
                     preco3 = preco3.Replace(".", "");
                     preco3 = preco3.Replace(",", ".");
 
-                    string preco2 = Convert.ToString(dgvProduto.Rows[i].Cells[5].Value);
-                    preco2 = preco2.Replace(".", "");
-                    preco2 = preco2.Replace(",", ".");
+                    string quantidade = Convert.ToString(dgvProduto.Rows[i].Cells[5].Value);
+                    quantidade = quantidade.Replace(".", "");
+                    quantidade = quantidade.Replace(",", ".");
                     comando.Parameters.AddWithValue("@CodigoDevolucaoC", codigovenda);
                     comando.Parameters.AddWithValue("@CodProduto", dgvProduto.Rows[i].Cells[1].Value);
                     comando.Parameters.AddWithValue("@NomeProduto", dgvProduto.Rows[i].Cells[2].Value);
-                    comando.Parameters.AddWithValue("@Quantidade", preco2);
+                    comando.Parameters.AddWithValue("@Quantidade", quantidade);
                     comando.Parameters.AddWithValue("@PrecoVenda", preco0);
                     comando.Parameters.AddWithValue("@Unidade", dgvProduto.Rows[i].Cells[3].Value);
                     comando.Parameters.AddWithValue("@Iten", dgvProduto.Rows[i].Cells[0].Value);
@@ -954,7 +954,7 @@ namespace Principal
 
                 DataTable tabela = GerarDadosRelatorio();
 
-                using (frmComprovanteDevolucao imprimir = new frmComprovanteDevolucao(System.Convert.ToString(codigodevolucao), txbNomeCliente.Text, "DINHEIRO", txbNomeVendedor.Text, txbTerminal.Text, txbDataAtual.Text, tabela,
+                using (frmComprovanteDevolucao imprimir = new frmComprovanteDevolucao(codigodevolucao, txbNomeCliente.Text, "DINHEIRO", txbNomeVendedor.Text, txbTerminal.Text, txbDataAtual.Text, tabela,
                     txbValorTotalVenda.Text, fantasiaempresa, desconto, false, cidadeemitente, telefoneemitente, "SP", bairroemitente, enderecoemitente, endereco_cliente, bairro_cliente, cidade_cliente, celular_cliente, dataVenda, parametros.CodEmpresa.ToString()))
                     imprimir.ShowDialog();
             }
@@ -1064,11 +1064,11 @@ namespace Principal
             for (int s = 0; s < this.dgvProduto.RowCount; s++)
             {
                 precovenda = Convert.ToString(dgvProduto.Rows[s].Cells[6].Value);
-                string conv1 = Convert.ToString(dgvProduto.Rows[s].Cells[4].Value);
+                string precoUnitario = Convert.ToString(dgvProduto.Rows[s].Cells[4].Value);
 
                 ev.Graphics.DrawString(dgvProduto.Rows[s].Cells[2].Value?.ToString() ?? "", Font9, Brushes.Black, new Point(5, 160 + (s * 30)));
                 ev.Graphics.DrawString(dgvProduto.Rows[s].Cells[5].Value?.ToString() ?? "", Font9, Brushes.Black, new Point(110, 175 + (s * 30)));
-                ev.Graphics.DrawString(conv1 ?? "", Font9, Brushes.Black, new Point(160, 175 + (s * 30)));
+                ev.Graphics.DrawString(precoUnitario ?? "", Font9, Brushes.Black, new Point(160, 175 + (s * 30)));
                 ev.Graphics.DrawString(precovenda ?? "", Font9, Brushes.Black, new Point(220, 175 + (s * 30)));
                 // linha keeps the y of the last item's values, which anchors every footer line.
                 linha = 175 + (s * 30);
@@ -1420,7 +1420,7 @@ namespace Principal
                             {
                                 // The on-screen total "1.234,56" becomes "1234.56" for the SQL
                                 // literal.
-                                String preco5 = Convert.ToString(txbValorTotalVenda.Text);
+                                String preco5 = txbValorTotalVenda.Text;
                                 preco5 = preco5.Replace(".", "");
                                 preco5 = preco5.Replace(",", ".");
 
@@ -1585,13 +1585,13 @@ namespace Principal
                     }
 
                     int encontrou = 0;
-                    int codigol = 0;
-                    string nomel = "";
+                    int codigoEncontrado = 0;
+                    string nomeEncontrado = "";
 
                     while (registro.Read())
                     {
-                        codigol = Convert.ToInt32(registro[0].ToString());
-                        nomel = registro[1].ToString();
+                        codigoEncontrado = Convert.ToInt32(registro[0].ToString());
+                        nomeEncontrado = registro[1].ToString();
                         encontrou++;
                     }
 
@@ -1616,8 +1616,8 @@ namespace Principal
                     }
                     else
                     {
-                        txbNomeCliente.Text = nomel;
-                        txbCodCliente.Text = codigol.ToString();
+                        txbNomeCliente.Text = nomeEncontrado;
+                        txbCodCliente.Text = codigoEncontrado.ToString();
                     }
                 }
                 conn.desconectar();
@@ -1727,13 +1727,13 @@ namespace Principal
                     }
 
                     int encontrou = 0;
-                    int codigol = 0;
-                    string nomel = "";
+                    int codigoEncontrado = 0;
+                    string nomeEncontrado = "";
 
                     while (registro.Read())
                     {
-                        codigol = Convert.ToInt32(registro[0].ToString());
-                        nomel = registro[1].ToString();
+                        codigoEncontrado = Convert.ToInt32(registro[0].ToString());
+                        nomeEncontrado = registro[1].ToString();
                         encontrou++;
                     }
 
@@ -1758,8 +1758,8 @@ namespace Principal
                     }
                     else
                     {
-                        txbNomeVendedor.Text = nomel;
-                        txbCodVendedor.Text = codigol.ToString();
+                        txbNomeVendedor.Text = nomeEncontrado;
+                        txbCodVendedor.Text = codigoEncontrado.ToString();
                     }
                 }
                 conn.desconectar();
@@ -1851,8 +1851,8 @@ namespace Principal
                     conn.desconectar();
                     // This fills customer, seller and agent from the sale. The names come from
                     // separate lookups by code.
-                    string couslta = "select Codigo, CodVendedor, CodCliente, CodAgenteVendedor from VendaC where Codigo = @CodVenda";
-                    SqlCommand comando1 = new SqlCommand(couslta, conn.conectar());
+                    string consultaVenda = "select Codigo, CodVendedor, CodCliente, CodAgenteVendedor from VendaC where Codigo = @CodVenda";
+                    SqlCommand comando1 = new SqlCommand(consultaVenda, conn.conectar());
                     comando1.Parameters.AddWithValue("@CodVenda", txbCodVenda.Text);
                     conn.conectar();
                     SqlDataReader registro1 = comando1.ExecuteReader();
@@ -1894,10 +1894,10 @@ namespace Principal
                             for (var j = 0; j < lProdutos.Count; j++)
                             {
                                 txbCodVenda.Enabled = false;
-                                // Despite its name, this is the line total: quantity returned
-                                // times unit price. For example, 2,000 × 15,50 = 31,00.
-                                var precoUnitario = lProdutos[j].QuantidadeDevolvida * lProdutos[j].PrecoUnitario;
-                                dgvProduto.Rows.Add(lProdutos[j].Iten, lProdutos[j].CodProduto, lProdutos[j].NomeProduto, lProdutos[j].Unidade, lProdutos[j].PrecoUnitario.ToString("N2"), lProdutos[j].QuantidadeDevolvida.ToString("N3"), precoUnitario.ToString("N2"), lProdutos[j].PrecoCusto.ToString("N2"));
+                                // The line total: quantity returned times unit price. For
+                                // example, 2,000 × 15,50 = 31,00.
+                                var precoTotal = lProdutos[j].QuantidadeDevolvida * lProdutos[j].PrecoUnitario;
+                                dgvProduto.Rows.Add(lProdutos[j].Iten, lProdutos[j].CodProduto, lProdutos[j].NomeProduto, lProdutos[j].Unidade, lProdutos[j].PrecoUnitario.ToString("N2"), lProdutos[j].QuantidadeDevolvida.ToString("N3"), precoTotal.ToString("N2"), lProdutos[j].PrecoCusto.ToString("N2"));
                                 dgvProduto.ClearSelection();
 
                                 qtdentrada = qtdentrada + lProdutos[j].QuantidadeDevolvida;
