@@ -77,7 +77,7 @@ namespace Principal
 
             conn.desconectar();
 
-            bool exite = false;
+            bool encontrouCidade = false;
 
             // The caller's city is resolved to a Cidade row by exact CEP first, then by exact
             // name. If neither matches, the city code and name stay empty. A null cep or cidade is
@@ -91,11 +91,11 @@ namespace Principal
             {
                 txbCodCidade.Text = dr1["Codigo"].ToString();
                 txbNomeCidade.Text = dr1["Nome"].ToString();
-                exite = true;
+                encontrouCidade = true;
             }
             conn.desconectar();
 
-            if (!exite)
+            if (!encontrouCidade)
             {
                 conn.desconectar();
                 string sql1 = "select Codigo, Nome from Cidade where Nome = @nome";
@@ -107,7 +107,7 @@ namespace Principal
                 {
                     txbCodCidade.Text = dr2["Codigo"].ToString();
                     txbNomeCidade.Text = dr2["Nome"].ToString();
-                    exite = true;
+                    encontrouCidade = true;
                 }
                 conn.desconectar();
             }
@@ -282,12 +282,12 @@ namespace Principal
                         // the one read from the database.
                         if (txbCodigo.Text == "")
                         {
-                            String var;
+                            String inativo;
                             // Inativo and FisicaJuridica are stored as single letters.
                             // buscaFornecedor reads back "S" as inactive and "F" as física;
                             // anything else counts as jurídica.
-                            if (chkInativo.Checked) var = "S";
-                            else var = "N";
+                            if (chkInativo.Checked) inativo = "S";
+                            else inativo = "N";
 
                             String tipo;
                             if (radioFisica.Checked) tipo = "F";
@@ -304,7 +304,7 @@ namespace Principal
                                                 "VALUES (@cpf, @rg, @nome, @apelido, @endereco, @bairro, @telefone, @celular, @email, @inativo, " +
                                                 "getdate(), @usuario, @tipo, @codCidade, @nomeCidade, @numero, @cep, @uf, @contribuinteICMS, " +
                                                 "@codTipoContribuinte, @nomeTipoContribuinte, @codPlanoContas, @codCentroCustos)";
-                            preencheParametrosFornecedor(var, tipo);
+                            preencheParametrosFornecedor(inativo, tipo);
                             comando.ExecuteNonQuery();
                             conn.desconectar();
                             limpaTela();
@@ -313,9 +313,9 @@ namespace Principal
                         }
                         else
                         {
-                            String var;
-                            if (chkInativo.Checked) var = "S";
-                            else var = "N";
+                            String inativo;
+                            if (chkInativo.Checked) inativo = "S";
+                            else inativo = "N";
 
                             String tipo;
                             if (radioFisica.Checked) tipo = "F";
@@ -328,7 +328,7 @@ namespace Principal
                                                 "FisicaJuridica = @tipo, CodCidade = @codCidade, NomeCidade = @nomeCidade, Numero = @numero, CEP = @cep, UF = @uf, ContribuinteICMS = @contribuinteICMS, " +
                                                 "CodTipoContribuinte = @codTipoContribuinte, NomeTipoContribuinte = @nomeTipoContribuinte, CodPlanoContas = @codPlanoContas, " +
                                                 "CodCentroCustos = @codCentroCustos where codigo = @codigo";
-                            preencheParametrosFornecedor(var, tipo);
+                            preencheParametrosFornecedor(inativo, tipo);
                             // Added after preencheParametrosFornecedor because that method clears
                             // the parameter collection.
                             comando.Parameters.AddWithValue("@codigo", txbCodigo.Text);
