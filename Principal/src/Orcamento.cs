@@ -372,11 +372,11 @@ namespace Principal
                 {
                     if (dgvProduto.Rows[i].Cells[0].Value.ToString() == lblItem.Text)
                     {
-                        decimal qtdt = decimal.Parse(txbQuantidade.Text);
+                        decimal quantidade = decimal.Parse(txbQuantidade.Text);
                         dgvProduto.Rows[i].Cells[1].Value = txbCodProduto.Text;
                         dgvProduto.Rows[i].Cells[2].Value = txbNomeProduto.Text;
                         dgvProduto.Rows[i].Cells[4].Value = txbPrecoVenda.Text;
-                        dgvProduto.Rows[i].Cells[5].Value = qtdt.ToString("N2");
+                        dgvProduto.Rows[i].Cells[5].Value = quantidade.ToString("N2");
                         dgvProduto.Rows[i].Cells[6].Value = txbPrecoVendaTotal.Text;
                         
                         // dgvProduto_DoubleClick disabled the grid when editing started. It must
@@ -453,21 +453,21 @@ namespace Principal
                         // unit cost (hidden), 8 type "P" or "S". Prices and quantities are stored
                         // as N2 text and parsed back when saving and totalling.
                         var qt = decimal.Parse(txbQuantidade.Text);
-                        decimal pco = decimal.Parse(txbPrecoVendaTotal.Text);
-                        decimal pv = decimal.Parse(txbPrecoVenda.Text);
+                        decimal precoTotal = decimal.Parse(txbPrecoVendaTotal.Text);
+                        decimal precoVenda = decimal.Parse(txbPrecoVenda.Text);
                         // The SQL REPLACE has already turned the decimal point in PrecoCusto into
                         // a comma, so decimal.Parse reads it with a comma-decimal culture. For
                         // example, "12.50" from the server becomes 12,50.
-                        decimal preco = decimal.Parse(rd["PrecoCusto"].ToString());
+                        decimal custoUnitario = decimal.Parse(rd["PrecoCusto"].ToString());
                         decimal total;
-                        total = pco * qt;
+                        total = precoTotal * qt;
                         // valortotalvenda is a separate running sum. The total written to the
                         // database comes from txbValorTotalVenda, which atualizaTotais rebuilds
                         // from the grid.
                         valortotalvenda = total + valortotalvenda;
                         qtdentrada = qt + qtdentrada;
                         //Carrega Produto no Grid
-                        dgvProduto.Rows.Add(itenrodape, Convert.ToInt32(rd["Codigo"]), txbNomeProduto.Text, rd["Unidade"].ToString(), pv.ToString("N2"), qtd.ToString("N2"), pco.ToString("N2"), preco.ToString("N2"), tipo);
+                        dgvProduto.Rows.Add(itenrodape, Convert.ToInt32(rd["Codigo"]), txbNomeProduto.Text, rd["Unidade"].ToString(), precoVenda.ToString("N2"), qtd.ToString("N2"), precoTotal.ToString("N2"), custoUnitario.ToString("N2"), tipo);
                         dgvProduto.ClearSelection();
                         // itenrodape is the number shown in cell 0 and saved as Iten. Alteration
                         // mode looks rows up by it, so it must stay unique within the grid.
@@ -605,9 +605,9 @@ namespace Principal
                     vendatot = vendatot.Replace(".", "");
                     vendatot = vendatot.Replace(',', '.');
 
-                    string precocusto = Convert.ToString(valortotalvenda);
-                    precocusto = precocusto.Replace(".", "");
-                    precocusto = precocusto.Replace(',', '.');
+                    string valorTotalTexto = Convert.ToString(valortotalvenda);
+                    valorTotalTexto = valorTotalTexto.Replace(".", "");
+                    valorTotalTexto = valorTotalTexto.Replace(',', '.');
 
                     try
                     {
@@ -658,9 +658,9 @@ namespace Principal
                 vendatot = vendatot.Replace(".", "");
                 vendatot = vendatot.Replace(',', '.');
 
-                string precocusto = Convert.ToString(valortotalvenda);
-                precocusto = precocusto.Replace(".", "");
-                precocusto = precocusto.Replace(',', '.');
+                string valorTotalTexto = Convert.ToString(valortotalvenda);
+                valorTotalTexto = valorTotalTexto.Replace(".", "");
+                valorTotalTexto = valorTotalTexto.Replace(',', '.');
 
                 try
                 {
@@ -1548,8 +1548,8 @@ namespace Principal
             {
                 decimal quantidade = decimal.Parse(txbQuantidade.Text);
                 decimal precototal = decimal.Parse(txbPrecoVendaTotal.Text);
-                decimal preco_ = (precototal / quantidade);
-                txbPrecoVenda.Text = preco_.ToString("N2");
+                decimal precoUnitario = (precototal / quantidade);
+                txbPrecoVenda.Text = precoUnitario.ToString("N2");
             }
             catch
             {
@@ -2013,13 +2013,13 @@ namespace Principal
                                 }
                                 int iDados = 0;
                                 int cod = 0;
-                                string nom = "";
+                                string nomeProduto = "";
                                 string custoTexto = "";
                                 string vendaTexto = "";
                                 while (rd.Read())
                                 {
                                     cod = Convert.ToInt32(rd[0].ToString());
-                                    nom = rd[1].ToString();
+                                    nomeProduto = rd[1].ToString();
                                     custoTexto = rd[2].ToString();
                                     vendaTexto = rd[3].ToString();
                                     precovendadigitado = decimal.Parse(rd[3].ToString());
@@ -2056,7 +2056,7 @@ namespace Principal
                                 }
                                 else
                                 {
-                                    txbNomeProduto.Text = nom;
+                                    txbNomeProduto.Text = nomeProduto;
                                     txbCodProduto.Text = cod.ToString();
                                     txbPrecoVenda.Text = vendaTexto;
                                     precovendadigitado = decimal.Parse(vendaTexto);
@@ -2085,14 +2085,14 @@ namespace Principal
                                 }
                                 int iDados = 0;
                                 int cod = 0;
-                                string nom = "";
+                                string nomeProduto = "";
                                 string custoTexto = "";
                                 string vendaTexto = "";
 
                                 while (rd.Read())
                                 {
                                     cod = Convert.ToInt32(rd[0].ToString());
-                                    nom = rd[1].ToString();
+                                    nomeProduto = rd[1].ToString();
                                     custoTexto = rd[2].ToString();
                                     vendaTexto = rd[3].ToString();
                                     precovendadigitado = decimal.Parse(rd[3].ToString());
@@ -2129,7 +2129,7 @@ namespace Principal
                                 }
                                 else
                                 {
-                                    txbNomeProduto.Text = nom;
+                                    txbNomeProduto.Text = nomeProduto;
                                     txbCodProduto.Text = cod.ToString();
                                     txbPrecoVenda.Text = vendaTexto;
                                     precovendadigitado = decimal.Parse(vendaTexto);
@@ -2225,22 +2225,22 @@ namespace Principal
                                 txbBuscaProduto.Focus();
                                 return;
                             }
-                            int id = 0;
+                            int contador = 0;
                             int cod = 0;
-                            string nom = "";
+                            string nomeServico = "";
                             string custoTexto = "";
                             string preco = "";
 
                             while (rd.Read())
                             {
                                 cod = Convert.ToInt32(rd[0].ToString());
-                                nom = rd[1].ToString();
+                                nomeServico = rd[1].ToString();
                                 custoTexto = rd[2].ToString();
                                 preco = rd[3].ToString();
                                 precovendadigitado = decimal.Parse(rd[3].ToString());
-                                id++;
+                                contador++;
                             }
-                            if (id != 1)
+                            if (contador != 1)
                             {
                                 conn.desconectar();
                                 parametros.codigo = 0;
@@ -2264,7 +2264,7 @@ namespace Principal
                             }
                             else
                             {
-                                txbNomeProduto.Text = nom;
+                                txbNomeProduto.Text = nomeServico;
                                 txbCodProduto.Text = cod.ToString();
                                 txbPrecoVenda.Text = preco;
                                 precovendadigitado = decimal.Parse(preco);
