@@ -282,7 +282,7 @@ namespace Principal
 
 
 
-                int lINAT = 0;
+                int quantidadeTitulos = 0;
                 conn.desconectar();
                 SqlCommand MyCommand2 = new SqlCommand();
                 string consulta = "SELECT Codigo, Valor, ValorPago, convert(varchar, DataMovimento, 103) as DataMovimento, convert(varchar, DataVencimento, 103) as DataVencimento from ContaReceber where Codigo in (" + filtroTitulos(MyCommand2, titulos) + ")";
@@ -294,16 +294,16 @@ namespace Principal
                 {
                     while (myReader2.Read())
                     {
-                        lINAT++;
+                        quantidadeTitulos++;
                     }
                 }
 
                 // The paper height grows by 20 hundredths of an inch per title. Three titles give
                 // 285 x 450. With zero titles or more than 1000, the printer's default size is
                 // kept.
-                if (lINAT > 0 && lINAT <= 1000)
+                if (quantidadeTitulos > 0 && quantidadeTitulos <= 1000)
                 {
-                    Imp.DefaultPageSettings.PaperSize = new PaperSize("Cupom", 285, (390 + (lINAT * 20)));
+                    Imp.DefaultPageSettings.PaperSize = new PaperSize("Cupom", 285, (390 + (quantidadeTitulos * 20)));
                 }
 
 
@@ -492,17 +492,17 @@ namespace Principal
             // the current culture. With valor 90 and desconto 10 it shows 100, and with valor 110
             // and acrescimo 10 it shows 100. If both are positive, only the discount is added
             // back.
-            float tt = 0;
+            float totalGeral = 0;
             if(float.Parse(this.desconto) > 0)
-                tt = float.Parse(this.valor) + float.Parse(this.desconto);
+                totalGeral = float.Parse(this.valor) + float.Parse(this.desconto);
             else if (float.Parse(this.acrescimo) > 0)
-                tt = float.Parse(this.valor) - float.Parse(this.acrescimo);
+                totalGeral = float.Parse(this.valor) - float.Parse(this.acrescimo);
             else
-                tt = float.Parse(this.valor);
+                totalGeral = float.Parse(this.valor);
 
 
             ev.Graphics.DrawString("Total Geral: ", fonteItalico2, Brushes.Black, new Point(5, resultadoprodutos + 30));
-            ev.Graphics.DrawString("R$ "+tt.ToString("N2"), fonteItalico2, Brushes.Black, new Point(90, resultadoprodutos + 30));
+            ev.Graphics.DrawString("R$ "+totalGeral.ToString("N2"), fonteItalico2, Brushes.Black, new Point(90, resultadoprodutos + 30));
             ev.Graphics.DrawString("Acréscimo: ", fonteItalico2, Brushes.Black, new Point(5, resultadoprodutos + 45));
             ev.Graphics.DrawString("R$ "+this.acrescimo, fonteItalico2, Brushes.Black, new Point(90, resultadoprodutos + 45));
             ev.Graphics.DrawString("Desconto: ", fonteItalico2, Brushes.Black, new Point(5, resultadoprodutos + 60));

@@ -371,17 +371,17 @@ namespace Principal
 			//Saldo
 			if(e.ColumnIndex == this.Saldo.Index)
 			{
-				decimal conta = 0;
+				decimal valorSaldo = 0;
 				// The Saldo cell holds N2 text, parsed with the current culture. Text that does
 				// not parse is painted like a positive balance.
-				bool valorValido = decimal.TryParse((string)e.Value, out conta);
+				bool valorValido = decimal.TryParse((string)e.Value, out valorSaldo);
 				
-				if (valorValido && conta < 0)
+				if (valorValido && valorSaldo < 0)
 				{
 					e.CellStyle.BackColor = Color.Red;
 					e.CellStyle.ForeColor = Color.White;
 				}
-				else if (valorValido && conta == 0)
+				else if (valorValido && valorSaldo == 0)
 				{
 					e.CellStyle.BackColor = Color.Yellow;
 					e.CellStyle.ForeColor = Color.Black;
@@ -615,7 +615,7 @@ namespace Principal
 						conn.desconectar();
 					}
 					
-					int retira = 0;
+					int codigoCaixaD = 0;
 					conn.desconectar();
 					// Only cash lines whose CaixaC has Status 'A' are looked up. If several match,
 					// only the last Codigo read is deleted.
@@ -630,17 +630,17 @@ namespace Principal
 					{
 						while (reader.Read())
 						{
-							retira = int.Parse(reader["Codigo"].ToString());
+							codigoCaixaD = int.Parse(reader["Codigo"].ToString());
 						}
 					}
 					
 					conn.desconectar();
 					
-					if(retira != 0)
+					if(codigoCaixaD != 0)
 					{
 						conn.desconectar();
 						conn.conectar();
-						comando.CommandText = "delete from CaixaD where Codigo = '" + retira.ToString() + "'";
+						comando.CommandText = "delete from CaixaD where Codigo = '" + codigoCaixaD.ToString() + "'";
 						comando.ExecuteNonQuery();
 						conn.desconectar();
 					}
@@ -913,7 +913,7 @@ namespace Principal
 			if (openFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				string caminhoArquivo = openFileDialog.FileName; // Recupera o nome do arquivo
-				string puxaconta = "";
+				string numeroConta = "";
 				string banco = "";
 				
 				//Busca as informacoes da conta para verificacao no importar
@@ -926,12 +926,12 @@ namespace Principal
 				SqlDataReader driPesquisa;
 				driPesquisa = Executa.ExecuteReader();
 
-				// Without a matching account, puxaconta and banco stay empty.
+				// Without a matching account, numeroConta and banco stay empty.
 				if (driPesquisa.HasRows)
 				{
 					while(driPesquisa.Read())
 					{
-						puxaconta = driPesquisa["Conta"].ToString() + driPesquisa["DigitoConta"].ToString();
+						numeroConta = driPesquisa["Conta"].ToString() + driPesquisa["DigitoConta"].ToString();
 						banco = driPesquisa["Banco"].ToString();
 					}
 				}
@@ -970,7 +970,7 @@ namespace Principal
 								if(lineCount == 2)
 								{
 									string conta = fields[1].Trim();
-									if(conta != puxaconta)
+									if(conta != numeroConta)
 									{
 										MessageBox.Show("Arquivo não correponde ao número da conta cadastrado!");
 										// Returning here leaves before any database write, because
