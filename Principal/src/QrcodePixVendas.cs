@@ -40,7 +40,7 @@ namespace Principal
                 " and isnull(Inativo,'N') = 'N'";
             SqlCommand comando1 = new SqlCommand(consulta, conn.conectar());
             // A null account code is sent as an empty string, which matches no account.
-            comando1.Parameters.AddWithValue("@codigo", (object)codigo_conta ?? "");
+            comando1.Parameters.AddWithValue("@codigo", codigo_conta ?? "");
             conn.conectar();
 
             SqlDataReader resultado = comando1.ExecuteReader();

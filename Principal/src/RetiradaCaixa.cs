@@ -111,14 +111,14 @@ namespace Principal
                 comando.Parameters.AddWithValue("@Terminal", lblTerminal.Text);
                 // With no open register for the terminal, CodigoCaixa stays null and an empty code
                 // is sent, which matches no CaixaD rows.
-                comando.Parameters.AddWithValue("@CodCaixaC", (object)CodigoCaixa ?? "");
+                comando.Parameters.AddWithValue("@CodCaixaC", CodigoCaixa ?? "");
 
                 //Pegando valor aberto do caixa
                 conn.conectar();
                 comando.CommandText = "select isnull(sum(DIN),0) as Valor from CaixaD where Terminal = @Terminal and CodCaixaC = @CodCaixaC and Tipo = 'ABERTURA'";
-                SqlDataReader aberturaabertura = comando.ExecuteReader();
-                aberturaabertura.Read();
-                decimal abertura = decimal.Parse(aberturaabertura["Valor"].ToString());
+                SqlDataReader valorAbertura = comando.ExecuteReader();
+                valorAbertura.Read();
+                decimal abertura = decimal.Parse(valorAbertura["Valor"].ToString());
                 conn.desconectar();
 
                 //Pegando valor de venda
@@ -293,11 +293,11 @@ namespace Principal
                         conn.desconectar();
                         conn.conectar();
                         comando.Parameters.Clear();
-                        comando.Parameters.AddWithValue("@CodCaixaC", (object)CodigoCaixa ?? "");
+                        comando.Parameters.AddWithValue("@CodCaixaC", CodigoCaixa ?? "");
                         comando.Parameters.AddWithValue("@DIN", formatar);
                         comando.Parameters.AddWithValue("@Terminal", lblTerminal.Text);
                         comando.Parameters.AddWithValue("@NomeCli", txbMotivo.Text);
-                        comando.Parameters.AddWithValue("@Usuario", (object)usuario ?? "");
+                        comando.Parameters.AddWithValue("@Usuario", usuario ?? "");
                         // Tipo 'RETIRADA' is the type that the load-time calculation subtracts, so
                         // this row lowers the limit for the next withdrawal. NomeCli stores the
                         // reason text.
@@ -316,13 +316,13 @@ namespace Principal
                             conn.conectar();
                             comando.Parameters.Clear();
                             comando.Parameters.AddWithValue("@CodFornecedor", txbCodFornecedor.Text);
-                            comando.Parameters.AddWithValue("@NomeFornecedor", (object)campo.buscaCampoTabela("Nome", "Fornecedor", txbCodFornecedor.Text) ?? "");
+                            comando.Parameters.AddWithValue("@NomeFornecedor", campo.buscaCampoTabela("Nome", "Fornecedor", txbCodFornecedor.Text) ?? "");
                             comando.Parameters.AddWithValue("@Valor", formatar);
                             comando.Parameters.AddWithValue("@Observacao", txbMotivo.Text + " - PAGO NO CAIXA PDV");
                             comando.Parameters.AddWithValue("@CodEmp", codigoempresa.ToString());
                             // The payable records parametros.usuario, while the CaixaD row records
                             // the user passed to the constructor. These two may differ.
-                            comando.Parameters.AddWithValue("@Usuario", (object)parametros.usuario ?? "");
+                            comando.Parameters.AddWithValue("@Usuario", parametros.usuario ?? "");
                             comando.Parameters.AddWithValue("@CodPlanoContas", txbCodPlanoContas.Text);
                             comando.Parameters.AddWithValue("@CodCentroCusto", txbCodCentroCusto.Text);
                             // The payable is booked as already settled. It is installment 1 of 1,
@@ -428,10 +428,10 @@ namespace Principal
                 else
                 {
                     PrintDocument p = new PrintDocument();
-                    string printame = ini.IniReadValue("IMPRESSORA", "IMPRESSORA");
-                    string MesVisu = ini.IniReadValue("IMPRESSORA", "VISUALIZA");
+                    string impressora = ini.IniReadValue("IMPRESSORA", "IMPRESSORA");
+                    string visualiza = ini.IniReadValue("IMPRESSORA", "VISUALIZA");
 
-                    p.PrinterSettings.PrinterName = printame;
+                    p.PrinterSettings.PrinterName = impressora;
                     p.DocumentName = "Cupom";
 
                     // tamanhopapel is fixed at 20, so this custom size is always applied.
@@ -449,7 +449,7 @@ namespace Principal
 
                     // The preview appears only when VISUALIZA is exactly "Sim". Any other value
                     // prints straight away.
-                    if (MesVisu == "Sim")
+                    if (visualiza == "Sim")
                     {
                         previaImpressao.Document = p;
                         previaImpressao.WindowState = FormWindowState.Maximized;
@@ -907,13 +907,13 @@ namespace Principal
                         comandoSelectFornecedor.Parameters.AddWithValue("@Codigo", txbCodFornecedor.Text);
                         conn.conectar();
 
-                        using (IDataReader drFornecedot = comandoSelectFornecedor.ExecuteReader())
+                        using (IDataReader drFornecedor = comandoSelectFornecedor.ExecuteReader())
                         {
-                            drFornecedot.Read();
-                            txbCodPlanoContas.Text = drFornecedot["CodPlanoContas"].ToString();
+                            drFornecedor.Read();
+                            txbCodPlanoContas.Text = drFornecedor["CodPlanoContas"].ToString();
                             txbDescricaoPlanoContas.Text = campo.buscaCampoTabela("Descricao", "PlanoContas", txbCodPlanoContas.Text);
 
-                            txbCodCentroCusto.Text = drFornecedot["CodCentroCustos"].ToString();
+                            txbCodCentroCusto.Text = drFornecedor["CodCentroCustos"].ToString();
                             txbDescricaoCentroCusto.Text = campo.buscaCampoTabela("Descricao", "CentroCusto", txbCodCentroCusto.Text);
                         }
                     }
