@@ -44,15 +44,15 @@ public class Estoque
         return estoque.ToString("N3");
     }
 
-    public bool insereEstoque(string codigoproduto, string entradasaida, float quantidade, int codigoemrpesa, string observacao, string usuario)
+    public bool insereEstoque(string codigoproduto, string entradasaida, float quantidade, int codigoempresa, string observacao, string usuario)
     {
         comando.Connection = conn.conectar();
 
-        string es = "";
+        string tipoMovimento = "";
         if (entradasaida == "Entrada")
-            es = "E";
+            tipoMovimento = "E";
         else
-            es = "S";
+            tipoMovimento = "S";
 
         string valorF = quantidade.ToString("N3");
         valorF = valorF.Replace(".", "");
@@ -63,7 +63,7 @@ public class Estoque
             // Savalvo o estoque
             conn.desconectar();
             conn.conectar();
-            comando.CommandText = "insert into Estoque (CodProduto, TipoMovimento, Quantidade, Entrada, Venda, CodEmp, Data, Observacao, DataHora, Usuario) values (@CodProduto, '" + es + "', '" + valorF + "','', '', '" + codigoemrpesa.ToString() + "', getdate(), @Observacao, getdate(), @Usuario)";
+            comando.CommandText = "insert into Estoque (CodProduto, TipoMovimento, Quantidade, Entrada, Venda, CodEmp, Data, Observacao, DataHora, Usuario) values (@CodProduto, '" + tipoMovimento + "', '" + valorF + "','', '', '" + codigoempresa.ToString() + "', getdate(), @Observacao, getdate(), @Usuario)";
             comando.Parameters.Clear();
             comando.Parameters.AddWithValue("@CodProduto", codigoproduto ?? "");
             comando.Parameters.AddWithValue("@Observacao", observacao ?? "");
@@ -79,7 +79,7 @@ public class Estoque
         }
     }
 
-    public bool atualizaEstoqueProdutosCongelados(string codigoproduto, string entradasaida, float quantidade, int codigoemrpesa, string observacao, string usuario)
+    public bool atualizaEstoqueProdutosCongelados(string codigoproduto, string entradasaida, float quantidade, int codigoempresa, string observacao, string usuario)
     {
         comando.Connection = conn.conectar();
 
@@ -87,7 +87,7 @@ public class Estoque
         List<tempEstoque> temp = new List<tempEstoque>();
 
         conn.desconectar();
-        string select = "select Codigo, TipoMovimento, Quantidade, isnull(Venda,0) Venda, isnull(Entrada,0) Entrada from TempEstoque where CodProduto = @CodProduto and CodEmp = '" + codigoemrpesa.ToString() + "'";
+        string select = "select Codigo, TipoMovimento, Quantidade, isnull(Venda,0) Venda, isnull(Entrada,0) Entrada from TempEstoque where CodProduto = @CodProduto and CodEmp = '" + codigoempresa.ToString() + "'";
         SqlCommand cmd1 = new SqlCommand(select, conn.conectar());
         cmd1.Parameters.AddWithValue("@CodProduto", codigoproduto ?? "");
         conn.conectar();
@@ -120,7 +120,7 @@ public class Estoque
                     // Savalvo o estoque
                     conn.desconectar();
                     conn.conectar();
-                    comando.CommandText = "insert into Estoque (CodProduto, TipoMovimento, Quantidade, Entrada, Venda, CodEmp, Data, Observacao, DataHora, Usuario) values (@CodProduto, @TipoMovimento, '" + valorF + "', '" + temp[i].codEntrada.ToString() + "', '" + temp[i].codVenda.ToString() + "', '" + codigoemrpesa.ToString() + "', getdate(), 'LANÇAMENTO POR ESTOQUE CONGELADO', getdate(), @Usuario)";
+                    comando.CommandText = "insert into Estoque (CodProduto, TipoMovimento, Quantidade, Entrada, Venda, CodEmp, Data, Observacao, DataHora, Usuario) values (@CodProduto, @TipoMovimento, '" + valorF + "', '" + temp[i].codEntrada.ToString() + "', '" + temp[i].codVenda.ToString() + "', '" + codigoempresa.ToString() + "', getdate(), 'LANÇAMENTO POR ESTOQUE CONGELADO', getdate(), @Usuario)";
                     comando.Parameters.Clear();
                     comando.Parameters.AddWithValue("@CodProduto", codigoproduto ?? "");
                     comando.Parameters.AddWithValue("@TipoMovimento", temp[i].tipoMovimento ?? "");
@@ -147,12 +147,12 @@ public class Estoque
         return true;
     }
 
-    public string verificaEstoqueNegativo(string codigoproduto, int codigoemrpesa, float quantidade)
+    public string verificaEstoqueNegativo(string codigoproduto, int codigoempresa, float quantidade)
     {
         comando.Connection = conn.conectar();
         conn.desconectar();
         conn.conectar();
-        comando.CommandText = "select isnull(EstoqueAtual,0) EstoqueAtual from ProdutoEstoque where CodProduto = @CodProduto and CodEmp = '" + codigoemrpesa.ToString() + "'";
+        comando.CommandText = "select isnull(EstoqueAtual,0) EstoqueAtual from ProdutoEstoque where CodProduto = @CodProduto and CodEmp = '" + codigoempresa.ToString() + "'";
         comando.Parameters.Clear();
         comando.Parameters.AddWithValue("@CodProduto", codigoproduto ?? "");
         SqlDataReader drEt = comando.ExecuteReader();
