@@ -251,11 +251,11 @@ namespace Principal
 
                 // A tick cell holds null until the user first clicks it, so null counts as not
                 // ticked.
-                bool Checked = chk != null && chk.Value != null && (bool)chk.Value;
+                bool marcado = chk != null && chk.Value != null && (bool)chk.Value;
 
-                if (Checked)
+                if (marcado)
                 {
-                    string CodFor = dgvCondicional.Rows[chk.RowIndex].Cells[1].Value.ToString();
+                    string codCondicional = dgvCondicional.Rows[chk.RowIndex].Cells[1].Value.ToString();
                     // The first ticked row becomes the reference customer. The next block then
                     // compares that same row against itself, and every later ticked row against
                     // it. On a mismatch the method returns before codigocondicionalimportacao is
@@ -291,7 +291,7 @@ namespace Principal
                             return;
                         }
                     }
-                    codigocondicional = codigocondicional + "," + CodFor;
+                    codigocondicional = codigocondicional + "," + codCondicional;
                     // These are overwritten for every ticked row. The codes always match the first
                     // row, and the names come from the last ticked row.
                     parametros.codclientecondicionalimportacao = int.Parse(dgvCondicional.Rows[chk.RowIndex].Cells[2].Value.ToString());
@@ -358,9 +358,9 @@ namespace Principal
         {
             codigocondicional = "";
             codigocliente = "";
-            DateTime datadeU;
-            DateTime datadeA;
-            if (!DateTime.TryParse(dateInicio.Text, out datadeU) || !DateTime.TryParse(dateFim.Text, out datadeA))
+            DateTime dataInicio;
+            DateTime dataFim;
+            if (!DateTime.TryParse(dateInicio.Text, out dataInicio) || !DateTime.TryParse(dateFim.Text, out dataFim))
             {
                 MessageBox.Show("Data inválida!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
@@ -368,7 +368,7 @@ namespace Principal
 
             // A start date later than the end date is rejected. Equal dates are allowed and search
             // a single day.
-            int resulData = DateTime.Compare(Convert.ToDateTime(datadeU), datadeA);
+            int resulData = DateTime.Compare(dataInicio, dataFim);
             if (resulData > 0)
             {
                 MessageBox.Show("Data1 maior que a data2!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
