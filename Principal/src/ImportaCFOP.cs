@@ -63,33 +63,33 @@ namespace Principal
             {
                 i = 0;
                 string linha = "";
-                string[] vetorEndereco = null;
+                string[] campos = null;
                 using (StreamReader txt = new StreamReader(@txbPasta.Text, Encoding.UTF8, true))
                 while ((linha = txt.ReadLine()) != null)
                 {
                     // Every line, header included, must have at least seven fields, or indexing
                     // throws and the import stops there.
-                    vetorEndereco = linha.Split('|');
-                    string endereco = string.Format(vetorEndereco[0], vetorEndereco[1], vetorEndereco[2],
-                    vetorEndereco[3], vetorEndereco[4], vetorEndereco[5], vetorEndereco[6]);
+                    campos = linha.Split('|');
+                    string endereco = string.Format(campos[0], campos[1], campos[2],
+                    campos[3], campos[4], campos[5], campos[6]);
                     progressBar1.Value = i + 1;
 
-                    string nivel = vetorEndereco[3];
+                    string nivel = campos[3];
 
                     // The header test comes first, so the header's fourth field is never parsed.
                     // Data lines need an integer there, and only values of 1000 or more are
                     // inserted.
-                    if (vetorEndereco[0] != "cfop" && Convert.ToInt32(vetorEndereco[3]) >= 1000)
+                    if (campos[0] != "cfop" && Convert.ToInt32(campos[3]) >= 1000)
                     {
-                        string compl = vetorEndereco[5];
-                        compl = compl.Replace("\"", "");
+                        string descricao = campos[5];
+                        descricao = descricao.Replace("\"", "");
                         // Quotes are stripped before the length check, so the limit of 150 (and
                         // 499 below) counts stored characters only.
-                        if (compl.Length > 150) compl = compl.Substring(0, 150);
+                        if (descricao.Length > 150) descricao = descricao.Substring(0, 150);
 
-                        string compl2 = vetorEndereco[6];
-                        compl2 = compl2.Replace("\"", "");
-                        if (compl2.Length > 499) compl2 = compl2.Substring(0, 499);
+                        string descricaoCompleta = campos[6];
+                        descricaoCompleta = descricaoCompleta.Replace("\"", "");
+                        if (descricaoCompleta.Length > 499) descricaoCompleta = descricaoCompleta.Substring(0, 499);
 
                         conn.desconectar();
 
@@ -97,9 +97,9 @@ namespace Principal
                         comando.Parameters.Clear();
                         comando.CommandText = "INSERT INTO CFOP(CFOP, Descricao, DescricaoCompleta, DataHoraUltimaGravacao, UsuarioUltimaGravacao) " +
                                             "VALUES (@cfop, upper(@descricao) ,upper(@descricaoCompleta), getdate(), 'IMPORTAÇÃO')";
-                        comando.Parameters.AddWithValue("@cfop", vetorEndereco[0]);
-                        comando.Parameters.AddWithValue("@descricao", compl);
-                        comando.Parameters.AddWithValue("@descricaoCompleta", compl2);
+                        comando.Parameters.AddWithValue("@cfop", campos[0]);
+                        comando.Parameters.AddWithValue("@descricao", descricao);
+                        comando.Parameters.AddWithValue("@descricaoCompleta", descricaoCompleta);
                         // There is no transaction: rows inserted before a failing line remain in
                         // the table.
                         comando.ExecuteNonQuery();
