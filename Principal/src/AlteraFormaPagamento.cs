@@ -320,9 +320,9 @@ namespace Principal
                         return;
                     }
 
-                    int dias = DateTime.Compare(Convert.ToDateTime(d1), d2);
+                    int comparacao = DateTime.Compare(d1, d2);
 
-                    if (dias > 0)
+                    if (comparacao > 0)
                     {
                         MessageBox.Show("Vencimento menor que a data do dia!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         dateInicio.Focus();
@@ -402,9 +402,9 @@ namespace Principal
                     DateTime d1 = Convert.ToDateTime(DateTime.Now.ToShortDateString());
                     DateTime d2 = Convert.ToDateTime(txbDataCreditoPIX.Text);
 
-                    int dias = DateTime.Compare(Convert.ToDateTime(d1), d2);
+                    int comparacao = DateTime.Compare(d1, d2);
 
-                    if (dias > 0)
+                    if (comparacao > 0)
                     {
                         MessageBox.Show("Crédito menor que a data do dia!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                         txbDataCreditoPIX.Focus();
@@ -799,7 +799,7 @@ namespace Principal
                         }
                         else
                         {
-                            int resp = 0;
+                            int encontrados = 0;
                             int codconsulta = 0;
                             string nomeconsulta = "";
                             string tipo = "";
@@ -811,10 +811,10 @@ namespace Principal
                                 nomeconsulta = rdr_select[1].ToString();
                                 tipo = rdr_select[2].ToString();
                                 vencimento = rdr_select[3].ToString();
-                                resp++;
+                                encontrados++;
                             }
 
-                            if (resp == 1)
+                            if (encontrados == 1)
                             {
                                 txbNomeCartao.Text = nomeconsulta;
                                 txbCodCartao.Text = codconsulta.ToString();
@@ -943,7 +943,7 @@ namespace Principal
                         }
                         else
                         {
-                            int resp = 0;
+                            int encontrados = 0;
                             int codconsulta = 0;
                             string nomeconsulta = "";
                             string codigocontabancaria = "";
@@ -955,10 +955,10 @@ namespace Principal
                                 nomeconsulta = rdr_select[1].ToString();
                                 codigocontabancaria = rdr_select[2].ToString();
                                 nomecontabancaria = rdr_select[3].ToString();
-                                resp++;
+                                encontrados++;
                             }
 
-                            if (resp == 1)
+                            if (encontrados == 1)
                             {
                                 txbNomePIX.Text = nomeconsulta;
                                 txbCodPix.Text = codconsulta.ToString();

@@ -417,9 +417,9 @@ namespace Principal
                         {
                             conn.desconectar();
 
-                            string strConexao = "SELECT NCM, Descricao FROM NCM WHERE NCM = @ncm";
+                            string sql = "SELECT NCM, Descricao FROM NCM WHERE NCM = @ncm";
 
-                            SqlCommand comand = new SqlCommand(strConexao, conn.conectar());
+                            SqlCommand comand = new SqlCommand(sql, conn.conectar());
                             comand.Parameters.AddWithValue("@ncm", txbNCM.Text);
                             conn.conectar();
 
@@ -444,8 +444,8 @@ namespace Principal
                     else
                     {
                         conn.desconectar();
-                        string strConexao = "SELECT NCM, Descricao FROM NCM WHERE descricao like '%' + @descricao + '%'";
-                        SqlCommand comand = new SqlCommand(strConexao, conn.conectar());
+                        string sql = "SELECT NCM, Descricao FROM NCM WHERE descricao like '%' + @descricao + '%'";
+                        SqlCommand comand = new SqlCommand(sql, conn.conectar());
                         comand.Parameters.AddWithValue("@descricao", txbNCM.Text);
                         conn.conectar();
                         SqlDataReader dr = comand.ExecuteReader();
@@ -505,13 +505,13 @@ namespace Principal
                     if (char.IsDigit(txbNomeTributacao.Text[0]))
                     {
 
-                        bool v = false;
+                        bool encontrou = false;
                         try
                         {
                             conn.desconectar();
-                            string strConexao = "SELECT Codigo, Descricao FROM TributacaoC WHERE Descricao = @descricao ";
+                            string sql = "SELECT Codigo, Descricao FROM TributacaoC WHERE Descricao = @descricao ";
 
-                            SqlCommand comand = new SqlCommand(strConexao, conn.conectar());
+                            SqlCommand comand = new SqlCommand(sql, conn.conectar());
                             comand.Parameters.AddWithValue("@descricao", txbNomeTributacao.Text);
                             conn.conectar();
 
@@ -519,12 +519,12 @@ namespace Principal
                             {
 
                                 // When no row matches, reading reader[0] throws and the empty
-                                // catch leaves v false. That is what sends the lookup on to the
+                                // catch leaves encontrou false. That is what sends the lookup on to the
                                 // search by code below.
                                 reader.Read();
                                 txbCodTributacao.Text = reader[0].ToString();
                                 txbNomeTributacao.Text = reader[1].ToString();
-                                v = true;
+                                encontrou = true;
                             }
 
                         }
@@ -534,14 +534,14 @@ namespace Principal
 
                         }
 
-                        if (!v)
+                        if (!encontrou)
                         {
                             try
                             {
                                 conn.desconectar();
-                                string strConexao = "SELECT Codigo, Descricao FROM TributacaoC WHERE codigo = @codigo ";
+                                string sql = "SELECT Codigo, Descricao FROM TributacaoC WHERE codigo = @codigo ";
 
-                                SqlCommand comand = new SqlCommand(strConexao, conn.conectar());
+                                SqlCommand comand = new SqlCommand(sql, conn.conectar());
                                 comand.Parameters.AddWithValue("@codigo", txbNomeTributacao.Text);
                                 conn.conectar();
 
@@ -568,8 +568,8 @@ namespace Principal
 
                     else
                     {
-                        string strConexao = "SELECT Codigo, Descricao FROM TributacaoC WHERE Descricao like '%' + @descricao + '%' ";
-                        SqlCommand comand = new SqlCommand(strConexao, conn.conectar());
+                        string sql = "SELECT Codigo, Descricao FROM TributacaoC WHERE Descricao like '%' + @descricao + '%' ";
+                        SqlCommand comand = new SqlCommand(sql, conn.conectar());
                         comand.Parameters.AddWithValue("@descricao", txbNomeTributacao.Text);
                         conn.conectar();
                         SqlDataReader dr = comand.ExecuteReader();
