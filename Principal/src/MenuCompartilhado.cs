@@ -612,8 +612,8 @@ WHERE CodTicketChamadoC = @CodTicket
 
         private void centralDeTicketsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            CentralTickets obj = new CentralTickets();
-            obj.Show();
+            CentralTickets centralTickets = new CentralTickets();
+            centralTickets.Show();
         }
 
         private void configuraçõesToolStripMenuItem_Click(object sender, EventArgs e)

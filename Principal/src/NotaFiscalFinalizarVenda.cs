@@ -97,12 +97,12 @@ namespace Principal
                 parametros.codigotiponotafiscal = int.Parse(txbCodTipoNotaFiscal.Text);
                 // The code is the item's position plus one. For example, index 1, "2 - Operação
                 // Interestadual", gives 2. The item order must keep matching the leading numbers.
-                parametros.codigodestinooperacao = Convert.ToInt32(cmbDestinoOperacao.SelectedIndex)+1;
+                parametros.codigodestinooperacao = cmbDestinoOperacao.SelectedIndex+1;
                 parametros.nometiponotafiscal = txbNomeTipoNotaFiscal.Text;
                 parametros.nomedestinooperacao = cmbDestinoOperacao.Text;
 
                 codigoTipoNotaFiscal = int.Parse(txbCodTipoNotaFiscal.Text);
-                codigoDestinoOperacao = Convert.ToInt32(cmbDestinoOperacao.SelectedIndex) + 1;
+                codigoDestinoOperacao = cmbDestinoOperacao.SelectedIndex + 1;
                 nomeTipoNotaFiscal = txbNomeTipoNotaFiscal.Text;
                 nomeDestinoOperacao = cmbDestinoOperacao.Text;
 

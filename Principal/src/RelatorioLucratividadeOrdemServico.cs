@@ -93,7 +93,7 @@ namespace Principal
 
             // A start date later than the end date only shows a warning, and the grid is left as
             // it was.
-            if (DateTime.Compare(Convert.ToDateTime(dataIni), dataFim) > 0)
+            if (DateTime.Compare(dataIni, dataFim) > 0)
             {
                 MessageBox.Show("Data1 maior que a data2!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
@@ -254,7 +254,7 @@ namespace Principal
             // The first page holds 24 rows and each later page 29. The count includes the three
             // total rows. For example, 60 rows gives 1 + ceil(36 / 29) = 3 pages. The result is
             // passed to EventosDePagina before writing starts.
-            if (linhas > 24) paginas = paginas + (int)Math.Ceiling((float)((linhas - 24) / 29f));
+            if (linhas > 24) paginas = paginas + (int)Math.Ceiling((linhas - 24) / 29f);
 
             // This converts millimetres to points, at about 2.86 pt per mm. A margin of 15 gives
             // about 42.9 pt, so the margins are 15 mm on three sides and 20 mm at the bottom.

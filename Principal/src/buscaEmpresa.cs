@@ -168,7 +168,7 @@ namespace Principal
         {
             // Marks the Enter character as handled so it goes no further once the KeyDown handlers
             // have acted on Enter.
-            if((int)(e.KeyChar) == (char)(Keys.Return))
+            if(e.KeyChar == (char)Keys.Return)
             { e.Handled = true; }
         }
 
