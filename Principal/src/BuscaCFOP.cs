@@ -54,7 +54,7 @@ namespace Principal
                  ObterLista(txbCFOP.Text);
         }
 
-        private List<Funcionario> ObterLista(string nomeFuncionario)
+        private List<Funcionario> ObterLista(string pesquisa)
         {
             var lista = new List<Funcionario>();
 
@@ -62,7 +62,7 @@ namespace Principal
             String query = "select CFOP, Descricao FROM CFOP WHERE Descricao " +
                  " LIKE @descricao";
             SqlCommand cmd2 = new SqlCommand(query, conn.conectar());
-            cmd2.Parameters.AddWithValue("@descricao", "%" + nomeFuncionario + "%");
+            cmd2.Parameters.AddWithValue("@descricao", "%" + pesquisa + "%");
             conn.conectar();
 
             SqlDataReader dr = cmd2.ExecuteReader();

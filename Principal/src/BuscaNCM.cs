@@ -64,7 +64,7 @@ namespace Principal
                  ObterLista(txbNCM.Text);
         }
 
-        private List<Funcionario> ObterLista(string nomeFuncionario)
+        private List<Funcionario> ObterLista(string pesquisa)
         {
             var lista = new List<Funcionario>();
 
@@ -84,7 +84,7 @@ namespace Principal
             SqlCommand cmd2 = new SqlCommand(query, conn.conectar());
             // The wildcards on both sides match the text anywhere in the description, so empty
             // text matches every row, up to the top 100.
-            cmd2.Parameters.AddWithValue("@descricao", "%" + nomeFuncionario + "%");
+            cmd2.Parameters.AddWithValue("@descricao", "%" + pesquisa + "%");
             conn.conectar();
 
 

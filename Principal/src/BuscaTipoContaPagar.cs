@@ -26,7 +26,7 @@ namespace Principal
             InitializeComponent();
         }
 
-        private List<Funcionario> ObterLista(string nomeFuncionario)
+        private List<Funcionario> ObterLista(string pesquisa)
         {
             List<Funcionario> funcionarios = new List<Funcionario>();
             // The filter is wrapped in '%' on the server, so it matches anywhere in the name:
@@ -34,7 +34,7 @@ namespace Principal
             string consulta = "SELECT Codigo, TipoContaPagar FROM TipoContaPagar WHERE TipoContaPagar LIKE '%' + @tipo + '%'";
             System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand(consulta, conn.conectar());
             // A null filter is sent as an empty string, so the parameter always has a value.
-            cmd.Parameters.AddWithValue("@tipo", nomeFuncionario ?? string.Empty);
+            cmd.Parameters.AddWithValue("@tipo", pesquisa ?? string.Empty);
             conn.conectar();
             System.Data.SqlClient.SqlDataReader dados = cmd.ExecuteReader();
 

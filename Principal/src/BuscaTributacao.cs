@@ -57,7 +57,7 @@ namespace Principal
             dgvTipo.DataSource = ObterLista(txbTipo.Text);
         }
 
-        private List<Funcionario> ObterLista(string nomeFuncionario)
+        private List<Funcionario> ObterLista(string pesquisa)
 
         {
 
@@ -68,7 +68,7 @@ namespace Principal
             string sql = "SELECT Codigo, Descricao FROM TributacaoC WHERE Descricao LIKE '%' + @descricao + '%'";
 
             SqlCommand cmd = new SqlCommand(sql, conn.conectar());
-            cmd.Parameters.AddWithValue("@descricao", nomeFuncionario);
+            cmd.Parameters.AddWithValue("@descricao", pesquisa);
 
             conn.conectar();
 

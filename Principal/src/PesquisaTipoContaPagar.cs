@@ -36,31 +36,31 @@ public class PesquisaTipoContaPagar : Form
         public string Descricao { get; set; }
     }
     
-    private List<Funcionario> ObterLista(string nomeFuncionario)
+    private List<Funcionario> ObterLista(string pesquisa)
     {
-        List<Funcionario> stocks = new List<Funcionario>();
+        List<Funcionario> lista = new List<Funcionario>();
         
         string select = "SELECT Codigo, TipoContaPagar FROM TipoContaPagar WHERE TipoContaPagar LIKE '%' + @Descricao + '%' and TipoConta = 'P'";
         SqlCommand cmd1 = new SqlCommand(select, conn.conectar());
-        cmd1.Parameters.AddWithValue("@Descricao", nomeFuncionario ?? "");
+        cmd1.Parameters.AddWithValue("@Descricao", pesquisa ?? "");
         conn.conectar();
         SqlDataReader dr = cmd1.ExecuteReader();
         if (dr.HasRows)
         {
             while (dr.Read())
             {
-                Funcionario stock = new Funcionario();
-                stock.Codigo = Convert.ToInt32(dr["Codigo"]);
-                stock.Descricao = dr["TipoContaPagar"].ToString();
+                Funcionario tipo = new Funcionario();
+                tipo.Codigo = Convert.ToInt32(dr["Codigo"]);
+                tipo.Descricao = dr["TipoContaPagar"].ToString();
 
-                stocks.Add(stock);
+                lista.Add(tipo);
 
             }
         }
 
         conn.desconectar();
         dgvTipo.Focus();
-        return stocks;
+        return lista;
        
     }
 
@@ -251,31 +251,31 @@ public class PesquisaTipoContaReceber : Form
         public string Descricao { get; set; }
     }
     
-    private List<Funcionario> ObterLista(string nomeFuncionario)
+    private List<Funcionario> ObterLista(string pesquisa)
     {
-        List<Funcionario> stocks = new List<Funcionario>();
+        List<Funcionario> lista = new List<Funcionario>();
         
         string select = "SELECT Codigo, TipoContaPagar FROM TipoContaPagar WHERE TipoContaPagar LIKE '%' + @Descricao + '%' and TipoConta = 'R'";
         SqlCommand cmd1 = new SqlCommand(select, conn.conectar());
-        cmd1.Parameters.AddWithValue("@Descricao", nomeFuncionario ?? "");
+        cmd1.Parameters.AddWithValue("@Descricao", pesquisa ?? "");
         conn.conectar();
         SqlDataReader dr = cmd1.ExecuteReader();
         if (dr.HasRows)
         {
             while (dr.Read())
             {
-                Funcionario stock = new Funcionario();
-                stock.Codigo = Convert.ToInt32(dr["Codigo"]);
-                stock.Descricao = dr["TipoContaPagar"].ToString();
+                Funcionario tipo = new Funcionario();
+                tipo.Codigo = Convert.ToInt32(dr["Codigo"]);
+                tipo.Descricao = dr["TipoContaPagar"].ToString();
 
-                stocks.Add(stock);
+                lista.Add(tipo);
 
             }
         }
 
         conn.desconectar();
         dgvTipo.Focus();
-        return stocks;
+        return lista;
     
     }
 

@@ -69,7 +69,7 @@ namespace Principal
 
         }
 
-        private List<Funcionario> ObterLista(string nomeFuncionario)
+        private List<Funcionario> ObterLista(string pesquisa)
         {
             List<Funcionario> lista = new List<Funcionario>();
 
@@ -81,7 +81,7 @@ namespace Principal
             // Wrapping the text in % makes this a substring match, so "SILVA" becomes "%SILVA%".
             // Empty text matches every company. Any % or _ the user types still acts as a LIKE
             // wildcard.
-            executar.Parameters.AddWithValue("@razao", "%" + nomeFuncionario + "%");
+            executar.Parameters.AddWithValue("@razao", "%" + pesquisa + "%");
             conn.conectar();
             SqlDataReader ler = executar.ExecuteReader();
 
@@ -90,21 +90,21 @@ namespace Principal
             {
                 while (ler.Read())
                 {
-                    Funcionario clie = new Funcionario();
+                    Funcionario empresa = new Funcionario();
                     // Convert.ToInt32 throws on a NULL Codigo. The text columns below turn NULL
                     // into an empty string through DBNull.ToString.
-                    clie.Codigo = Convert.ToInt32(ler["Codigo"]);
-                    clie.Razao = ler["Razao"].ToString();
-                    clie.Fantasia = ler["Fantasia"].ToString();
-                    clie.Cnpj = ler["Cnpj"].ToString();
-                    clie.Ie = ler["Ie"].ToString();
-                    clie.Endereco = ler["Endereco"].ToString();
-                    clie.Bairro = ler["Bairro"].ToString();
-                    clie.Cidade = ler["Cidade"].ToString();
-                    clie.Telefone = ler["Telefone"].ToString();
-                    clie.Celular = ler["Celular"].ToString();
+                    empresa.Codigo = Convert.ToInt32(ler["Codigo"]);
+                    empresa.Razao = ler["Razao"].ToString();
+                    empresa.Fantasia = ler["Fantasia"].ToString();
+                    empresa.Cnpj = ler["Cnpj"].ToString();
+                    empresa.Ie = ler["Ie"].ToString();
+                    empresa.Endereco = ler["Endereco"].ToString();
+                    empresa.Bairro = ler["Bairro"].ToString();
+                    empresa.Cidade = ler["Cidade"].ToString();
+                    empresa.Telefone = ler["Telefone"].ToString();
+                    empresa.Celular = ler["Celular"].ToString();
 
-                    lista.Add(clie);
+                    lista.Add(empresa);
                 }
 
             }
