@@ -286,9 +286,9 @@ namespace Principal
                             comando.CommandText = "update NCM set AliqNacIBPTax = @aliqNac, AliqImpIBPTax = @aliqImp, " +
                                 "AliqEstIBPTax = @aliqEst, DataUltimaAtualizacaoAliquota = getdate() where NCM = @ncm";
                             comando.Parameters.Clear();
-                            comando.Parameters.AddWithValue("@aliqNac", Convert.ToString(returnIBPT.Result.Nacional) ?? "");
-                            comando.Parameters.AddWithValue("@aliqImp", Convert.ToString(returnIBPT.Result.Importado) ?? "");
-                            comando.Parameters.AddWithValue("@aliqEst", Convert.ToString(returnIBPT.Result.Estadual) ?? "");
+                            comando.Parameters.AddWithValue("@aliqNac", returnIBPT.Result.Nacional ?? "");
+                            comando.Parameters.AddWithValue("@aliqImp", returnIBPT.Result.Importado ?? "");
+                            comando.Parameters.AddWithValue("@aliqEst", returnIBPT.Result.Estadual ?? "");
                             comando.Parameters.AddWithValue("@ncm", listaNCMs[i].ncm);
                             comando.ExecuteNonQuery();
                             conn.desconectar();
