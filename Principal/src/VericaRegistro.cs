@@ -6,21 +6,21 @@ namespace Principal
     {
         Conexao conn = new Conexao();
         SqlCommand comando = new SqlCommand();
-        public bool buscaRegistro(string codigo, string tabela, string condicao, string exetocodigo = "")
+        public bool buscaRegistro(string campo, string tabela, string valor, string excetoCodigo = "")
         {
             comando.Connection = conn.conectar();
             string adicional = "";
             comando.Parameters.Clear();
-            // Empty exetocodigo excludes nothing; otherwise the row with that Codigo is left out
+            // Empty excetoCodigo excludes nothing; otherwise the row with that Codigo is left out
             // of the count.
-            if (exetocodigo != "")
+            if (excetoCodigo != "")
             {
                 adicional = " and Codigo <> @exetocodigo";
-                comando.Parameters.AddWithValue("@exetocodigo", exetocodigo ?? "");
+                comando.Parameters.AddWithValue("@exetocodigo", excetoCodigo ?? "");
             }
-            comando.Parameters.AddWithValue("@condicao", condicao ?? "");
+            comando.Parameters.AddWithValue("@condicao", valor ?? "");
             conn.conectar();
-            comando.CommandText = "SELECT count(" + codigo + ") as codigo FROM " + tabela + " WHERE " + codigo + " = @condicao " + adicional;
+            comando.CommandText = "SELECT count(" + campo + ") as codigo FROM " + tabela + " WHERE " + campo + " = @condicao " + adicional;
             SqlDataReader registro = comando.ExecuteReader();
             // A count query returns exactly one row, even when nothing matches.
             registro.Read();
