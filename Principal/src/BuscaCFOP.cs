@@ -39,9 +39,9 @@ namespace Principal
 
         private void BuscaCFOP_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is Escape. With KeyPreview the form closes on it from any control and leaves
+            // With KeyPreview the form closes on Escape from any control and leaves
             // parametros.codigo unchanged.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
@@ -54,7 +54,7 @@ namespace Principal
                  ObterLista(txbCFOP.Text);
         }
 
-        private List<Funcionario> ObterLista(string nomeFuncionario)
+        private List<Funcionario> ObterLista(string pesquisa)
         {
             var lista = new List<Funcionario>();
 
@@ -62,7 +62,7 @@ namespace Principal
             String query = "select CFOP, Descricao FROM CFOP WHERE Descricao " +
                  " LIKE @descricao";
             SqlCommand cmd2 = new SqlCommand(query, conn.conectar());
-            cmd2.Parameters.AddWithValue("@descricao", "%" + nomeFuncionario + "%");
+            cmd2.Parameters.AddWithValue("@descricao", "%" + pesquisa + "%");
             conn.conectar();
 
             SqlDataReader dr = cmd2.ExecuteReader();
@@ -114,7 +114,7 @@ namespace Principal
 
         private void txbCFOP_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }

@@ -49,9 +49,9 @@ namespace Principal
 
         private void BuscaNCM_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is the Escape key code. KeyPreview lets the form see it before the focused
+            // KeyPreview lets the form see Escape before the focused
             // control does.
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }
@@ -64,7 +64,7 @@ namespace Principal
                  ObterLista(txbNCM.Text);
         }
 
-        private List<Funcionario> ObterLista(string nomeFuncionario)
+        private List<Funcionario> ObterLista(string pesquisa)
         {
             var lista = new List<Funcionario>();
 
@@ -84,7 +84,7 @@ namespace Principal
             SqlCommand cmd2 = new SqlCommand(query, conn.conectar());
             // The wildcards on both sides match the text anywhere in the description, so empty
             // text matches every row, up to the top 100.
-            cmd2.Parameters.AddWithValue("@descricao", "%" + nomeFuncionario + "%");
+            cmd2.Parameters.AddWithValue("@descricao", "%" + pesquisa + "%");
             conn.conectar();
 
 
@@ -136,7 +136,7 @@ namespace Principal
 
         private void txbNCM_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 this.Close();
             }

@@ -45,8 +45,8 @@ namespace Principal
 
         private void BuscaTributacao_KeyDown(object sender, KeyEventArgs e)
         {
-            // 27 is the Escape key. KeyPreview is on, so this fires before any focused control.
-            if ((e.KeyValue.Equals(27)))
+            // KeyPreview is on, so this fires before any focused control.
+            if ((e.KeyCode == Keys.Escape))
             {
                 this.Close();
             }
@@ -57,7 +57,7 @@ namespace Principal
             dgvTipo.DataSource = ObterLista(txbTipo.Text);
         }
 
-        private List<Funcionario> ObterLista(string nomeFuncionario)
+        private List<Funcionario> ObterLista(string pesquisa)
 
         {
 
@@ -68,7 +68,7 @@ namespace Principal
             string sql = "SELECT Codigo, Descricao FROM TributacaoC WHERE Descricao LIKE '%' + @descricao + '%'";
 
             SqlCommand cmd = new SqlCommand(sql, conn.conectar());
-            cmd.Parameters.AddWithValue("@descricao", nomeFuncionario);
+            cmd.Parameters.AddWithValue("@descricao", pesquisa);
 
             conn.conectar();
 
@@ -130,7 +130,7 @@ namespace Principal
 
         private void txbTipo_KeyDown(object sender, KeyEventArgs e)
         {
-            if ((e.KeyValue.Equals(27)))
+            if ((e.KeyCode == Keys.Escape))
             {
                 this.Close();
             }
@@ -143,8 +143,8 @@ namespace Principal
 
         private void BuscaTributacao_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // Swallows Enter (13) so the single-line text box does not beep after a search.
-            if (e.KeyChar == 13 )
+            // Swallows Enter so the single-line text box does not beep after a search.
+            if (e.KeyChar == (char)Keys.Enter )
             {
                 e.Handled = true;
             }

@@ -36,37 +36,37 @@ public class PesquisaTipoContaPagar : Form
         public string Descricao { get; set; }
     }
     
-    private List<Funcionario> ObterLista(string nomeFuncionario)
+    private List<Funcionario> ObterLista(string pesquisa)
     {
-        List<Funcionario> stocks = new List<Funcionario>();
+        List<Funcionario> lista = new List<Funcionario>();
         
         string select = "SELECT Codigo, TipoContaPagar FROM TipoContaPagar WHERE TipoContaPagar LIKE '%' + @Descricao + '%' and TipoConta = 'P'";
         SqlCommand cmd1 = new SqlCommand(select, conn.conectar());
-        cmd1.Parameters.AddWithValue("@Descricao", nomeFuncionario ?? "");
+        cmd1.Parameters.AddWithValue("@Descricao", pesquisa ?? "");
         conn.conectar();
         SqlDataReader dr = cmd1.ExecuteReader();
         if (dr.HasRows)
         {
             while (dr.Read())
             {
-                Funcionario stock = new Funcionario();
-                stock.Codigo = Convert.ToInt32(dr["Codigo"]);
-                stock.Descricao = dr["TipoContaPagar"].ToString();
+                Funcionario tipo = new Funcionario();
+                tipo.Codigo = Convert.ToInt32(dr["Codigo"]);
+                tipo.Descricao = dr["TipoContaPagar"].ToString();
 
-                stocks.Add(stock);
+                lista.Add(tipo);
 
             }
         }
 
         conn.desconectar();
         dgvTipo.Focus();
-        return stocks;
+        return lista;
        
     }
 
     private void PesquisaTipoConta_KeyPress(object sender, KeyPressEventArgs e)
     {
-        if (e.KeyChar == (char)13)
+        if (e.KeyChar == (char)Keys.Enter)
         {
             e.Handled = true;
         }
@@ -74,7 +74,7 @@ public class PesquisaTipoContaPagar : Form
 
     private void PesquisaTipoConta_KeyDown(object sender, KeyEventArgs e)
     {
-        if (e.KeyValue.Equals(27))
+        if (e.KeyCode == Keys.Escape)
         {
             this.Close();
         }
@@ -251,37 +251,37 @@ public class PesquisaTipoContaReceber : Form
         public string Descricao { get; set; }
     }
     
-    private List<Funcionario> ObterLista(string nomeFuncionario)
+    private List<Funcionario> ObterLista(string pesquisa)
     {
-        List<Funcionario> stocks = new List<Funcionario>();
+        List<Funcionario> lista = new List<Funcionario>();
         
         string select = "SELECT Codigo, TipoContaPagar FROM TipoContaPagar WHERE TipoContaPagar LIKE '%' + @Descricao + '%' and TipoConta = 'R'";
         SqlCommand cmd1 = new SqlCommand(select, conn.conectar());
-        cmd1.Parameters.AddWithValue("@Descricao", nomeFuncionario ?? "");
+        cmd1.Parameters.AddWithValue("@Descricao", pesquisa ?? "");
         conn.conectar();
         SqlDataReader dr = cmd1.ExecuteReader();
         if (dr.HasRows)
         {
             while (dr.Read())
             {
-                Funcionario stock = new Funcionario();
-                stock.Codigo = Convert.ToInt32(dr["Codigo"]);
-                stock.Descricao = dr["TipoContaPagar"].ToString();
+                Funcionario tipo = new Funcionario();
+                tipo.Codigo = Convert.ToInt32(dr["Codigo"]);
+                tipo.Descricao = dr["TipoContaPagar"].ToString();
 
-                stocks.Add(stock);
+                lista.Add(tipo);
 
             }
         }
 
         conn.desconectar();
         dgvTipo.Focus();
-        return stocks;
+        return lista;
     
     }
 
     private void PesquisaTipoContaReceber_KeyPress(object sender, KeyPressEventArgs e)
     {
-        if (e.KeyChar == (char)13)
+        if (e.KeyChar == (char)Keys.Enter)
         {
             e.Handled = true;
         }
@@ -289,7 +289,7 @@ public class PesquisaTipoContaReceber : Form
 
     private void PesquisaTipoContaReceber_KeyDown(object sender, KeyEventArgs e)
     {
-        if (e.KeyValue.Equals(27))
+        if (e.KeyCode == Keys.Escape)
         {
             this.Close();
         }

@@ -40,7 +40,7 @@ namespace Principal
                 " and isnull(Inativo,'N') = 'N'";
             SqlCommand comando1 = new SqlCommand(consulta, conn.conectar());
             // A null account code is sent as an empty string, which matches no account.
-            comando1.Parameters.AddWithValue("@codigo", (object)codigo_conta ?? "");
+            comando1.Parameters.AddWithValue("@codigo", codigo_conta ?? "");
             conn.conectar();
 
             SqlDataReader resultado = comando1.ExecuteReader();
@@ -115,7 +115,7 @@ namespace Principal
         private void QrcodePixVendas_KeyDown(object sender, KeyEventArgs e)
         {
             // Pressionando ESC fecha janela
-            if (e.KeyValue.Equals(27))
+            if (e.KeyCode == Keys.Escape)
             {
                 Close();
             }
