@@ -293,11 +293,7 @@ namespace Principal.Relatorios
                         {
                             // A fresh table per receipt keeps that receipt's header, items and
                             // subtotal together and restarts the row shading.
-                            tabelafornecedores = new PdfPTable(5);
-                            float[] widths = new float[] { 0.6f, 2f, 1f, 1f, 1f };
-                            tabelafornecedores.SetWidths(widths);
-                            tabelafornecedores.DefaultCell.BorderWidth = 0;
-                            tabelafornecedores.WidthPercentage = 100;
+                            tabelafornecedores = novaTabelaItens();
                             CriarCelulaTexto(tabelafornecedores, "Cod Produto", Element.ALIGN_CENTER, true, false, 8, 15);
                             CriarCelulaTexto(tabelafornecedores, "Produto", Element.ALIGN_LEFT, true, false, 8, 15);
                             CriarCelulaTexto(tabelafornecedores, "Quantidade", Element.ALIGN_CENTER, true, false, 8, 15);
@@ -352,10 +348,7 @@ namespace Principal.Relatorios
                         {
                             if (!temfornecedor)
                             {
-                                tabelafornecedores = new PdfPTable(5);
-                                tabelafornecedores.SetWidths(new float[] { 0.6f, 2f, 1f, 1f, 1f });
-                                tabelafornecedores.DefaultCell.BorderWidth = 0;
-                                tabelafornecedores.WidthPercentage = 100;
+                                tabelafornecedores = novaTabelaItens();
                                 temfornecedor = true;
                             }
                             insereLinha(tabelafornecedores, "", "", totalQntdGeralDoc.ToString("N3"), totalCustoGeralDoc.ToString("N2"), custoTotalGeralDoc.ToString("N2"));
@@ -521,6 +514,17 @@ namespace Principal.Relatorios
                 if (file != null)
                     file.Close();
             }
+        }
+
+        /// <summary>The five-column table of a receipt's items, without its header row.</summary>
+        private static PdfPTable novaTabelaItens()
+        {
+            PdfPTable tabelafornecedores = new PdfPTable(5);
+            float[] widths = new float[] { 0.6f, 2f, 1f, 1f, 1f };
+            tabelafornecedores.SetWidths(widths);
+            tabelafornecedores.DefaultCell.BorderWidth = 0;
+            tabelafornecedores.WidthPercentage = 100;
+            return tabelafornecedores;
         }
 
         private void insereLinha(PdfPTable tabela, string codigoProduto, string produto, string quantidade,

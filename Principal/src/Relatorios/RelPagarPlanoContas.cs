@@ -275,14 +275,7 @@ namespace Principal.Relatorios
                         if (dr2.HasRows)
                         {
 
-                            tabela = new PdfPTable(9);//criar tabela
-                            // Relative widths that must number exactly nine, one per column. Their
-                            // total is 10.4, so Fornecedor gets 2.5 / 10.4, about 24%.
-                            float[] largura = new float[] { 0.6f, 0.3f, 2.5f, 1f, 1f, 1f, 1f, 1f, 2f };
-
-                            tabela.SetWidths(largura);
-                            tabela.DefaultCell.BorderWidth = 0;
-                            tabela.WidthPercentage = 100;
+                            tabela = novaTabela();
                             CriarCelulaTexto(tabela, "Pagar", alinhamentoHorz: Element.ALIGN_CENTER, negrito: true, alturaCelula: 15);
                             CriarCelulaTexto(tabela, "CodForn", alinhamentoHorz: Element.ALIGN_LEFT, negrito: true, alturaCelula: 15);
                             CriarCelulaTexto(tabela, "Fornecedor", alinhamentoHorz: Element.ALIGN_LEFT, negrito: true, alturaCelula: 15);
@@ -334,16 +327,13 @@ namespace Principal.Relatorios
                         // sums of every account's rows.
                         if (tipo == listCentroCusto.Count - 1)
                         {
+                            // Without bills in the last account, the total gets a table of its own.
                             if (!tituloCon)
                             {
-                                tabela = new PdfPTable(9);
-                                tabela.SetWidths(new float[] { 0.6f, 0.3f, 2.5f, 1f, 1f, 1f, 1f, 1f, 2f });
-                                tabela.DefaultCell.BorderWidth = 0;
-                                tabela.WidthPercentage = 100;
+                                tabela = novaTabela();
+                                tituloCon = true;
                             }
                             insereLinha(tabela, "", "", "", totalValor.ToString("N2"), "","", "",totalPago.ToString("N2"), "");
-                            if (!tituloCon)
-                                documento.Add(tabela);
                             
                         }
                         
@@ -390,6 +380,20 @@ namespace Principal.Relatorios
         /// <summary>
         /// Adds exactly nine cells, one full row. The argument order must match the header columns.
         /// </summary>
+        /// <summary>The nine-column table of an account's bills, without its header row.</summary>
+        private static PdfPTable novaTabela()
+        {
+            PdfPTable tabela = new PdfPTable(9);//criar tabela
+            // Relative widths that must number exactly nine, one per column. Their
+            // total is 10.4, so Fornecedor gets 2.5 / 10.4, about 24%.
+            float[] largura = new float[] { 0.6f, 0.3f, 2.5f, 1f, 1f, 1f, 1f, 1f, 2f };
+
+            tabela.SetWidths(largura);
+            tabela.DefaultCell.BorderWidth = 0;
+            tabela.WidthPercentage = 100;
+            return tabela;
+        }
+
         private void insereLinha(PdfPTable tabela, string pagar, string codFornecedor, string fornecedor, string valor, string movimento, string vencimento, string pagamento, string valorPago, string planoContas)
         {
             CriarCelulaTexto(tabela, pagar, alinhamentoHorz: Element.ALIGN_CENTER, alturaCelula: 15);
