@@ -637,11 +637,10 @@ namespace Principal
                         return;
                     }
 
-                    // Order matters here. The header must exist before its code can be read, and
-                    // the items need that code. The report reads the saved items back from the
-                    // database. LimpaTela must come last because the receipt layout still reads
-                    // the grid and the header boxes.
-                    BuscaCodigoOrcamento();
+                    // Order matters here. The items need the code the header INSERT returned. The
+                    // report reads the saved items back from the database. LimpaTela must come
+                    // last because the receipt layout still reads the grid and the header boxes.
+                    txbVenda.Text = codigoorcamento.ToString();
                     InsereOrcamentoD();
                     InsereOrcamentoServico();
                     impressaocrediario("0", codigoorcamento.ToString());
@@ -1470,15 +1469,6 @@ namespace Principal
         private void txbQuantidade_Leave(object sender, EventArgs e)
         {
             Quantidade();
-        }
-
-        /// <summary>
-        /// Shows in txbVenda the code of the quote just inserted, which the header INSERT stored in
-        /// codigoorcamento.
-        /// </summary>
-        private void BuscaCodigoOrcamento()
-        {
-            txbVenda.Text = codigoorcamento.ToString();
         }
 
         private void txbCodigo_Leave(object sender, EventArgs e)
