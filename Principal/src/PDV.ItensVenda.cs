@@ -494,7 +494,12 @@ namespace Principal
                     return;
                 }
 
-                if (decimal.Parse(txbValorTotalVenda.Text) - decimal.Parse(dgvProdutoaa.Rows[achou].Cells[6].Value.ToString()) <= 0)
+                decimal valorvenda = decimal.Parse(txbValorTotalVenda.Text);
+                decimal valordesconto = decimal.Parse(dgvProdutoaa.Rows[achou].Cells[6].Value.ToString());
+
+                // The cancel is refused, before vendas.cancelaIten is called, when removing the
+                // line total would leave the sale at zero or below.
+                if (valorvenda - valordesconto <= 0)
                 {
                     MessageBox.Show("Desconto maior que o valor da venda!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
                     txbProduto.Focus();
@@ -510,41 +515,27 @@ namespace Principal
                 }
                 else
                 {
-                    decimal valorvenda = decimal.Parse(txbValorTotalVenda.Text);
-                    decimal valordesconto = decimal.Parse(dgvProdutoaa.Rows[achou].Cells[6].Value.ToString());
+                    valorvenda -= valordesconto;
 
-                    // The cancel is refused in the grid when removing the line total would leave
-                    // the sale at zero or below. The same check also runs before
-                    // vendas.cancelaIten is called.
-                    if (valorvenda - valordesconto <= 0)
-                    {
-                        MessageBox.Show("Desconto maior que o valor da venda!", "Aviso", MessageBoxButtons.OK, MessageBoxIcon.Information);
-                        txbProduto.Focus();
-                    }
-                    else
-                    {
-                        valorvenda -= valordesconto;
+                    decimal ValSubTotal = 0;
 
-                        decimal ValSubTotal = 0;
+                    ValSubTotal -= valordesconto;
 
-                        ValSubTotal -= valordesconto;
+                    dgvProdutoaa.Rows.RemoveAt(achou);
+                    dgvProdutoaa.ClearSelection();
 
-                        dgvProdutoaa.Rows.RemoveAt(achou);
-                        dgvProdutoaa.ClearSelection();
+                    txbValorTotalVenda.Text = valorvenda.ToString("N2");
+                    lblSubTotal.Text = ValSubTotal.ToString("N2");
+                    itenrodape--;
+                    lblQuantidade.Text = Convert.ToString(itenrodape);
 
-                        txbValorTotalVenda.Text = valorvenda.ToString("N2");
-                        lblSubTotal.Text = ValSubTotal.ToString("N2");
-                        itenrodape--;
-                        lblQuantidade.Text = Convert.ToString(itenrodape);
+                    // Once a row is gone, the per-row discount split is stale. Product
+                    // discounts are then removed and the totals recomputed.
+                    retiraDescontoProdutos(txbVenda.Text);
 
-                        // Once a row is gone, the per-row discount split is stale. Product
-                        // discounts are then removed and the totals recomputed.
-                        retiraDescontoProdutos(txbVenda.Text);
+                    atualizaTotais();
 
-                        atualizaTotais();
-
-                        txbProduto.Focus();
-                    }
+                    txbProduto.Focus();
                 }
             }
             else
