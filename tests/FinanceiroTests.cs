@@ -206,4 +206,13 @@ public class FinanceiroTests : IClassFixture<SqlServerStandIn>
 
         Assert.Equal(1, Convert.ToInt32(Escalar("SELECT count(*) FROM LancamentoEventos WHERE CodCliente = 7")));
     }
+
+    // BoletoBancario reads the bank's reply to a slip with Json.NET into these classes.
+    [Fact]
+    public void RetornoDoBancoComCentavosGuardaOsValoresDoTitulo()
+    {
+        var retornos = Newtonsoft.Json.JsonConvert.DeserializeObject<System.Collections.Generic.List<Principal.Classes.RetornoBoleto>>(
+            "[{\"REGISTRO32\":{\"TITULORETORNO32\":{\"ValorDocumento\":150.75,\"ValorPago\":150.75}}}]");
+        Assert.Equal(150.75m, retornos[0].REGISTRO32.TITULORETORNO32.ValorPago);
+    }
 }

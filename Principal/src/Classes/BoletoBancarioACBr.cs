@@ -71,11 +71,11 @@ namespace Principal.Classes
         public string NumeroDocumento { get; set; }
         public int Parcela { get; set; }
         /// <summary>
-        /// Percentages are int as well, so a rate such as 2.5 cannot be held.
+        /// Percentages are decimal as well, so a rate such as 2.5 is held as sent.
         /// </summary>
-        public int PercentualMaxPagamento { get; set; }
-        public int PercentualMinPagamento { get; set; }
-        public int PercentualMulta { get; set; }
+        public decimal PercentualMaxPagamento { get; set; }
+        public decimal PercentualMinPagamento { get; set; }
+        public decimal PercentualMulta { get; set; }
         public int QtdePagamentoParcial { get; set; }
         public int QtdeParcelas { get; set; }
         /// <summary>
@@ -92,22 +92,21 @@ namespace Principal.Classes
         public string URL { get; set; }
         public string UsoBanco { get; set; }
         /// <summary>
-        /// Amounts are int, so they hold whole numbers only. A value such as 10.50 cannot be stored
-        /// here as it stands.
+        /// Amounts are decimal, so a value such as 10.50 keeps its cents.
         /// </summary>
-        public int ValorAbatimento { get; set; }
-        public int ValorDesconto { get; set; }
-        public int ValorDesconto2 { get; set; }
-        public int ValorDespesaCobranca { get; set; }
-        public int ValorDocumento { get; set; }
-        public int ValorIOF { get; set; }
-        public int ValorMaxPagamento { get; set; }
-        public int ValorMinPagamento { get; set; }
-        public int ValorMoraJuros { get; set; }
-        public int ValorOutrasDespesas { get; set; }
-        public int ValorOutrosCreditos { get; set; }
-        public int ValorPago { get; set; }
-        public int ValorRecebido { get; set; }
+        public decimal ValorAbatimento { get; set; }
+        public decimal ValorDesconto { get; set; }
+        public decimal ValorDesconto2 { get; set; }
+        public decimal ValorDespesaCobranca { get; set; }
+        public decimal ValorDocumento { get; set; }
+        public decimal ValorIOF { get; set; }
+        public decimal ValorMaxPagamento { get; set; }
+        public decimal ValorMinPagamento { get; set; }
+        public decimal ValorMoraJuros { get; set; }
+        public decimal ValorOutrasDespesas { get; set; }
+        public decimal ValorOutrosCreditos { get; set; }
+        public decimal ValorPago { get; set; }
+        public decimal ValorRecebido { get; set; }
         public string Vencimento { get; set; }
         /// <summary>
         /// emv and url_Pix carry the instant-payment code and link as text. They stay null when the
@@ -163,9 +162,9 @@ namespace Principal.Classes
         public string NossoNumeroCorrespondente { get; set; }
         public string NumeroDocumento { get; set; }
         public int Parcela { get; set; }
-        public int PercentualMaxPagamento { get; set; }
-        public int PercentualMinPagamento { get; set; }
-        public int PercentualMulta { get; set; }
+        public decimal PercentualMaxPagamento { get; set; }
+        public decimal PercentualMinPagamento { get; set; }
+        public decimal PercentualMulta { get; set; }
         public int QtdePagamentoParcial { get; set; }
         public int QtdeParcelas { get; set; }
         /// <summary>
@@ -180,19 +179,19 @@ namespace Principal.Classes
         public string Tx_ID { get; set; }
         public string URL { get; set; }
         public string UsoBanco { get; set; }
-        public int ValorAbatimento { get; set; }
-        public int ValorDesconto { get; set; }
-        public int ValorDesconto2 { get; set; }
-        public int ValorDespesaCobranca { get; set; }
-        public int ValorDocumento { get; set; }
-        public int ValorIOF { get; set; }
-        public int ValorMaxPagamento { get; set; }
-        public int ValorMinPagamento { get; set; }
-        public int ValorMoraJuros { get; set; }
-        public int ValorOutrasDespesas { get; set; }
-        public int ValorOutrosCreditos { get; set; }
-        public int ValorPago { get; set; }
-        public int ValorRecebido { get; set; }
+        public decimal ValorAbatimento { get; set; }
+        public decimal ValorDesconto { get; set; }
+        public decimal ValorDesconto2 { get; set; }
+        public decimal ValorDespesaCobranca { get; set; }
+        public decimal ValorDocumento { get; set; }
+        public decimal ValorIOF { get; set; }
+        public decimal ValorMaxPagamento { get; set; }
+        public decimal ValorMinPagamento { get; set; }
+        public decimal ValorMoraJuros { get; set; }
+        public decimal ValorOutrasDespesas { get; set; }
+        public decimal ValorOutrosCreditos { get; set; }
+        public decimal ValorPago { get; set; }
+        public decimal ValorRecebido { get; set; }
         public string Vencimento { get; set; }
         public string emv { get; set; }
         public string url_Pix { get; set; }
@@ -244,9 +243,9 @@ namespace Principal.Classes
         public string NossoNumeroCorrespondente { get; set; }
         public string NumeroDocumento { get; set; }
         public int Parcela { get; set; }
-        public int PercentualMaxPagamento { get; set; }
-        public int PercentualMinPagamento { get; set; }
-        public int PercentualMulta { get; set; }
+        public decimal PercentualMaxPagamento { get; set; }
+        public decimal PercentualMinPagamento { get; set; }
+        public decimal PercentualMulta { get; set; }
         public int QtdePagamentoParcial { get; set; }
         public int QtdeParcelas { get; set; }
         /// <summary>
@@ -260,19 +259,19 @@ namespace Principal.Classes
         public string Tx_ID { get; set; }
         public string URL { get; set; }
         public string UsoBanco { get; set; }
-        public int ValorAbatimento { get; set; }
-        public int ValorDesconto { get; set; }
-        public int ValorDesconto2 { get; set; }
-        public int ValorDespesaCobranca { get; set; }
-        public int ValorDocumento { get; set; }
-        public int ValorIOF { get; set; }
-        public int ValorMaxPagamento { get; set; }
-        public int ValorMinPagamento { get; set; }
-        public int ValorMoraJuros { get; set; }
-        public int ValorOutrasDespesas { get; set; }
-        public int ValorOutrosCreditos { get; set; }
-        public int ValorPago { get; set; }
-        public int ValorRecebido { get; set; }
+        public decimal ValorAbatimento { get; set; }
+        public decimal ValorDesconto { get; set; }
+        public decimal ValorDesconto2 { get; set; }
+        public decimal ValorDespesaCobranca { get; set; }
+        public decimal ValorDocumento { get; set; }
+        public decimal ValorIOF { get; set; }
+        public decimal ValorMaxPagamento { get; set; }
+        public decimal ValorMinPagamento { get; set; }
+        public decimal ValorMoraJuros { get; set; }
+        public decimal ValorOutrasDespesas { get; set; }
+        public decimal ValorOutrosCreditos { get; set; }
+        public decimal ValorPago { get; set; }
+        public decimal ValorRecebido { get; set; }
         public string Vencimento { get; set; }
         public string emv { get; set; }
         public string url_Pix { get; set; }
