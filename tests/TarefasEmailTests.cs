@@ -54,4 +54,23 @@ public class TarefasEmailTests : IClassFixture<SqlServerStandIn>
         Assert.Contains("name=Relatorio_Vendas", eml);
         Assert.Contains("JVBERi0", eml);   // the attachment's content begins with %PDF-
     }
+
+    // A monthly configuration never sent has no last-send date: the monthly send still runs it and
+    // stamps the date.
+    [Fact]
+    public void RelatorioMensalNuncaEnviadoSaiEGravaAData()
+    {
+        System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pt-BR");
+        db.CreateDatabase("TarefasMensal");
+        using var con = new SqlConnection(db.ConnectionString("TarefasMensal"));
+        con.Open();
+        new SqlCommand("CREATE TABLE Parametros_tb (Codigo int)", con).ExecuteNonQuery();
+        new SqlCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Sql", "Versao220201.sql")), con).ExecuteNonQuery();
+        new SqlCommand("insert into EnvioRelatorioC (CodEmp, Descricao, Inativo, Quando) values (1, 'MENSAL', 'N', 'M'); insert into EnvioRelatorioD (CodEnvioRelatorioC, Relatorio) values (1, 'Pagar_Atraso')", con).ExecuteNonQuery();
+        File.WriteAllText("Parametros.ini", "[CONEXAO]\r\nServidor=localhost," + db.Port + "\r\nBanco=TarefasMensal\r\n");
+
+        new Principal.Classes.EnvioRelatorio().envioRelatorioMensal(1, "MATRIZ");
+
+        Assert.Equal(1, Convert.ToInt32(new SqlCommand("select count(*) from EnvioRelatorioC where DataUltimoEnvioMensal is not null", con).ExecuteScalar()));
+    }
 }
