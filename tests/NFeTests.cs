@@ -245,4 +245,36 @@ public class NFeTests : IClassFixture<SqlServerStandIn>
         xml = (string)BancoLoja.Valor(db, "LojaNFeCCe", "select XMLCartaCorrecao from NotaFiscalC where NumeroNota = 1");
         Assert.Contains("<nSeqEvento>2</nSeqEvento>", xml);
     }
+
+    // A card-paid integration order leaves with its SAT coupon when the company issues SAT and
+    // EMITIR_SAT_VENDA_CARTAO is S.
+    [Fact]
+    public void PedidoDeIntegracaoPagoNoCartaoEmiteOSAT()
+    {
+        BancoLoja.Cria(db, "IntegracaoSAT");
+        db.CreateDatabase("BancoVendas");
+        File.AppendAllText("Parametros.ini", "ServidorNuvem=127.0.0.1," + db.Port + "\r\n[CAIXA]\r\nTerminal=1\r\n");
+        BancoLoja.Executa(db, "IntegracaoSAT",
+            "insert into Empresa (Razao, Cnpj, Ie, EmiteSAT) values ('LOJA LTDA', '11.222.333/0001-81', '123456789', 'S');" +
+            "insert into Cliente (Nome, Inativo, TipoCliente) values ('CONSUMIDOR', 'N', 'NORMAL'), ('VISA', 'N', 'CARTAO'); insert into CaixaC (CodEmp, data, Status, Terminal) values (1, getdate(), 'A', 1);" +
+            "insert into ParametroDinamico (CodEmp, Parametro, Grupo, Valor) values (1, 'INCLUIR_VENDAS_INTEGRACAO_CAIXA', 'PDV', 'S'), (1, 'EMITIR_SAT_VENDA_CARTAO', 'VENDA', 'S');" +
+            "insert into VendaIntegracaoC (Plataforma, ID, Data, SubTotal, Entrega, Total, Cliente, Situacao, NumeroVenda, Tipo, CodEmp) values ('Ifood', 'S1', getdate(), 100, 0, 100, 'CARLOS', 'P', 4400, 'DELIVERY', 1);" +
+            "insert into VendaIntegracaoD (CodProduto, IDVendaIntegracaoC, NomeProduto, Plataforma, PrecoTotal, PrecoUnitario, Quantidade, Unidade) values (1, 'S1', 'CAMISA', 'Ifood', 100, 50, 2, 'UN')");
+        parametros.CodEmpresaConsumer = 1;
+        using var mensagens = new Mensagens();
+        var feitos = new System.Collections.Generic.HashSet<Form>();
+        using var passos = new Timer { Interval = 150 };
+        passos.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && feitos.Add(f)).ToList())
+                if (f.GetType().Name == "OpcoesIntegracao") f.BeginInvoke((Action)(() => Forms.Evento(f, "toolStripMenuItem2_Click")));
+                else if (f.GetType().Name == "FormaPagamentoPDV") f.BeginInvoke((Action)(() => { Forms.Campo<ComboBox>(f, "cmbTipo").SelectedIndex = 3; Forms.Evento(f, "btnAdicionar_Click"); }));
+                else if (f.Modal) f.Close();
+        };
+        passos.Start();
+        using var opcoes = new Principal.Aplic_Busca.OpcoesIntegracao("Ifood", "S1", false, "", false, "", false, "", 1, "ADMIN");
+        opcoes.ShowDialog();
+
+        Assert.Equal("SAT", BancoLoja.Valor(db, "IntegracaoSAT", "select TipoFiscal from VendaC where Codigo = (select CodVendaC from VendaIntegracaoC where ID = 'S1')"));
+    }
 }
