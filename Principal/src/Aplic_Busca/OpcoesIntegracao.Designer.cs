@@ -1547,7 +1547,7 @@ namespace Principal.Aplic_Busca
             buscaPagamento(plataformaenviada, id);
             conn.desconectar();
 
-            string sql = "SELECT Razao, Fantasia, Cnpj, Ie, isnull(ProximaNFE,0) as ProximaNFE, EmiteNFE, RegimeEmpresa, isnull(CNAE, 0) as CNAE, isnull(ModeloNFe,0) as ModeloNFe, isnull(SerieNFe,0) as SerieNFe, ObservacaoNotaFiscal, Endereco, Bairro, Cidade, Telefone, NumeroEndereco, IBGE, CEP, AmbienteNFCE, IDTokenNFCE, CSCNFCE, isnull(CNPJSoftwareHouse,0) as CNPJSoftwareHouse, isnull(AssinaturaSoftwareHouse,0) as AssinaturaSoftwareHouse, isnull(CNPJEmitenteSAT,0) as CNPJEmitenteSAT, isnull(IEEmitenteSAT,0) as IEEmitenteSAT, VersaoXMLSAT, isnull(EmiteSAT,'N') as EmiteSAT, isnull(EmiteNFCE,'N') as EmiteNFCE FROM Empresa WHERE Codigo = '" + codigoempresa.ToString() + "'";
+            string sql = "SELECT Razao, Fantasia, Cnpj, Ie, isnull(ProximaNFE,0) as ProximaNFE, EmiteNFE, RegimeEmpresa, isnull(CNAE, 0) as CNAE, isnull(ModeloNFe,0) as ModeloNFe, isnull(SerieNFe,0) as SerieNFe, ObservacaoNotaFiscal, Endereco, Bairro, Cidade, Telefone, NumeroEndereco, IBGE, CEP, AmbienteNFCE, IDTokenNFCE, CSCNFCE, isnull(CNPJSoftwareHouse,0) as CNPJSoftwareHouse, isnull(AssinaturaSoftwareHouse,0) as AssinaturaSoftwareHouse, isnull(CNPJEmitenteSAT,0) as CNPJEmitenteSAT, isnull(IEEmitenteSAT,0) as IEEmitenteSAT, VersaoXMLSAT FROM Empresa WHERE Codigo = '" + codigoempresa.ToString() + "'";
             System.Data.SqlClient.SqlCommand querylistbusca = new System.Data.SqlClient.SqlCommand(sql, conn.conectar());
             conn.conectar();
             System.Data.SqlClient.SqlDataReader drListbusca = querylistbusca.ExecuteReader();
@@ -1578,9 +1578,16 @@ namespace Principal.Aplic_Busca
                 ambienteemitente = drListbusca["AmbienteNFCE"].ToString();
                 cnpjemitentesat = drListbusca["CNPJEmitenteSAT"].ToString();
                 ieemitentesat = drListbusca["IEEmitenteSAT"].ToString();
-                emitesat = drListbusca["EmiteSAT"].ToString() == "S";
-                emitenfce = drListbusca["EmiteNFCE"].ToString() == "S";
             }
+            conn.desconectar();
+            System.Data.SqlClient.SqlCommand emissao = new System.Data.SqlClient.SqlCommand("select isnull(EmiteSAT,'N') as EmiteSAT, isnull(EmiteNFCE,'N') as EmiteNFCE from Empresa where Codigo = @codigo", conn.conectar());
+            emissao.Parameters.AddWithValue("@codigo", codigoempresa);
+            using (System.Data.SqlClient.SqlDataReader r = emissao.ExecuteReader())
+                if (r.Read())
+                {
+                    emitesat = r["EmiteSAT"].ToString() == "S";
+                    emitenfce = r["EmiteNFCE"].ToString() == "S";
+                }
         }
 
         private void verificaCancelamento()

@@ -949,16 +949,16 @@ namespace Principal.Classes
         {
             List<Mensal> listaMensal = new List<Mensal>();
             conn.desconectar();
-            string sql = "select Codigo, Descricao, convert(varchar, isnull(DataUltimoEnvioMensal, dateadd(month, -1, getdate())), 103) as DataUltimoEnvioMensal, Canal, CelularRemetente from EnvioRelatorioC where (Quando = 'M' or Quando = 'D,M') and CodEmp = '" + codigoempresa.ToString() + "' and Inativo = 'N'";
+            string sql = "select Codigo, Descricao, convert(varchar, DataUltimoEnvioMensal, 103) as DataUltimoEnvioMensal, Canal, CelularRemetente from EnvioRelatorioC where (Quando = 'M' or Quando = 'D,M') and CodEmp = '" + codigoempresa.ToString() + "' and Inativo = 'N'";
             SqlCommand cmd = new SqlCommand(sql, conn.conectar());
             SqlDataReader dr = cmd.ExecuteReader();
             if (dr.HasRows)
             {
                 while (dr.Read())
                 {
-                    // A configuration never sent has no DataUltimoEnvioMensal; the query reads it
-                    // as a day of the previous month, so it is sent now, for that month.
-                    DateTime DataUltimoEnvioMensal = DateTime.Parse(dr["DataUltimoEnvioMensal"].ToString());
+                    // A configuration never sent has no DataUltimoEnvioMensal; it counts as sent
+                    // in the previous month, so it is sent now, for that month.
+                    DateTime DataUltimoEnvioMensal = dr["DataUltimoEnvioMensal"] is DBNull ? DateTime.Now.AddMonths(-1) : DateTime.Parse(dr["DataUltimoEnvioMensal"].ToString());
                     string mm = DateTime.Now.ToString("MM");
                     string yyyy = DateTime.Now.ToString("yyyy");
                     string encontrarMM = DataUltimoEnvioMensal.ToString("MM");
@@ -994,7 +994,7 @@ namespace Principal.Classes
         {
             List<Relatorios> listaRelatorios = new List<Relatorios>();
             conn.desconectar();
-            string sql = "select Relatorio, convert(varchar, isnull(DataUltimoEnvioMensal, dateadd(month, -1, getdate())), 103) as DataUltimoEnvioMensal, Canal from EnvioRelatorioD as D inner join EnvioRelatorioC as C on C.Codigo = D.CodEnvioRelatorioC where CodEnvioRelatorioC = @codigo";
+            string sql = "select Relatorio, convert(varchar, DataUltimoEnvioMensal, 103) as DataUltimoEnvioMensal, Canal from EnvioRelatorioD as D inner join EnvioRelatorioC as C on C.Codigo = D.CodEnvioRelatorioC where CodEnvioRelatorioC = @codigo";
             SqlCommand cmd = new SqlCommand(sql, conn.conectar());
             cmd.Parameters.AddWithValue("@codigo", codigoEnvioRelatorioC);
             SqlDataReader dr = cmd.ExecuteReader();
@@ -1004,7 +1004,7 @@ namespace Principal.Classes
                 {
                     Relatorios relatorios = new Relatorios();
                     relatorios.Relatorio = dr["Relatorio"].ToString();
-                    relatorios.DataUltimoEnvioMensal = dr["DataUltimoEnvioMensal"].ToString();
+                    relatorios.DataUltimoEnvioMensal = dr["DataUltimoEnvioMensal"] is DBNull ? DateTime.Now.AddMonths(-1).ToShortDateString() : dr["DataUltimoEnvioMensal"].ToString();
                     relatorios.Canal = dr["Canal"].ToString();
                     listaRelatorios.Add(relatorios);
                 }
