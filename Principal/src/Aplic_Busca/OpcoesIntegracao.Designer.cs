@@ -1579,6 +1579,15 @@ namespace Principal.Aplic_Busca
                 cnpjemitentesat = drListbusca["CNPJEmitenteSAT"].ToString();
                 ieemitentesat = drListbusca["IEEmitenteSAT"].ToString();
             }
+            conn.desconectar();
+            System.Data.SqlClient.SqlCommand emissao = new System.Data.SqlClient.SqlCommand("select isnull(EmiteSAT,'N') as EmiteSAT, isnull(EmiteNFCE,'N') as EmiteNFCE from Empresa where Codigo = @codigo", conn.conectar());
+            emissao.Parameters.AddWithValue("@codigo", codigoempresa);
+            using (System.Data.SqlClient.SqlDataReader r = emissao.ExecuteReader())
+                if (r.Read())
+                {
+                    emitesat = r["EmiteSAT"].ToString() == "S";
+                    emitenfce = r["EmiteNFCE"].ToString() == "S";
+                }
         }
 
         private void verificaCancelamento()

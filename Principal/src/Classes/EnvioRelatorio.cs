@@ -956,9 +956,9 @@ namespace Principal.Classes
             {
                 while (dr.Read())
                 {
-                    // A null DataUltimoEnvioMensal becomes an empty string, and DateTime.Parse
-                    // throws on it. Every monthly configuration therefore needs a stored date.
-                    DateTime DataUltimoEnvioMensal = DateTime.Parse(dr["DataUltimoEnvioMensal"].ToString());
+                    // A configuration never sent has no DataUltimoEnvioMensal; it counts as sent
+                    // in the previous month, so it is sent now, for that month.
+                    DateTime DataUltimoEnvioMensal = dr["DataUltimoEnvioMensal"] is DBNull ? DateTime.Now.AddMonths(-1) : DateTime.Parse(dr["DataUltimoEnvioMensal"].ToString());
                     string mm = DateTime.Now.ToString("MM");
                     string yyyy = DateTime.Now.ToString("yyyy");
                     string encontrarMM = DataUltimoEnvioMensal.ToString("MM");
@@ -1004,7 +1004,7 @@ namespace Principal.Classes
                 {
                     Relatorios relatorios = new Relatorios();
                     relatorios.Relatorio = dr["Relatorio"].ToString();
-                    relatorios.DataUltimoEnvioMensal = dr["DataUltimoEnvioMensal"].ToString();
+                    relatorios.DataUltimoEnvioMensal = dr["DataUltimoEnvioMensal"] is DBNull ? DateTime.Now.AddMonths(-1).ToShortDateString() : dr["DataUltimoEnvioMensal"].ToString();
                     relatorios.Canal = dr["Canal"].ToString();
                     listaRelatorios.Add(relatorios);
                 }
