@@ -68,6 +68,49 @@ public class ZaldeNoTests : IClassFixture<SqlServerStandIn>
         }
     }
 
+    /// <summary>Runs a menu handler, answering its login prompt with MILAFEN and the password given; closes any other prompt and returns its type.</summary>
+    internal static string Autorizar(Form menu, string handler, string senha)
+    {
+        string outra = null;
+        var relogio = new System.Windows.Forms.Timer { Interval = 200 };
+        relogio.Tick += (s, e) =>
+        {
+            Form caixa = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal);
+            if (caixa is UsuarioSenha)
+            {
+                caixa.Controls["txbUsuario"].Text = "MILAFEN";
+                caixa.Controls["txbSenha"].Text = senha;
+                ((Button)caixa.AcceptButton).PerformClick();
+            }
+            else if (caixa != null)
+            {
+                outra = caixa.GetType().Name;
+                caixa.Close();
+            }
+        };
+        relogio.Start();
+        menu.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { null, EventArgs.Empty });
+        relogio.Stop();
+        return outra;
+    }
+
+    [Fact]
+    public void EmpresaEParametroDinamicoAbremComAsSenhasDaConfiguracao()
+    {
+        db.CreateDatabase("SenhasTeste");
+        File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CONEXAO]\r\nServidor=127.0.0.1," + db.Port + "\r\nBanco=SenhasTeste\r\n");
+        using (var con = new SqlConnection(db.ConnectionString("SenhasTeste")))
+        {
+            con.Open();
+            new SqlCommand("CREATE TABLE ParametroDinamico (Grupo varchar(255))", con).ExecuteNonQuery();
+        }
+
+        using var menu = new ZaldeNo.Menu();
+        Assert.Null(Autorizar(menu, "menuEmpresa_Click", "MASTER_TESTE"));
+        Assert.Null(Autorizar(menu, "parâmetroDinâmicoToolStripMenuItem_Click", "PARAMETRO_TESTE"));
+        Assert.Equal(new[] { "Empresa", "ParametroDinamico" }, menu.MdiChildren.Select(f => f.GetType().Name));
+    }
+
     [Fact]
     public void ProgramaAbreOMenuNumBancoNovo()
     {

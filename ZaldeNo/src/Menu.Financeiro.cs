@@ -70,9 +70,9 @@ WHERE DAY(Nascimento) = @Dia
             // the method leaves without showing an error.
             if (perUser == "" && perPass == "")
                 return;
-            // Only this one fixed user and password pair opens Empresa. Any other entry gets the
-            // "not found" message.
-            if (perUser == "MILAFEN" && perPass == "MASTER_PASSWORD_PLACEHOLDER")
+            // Only the support user with the password of the SenhaMaster setting opens Empresa.
+            // Any other entry gets the "not found" message.
+            if (perUser == "MILAFEN" && perPass == System.Configuration.ConfigurationManager.AppSettings["SenhaMaster"])
             {
                 var frmEmpresa = new Principal.Empresa();
                 frmEmpresa.MdiParent = this;
@@ -198,7 +198,7 @@ WHERE DAY(Nascimento) = @Dia
 
         private void parâmetrosToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            // Same login flow as menuEmpresa, with the same fixed pair required to open
+            // Same login flow as menuEmpresa, with the same user and setting required to open
             // Parametros.
             parametros.permissaousuario = "";
             parametros.permissaosenha = "";
@@ -211,7 +211,7 @@ WHERE DAY(Nascimento) = @Dia
     
             if (perUser == "" && perPass == "")
                 return;
-            if (perUser== "MILAFEN" && perPass == "MASTER_PASSWORD_PLACEHOLDER")
+            if (perUser== "MILAFEN" && perPass == System.Configuration.ConfigurationManager.AppSettings["SenhaMaster"])
             {
                 var frmPar = new Principal.Parametros();
                 frmPar.MdiParent = this;

@@ -542,7 +542,7 @@ namespace ZaldeNo
             string senha = parametros.permissaosenha;
             if (usuario == "" && senha == "")
                 return;
-            if (usuario == "MILAFEN" && senha == "SENHA_PARAMETRO_DINAMICO")
+            if (usuario == "MILAFEN" && senha == System.Configuration.ConfigurationManager.AppSettings["SenhaParametroDinamico"])
             {
                 // This local variable hides the pd field only inside this block.
                 ParametroDinamico pd = new ParametroDinamico();
