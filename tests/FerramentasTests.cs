@@ -42,4 +42,11 @@ public class FerramentasTests : IClassFixture<SqlServerStandIn>
         Assert.Equal("26.10.04", verifica.verificaVersaoDisponivel(260301));
         Assert.Equal("", verifica.verificaVersaoDisponivel(261005));
     }
+
+    [Fact]
+    public void EmpresaAbreComASenhaDeSuporteDaConfiguracao()
+    {
+        using var menu = new Ferramentas.Menu();
+        Assert.Equal("Empresa", ZaldeNoTests.Autorizar(menu, "btnEmpresa_Click", "SUPORTE_TESTE"));
+    }
 }

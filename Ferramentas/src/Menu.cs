@@ -72,9 +72,9 @@ namespace Ferramentas
             if (usuario == "" && senha == "")
                 return;
 
-            // Only this exact user/password pair opens the tool. Both comparisons are ordinal and
-            // case-sensitive.
-            if (usuario == "MILAFEN" && senha == "<SENHA_SUPORTE>")
+            // Only the support user with the password of the SenhaSuporte setting opens the tool.
+            // Both comparisons are ordinal and case-sensitive.
+            if (usuario == "MILAFEN" && senha == System.Configuration.ConfigurationManager.AppSettings["SenhaSuporte"])
             {
                 var backup = new Principal.RestaurarBackup();
                 backup.ShowDialog();
@@ -134,7 +134,7 @@ namespace Ferramentas
             if (usuario == "" && senha == "")
                 return;
 
-            if (usuario == "MILAFEN" && senha == "<SENHA_SUPORTE>")
+            if (usuario == "MILAFEN" && senha == System.Configuration.ConfigurationManager.AppSettings["SenhaSuporte"])
             {
                 var forms = new Principal.ParametroDinamico();
                 forms.ShowDialog();
@@ -163,7 +163,7 @@ namespace Ferramentas
             if (usuario == "" && senha == "")
                 return;
 
-            if (usuario == "MILAFEN" && senha == "<SENHA_SUPORTE>")
+            if (usuario == "MILAFEN" && senha == System.Configuration.ConfigurationManager.AppSettings["SenhaSuporte"])
             {
                 var forms = new Principal.Parametros();
                 forms.ShowDialog();
@@ -201,7 +201,7 @@ namespace Ferramentas
             if (usuario == "" && senha == "")
                 return;
 
-            if (usuario == "MILAFEN" && senha == "<SENHA_SUPORTE>")
+            if (usuario == "MILAFEN" && senha == System.Configuration.ConfigurationManager.AppSettings["SenhaSuporte"])
             {
                 var forms = new Principal.Empresa();
                 forms.ShowDialog();
@@ -232,7 +232,7 @@ namespace Ferramentas
 
             // Only the support login reaches the UniDANFE configuration screen. That screen
             // belongs to the library, not to this form.
-            if (usuario == "MILAFEN" && senha == "<SENHA_SUPORTE>")
+            if (usuario == "MILAFEN" && senha == System.Configuration.ConfigurationManager.AppSettings["SenhaSuporte"])
             {
                 UnidanfeServices.ShowConfigurationScreen();
             }
@@ -260,7 +260,7 @@ namespace Ferramentas
             if (usuario == "" && senha == "")
                 return;
 
-            if (usuario == "MILAFEN" && senha == "<SENHA_SUPORTE>")
+            if (usuario == "MILAFEN" && senha == System.Configuration.ConfigurationManager.AppSettings["SenhaSuporte"])
             {
                 var forms = new Principal.ChaveSistema();
                 forms.ShowDialog();
@@ -355,7 +355,7 @@ namespace Ferramentas
             if (usuario == "" && senha == "")
                 return;
 
-            if (usuario == "MILAFEN" && senha == "<SENHA_SUPORTE>")
+            if (usuario == "MILAFEN" && senha == System.Configuration.ConfigurationManager.AppSettings["SenhaSuporte"])
             {
                 Principal.Aplicacoes.Query telatrans = new Principal.Aplicacoes.Query();
                 telatrans.ShowDialog(this);
