@@ -124,7 +124,7 @@ WHERE DAY(Nascimento) = @Dia
             // The company screen is opened only for the single support login compared here, not
             // through per-user permissions. The parameters and restore-backup screens use the same
             // check.
-            if (usuario == "MILAFEN" && senha == "<SENHA_SUPORTE>")
+            if (usuario == "MILAFEN" && senha == System.Configuration.ConfigurationManager.AppSettings["SenhaSuporte"])
             {
                 Empresa form1 = new Empresa();
                 form1.MdiParent = this;
@@ -313,7 +313,7 @@ WHERE DAY(Nascimento) = @Dia
                 return;
             }
 
-            if (usuario == "MILAFEN" && senha == "<SENHA_SUPORTE>")
+            if (usuario == "MILAFEN" && senha == System.Configuration.ConfigurationManager.AppSettings["SenhaSuporte"])
             {
                 Parametros form1 = new Parametros();
                 form1.MdiParent = this;
@@ -384,7 +384,7 @@ WHERE DAY(Nascimento) = @Dia
                 return;
             }
 
-            if (usuario == "MILAFEN" && senha == "<SENHA_SUPORTE>")
+            if (usuario == "MILAFEN" && senha == System.Configuration.ConfigurationManager.AppSettings["SenhaSuporte"])
             {
                 RestaurarBackup form1 = new RestaurarBackup();
                 form1.MdiParent = this;

@@ -852,7 +852,7 @@ namespace Principal
             if (usuario_det == "" && senha_det == "")
                 return;
 
-            if (usuario_det == "MILAFEN" && senha_det == "SENHA_SUPORTE_PLACEHOLDER")
+            if (usuario_det == "MILAFEN" && senha_det == System.Configuration.ConfigurationManager.AppSettings["SenhaSuporte"])
             {
                 ParametroDinamico pdd = new ParametroDinamico();
                 pdd.MdiParent = this;

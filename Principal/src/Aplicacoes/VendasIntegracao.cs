@@ -761,7 +761,7 @@ namespace Principal.Aplicacoes
 
             if (usuariopermissao == "" && senhapermissao == "") return;
 
-            if (usuariopermissao == "MILAFEN" && senhapermissao == "<SUPPORT_PASSWORD>")
+            if (usuariopermissao == "MILAFEN" && senhapermissao == System.Configuration.ConfigurationManager.AppSettings["SenhaSuporte"])
             {
                 Principal.Integracoes.UaiRango.ConfiguracaoUaiRango cfgUai = new Integracoes.UaiRango.ConfiguracaoUaiRango();
                 cfgUai.ShowDialog();
