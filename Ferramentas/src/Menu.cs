@@ -260,7 +260,7 @@ namespace Ferramentas
             if (usuario == "" && senha == "")
                 return;
 
-            if (usuario == "MILAFEN" && senha == System.Configuration.ConfigurationManager.AppSettings["SenhaSuporte"])
+            if (usuario == "MILAFEN" && senha == "<SENHA_SUPORTE>")
             {
                 var forms = new Principal.ChaveSistema();
                 forms.ShowDialog();
