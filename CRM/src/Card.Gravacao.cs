@@ -68,7 +68,7 @@ namespace CRM
                     {
                         controladordesconto = false;
                     }
-                    else if ((usuario == "MILAFEN") && (psw == "SENHA_PLACEHOLDER"))
+                    else if ((usuario == "MILAFEN") && (psw == System.Configuration.ConfigurationManager.AppSettings["SenhaSuporte"]))
                     {
                         controladordesconto = true;
                     }
