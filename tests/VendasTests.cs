@@ -339,6 +339,15 @@ public class VendasTests : IClassFixture<SqlServerStandIn>
         Assert.Equal(1, Campo<DataGridView>(orc, "dgvProduto").RowCount);
     }
 
+    [Fact]
+    public void PagamentoParcialDaComandaAceitaOValorTodoDaComanda()
+    {
+        parametros.pagamento_altera_forma_pagamento = "";
+        using var form = new AlteraFormaPagamento("50,00", "", "", "", 1, true, "", "");
+        using (new FechaMensagens()) Chama(form, "btnDin_Click", form, EventArgs.Empty);
+        Assert.Equal("DIN 50,00", parametros.pagamento_altera_forma_pagamento + " " + parametros.valor_altera_forma_pagamento);
+    }
+
     /// <summary>Answers each named dialog once when it opens and closes any other modal window.</summary>
     private sealed class Responde : IDisposable
     {

@@ -26,7 +26,7 @@ namespace Principal
 
         /// <summary>
         /// Set only when the caller passes true. It enables the customer box and turns on the
-        /// strictly-below-instalment check on every tab.
+        /// not-above-instalment check on every tab.
         /// </summary>
         bool balcaocomanda = false;
 
@@ -164,10 +164,10 @@ namespace Principal
                 {
                     if (balcaocomanda == true)
                     {
-                        // On counter orders the paid value must be strictly below the instalment.
-                        // With an instalment of 50,00, a paid value of 50,00 or more is refused,
-                        // and only a partial payment such as 30,00 goes through.
-                        if (float.Parse(txbTotalParcela.Text) <= float.Parse(txbValorPagoDIN.Text))
+                        // On counter orders the paid value may not exceed the instalment. With an
+                        // instalment of 50,00, a paid value of 50,00 or 30,00 goes through and
+                        // 50,01 is refused.
+                        if (float.Parse(txbTotalParcela.Text) < float.Parse(txbValorPagoDIN.Text))
                         {
                             MessageBox.Show("Valor pago não pode ser maior que o valor atual da comanda!");
                             return;
@@ -243,9 +243,9 @@ namespace Principal
 
                             if (balcaocomanda == true)
                             {
-                                // Same counter-order rule as the cash tab: the paid value must
-                                // stay below the instalment.
-                                if (float.Parse(txbTotalParcela.Text) <= float.Parse(txbValorPagoCRC.Text))
+                                // Same counter-order rule as the cash tab: the paid value may
+                                // not exceed the instalment.
+                                if (float.Parse(txbTotalParcela.Text) < float.Parse(txbValorPagoCRC.Text))
                                 {
                                     MessageBox.Show("Valor pago não pode ser maior que o valor atual da comanda!");
                                     return;
@@ -331,9 +331,9 @@ namespace Principal
                     {
                         if (balcaocomanda == true)
                         {
-                            // Same counter-order rule as the cash tab: the paid value must stay
-                            // below the instalment.
-                            if (float.Parse(txbTotalParcela.Text) <= float.Parse(txbValorPagoCRD.Text))
+                            // Same counter-order rule as the cash tab: the paid value may not
+                            // exceed the instalment.
+                            if (float.Parse(txbTotalParcela.Text) < float.Parse(txbValorPagoCRD.Text))
                             {
                                 MessageBox.Show("Valor pago não pode ser maior que o valor atual da comanda!");
                                 return;
@@ -413,9 +413,9 @@ namespace Principal
                     {
                         if (balcaocomanda == true)
                         {
-                            // Same counter-order rule as the cash tab: the paid value must stay
-                            // below the instalment.
-                            if (float.Parse(txbTotalParcela.Text) <= float.Parse(txbValorPagoPIX.Text))
+                            // Same counter-order rule as the cash tab: the paid value may not
+                            // exceed the instalment.
+                            if (float.Parse(txbTotalParcela.Text) < float.Parse(txbValorPagoPIX.Text))
                             {
                                 MessageBox.Show("Valor pago não pode ser maior que o valor atual da comanda!");
                                 return;
