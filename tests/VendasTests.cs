@@ -348,6 +348,25 @@ public class VendasTests : IClassFixture<SqlServerStandIn>
         Assert.Equal("DIN 50,00", parametros.pagamento_altera_forma_pagamento + " " + parametros.valor_altera_forma_pagamento);
     }
 
+    [Fact]
+    public void DevolucaoComAgenteSemClienteNaoGravaAComissao()
+    {
+        string cs = Banco("DevolucaoAgenteSemCliente");
+        Sql(cs, "insert into Cliente (Nome, Inativo, TipoCliente) values ('JOAO DA SILVA', 'N', 'NORMAL'); insert into AgenteVendedor (Nome, Inativo, Comissao) values ('PEDRO', 'N', 5)");
+        parametros.CodEmpresa = 1;
+        parametros.usuario = "ADMIN";
+        using var r = new Responde(("OpcaoTrocaDevolucao", f => f.Controls.OfType<Button>().First(b => b.Text.StartsWith("Crédito")).PerformClick()));
+        using var dev = new DevolucaoProdutos(1, null);
+        Chama(dev, "DevolucaoProdutos_Load", dev, EventArgs.Empty);
+        Campo<DataGridView>(dev, "dgvProduto").Rows.Add("1", "10", "CAMISA", "UN", "30,00", "1,000", "30,00", "10,00");
+        foreach (var (caixa, texto) in new[] { ("txbCodCliente", "1"), ("txbNomeCliente", "JOAO DA SILVA"), ("txbCodVendedor", "1"), ("txbCodAgenteVendedor", "1"), ("txbValorTotalVenda", "30,00") })
+            Campo<Control>(dev, caixa).Text = texto;
+        Chama(dev, "gravaDevolucao");
+
+        Assert.Equal(-30m, Convert.ToDecimal(Sql(cs, "select Valor from ContaReceber where TipoPagamento = 'CRE'")));
+        Assert.Equal(0, Convert.ToInt32(Sql(cs, "select count(*) from ContaReceber where TipoPagamento = 'CRD'")));
+    }
+
     /// <summary>Answers each named dialog once when it opens and closes any other modal window.</summary>
     private sealed class Responde : IDisposable
     {

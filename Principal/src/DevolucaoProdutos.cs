@@ -813,7 +813,9 @@ namespace Principal
                                                     "'" + valorCreditoAgente + "', '1', '1', 'DEVOLUÇÃO DA VENDA: " + txbCodVenda.Text + " DEVOL: " + this.codigovenda.ToString() + "', 'CRD', '" + parametros.CodEmpresa.ToString() + "', '" + this.codigovenda.ToString() + "', " +
                                                     " getdate(), @Usuario, 'D' )";
 
-                        comando.ExecuteNonQuery();
+                        // Without a linked customer the message above stands: no credit row.
+                        if (codClienteComissao != "")
+                            comando.ExecuteNonQuery();
                         conn.desconectar();                        
                     }                    
                 }                
