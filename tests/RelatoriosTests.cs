@@ -116,6 +116,18 @@ public class RelatoriosTests : IClassFixture<SqlServerStandIn>
     }
 
     [Fact]
+    public void ListaDeVendasAbreComAsVendasDoPeriodo()
+    {
+        Sql("INSERT INTO VendaC (CodEmp, NomeCliente, FormaPagamento, DataMovimento, TotalVenda, Desconto, SubTotal, Status) VALUES " +
+            "(1, 'ANA', 'DIN', '2020-03-10', 30, 0, 30, 'F'), (1, 'BIA', 'DIN', '2020-03-11', 20, 0, 20, 'F')");
+
+        using var lista = new Principal.Aplicacoes.ListaVendaABC(new DateTime(2020, 3, 10), new DateTime(2020, 3, 10));
+        Forms.Evento(lista, "ListaVendaABC_Load");
+
+        Assert.Equal("ANA", Forms.Campo<DataGridView>(lista, "dgvVendas").Rows.Cast<DataGridViewRow>().Single().Cells[1].Value);
+    }
+
+    [Fact]
     public void MapaDeCalorContaAsVendasPorHoraEPintaPelaParteDoPico()
     {
         Sql("INSERT INTO VendaC (CodEmp, DataMovimento, DataHora, Status) VALUES " +

@@ -43,10 +43,17 @@ namespace Principal.Aplicacoes
         Conexao conn = new Conexao();
         SqlCommand comando = new SqlCommand();
         private System.ComponentModel.IContainer components = null;
+        DateTime dataInicio;
+        DateTime dataFim;
 
-        public ListaVendaABC()
+        /// <summary>
+        /// Lists the sales whose movement date lies from dataInicio to dataFim, both included.
+        /// </summary>
+        public ListaVendaABC(DateTime dataInicio, DateTime dataFim)
         {
             InitializeComponent();
+            this.dataInicio = dataInicio;
+            this.dataFim = dataFim;
         }
 
         private void ListaVendaABC_Load(object sender, EventArgs e)
@@ -71,9 +78,11 @@ namespace Principal.Aplicacoes
             // shows as 'NÃO GERADO', and an empty one matches no branch and comes back null.
             // Points become commas, e.g. 12.50 becomes "12,50", so the float.Parse calls below
             // expect a culture whose decimal separator is a comma.
-            string select = "SELECT Codigo, NomeCliente,  FormaPagamento, convert(varchar, DataMovimento, 103) as DataMovimento, REPLACE(TotalVenda, '.', ',') as TotalVenda, case when StatusSAT is null then 'NÃO GERADO' when StatusSAT <> '' then StatusSAT end as StatusSAT, REPLACE(Desconto, '.', ',') as Desconto, isnull(TipoFiscal,0) as TipoFiscal, isnull(REPLACE(SubTotal, '.', ','),0) as SubTotal, CodCliente, CodOrdemServicoC FROM VendaC where Status <> 'A' and DataMovimento Between ";
+            string select = "SELECT Codigo, NomeCliente,  FormaPagamento, convert(varchar, DataMovimento, 103) as DataMovimento, REPLACE(TotalVenda, '.', ',') as TotalVenda, case when StatusSAT is null then 'NÃO GERADO' when StatusSAT <> '' then StatusSAT end as StatusSAT, REPLACE(Desconto, '.', ',') as Desconto, isnull(TipoFiscal,0) as TipoFiscal, isnull(REPLACE(SubTotal, '.', ','),0) as SubTotal, CodCliente, CodOrdemServicoC FROM VendaC where Status <> 'A' and DataMovimento Between @dataInicio and @dataFim";
            
             SqlCommand comm = new SqlCommand(select, conn.conectar());
+            comm.Parameters.AddWithValue("@dataInicio", dataInicio.Date);
+            comm.Parameters.AddWithValue("@dataFim", dataFim.Date);
 
             conn.conectar();
             var dr = comm.ExecuteReader();
@@ -92,7 +101,7 @@ namespace Principal.Aplicacoes
                     // Cells are filled by position, so this order must follow the dgvVendas
                     // columns. The handlers read the sale code back from cell 0.
                     dgvVendas.Rows.Add(Convert.ToInt32(dr["Codigo"]), dr["NomeCliente"].ToString(), dr["FormaPagamento"].ToString(), total.ToString("N2"), dr["DataMovimento"].ToString(),
-                        desconto.ToString("N2"), subTotal.ToString("N2"), dr["StatusSAT"].ToString(), dr["TipoFiscal"].ToString(), dr["CodCliente"].ToString(), dr["CodOrdemServicoC"].ToString());
+                        desconto.ToString("N2"), subTotal.ToString("N2"));
                     dgvVendas.ClearSelection();
                 }
                 // After loading, the first sale's items and receivables are shown without waiting
