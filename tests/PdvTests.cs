@@ -199,6 +199,33 @@ public class PdvTests : IClassFixture<SqlServerStandIn>
     }
 
     [Fact]
+    public void DevolucaoDeKitNoPdvDaEntradaDosComponentesNoEstoque()
+    {
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+        string banco = Banco("DevolucaoKitPdv");
+        Executar(banco, "INSERT INTO Empresa (Fantasia) VALUES ('LOJA'); INSERT INTO Parametros_tb (Versao) VALUES (220201);" +
+                        "INSERT INTO Cliente (Nome, TipoCliente) VALUES ('CONSUMIDOR', 'NORMAL');" +
+                        "INSERT INTO Produto (Descricao, Unidade, Ativo) VALUES ('CESTA', 'UN', 'S'), ('ARROZ', 'UN', 'S');" +
+                        "INSERT INTO ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda) VALUES (1, 1, 15, 25);" +
+                        "INSERT INTO ProdutoComponentes (CodProdutoBase, CodProduto, Quantidade) VALUES (1, 2, 2)");
+        parametros.CodEmpresa = 1;
+        parametros.usuario = "OPERADOR";
+        new AberturaCaixa(1, null).abreCaixa("3", 100m, "OPERADOR");
+        using var troca = new Principal.Aplicacoes.TrocaPDV("OPERADOR", null, null);
+        using var avisos = new Mensagens();
+        Forms.Evento(troca, "TrocaPDV_Load");
+        var produto = Forms.Campo<TextBox>(troca, "txbProduto");
+        Forms.Campo<RadioButton>(troca, "radioDevolucao").Checked = true;
+        produto.Text = "1";
+        Forms.Chama(troca, "txbProduto_KeyDown", produto, new KeyEventArgs(Keys.Return));
+        using var semCupom = new System.Windows.Forms.Timer { Interval = 50, Enabled = true };
+        semCupom.Tick += (s, e) => Application.OpenForms.OfType<ImpressaoPDV>().ToList().ForEach(f => f.Close());
+        Forms.Chama(troca, "toolStripMenuItem2_Click", troca, EventArgs.Empty);
+
+        Assert.Equal("E", Executar(banco, "SELECT TipoMovimento FROM Estoque WHERE CodProduto = 2"));
+    }
+
+    [Fact]
     public void RetiradaComImpressoraAusenteFicaGravadaEFechaATela()
     {
         Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");

@@ -318,8 +318,8 @@ namespace Principal.Aplicacoes
         }
 
         /// <summary>
-        /// Books a stock entry ("E") for every returned row, with the same component handling as
-        /// InsereEstoque.
+        /// Books a stock entry ("E") for every returned row; a product with components books the
+        /// entries of its components instead.
         /// </summary>
         public void InsereEstoqueRetirada()
         {
@@ -344,9 +344,9 @@ namespace Principal.Aplicacoes
                     data = dataNova.ToString("yyyy-MM-dd");
                     if (componentes.verificaSeComponentes(int.Parse(this.dgvDevolucao.Rows[i].Cells[1].Value.ToString())) == "S")
                     {
-                        // Returned items with components go through the same call as sold ones,
-                        // also with "VENDA".
-                        componentes.insereEstoqueProdutosComponentes(int.Parse(this.dgvDevolucao.Rows[i].Cells[1].Value.ToString()), this.dgvDevolucao.Rows[i].Cells[5].Value.ToString(), codigovenda.ToString(), data, parametros.CodEmpresa, "VENDA", 0);
+                        // Returned items with components book their components back in as
+                        // entries, with the same note as the rows below.
+                        componentes.entradaEstoqueProdutosComponentesTroca(int.Parse(this.dgvDevolucao.Rows[i].Cells[1].Value.ToString()), this.dgvDevolucao.Rows[i].Cells[5].Value.ToString(), codigovenda.ToString(), data, parametros.CodEmpresa, "DEVOLUÇÃO TROCA: " + codigotroca.ToString(), 0);
                     }
                     else
                     {
