@@ -56,11 +56,11 @@ namespace Principal.Classes
         public string       NumeroDocumento            { get; set; }
         public int          Parcela                    { get; set; }
         /// <summary>
-        /// Percentages are whole numbers; a rate such as 2.5 cannot be stored in these fields.
+        /// Percentages are decimal, so a rate such as 2.5 is held as sent.
         /// </summary>
-        public int          PercentualMaxPagamento     { get; set; }
-        public int          PercentualMinPagamento     { get; set; }
-        public int          PercentualMulta            { get; set; }
+        public decimal          PercentualMaxPagamento     { get; set; }
+        public decimal          PercentualMinPagamento     { get; set; }
+        public decimal          PercentualMulta            { get; set; }
         public int          QtdePagamentoParcial       { get; set; }
         public int          QtdeParcelas               { get; set; }
         public Sacado1      Sacado1                    { get; set; }

@@ -96,15 +96,15 @@ namespace Principal.Classes
 
         public int Parcela { get; set; }
 
-        public int PercentualMaxPagamento { get; set; }
+        public decimal PercentualMaxPagamento { get; set; }
 
-        public int PercentualMinPagamento { get; set; }
+        public decimal PercentualMinPagamento { get; set; }
 
         /// <summary>
-        /// Percentages are ints, so fractional rates cannot be stored. MultaValorFixo is
+        /// Percentages are decimals, so fractional rates are stored. MultaValorFixo is
         /// independent of PercentualMulta here.
         /// </summary>
-        public int PercentualMulta { get; set; }
+        public decimal PercentualMulta { get; set; }
 
         public int QtdePagamentoParcial { get; set; }
 
@@ -131,34 +131,34 @@ namespace Principal.Classes
         public string UsoBanco { get; set; }
 
         /// <summary>
-        /// Amounts are ints, so they hold no fractional part and top out at 2,147,483,647. A
+        /// Amounts are decimals, so they keep their cents. A
         /// default 0 is indistinguishable from an amount actually set to zero.
         /// </summary>
-        public int ValorAbatimento { get; set; }
+        public decimal ValorAbatimento { get; set; }
 
-        public int ValorDesconto { get; set; }
+        public decimal ValorDesconto { get; set; }
 
-        public int ValorDesconto2 { get; set; }
+        public decimal ValorDesconto2 { get; set; }
 
-        public int ValorDespesaCobranca { get; set; }
+        public decimal ValorDespesaCobranca { get; set; }
 
-        public int ValorDocumento { get; set; }
+        public decimal ValorDocumento { get; set; }
 
-        public int ValorIOF { get; set; }
+        public decimal ValorIOF { get; set; }
 
-        public int ValorMaxPagamento { get; set; }
+        public decimal ValorMaxPagamento { get; set; }
 
-        public int ValorMinPagamento { get; set; }
+        public decimal ValorMinPagamento { get; set; }
 
-        public int ValorMoraJuros { get; set; }
+        public decimal ValorMoraJuros { get; set; }
 
-        public int ValorOutrasDespesas { get; set; }
+        public decimal ValorOutrasDespesas { get; set; }
 
-        public int ValorOutrosCreditos { get; set; }
+        public decimal ValorOutrosCreditos { get; set; }
 
-        public int ValorPago { get; set; }
+        public decimal ValorPago { get; set; }
 
-        public int ValorRecebido { get; set; }
+        public decimal ValorRecebido { get; set; }
 
         public string Vencimento { get; set; }
 

@@ -56,9 +56,9 @@ namespace Principal.Classes
         public string NossoNumeroCorrespondente { get; set; }
         public string NumeroDocumento { get; set; }
         public int Parcela { get; set; }
-        public int PercentualMaxPagamento { get; set; }
-        public int PercentualMinPagamento { get; set; }
-        public int PercentualMulta { get; set; }
+        public decimal PercentualMaxPagamento { get; set; }
+        public decimal PercentualMinPagamento { get; set; }
+        public decimal PercentualMulta { get; set; }
         public int QtdePagamentoParcial { get; set; }
         public int QtdeParcelas { get; set; }
         /// <summary>
@@ -74,21 +74,21 @@ namespace Principal.Classes
         public string URL { get; set; }
         public string UsoBanco { get; set; }
         /// <summary>
-        /// Amounts are ints that default to 0, so an unset amount reads the same as a zero amount.
+        /// Amounts are decimals that default to 0, so an unset amount reads the same as a zero amount.
         /// </summary>
-        public int ValorAbatimento { get; set; }
-        public int ValorDesconto { get; set; }
-        public int ValorDesconto2 { get; set; }
-        public int ValorDespesaCobranca { get; set; }
-        public int ValorDocumento { get; set; }
-        public int ValorIOF { get; set; }
-        public int ValorMaxPagamento { get; set; }
-        public int ValorMinPagamento { get; set; }
-        public int ValorMoraJuros { get; set; }
-        public int ValorOutrasDespesas { get; set; }
-        public int ValorOutrosCreditos { get; set; }
-        public int ValorPago { get; set; }
-        public int ValorRecebido { get; set; }
+        public decimal ValorAbatimento { get; set; }
+        public decimal ValorDesconto { get; set; }
+        public decimal ValorDesconto2 { get; set; }
+        public decimal ValorDespesaCobranca { get; set; }
+        public decimal ValorDocumento { get; set; }
+        public decimal ValorIOF { get; set; }
+        public decimal ValorMaxPagamento { get; set; }
+        public decimal ValorMinPagamento { get; set; }
+        public decimal ValorMoraJuros { get; set; }
+        public decimal ValorOutrasDespesas { get; set; }
+        public decimal ValorOutrosCreditos { get; set; }
+        public decimal ValorPago { get; set; }
+        public decimal ValorRecebido { get; set; }
         public string Vencimento { get; set; }
         public string emv { get; set; }
         public string url_Pix { get; set; }
