@@ -78,4 +78,27 @@ public class PrincipalStartTests : IClassFixture<SqlServerStandIn>
         Assert.True(principal.IsMdiContainer && principal.MainMenuStrip != null, "frmPrincipal opened without its designer's menu");
         Assert.Equal(Principal.Variaveis.Versao.versao.ToString(), Versao("LojaInicio").ToString());
     }
+
+    [Fact]
+    public void ConexoesEntramComOLoginDoParametrosIni()
+    {
+        File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CONEXAO]\r\nServidor=127.0.0.1," + db.Port +
+            "\r\nBanco=LojaLogin\r\nUsuario=loja\r\nSenha=segredo\r\nUsuarioBancoVendas=vendas\r\nSenhaBancoVendas=nuvem\r\n");
+        object Campo(string classe, string campo, params object[] args)
+        {
+            Type t = typeof(parametros).Assembly.GetType("Principal.Classes." + classe);
+            object valor = t.GetField(campo, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(Activator.CreateInstance(t, args));
+            return valor is SqlConnection c ? new SqlConnectionStringBuilder(c.ConnectionString) : valor;
+        }
+
+        var nova = new Principal.Classes.ConexaoNova();
+        nova.Abrir().Dispose();
+        var local = new SqlConnectionStringBuilder(nova.ConnectionString);
+        Assert.Equal("loja segredo", local.UserID + " " + local.Password);
+        foreach (var b in new[] { (SqlConnectionStringBuilder)Campo("ConexaoPDV", "con", "SRV"), (SqlConnectionStringBuilder)Campo("ConexaoExterna", "conex") })
+            Assert.Equal("loja segredo", b.UserID + " " + b.Password);
+        var vendas = (SqlConnectionStringBuilder)Campo("ConexaoComercialNuvem", "con");
+        Assert.Equal("vendas nuvem", vendas.UserID + " " + vendas.Password);
+        Assert.Equal("User Id=loja;Password=segredo;", Campo("CargaPDV", "login", new object[] { null }));
+    }
 }

@@ -65,7 +65,7 @@ public class Conexao
         {
             try
             {
-                con.ConnectionString = "Data Source=" + Servidor + ";Initial Catalog=" + Banco + ";User ID=sa;Password=SENHA_BANCO;Min Pool Size=5;Max Pool Size=300;Connect Timeout=120;MultipleActiveResultSets=True;";
+                con.ConnectionString = "Data Source=" + Servidor + ";Initial Catalog=" + Banco + ";User ID=" + arqArrIni.IniReadValue("CONEXAO", "Usuario") + ";Password=" + arqArrIni.IniReadValue("CONEXAO", "Senha") + ";Min Pool Size=5;Max Pool Size=300;Connect Timeout=120;MultipleActiveResultSets=True;";
             }
             catch (Exception)
             {

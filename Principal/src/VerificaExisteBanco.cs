@@ -16,7 +16,7 @@ namespace Principal
             // Connects to Master because the target database may not exist yet.
             string banco = "Master";
             SqlConnection Existe = new SqlConnection();
-            Existe.ConnectionString = "Data Source = '" + servidor + "'; Initial Catalog = '" + banco + "'; User id=sa; Password=<PASSWORD>";
+            Existe.ConnectionString = "Data Source = '" + servidor + "'; Initial Catalog = '" + banco + "'; User id=" + ini.IniReadValue("CONEXAO", "Usuario") + "; Password=" + ini.IniReadValue("CONEXAO", "Senha");
             string banco_ini = ini.IniReadValue("CONEXAO", "Banco");
             Existe.Open();
             string selectDB = "SELECT name, database_id, create_date  FROM sys.databases";
@@ -47,7 +47,7 @@ namespace Principal
             string servidor = ini.IniReadValue("CONEXAO", "Servidor");
             string banco = "Master";
             SqlConnection Existe = new SqlConnection();
-            Existe.ConnectionString = "Data Source = '" + servidor + "'; Initial Catalog = '" + banco + "'; User id=sa; Password=<PASSWORD>";
+            Existe.ConnectionString = "Data Source = '" + servidor + "'; Initial Catalog = '" + banco + "'; User id=" + ini.IniReadValue("CONEXAO", "Usuario") + "; Password=" + ini.IniReadValue("CONEXAO", "Senha");
             string banco_ini = ini.IniReadValue("CONEXAO", "Banco");
             Existe.Open();
             string extensao_mdf = ".mdf";

@@ -1027,7 +1027,7 @@ namespace Tarefas
                 AdicionarLog("Arquivo final: " + arquivoDestino, "BACKUP");
 
                 string connectionString =
-                                "Data Source=" + servidor + ";Initial Catalog=" + nomebanco + ";User ID=sa;Password=SQL_PASSWORD;Connection Timeout=300;";
+                                "Data Source=" + servidor + ";Initial Catalog=" + nomebanco + ";User ID=" + ini.IniReadValue("CONEXAO", "Usuario") + ";Password=" + ini.IniReadValue("CONEXAO", "Senha") + ";Connection Timeout=300;";
 
                 con = new SqlConnection(connectionString);
                 con.FireInfoMessageEventOnUserErrors = true;

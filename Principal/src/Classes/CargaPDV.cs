@@ -25,12 +25,19 @@ namespace Principal.Classes
         private readonly Action<string, Color?> log;
 
         /// <summary>
+        /// The terminals' SQL Server login, from Parametros.ini [CONEXAO] Usuario and Senha.
+        /// </summary>
+        private readonly string login;
+
+        /// <summary>
         /// The callback is stored as given. Passing null is allowed because every message goes
         /// through Log, which uses a null-conditional call.
         /// </summary>
         public CargaPDV(Action<string, Color?> logMethod)
         {
             log = logMethod;
+            IniFile ini = new IniFile(Environment.CurrentDirectory + "\\Parametros.ini");
+            login = "User Id=" + ini.IniReadValue("CONEXAO", "Usuario") + ";Password=" + ini.IniReadValue("CONEXAO", "Senha") + ";";
         }
 
         // Método auxiliar para disparar o log
@@ -68,7 +75,7 @@ namespace Principal.Classes
                 try
                 {
                     // usa connection direta (não seu Conexao.conectar())
-                    string connStr = $"Server={pdv.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;";
+                    string connStr = $"Server={pdv.servidor};Database=BancoPDV;{login}";
                     using (SqlConnection remoteConn = new SqlConnection(connStr))
                     {
                         // The table is emptied before the copy. The copy therefore fully replaces
@@ -126,7 +133,7 @@ namespace Principal.Classes
                 try
                 {
                     using (SqlConnection remoto =
-                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;"))
+                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;{login}"))
                     {
                         // This follows the same delete-then-copy pattern as the user push:
                         // terminal rows are discarded, not merged.
@@ -307,7 +314,7 @@ namespace Principal.Classes
                 try
                 {
                     using (SqlConnection remoto =
-                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;"))
+                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;{login}"))
                     {
                         remoto.Open();
 
@@ -354,7 +361,7 @@ namespace Principal.Classes
                 try
                 {
                     using (SqlConnection remoto =
-                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;"))
+                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;{login}"))
                     {
                         remoto.Open();
 
@@ -438,7 +445,7 @@ namespace Principal.Classes
                 try
                 {
                     using (SqlConnection remoto =
-                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;"))
+                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;{login}"))
                     {
                         remoto.Open();
 
@@ -522,7 +529,7 @@ descricaoPrecoPrazo
                 try
                 {
                     using (SqlConnection remoteConn = new SqlConnection(
-                        $"Server={p.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;"))
+                        $"Server={p.servidor};Database=BancoPDV;{login}"))
                     {
                         remoteConn.Open();
 
@@ -649,7 +656,7 @@ descricaoPrecoPrazo
                 try
                 {
                     using (SqlConnection remoto = new SqlConnection(
-                        $"Server={p.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;"))
+                        $"Server={p.servidor};Database=BancoPDV;{login}"))
                     {
                         remoto.Open();
 
@@ -725,7 +732,7 @@ descricaoPrecoPrazo
                 try
                 {
                     using (SqlConnection remoteConn = new SqlConnection(
-                        $"Server={p.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;"))
+                        $"Server={p.servidor};Database=BancoPDV;{login}"))
                     {
                         remoteConn.Open();
 
@@ -805,7 +812,7 @@ descricaoPrecoPrazo
                 try
                 {
                     using (SqlConnection remoteConn = new SqlConnection(
-                        $"Server={p.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;"))
+                        $"Server={p.servidor};Database=BancoPDV;{login}"))
                     {
                         remoteConn.Open();
 
@@ -882,7 +889,7 @@ descricaoPrecoPrazo
                 try
                 {
                     using (SqlConnection remoteConn = new SqlConnection(
-                        $"Server={p.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;"))
+                        $"Server={p.servidor};Database=BancoPDV;{login}"))
                     {
                         remoteConn.Open();
 
@@ -955,7 +962,7 @@ descricaoPrecoPrazo
                 try
                 {
                     using (SqlConnection remoto =
-                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;"))
+                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;{login}"))
                     {
                         remoto.Open();
 
@@ -1022,7 +1029,7 @@ descricaoPrecoPrazo
                 try
                 {
                     using (SqlConnection remoto =
-                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;"))
+                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;{login}"))
                     {
                         remoto.Open();
 
@@ -1089,7 +1096,7 @@ descricaoPrecoPrazo
                 try
                 {
                     using (SqlConnection remoto =
-                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;"))
+                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;{login}"))
                     {
                         remoto.Open();
 
@@ -1156,7 +1163,7 @@ descricaoPrecoPrazo
                 try
                 {
                     using (SqlConnection remoto =
-                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;"))
+                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;{login}"))
                     {
                         remoto.Open();
 
@@ -1221,7 +1228,7 @@ descricaoPrecoPrazo
                 try
                 {
                     using (SqlConnection remoto =
-                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;"))
+                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;{login}"))
                     {
                         remoto.Open();
 
@@ -1286,7 +1293,7 @@ descricaoPrecoPrazo
                 try
                 {
                     using (SqlConnection remoto =
-                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;"))
+                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;{login}"))
                     {
                         remoto.Open();
 
@@ -1351,7 +1358,7 @@ descricaoPrecoPrazo
                 try
                 {
                     using (SqlConnection remoto =
-                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;"))
+                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;{login}"))
                     {
                         remoto.Open();
 
@@ -1416,7 +1423,7 @@ descricaoPrecoPrazo
                 try
                 {
                     using (SqlConnection remoto =
-                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;"))
+                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;{login}"))
                     {
                         remoto.Open();
 
@@ -1503,7 +1510,7 @@ descricaoPrecoPrazo
             // Each sale opens its own transaction on it.
             var connServidor = conn.conectar(); // seu método
 
-            string connStr = $"Server={pdv.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;";
+            string connStr = $"Server={pdv.servidor};Database=BancoPDV;{login}";
 
             using (SqlConnection connPDV = new SqlConnection(connStr))
             {
@@ -2019,7 +2026,7 @@ descricaoPrecoPrazo
                 try
                 {
                     using (SqlConnection remoto =
-                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;"))
+                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;{login}"))
                     {
                         remoto.Open();
 
@@ -2109,7 +2116,7 @@ descricaoPrecoPrazo
         private void ImportarCancelamentosDoPDV(pdv pdv)
         {
             var connServidor = conn.conectar();
-            string connStr = $"Server={pdv.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;";
+            string connStr = $"Server={pdv.servidor};Database=BancoPDV;{login}";
 
             using (SqlConnection connPDV = new SqlConnection(connStr))
             {
@@ -2512,7 +2519,7 @@ descricaoPrecoPrazo
                 try
                 {
                     using (SqlConnection remoto =
-                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;"))
+                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;{login}"))
                     {
                         remoto.Open();
 
@@ -2610,7 +2617,7 @@ descricaoPrecoPrazo
                 try
                 {
                     using (SqlConnection remoto =
-                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;"))
+                        new SqlConnection($"Server={p.servidor};Database=BancoPDV;{login}"))
                     {
                         remoto.Open();
 
@@ -2713,7 +2720,7 @@ descricaoPrecoPrazo
         private void ImportarCaixasDoPDV(pdv pdv)
         {
             var connServidor = conn.conectar();
-            string connStr = $"Server={pdv.servidor};Database=BancoPDV;User Id=sa;Password=SENHA_AQUI;";
+            string connStr = $"Server={pdv.servidor};Database=BancoPDV;{login}";
 
             using (SqlConnection connPDV = new SqlConnection(connStr))
             {

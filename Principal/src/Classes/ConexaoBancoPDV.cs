@@ -26,7 +26,7 @@ namespace Principal.Classes
             try
             {
 
-                con.ConnectionString = "Data Source = '" + Servidor + "'; Initial Catalog = '" + Banco + "'; User id=sa; Password=<DB_PASSWORD>; Min Pool Size=5;Max Pool Size=250; Connect Timeout=20";
+                con.ConnectionString = "Data Source = '" + Servidor + "'; Initial Catalog = '" + Banco + "'; User id=" + MyIni.IniReadValue("CONEXAO", "Usuario") + "; Password=" + MyIni.IniReadValue("CONEXAO", "Senha") + "; Min Pool Size=5;Max Pool Size=250; Connect Timeout=20";
             }
             catch (Exception ex)
             {

@@ -24,11 +24,12 @@ namespace Principal.Classes
                 // trims whitespace around each key and value, so they parse normally.
                 // Parametros.ini [CONEXAO] ServidorNuvem names the cloud server; without it the
                 // cloud address below is used.
-                string servidorNuvem = new IniFile(Environment.CurrentDirectory + "\\Parametros.ini").IniReadValue("CONEXAO", "ServidorNuvem");
+                IniFile ini = new IniFile(Environment.CurrentDirectory + "\\Parametros.ini");
+                string servidorNuvem = ini.IniReadValue("CONEXAO", "ServidorNuvem");
                 string conectaBanco = "Data Source=" + (servidorNuvem != "" ? servidorNuvem : "203.0.113.10,14330") + @";
                                    Initial Catalog=BancoVendas;
-                                   User ID=app_sql;
-                                   Password=<SENHA_NUVEM>;
+                                   User ID=" + ini.IniReadValue("CONEXAO", "UsuarioBancoVendas") + @";
+                                   Password=" + ini.IniReadValue("CONEXAO", "SenhaBancoVendas") + @";
                                    Min Pool Size=5;
                                    Max Pool Size=250;
                                    Connect Timeout=20";

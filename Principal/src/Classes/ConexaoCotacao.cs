@@ -19,8 +19,9 @@ namespace Principal.Classes
             {
                 // Parametros.ini [CONEXAO] ServidorNuvem names the quotation server; without it the
                 // address below is used.
-                string servidorNuvem = new IniFile(Environment.CurrentDirectory + "\\Parametros.ini").IniReadValue("CONEXAO", "ServidorNuvem");
-                con.ConnectionString = "Data Source = '" + (servidorNuvem != "" ? servidorNuvem : "servidor.example,1435\\INSTANCIA") + "'; Initial Catalog = 'Cotacao'; User id=app_user; Password=<SENHA_NUVEM>; Min Pool Size=5;Max Pool Size=250; Connect Timeout=20";
+                IniFile ini = new IniFile(Environment.CurrentDirectory + "\\Parametros.ini");
+                string servidorNuvem = ini.IniReadValue("CONEXAO", "ServidorNuvem");
+                con.ConnectionString = "Data Source = '" + (servidorNuvem != "" ? servidorNuvem : "servidor.example,1435\\INSTANCIA") + "'; Initial Catalog = 'Cotacao'; User id=" + ini.IniReadValue("CONEXAO", "UsuarioCotacao") + "; Password=" + ini.IniReadValue("CONEXAO", "SenhaCotacao") + "; Min Pool Size=5;Max Pool Size=250; Connect Timeout=20";
             }
             catch (Exception ex)
             {

@@ -24,8 +24,8 @@ namespace Principal.Classes
 
             try
             {
-
-                conex.ConnectionString = "Data Source = '" + Servidor + "'; Initial Catalog = '" + Banco + "'; User id=sa; Password=<DB_PASSWORD>; Min Pool Size=5;Max Pool Size=250; Connect Timeout=20";
+                IniFile ini = new IniFile(Environment.CurrentDirectory + "\\Parametros.ini");
+                conex.ConnectionString = "Data Source = '" + Servidor + "'; Initial Catalog = '" + Banco + "'; User id=" + ini.IniReadValue("CONEXAO", "Usuario") + "; Password=" + ini.IniReadValue("CONEXAO", "Senha") + "; Min Pool Size=5;Max Pool Size=250; Connect Timeout=20";
             }
             catch (Exception ex)
             {

@@ -61,8 +61,8 @@ namespace Principal.Classes
                 _connectionString =
                     $"Data Source={servidorChave};" +
                     $"Initial Catalog={bancoChave};" +
-                    "User ID=sa;" +
-                    "Password=<SENHA_SA>;" +
+                    $"User ID={ini.IniReadValue("CONEXAO", "Usuario")};" +
+                    $"Password={ini.IniReadValue("CONEXAO", "Senha")};" +
                     "Min Pool Size=5;" +
                     "Max Pool Size=300;" +
                     "Connect Timeout=120;" +

@@ -31,7 +31,8 @@ namespace Principal.Classes
             Banco = "BancoPDV";
             try
             {
-                con.ConnectionString = "Data Source=" + Servidor + ";Initial Catalog=" + Banco + ";User ID=sa;Password=<SENHA_SA>;Min Pool Size=5;Max Pool Size=300;Connect Timeout=120;MultipleActiveResultSets=True;";
+                IniFile ini = new IniFile(Environment.CurrentDirectory + "\\Parametros.ini");
+                con.ConnectionString = "Data Source=" + Servidor + ";Initial Catalog=" + Banco + ";User ID=" + ini.IniReadValue("CONEXAO", "Usuario") + ";Password=" + ini.IniReadValue("CONEXAO", "Senha") + ";Min Pool Size=5;Max Pool Size=300;Connect Timeout=120;MultipleActiveResultSets=True;";
             }
             catch (Exception ex)
             {

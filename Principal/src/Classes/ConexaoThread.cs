@@ -44,7 +44,9 @@ namespace Principal.Classes
             {
                 connectionString = "Data Source=" + servidorChave +
                                    ";Initial Catalog=" + bancoChave +
-                                   ";User ID=sa;Password=<SENHA_SA>;Min Pool Size=5;Max Pool Size=300;Connect Timeout=120;" +
+                                   ";User ID=" + ini.IniReadValue("CONEXAO", "Usuario") +
+                                   ";Password=" + ini.IniReadValue("CONEXAO", "Senha") +
+                                   ";Min Pool Size=5;Max Pool Size=300;Connect Timeout=120;" +
                                    "MultipleActiveResultSets=True;";
             }
         }
