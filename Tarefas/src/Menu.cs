@@ -1140,7 +1140,7 @@ WITH CHECKSUM";
                     "FTP"
                 );
 
-                ftp.Uploud(System.Configuration.ConfigurationManager.AppSettings["ServidorFtpBackup"] ?? "203.0.113.10:2121/BackupClientes", "ftpuser", "FTP_PASSWORD",
+                ftp.Uploud(System.Configuration.ConfigurationManager.AppSettings["ServidorFtpBackup"] ?? "203.0.113.10:2121/BackupClientes", System.Configuration.ConfigurationManager.AppSettings["UsuarioFtpBackup"], System.Configuration.ConfigurationManager.AppSettings["SenhaFtpBackup"],
                     arquivoValidado, mensagem => AdicionarLog(mensagem, "FTP"));
 
                 AdicionarLog("FTP retornou sucesso. Registrando sincronização no banco local...", "FTP");
