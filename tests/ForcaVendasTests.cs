@@ -50,6 +50,14 @@ public class ForcaVendasTests : IClassFixture<SqlServerStandIn>, IClassFixture<A
     }
 
     [Fact]
+    public void SemEnderecoNaConfiguracaoACargaVaiPorHttps()
+    {
+        // The test process's .config names no ApiObvaNo, so the class initialiser keeps its default.
+        typeof(Principal.Classes.CargaAFV).TypeInitializer.Invoke(null, null);
+        Assert.StartsWith("https://", (string)typeof(Principal.Classes.CargaAFV).GetField("ApiObvaNo", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null));
+    }
+
+    [Fact]
     public void PedidoDoVendedorViraVendaEOStatusVoltaAoServidor()
     {
         Banco("AfvPedido");

@@ -19,7 +19,7 @@ namespace Principal.Classes
     public class CargaAFV
     {
         // Base address of the sync API, as Tarefas reads it (ApiObvaNo in the program's .config).
-        static readonly string ApiObvaNo = System.Configuration.ConfigurationManager.AppSettings["ApiObvaNo"] ?? "http://api.obvano.example";
+        static readonly string ApiObvaNo = System.Configuration.ConfigurationManager.AppSettings["ApiObvaNo"] ?? "https://api.obvano.example";
         private Conexao conn = new Conexao();
         SqlCommand comando = new SqlCommand();
 
