@@ -1027,7 +1027,7 @@ namespace Tarefas
                 AdicionarLog("Arquivo final: " + arquivoDestino, "BACKUP");
 
                 string connectionString =
-                                "Data Source=" + servidor + ";Initial Catalog=" + nomebanco + ";User ID=sa;Password=SQL_PASSWORD;Connection Timeout=300;";
+                                "Data Source=" + servidor + ";Initial Catalog=" + nomebanco + ";User ID=" + ini.IniReadValue("CONEXAO", "Usuario") + ";Password=" + ini.IniReadValue("CONEXAO", "Senha") + ";Connection Timeout=300;";
 
                 con = new SqlConnection(connectionString);
                 con.FireInfoMessageEventOnUserErrors = true;
@@ -1140,7 +1140,7 @@ WITH CHECKSUM";
                     "FTP"
                 );
 
-                ftp.Uploud(System.Configuration.ConfigurationManager.AppSettings["ServidorFtpBackup"] ?? "203.0.113.10:2121/BackupClientes", "ftpuser", "FTP_PASSWORD",
+                ftp.Uploud(System.Configuration.ConfigurationManager.AppSettings["ServidorFtpBackup"] ?? "203.0.113.10:2121/BackupClientes", System.Configuration.ConfigurationManager.AppSettings["UsuarioFtpBackup"], System.Configuration.ConfigurationManager.AppSettings["SenhaFtpBackup"],
                     arquivoValidado, mensagem => AdicionarLog(mensagem, "FTP"));
 
                 AdicionarLog("FTP retornou sucesso. Registrando sincronização no banco local...", "FTP");
