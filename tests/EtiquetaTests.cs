@@ -88,4 +88,25 @@ public class EtiquetaTests : IClassFixture<SqlServerStandIn>
             novos = Directory.Exists(pasta) ? Directory.GetFiles(pasta, "*.pdf").Where(f => File.GetLastWriteTime(f) >= inicio).ToArray() : novos;
         Assert.Single(novos);
     }
+
+    [Theory]
+    [InlineData("GONDOLA_BOBINA_TERMICA")]
+    [InlineData("GONDOLA_BOBINA_TERMICA_VISTA_PRAZO")]
+    public void EtiquetaDeBobinaDesenhaCadaProdutoUmaSoVez(string modelo)
+    {
+        string pasta = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+        DateTime inicio = DateTime.Now;
+        File.AppendAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[IMPRESSORA]\r\nIMPRESSORA=PDF\r\n");
+
+        Imprime(modelo, janela => { });
+
+        // One job per row; the queue is shared, so the labels are the new PDFs that name a product.
+        List<string> etiquetas = new List<string>();
+        for (int i = 0; i < 60 && etiquetas.Count < 2; i++, Thread.Sleep(500))
+            etiquetas = Directory.GetFiles(pasta, "*.pdf").Where(f => File.GetLastWriteTime(f) >= inicio)
+                .Select(f => System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-raw \"" + f + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd())
+                .Where(t => t.Contains("ARROZ") || t.Contains("CAFE")).ToList();
+        Assert.Equal(2, etiquetas.Count);
+        Assert.All(etiquetas, t => Assert.Single(System.Text.RegularExpressions.Regex.Matches(t, "ARROZ|CAFE")));
+    }
 }

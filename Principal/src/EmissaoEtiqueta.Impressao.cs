@@ -94,12 +94,12 @@ namespace Principal
                         pd.DefaultPageSettings.PaperSize = new System.Drawing.Printing.PaperSize("Cupom", 285, 390 + tamanho * 20);
                     }
 
+                    pd.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(ImpressaoCrediario_PrintPage);
                     for (int i = 0; i < dgvProduto.Rows.Count; i++)
                     {
                         // The page handler reads indexImpressao to know which row to draw, so it
                         // is set before each Print call.
                         indexImpressao = i;
-                        pd.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(ImpressaoCrediario_PrintPage);
                         pd.Print();
                     }
                 }
@@ -247,10 +247,10 @@ namespace Principal
                         pd.DefaultPageSettings.PaperSize = new System.Drawing.Printing.PaperSize("Cupom", 285, 390 + tamanho * 20);
                     }
 
+                    pd.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(ImpressaoBobinaVistaPrazo);
                     for (int i = 0; i < dgvProduto.Rows.Count; i++)
                     {
                         indexImpressao = i;
-                        pd.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(ImpressaoBobinaVistaPrazo);
                         pd.Print();
                     }
                 }
