@@ -100,4 +100,32 @@ public class JanelasTests : IClassFixture<SqlServerStandIn>
         Forms.Evento(pdv, "btnFechar_Click");
         Assert.True(pdv.IsDisposed);
     }
+
+    [Fact]
+    public void PedidosDeIntegracaoNumaSoConsultaComContadorPintadoNaJanela()
+    {
+        BancoLoja.Executa(db, Banco, "INSERT INTO VendaIntegracaoC (Plataforma, ID, Data, SubTotal, Entrega, Total, Cliente, Situacao, NumeroVenda, Tipo, CodEmp) VALUES ('Ifood', 'J1', getdate(), 100, 5, 105, 'ANA', 'P', 11, 'DELIVERY', 1)");
+        // Mono then throws, as Windows does under a debugger, where a control is touched off its thread.
+        Control.CheckForIllegalCrossThreadCalls = true;
+        try
+        {
+            using var form = new Principal.Aplicacoes.VendasIntegracao(1, "TESTE");
+            form.Show();
+            var pendentes = Forms.Campo<DataGridView>(form, "dgvPendente");
+            var contador = Forms.Campo<Label>(form, "txbQuantidadePendente");
+            for (int i = 0; i < 100 && contador.ForeColor != System.Drawing.Color.IndianRed; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            Assert.Equal(System.Drawing.Color.IndianRed, contador.ForeColor);
+
+            // A second order arrives and an order window closes: the running poll makes a whole pass now, no second poll starts.
+            BancoLoja.Executa(db, Banco, "INSERT INTO VendaIntegracaoC (Plataforma, ID, Data, SubTotal, Entrega, Total, Cliente, Situacao, NumeroVenda, Tipo, CodEmp) VALUES ('Ifood', 'J2', getdate(), 50, 5, 55, 'BIA', 'P', 12, 'DELIVERY', 1)");
+            var outra = (System.Threading.Tasks.Task)Forms.Chama(form, "buscaVendasAsync");
+            for (int i = 0; i < 110 && (contador.Text != "2" || i < 10); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            Assert.Equal(System.Threading.Tasks.TaskStatus.RanToCompletion, outra.Status);
+            Assert.Equal(2, pendentes.Rows.Count);
+            form.Close();
+            // Woken, the poll sees the closed window and ends now rather than in 30 s.
+            Forms.Campo<System.Threading.AutoResetEvent>(form, "novaConsulta").Set();
+        }
+        finally { Control.CheckForIllegalCrossThreadCalls = false; }
+    }
 }

@@ -53,6 +53,10 @@ namespace Principal.Aplicacoes
         int codigoempresa = 0;
         // Read by the polling loop of consultaVendas; closing the window sets it and ends the loop.
         int verificatimer = 0;
+        // Set once the polling loop has started; a later buscaVendasAsync only wakes it through
+        // novaConsulta.
+        bool consultando = false;
+        System.Threading.AutoResetEvent novaConsulta = new System.Threading.AutoResetEvent(false);
 
         /// <summary>
         /// Stores the company code used for every parameter lookup and the user name passed on to
@@ -174,17 +178,21 @@ namespace Principal.Aplicacoes
         }
 
         /// <summary>
-        /// The task wraps the polling loop, which ends only when the window closes, so awaiting it
-        /// would not resume while the window is open. Callers start it and let it run.
+        /// The first call starts the polling loop, which ends only when the window closes, so
+        /// awaiting it would not resume while the window is open. Later calls start no second loop:
+        /// they wake the running one for a pass at once.
         /// </summary>
         private async Task buscaVendasAsync()
         {
+            if (consultando) { novaConsulta.Set(); return; }
+            consultando = true;
             await Task.Run(() => consultaVendas());
         }
         /// <summary>
         /// Runs on a thread-pool thread until the window closes: each pass clears the five grids,
-        /// reloads every open order, updates the counters and then sleeps 30 seconds. Every grid
-        /// or label change goes through Invoke because the controls belong to the UI thread.
+        /// reloads every open order, updates the counters and then waits 30 seconds, or less when
+        /// buscaVendasAsync asks for a pass. Every grid or label change goes through Invoke because
+        /// the controls belong to the UI thread.
         /// </summary>
         private void consultaVendas()
         {
@@ -337,7 +345,7 @@ namespace Principal.Aplicacoes
                     // The counters are taken from the grids' row counts, so they must be updated
                     // after all rows of the pass have been added.
                     atualizaTotais();
-                    System.Threading.Thread.Sleep(30000);
+                    novaConsulta.WaitOne(30000);
                 }
                 catch (Exception ex)
                 {
@@ -383,38 +391,41 @@ namespace Principal.Aplicacoes
             txbQuantidadePreparacao.Invoke((System.Windows.Forms.MethodInvoker)delegate () { txbQuantidadePreparacao.Text = dgvPreparacao.Rows.Count.ToString(); });
             txbQuantidadePronto.Invoke((System.Windows.Forms.MethodInvoker)delegate () { txbQuantidadePronto.Text = dgvPronto.Rows.Count.ToString(); });
 
-            if (int.Parse(txbQuantidadePendente.Text) > 0)
+            this.Invoke((System.Windows.Forms.MethodInvoker)delegate ()
             {
-                txbQuantidadePendente.ForeColor = Color.IndianRed;
-            }
-            else
-                txbQuantidadePendente.ForeColor = Color.White;
+                if (int.Parse(txbQuantidadePendente.Text) > 0)
+                {
+                    txbQuantidadePendente.ForeColor = Color.IndianRed;
+                }
+                else
+                    txbQuantidadePendente.ForeColor = Color.White;
 
-            if (int.Parse(txbQuantidadeEntrega.Text) > 0)
-            {
-                txbQuantidadeEntrega.ForeColor = Color.IndianRed;
-            }
-            else
-                txbQuantidadeEntrega.ForeColor = Color.White;
+                if (int.Parse(txbQuantidadeEntrega.Text) > 0)
+                {
+                    txbQuantidadeEntrega.ForeColor = Color.IndianRed;
+                }
+                else
+                    txbQuantidadeEntrega.ForeColor = Color.White;
 
-            if (int.Parse(txbQuantidadeConfirmado.Text) > 0)
-            {
-                txbQuantidadeConfirmado.ForeColor = Color.IndianRed;
-            }
-            else
-                txbQuantidadeConfirmado.ForeColor = Color.White;
-            if (int.Parse(txbQuantidadePreparacao.Text) > 0)
-            {
-                txbQuantidadePreparacao.ForeColor = Color.IndianRed;
-            }
-            else
-                txbQuantidadePreparacao.ForeColor = Color.White;
-            if (int.Parse(txbQuantidadePronto.Text) > 0)
-            {
-                txbQuantidadePronto.ForeColor = Color.IndianRed;
-            }
-            else
-                txbQuantidadePronto.ForeColor = Color.White;
+                if (int.Parse(txbQuantidadeConfirmado.Text) > 0)
+                {
+                    txbQuantidadeConfirmado.ForeColor = Color.IndianRed;
+                }
+                else
+                    txbQuantidadeConfirmado.ForeColor = Color.White;
+                if (int.Parse(txbQuantidadePreparacao.Text) > 0)
+                {
+                    txbQuantidadePreparacao.ForeColor = Color.IndianRed;
+                }
+                else
+                    txbQuantidadePreparacao.ForeColor = Color.White;
+                if (int.Parse(txbQuantidadePronto.Text) > 0)
+                {
+                    txbQuantidadePronto.ForeColor = Color.IndianRed;
+                }
+                else
+                    txbQuantidadePronto.ForeColor = Color.White;
+            });
         }
         private void reproduzirsom()
         {
@@ -560,7 +571,7 @@ namespace Principal.Aplicacoes
 
         /// <summary>
         /// Opens the actions for the selected order, passing its platform and ID together with the
-        /// current store-open flags and tokens. A new poll is started after the modal dialog
+        /// current store-open flags and tokens. The poll is asked for a pass after the modal dialog
         /// closes.
         /// </summary>
         private void dgvPendente_DoubleClick(object sender, EventArgs e)
