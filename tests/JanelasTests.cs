@@ -128,4 +128,40 @@ public class JanelasTests : IClassFixture<SqlServerStandIn>
         }
         finally { Control.CheckForIllegalCrossThreadCalls = false; }
     }
+
+    /// <summary>The main window built without its Load, which would run the whole start.</summary>
+    private static frmPrincipal PrincipalSemCarga()
+    {
+        var principal = new frmPrincipal();
+        principal.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), principal, "frmPrincipal_Load");
+        return principal;
+    }
+
+    [Fact]
+    public void LiberacaoPendenteMostraOPainelDeNotificacoes()
+    {
+        BancoLoja.Executa(db, Banco, "INSERT INTO Usuario (Usuario, Senha, Inativo) VALUES ('LIBERA', 'L1', 'N'); INSERT INTO Liberacao (Tipo, Status) VALUES ('LIMITE DE CRÉDITO', 'P')");
+        BancoLoja.Executa(db, Banco, "INSERT INTO UsuarioPermissao (CodUsuario, Permissao, Grupo, Valor) SELECT Codigo, 'LiberaCriticaVenda', 'VENDAS', 'S' FROM Usuario WHERE Usuario = 'LIBERA'");
+        parametros.usuario = "LIBERA"; parametros.senhausuario = "L1";
+        Control.CheckForIllegalCrossThreadCalls = true;
+        try
+        {
+            using var principal = PrincipalSemCarga();
+            principal.FormClosed -= (FormClosedEventHandler)Delegate.CreateDelegate(typeof(FormClosedEventHandler), principal, "frmPrincipal_FormClosed");
+            principal.Show();
+            var painel = Forms.Campo<Panel>(principal, "panelNotificacoes");
+            painel.Visible = false;
+            // Mono's Invoke marshals only for a control whose own handle exists (Windows uses its parent's);
+            // the release screen that the button opens as it shows is not among these files.
+            var botao = Forms.Campo<Button>(principal, "btnLiberacaoAutomatica");
+            Assert.NotEqual(IntPtr.Zero, botao.Handle);
+            botao.VisibleChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), principal, "btnLiberacaoAutomatica_VisibleChanged");
+            // The start runs the poll on a pool thread, as here.
+            var consulta = System.Threading.Tasks.Task.Run(() => Forms.Chama(principal, "liberacaoAutomatica"));
+            for (int i = 0; i < 100 && !painel.Visible && !consulta.IsCompleted; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            Assert.Null(consulta.Exception);
+            Assert.True(painel.Visible);
+        }
+        finally { Control.CheckForIllegalCrossThreadCalls = false; }
+    }
 }

@@ -571,9 +571,8 @@ namespace Principal
                     btnLiberacaoAutomatica.Invoke((MethodInvoker)delegate
                     {
                         btnLiberacaoAutomatica.Visible = true;
+                        panelNotificacoes.Visible = true;
                     });
-
-                    panelNotificacoes.Visible = true;
                 }
                 else
                     btnLiberacaoAutomatica.Invoke((MethodInvoker)delegate
@@ -581,8 +580,8 @@ namespace Principal
                         btnLiberacaoAutomatica.Visible = false;
                     });
 
-                // Pending releases are polled once a second for the lifetime of the process. Only
-                // the button visibility is marshalled to the UI thread through Invoke.
+                // Pending releases are polled once a second for the lifetime of the process. The
+                // button and panel visibility are marshalled to the UI thread through Invoke.
                 System.Threading.Thread.Sleep(1000);
             }
         }
