@@ -164,4 +164,15 @@ public class JanelasTests : IClassFixture<SqlServerStandIn>
         }
         finally { Control.CheckForIllegalCrossThreadCalls = false; }
     }
+
+    [Fact]
+    public void AvisosDeMensagemNovaDeixamUmSoTratadorDoCliqueNoAviso()
+    {
+        using var principal = PrincipalSemCarga();
+        Forms.Chama(principal, "MostrarNotificacaoMensagemNova");
+        Forms.Chama(principal, "MostrarNotificacaoMensagemNova");
+        var tratadores = (Delegate)typeof(Microsoft.Toolkit.Uwp.Notifications.ToastNotificationManagerCompat)
+            .GetField("OnActivated", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+        Assert.Single(tratadores.GetInvocationList());
+    }
 }

@@ -280,6 +280,10 @@ WHERE CodTicketChamadoC = @CodTicket
             });
         }
 
+        // The toast click handler currently subscribed: each new toast replaces it instead of
+        // adding another, so one click opens the chat once.
+        private static OnActivated _aoClicarNotificacao;
+
         private void MostrarNotificacaoMensagemNova()
         {
             try
@@ -306,7 +310,8 @@ WHERE CodTicketChamadoC = @CodTicket
                     .Show();
 
                 // Registra handler para eventos de botão
-                ToastNotificationManagerCompat.OnActivated += (toastArgs) =>
+                ToastNotificationManagerCompat.OnActivated -= _aoClicarNotificacao;
+                ToastNotificationManagerCompat.OnActivated += _aoClicarNotificacao = (toastArgs) =>
                 {
                     string arguments = toastArgs.Argument;
                     
