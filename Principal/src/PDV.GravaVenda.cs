@@ -820,9 +820,9 @@ namespace Principal
 			               {
 				               try
 				               {
+					               doc.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(impressaoVendaPagamentos);
 					               for (int i = 0; i < copias; i++)
 					               {
-						               doc.PrintPage += new System.Drawing.Printing.PrintPageEventHandler(impressaoVendaPagamentos);
 						               // These fields are cleared before every print so the page
 						               // handler starts fresh.
 						               pagamentoImpressao = "";
