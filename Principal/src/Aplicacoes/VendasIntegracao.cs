@@ -344,7 +344,7 @@ namespace Principal.Aplicacoes
 
                     // The counters are taken from the grids' row counts, so they must be updated
                     // after all rows of the pass have been added.
-                    atualizaTotais();
+                    this.Invoke((System.Windows.Forms.MethodInvoker)atualizaTotais);
                     novaConsulta.WaitOne(30000);
                 }
                 catch (Exception ex)
@@ -391,41 +391,38 @@ namespace Principal.Aplicacoes
             txbQuantidadePreparacao.Invoke((System.Windows.Forms.MethodInvoker)delegate () { txbQuantidadePreparacao.Text = dgvPreparacao.Rows.Count.ToString(); });
             txbQuantidadePronto.Invoke((System.Windows.Forms.MethodInvoker)delegate () { txbQuantidadePronto.Text = dgvPronto.Rows.Count.ToString(); });
 
-            this.Invoke((System.Windows.Forms.MethodInvoker)delegate ()
+            if (int.Parse(txbQuantidadePendente.Text) > 0)
             {
-                if (int.Parse(txbQuantidadePendente.Text) > 0)
-                {
-                    txbQuantidadePendente.ForeColor = Color.IndianRed;
-                }
-                else
-                    txbQuantidadePendente.ForeColor = Color.White;
+                txbQuantidadePendente.ForeColor = Color.IndianRed;
+            }
+            else
+                txbQuantidadePendente.ForeColor = Color.White;
 
-                if (int.Parse(txbQuantidadeEntrega.Text) > 0)
-                {
-                    txbQuantidadeEntrega.ForeColor = Color.IndianRed;
-                }
-                else
-                    txbQuantidadeEntrega.ForeColor = Color.White;
+            if (int.Parse(txbQuantidadeEntrega.Text) > 0)
+            {
+                txbQuantidadeEntrega.ForeColor = Color.IndianRed;
+            }
+            else
+                txbQuantidadeEntrega.ForeColor = Color.White;
 
-                if (int.Parse(txbQuantidadeConfirmado.Text) > 0)
-                {
-                    txbQuantidadeConfirmado.ForeColor = Color.IndianRed;
-                }
-                else
-                    txbQuantidadeConfirmado.ForeColor = Color.White;
-                if (int.Parse(txbQuantidadePreparacao.Text) > 0)
-                {
-                    txbQuantidadePreparacao.ForeColor = Color.IndianRed;
-                }
-                else
-                    txbQuantidadePreparacao.ForeColor = Color.White;
-                if (int.Parse(txbQuantidadePronto.Text) > 0)
-                {
-                    txbQuantidadePronto.ForeColor = Color.IndianRed;
-                }
-                else
-                    txbQuantidadePronto.ForeColor = Color.White;
-            });
+            if (int.Parse(txbQuantidadeConfirmado.Text) > 0)
+            {
+                txbQuantidadeConfirmado.ForeColor = Color.IndianRed;
+            }
+            else
+                txbQuantidadeConfirmado.ForeColor = Color.White;
+            if (int.Parse(txbQuantidadePreparacao.Text) > 0)
+            {
+                txbQuantidadePreparacao.ForeColor = Color.IndianRed;
+            }
+            else
+                txbQuantidadePreparacao.ForeColor = Color.White;
+            if (int.Parse(txbQuantidadePronto.Text) > 0)
+            {
+                txbQuantidadePronto.ForeColor = Color.IndianRed;
+            }
+            else
+                txbQuantidadePronto.ForeColor = Color.White;
         }
         private void reproduzirsom()
         {
