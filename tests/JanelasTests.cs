@@ -100,4 +100,79 @@ public class JanelasTests : IClassFixture<SqlServerStandIn>
         Forms.Evento(pdv, "btnFechar_Click");
         Assert.True(pdv.IsDisposed);
     }
+
+    [Fact]
+    public void PedidosDeIntegracaoNumaSoConsultaComContadorPintadoNaJanela()
+    {
+        BancoLoja.Executa(db, Banco, "INSERT INTO VendaIntegracaoC (Plataforma, ID, Data, SubTotal, Entrega, Total, Cliente, Situacao, NumeroVenda, Tipo, CodEmp) VALUES ('Ifood', 'J1', getdate(), 100, 5, 105, 'ANA', 'P', 11, 'DELIVERY', 1)");
+        // Mono then throws, as Windows does under a debugger, where a control is touched off its thread.
+        Control.CheckForIllegalCrossThreadCalls = true;
+        try
+        {
+            using var form = new Principal.Aplicacoes.VendasIntegracao(1, "TESTE");
+            form.Show();
+            var pendentes = Forms.Campo<DataGridView>(form, "dgvPendente");
+            var contador = Forms.Campo<Label>(form, "txbQuantidadePendente");
+            for (int i = 0; i < 100 && contador.ForeColor != System.Drawing.Color.IndianRed; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            Assert.Equal(System.Drawing.Color.IndianRed, contador.ForeColor);
+
+            // A second order arrives and an order window closes: the running poll makes a whole pass now, no second poll starts.
+            BancoLoja.Executa(db, Banco, "INSERT INTO VendaIntegracaoC (Plataforma, ID, Data, SubTotal, Entrega, Total, Cliente, Situacao, NumeroVenda, Tipo, CodEmp) VALUES ('Ifood', 'J2', getdate(), 50, 5, 55, 'BIA', 'P', 12, 'DELIVERY', 1)");
+            var outra = (System.Threading.Tasks.Task)Forms.Chama(form, "buscaVendasAsync");
+            for (int i = 0; i < 110 && (contador.Text != "2" || i < 10); i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            Assert.Equal(System.Threading.Tasks.TaskStatus.RanToCompletion, outra.Status);
+            Assert.Equal(2, pendentes.Rows.Count);
+            form.Close();
+            // Woken, the poll sees the closed window and ends now rather than in 30 s.
+            Forms.Campo<System.Threading.AutoResetEvent>(form, "novaConsulta").Set();
+        }
+        finally { Control.CheckForIllegalCrossThreadCalls = false; }
+    }
+
+    /// <summary>The main window built without its Load, which would run the whole start.</summary>
+    private static frmPrincipal PrincipalSemCarga()
+    {
+        var principal = new frmPrincipal();
+        principal.Load -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), principal, "frmPrincipal_Load");
+        return principal;
+    }
+
+    [Fact]
+    public void LiberacaoPendenteMostraOPainelDeNotificacoes()
+    {
+        BancoLoja.Executa(db, Banco, "INSERT INTO Usuario (Usuario, Senha, Inativo) VALUES ('LIBERA', 'L1', 'N'); INSERT INTO Liberacao (Tipo, Status) VALUES ('LIMITE DE CRÉDITO', 'P')");
+        BancoLoja.Executa(db, Banco, "INSERT INTO UsuarioPermissao (CodUsuario, Permissao, Grupo, Valor) SELECT Codigo, 'LiberaCriticaVenda', 'VENDAS', 'S' FROM Usuario WHERE Usuario = 'LIBERA'");
+        parametros.usuario = "LIBERA"; parametros.senhausuario = "L1";
+        Control.CheckForIllegalCrossThreadCalls = true;
+        try
+        {
+            using var principal = PrincipalSemCarga();
+            principal.FormClosed -= (FormClosedEventHandler)Delegate.CreateDelegate(typeof(FormClosedEventHandler), principal, "frmPrincipal_FormClosed");
+            principal.Show();
+            var painel = Forms.Campo<Panel>(principal, "panelNotificacoes");
+            painel.Visible = false;
+            // Mono's Invoke marshals only for a control whose own handle exists (Windows uses its parent's);
+            // the release screen that the button opens as it shows is not among these files.
+            var botao = Forms.Campo<Button>(principal, "btnLiberacaoAutomatica");
+            Assert.NotEqual(IntPtr.Zero, botao.Handle);
+            botao.VisibleChanged -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), principal, "btnLiberacaoAutomatica_VisibleChanged");
+            // The start runs the poll on a pool thread, as here.
+            var consulta = System.Threading.Tasks.Task.Run(() => Forms.Chama(principal, "liberacaoAutomatica"));
+            for (int i = 0; i < 100 && !painel.Visible && !consulta.IsCompleted; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            Assert.Null(consulta.Exception);
+            Assert.True(painel.Visible);
+        }
+        finally { Control.CheckForIllegalCrossThreadCalls = false; }
+    }
+
+    [Fact]
+    public void AvisosDeMensagemNovaDeixamUmSoTratadorDoCliqueNoAviso()
+    {
+        using var principal = PrincipalSemCarga();
+        Forms.Chama(principal, "MostrarNotificacaoMensagemNova");
+        Forms.Chama(principal, "MostrarNotificacaoMensagemNova");
+        var tratadores = (Delegate)typeof(Microsoft.Toolkit.Uwp.Notifications.ToastNotificationManagerCompat)
+            .GetField("OnActivated", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).GetValue(null);
+        Assert.Single(tratadores.GetInvocationList());
+    }
 }
