@@ -172,6 +172,21 @@ public class PdvTests : IClassFixture<SqlServerStandIn>
         Assert.Equal(8.5m, Convert.ToDecimal(Executar(banco, "SELECT sum(DIN) FROM CAIXAD WHERE Tipo = 'VENDA' AND CodCaixaC = " + caixa)));
     }
 
+    /// <summary>Returns product 1 in the PDV's exchange screen (Devolução) and records it, closing the receipt.</summary>
+    private static void DevolveProduto1NoPdv()
+    {
+        using var troca = new Principal.Aplicacoes.TrocaPDV("OPERADOR", null, null);
+        using var avisos = new Mensagens();
+        Forms.Evento(troca, "TrocaPDV_Load");
+        var produto = Forms.Campo<TextBox>(troca, "txbProduto");
+        Forms.Campo<RadioButton>(troca, "radioDevolucao").Checked = true;
+        produto.Text = "1";
+        Forms.Chama(troca, "txbProduto_KeyDown", produto, new KeyEventArgs(Keys.Return));
+        using var semCupom = new System.Windows.Forms.Timer { Interval = 50, Enabled = true };
+        semCupom.Tick += (s, e) => Application.OpenForms.OfType<ImpressaoPDV>().ToList().ForEach(f => f.Close());
+        Forms.Chama(troca, "toolStripMenuItem2_Click", troca, EventArgs.Empty);
+    }
+
     [Fact]
     public void DevolucaoComAsVendasDoCaixaSoNoCartaoSaiDoDinheiro()
     {
@@ -184,16 +199,7 @@ public class PdvTests : IClassFixture<SqlServerStandIn>
         parametros.CodEmpresa = 1;
         string caixa = new AberturaCaixa(1, null).abreCaixa("3", 100m, "OPERADOR");
         Executar(banco, "INSERT INTO CAIXAD (CodCaixaC, Tipo, DIN, CRD, Terminal, CodVenda) VALUES (" + caixa + ", 'VENDA', 0, 40, 3, 1)");
-        using var troca = new Principal.Aplicacoes.TrocaPDV("OPERADOR", null, null);
-        using var avisos = new Mensagens();
-        Forms.Evento(troca, "TrocaPDV_Load");
-        var produto = Forms.Campo<TextBox>(troca, "txbProduto");
-        Forms.Campo<RadioButton>(troca, "radioDevolucao").Checked = true;
-        produto.Text = "1";
-        Forms.Chama(troca, "txbProduto_KeyDown", produto, new KeyEventArgs(Keys.Return));
-        using var semCupom = new System.Windows.Forms.Timer { Interval = 50, Enabled = true };
-        semCupom.Tick += (s, e) => Application.OpenForms.OfType<ImpressaoPDV>().ToList().ForEach(f => f.Close());
-        Forms.Chama(troca, "toolStripMenuItem2_Click", troca, EventArgs.Empty);
+        DevolveProduto1NoPdv();
 
         Assert.Equal(25m, Convert.ToDecimal(Executar(banco, "SELECT sum(DIN) FROM CAIXAD WHERE Tipo = 'DEVOLUCAO' AND CodCaixaC = " + caixa)));
     }
@@ -211,16 +217,7 @@ public class PdvTests : IClassFixture<SqlServerStandIn>
         parametros.CodEmpresa = 1;
         parametros.usuario = "OPERADOR";
         new AberturaCaixa(1, null).abreCaixa("3", 100m, "OPERADOR");
-        using var troca = new Principal.Aplicacoes.TrocaPDV("OPERADOR", null, null);
-        using var avisos = new Mensagens();
-        Forms.Evento(troca, "TrocaPDV_Load");
-        var produto = Forms.Campo<TextBox>(troca, "txbProduto");
-        Forms.Campo<RadioButton>(troca, "radioDevolucao").Checked = true;
-        produto.Text = "1";
-        Forms.Chama(troca, "txbProduto_KeyDown", produto, new KeyEventArgs(Keys.Return));
-        using var semCupom = new System.Windows.Forms.Timer { Interval = 50, Enabled = true };
-        semCupom.Tick += (s, e) => Application.OpenForms.OfType<ImpressaoPDV>().ToList().ForEach(f => f.Close());
-        Forms.Chama(troca, "toolStripMenuItem2_Click", troca, EventArgs.Empty);
+        DevolveProduto1NoPdv();
 
         Assert.Equal("E", Executar(banco, "SELECT TipoMovimento FROM Estoque WHERE CodProduto = 2"));
     }

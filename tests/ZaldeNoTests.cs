@@ -97,13 +97,7 @@ public class ZaldeNoTests : IClassFixture<SqlServerStandIn>
     [Fact]
     public void EmpresaEParametroDinamicoAbremComAsSenhasDaConfiguracao()
     {
-        db.CreateDatabase("SenhasTeste");
-        File.WriteAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CONEXAO]\r\nServidor=127.0.0.1," + db.Port + "\r\nBanco=SenhasTeste\r\n");
-        using (var con = new SqlConnection(db.ConnectionString("SenhasTeste")))
-        {
-            con.Open();
-            new SqlCommand("CREATE TABLE ParametroDinamico (Grupo varchar(255))", con).ExecuteNonQuery();
-        }
+        BancoLoja.Cria(db, "SenhasTeste");
 
         using var menu = new ZaldeNo.Menu();
         Assert.Null(Autorizar(menu, "menuEmpresa_Click", "MASTER_TESTE"));
