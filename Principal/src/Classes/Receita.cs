@@ -227,6 +227,7 @@ namespace Principal.Classes
         /// </summary>
         public bool retiraMateriaPrimaEstoque(int codigoReceitaC, int codigoEmpresa, float quantidadeProduzir)
         {
+            SqlTransaction transacao = null;
             try
             {
                 //BUSCANDO OS DADOS ATUAIS DA RECEITA
@@ -264,6 +265,10 @@ namespace Principal.Classes
 
                 if (lista.Count <= 0)
                     return false;
+
+                // The movements go in one transaction, so a failure partway leaves none of them.
+                transacao = conn.conectar().BeginTransaction();
+                comando.Transaction = transacao;
 
                 for(int i = 0; i < lista.Count; i++)
                 {
@@ -274,25 +279,23 @@ namespace Principal.Classes
                     quantidadeRetirar = quantidadeRetirar.Replace(".", "");
                     quantidadeRetirar = quantidadeRetirar.Replace(',', '.');
 
-                    conn.desconectar();
-
                     //inserindo movimento de estoque
                     conn.conectar();
-                    // Lines are written one by one with no transaction, so a failure partway
-                    // leaves the earlier movements in place.
                     comando.CommandText = "insert into Estoque (CodProduto, TipoMovimento, Quantidade, Entrada, Venda, CodEmp, Data, Observacao, DataHora, Usuario) values ('" + lista[i].codProduto + "', 'S','" + quantidadeRetirar + "', 0, '0', '" + codigoEmpresa.ToString() + "', getdate(), 'PRODUÇÃO DA RECEITA: " + codigoReceitaC + "', getdate(), @usuario)";
                     comando.Parameters.Clear();
                     comando.Parameters.AddWithValue("@usuario", parametros.usuario ?? "");
                     comando.ExecuteNonQuery();
-
-                    conn.desconectar();
                 }
+
+                transacao.Commit();
+                conn.desconectar();
 
                 return true;
 
             }
             catch(Exception)
             {
+                transacao?.Rollback();
                 return false;
             }
         }
@@ -303,6 +306,7 @@ namespace Principal.Classes
         /// </summary>
         public bool insereMateriaPrimaEstoque(int codigoReceitaC, int codigoEmpresa, float quantidadeProduzir)
         {
+            SqlTransaction transacao = null;
             try
             {
                 //BUSCANDO OS DADOS ATUAIS DA RECEITA
@@ -341,6 +345,10 @@ namespace Principal.Classes
                 if (lista.Count <= 0)
                     return false;
 
+                // The movements go in one transaction, so a failure partway leaves none of them.
+                transacao = conn.conectar().BeginTransaction();
+                comando.Transaction = transacao;
+
                 for (int i = 0; i < lista.Count; i++)
                 {
                     //calculando a quantidade para devolver ao estoque, pela receita e pela quantidade de vezes da produção
@@ -350,24 +358,23 @@ namespace Principal.Classes
                     quantidadeInserir = quantidadeInserir.Replace(".", "");
                     quantidadeInserir = quantidadeInserir.Replace(',', '.');
 
-                    conn.desconectar();
-
                     //inserindo movimento de estoque
                     conn.conectar();
                     comando.CommandText = "insert into Estoque (CodProduto, TipoMovimento, Quantidade, Entrada, Venda, CodEmp, Data, Observacao, DataHora, Usuario) values ('" + lista[i].codProduto + "', 'E','" + quantidadeInserir + "', 0, 0, '" + codigoEmpresa.ToString() + "', getdate(), 'CANCELAMENTO DA RECEITA: " + codigoReceitaC + "', getdate(), @usuario)";
                     comando.Parameters.Clear();
                     comando.Parameters.AddWithValue("@usuario", parametros.usuario ?? "");
                     comando.ExecuteNonQuery();
-
-
-                    conn.desconectar();
                 }
+
+                transacao.Commit();
+                conn.desconectar();
 
                 return true;
 
             }
             catch (Exception)
             {
+                transacao?.Rollback();
                 return false;
             }
         }
