@@ -233,8 +233,8 @@ namespace Principal
             {
                 string Inserir = "insert into ContaPagar(DataMovimento, DataVencimento, CodFornecedor, NomeFornecedor, Valor, Parcela, TotalParcela, Observacao, CodEmp, CodigoEntradaC, CodPlanoContas, CodCentroCusto, Documento) values (@DataMovimento, @DataVencimento, @CodFornecedor," +
                                "@NomeFornecedor, @Valor, @Parcela, @TotalParcela, @Observacao, @CodEmp, @CodigoEntradaC, @CodPlanoContas, @CodCentroCusto, @Documento)";
-                // Each block below catches its own errors, shows them, and lets the following
-                // blocks run. Rows already written by earlier steps stay in place.
+                // This block and the stock and expiry blocks below catch their own errors, show
+                // them, and let the following blocks run. Rows already written stay in place.
                 try
                 {
                     conn.conectar();
@@ -281,12 +281,17 @@ namespace Principal
             string Inserir1 = "insert into EntradaD(CodigoEntradaC, CodProduto, NomeProduto, Quantidade, PrecoCusto, PrecoVenda, Iten, " +
                 "CustoTotal, CodEmp, Unidade, NovoCusto, NovaVenda, NovaMargem, CFOP, CST, BaseICMS, ValorICMS, BaseIPI, ValorIPI) values (@CodigoEntradaC, @CodProduto, " +
                 "@NomeProduto, @Quantidade, @PrecoCusto, @PrecoVenda, @Iten, @CustoTotal, @CodEmp, @Unidade, @NovoCusto, @NovaVenda, @NovaMargem, @CFOP, @CST, @BaseICMS, @ValorICMS, @BaseIPI, @ValorIPI)";
+            // The items go in one transaction: a failed row leaves none of them, and the save
+            // stops there, before any stock is moved and without clearing the screen. The header,
+            // prices and payables written above stay.
+            SqlTransaction transacao = null;
             try
             {
-                conn.conectar();
+                transacao = conn.conectar().BeginTransaction();
                 for (int t = 0; t < dgvProduto.RowCount; t++)
                 {
                     SqlCommand cmd = new SqlCommand(Inserir1, conn.conectar());
+                    cmd.Transaction = transacao;
 
                     // Grid columns used for each item: 0 item number, 1 product code, 2 name, 3
                     // unit, 4 unit cost, 5 quantity, 6 total cost, 7 new cost, 8 new price, 9 new
@@ -359,10 +364,13 @@ namespace Principal
                     cmd.ExecuteNonQuery();
 
                 }
+                transacao.Commit();
             }
             catch (Exception ex)
             {
+                transacao?.Rollback();
                 MessageBox.Show(ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
 
             string Inserir3 = "insert into Estoque (CodProduto, TipoMovimento, Quantidade, Entrada, Venda, CodEmp, Data, Observacao, DataHora, Usuario) " +
@@ -442,7 +450,7 @@ namespace Principal
                 imprimirEntrada();
             }
 
-            // The screen is reset even if one of the blocks above showed an error.
+            // The screen is reset even if the stock or expiry block above showed an error.
             limpatela();
         }
 
