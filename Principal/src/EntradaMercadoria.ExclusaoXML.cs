@@ -338,7 +338,14 @@ namespace Principal
         }
         private void txbQuantidade_Leave(object sender, EventArgs e)
         {
-            Quantidade();
+            try
+            {
+                Quantidade();
+            }
+            catch (FormatException Ex)
+            {
+                MessageBox.Show(Ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
         private void BuscaCodigoEntrada()
         {

@@ -362,7 +362,11 @@ namespace Principal {
         }
 
         private void txbCustoTotal_Leave(object sender, EventArgs e) {
-            calculaCustoUnitario();
+            try {
+                calculaCustoUnitario();
+            } catch (FormatException Ex) {
+                MessageBox.Show(Ex.Message, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         private void calculaCustoUnitario() {
