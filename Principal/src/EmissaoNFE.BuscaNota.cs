@@ -533,15 +533,20 @@ namespace Principal
             "values (@CodNotaFiscalC, @CodProduto, @NomeProduto, @Quantidade, @PrecoUnitario, @PrecoTotal, @CSOSN, @ICMS, @ICMSST, " +
             "@CSTPisCofins, @IPI, @NCM, @CFOP, @DescricaoCFOP, @CodEmp, @Unidade, @RedICMS, @RedICMSST, @IVA, " +
             "@CSTIPI, @BaseICMS, @ValorICMS, @BaseICMSST, @ValorICMSST, @ImpEstUn, @ImpNaciUN, @CEST, @EAN, @NumeroNota, @PercIPIDevolvido, @ValorIPIDevolvido, @ValorIPI, @OrigemCST, @BaseIPI ,@CodCSTIBSCBC, @CodClassificacaoTributaria, @AliquotaDiferido)";
+            // The rows go in one transaction: a failed row leaves none of them and sets
+            // notaFiscalDFalhou, on which saving and sending stop.
+            notaFiscalDFalhou = false;
+            SqlTransaction transacao = null;
             try
             {
-                conn.conectar();
+                transacao = conn.conectar().BeginTransaction();
                 for (int i = 0; i < this.dgvProduto.RowCount; i++)
                 {
 
                     // A new command is built for each row so that parameters are not added twice;
                     // reusing one command across rows would fail on a duplicate parameter name.
                     SqlCommand cmd = new SqlCommand(sql3, conn.conectar());
+                    cmd.Transaction = transacao;
                     {
                         string vlrTotal = Convert.ToString(dgvProduto.Rows[i].Cells[6].Value); // Valor Total
                         // Cells hold pt-BR formatted text such as "1.234,56": dropping the "."
@@ -615,8 +620,8 @@ namespace Principal
                         cmd.Parameters.AddWithValue("@CSTPisCofins", dgvProduto.Rows[i].Cells[13].Value);
                         cmd.Parameters.AddWithValue("@IPI", ipi);
                         // This is the only cell read with ToString(), so a null NCM cell throws
-                        // here; the catch below shows the message, and rows inserted before it
-                        // stay in the table.
+                        // here; the catch below takes back the rows inserted before it and shows
+                        // the message.
                         cmd.Parameters.AddWithValue("@NCM", dgvProduto.Rows[i].Cells[16].Value.ToString());
                         cmd.Parameters.AddWithValue("@CFOP", dgvProduto.Rows[i].Cells[17].Value);
                         cmd.Parameters.AddWithValue("@DescricaoCFOP", dgvProduto.Rows[i].Cells[18].Value);
@@ -646,9 +651,12 @@ namespace Principal
                         cmd.ExecuteNonQuery();
                     }
                 }
+                transacao.Commit();
             }
             catch (Exception erro)
             {
+                transacao?.Rollback();
+                notaFiscalDFalhou = true;
                 MessageBox.Show(erro.Message, "Mensagem", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
             tabDados.SelectedTab = tabDadosNFE;

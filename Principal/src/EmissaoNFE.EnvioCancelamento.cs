@@ -265,8 +265,9 @@ namespace Principal
                 }
 
                 // The note is saved before sending, because emitirNFE is given only the note code
-                // and works from the stored record.
+                // and works from the stored record; a note whose items were not stored is not sent.
                 chamaGravaNota();
+                if (notaFiscalDFalhou) return;
 
                 string retorno = doc.emitirNFE(parametros.CodEmpresa, txbCodigo.Text, previa, ACBrNFe, false);
                 // The header and items are reloaded after every send so txbStatusNFe shows the

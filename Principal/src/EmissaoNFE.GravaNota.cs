@@ -11,6 +11,7 @@ namespace Principal
 	public partial class EmissaoNFE : Form
 	{
 		private bool notaFiscalCGravada;
+		private bool notaFiscalDFalhou;
 
 		/// <summary>
 		/// With an empty CFOP, opens the lookup dialog and takes the chosen code; parametros.codigo
@@ -592,8 +593,10 @@ namespace Principal
 					insereChaveReferenciada();
 					insereNotaFiscalPagamento();
 					InsereNotaFiscalD();
-					// The new note is reloaded by the number it was just given.
+					// The new note is reloaded by the number it was just given. When its items
+					// failed, the grid keeps its rows and a new save updates this note.
 					buscaNotaFiscalC(int.Parse(txbNumeroNota.Text));
+					if (notaFiscalDFalhou) return;
 					buscaNotaFiscalD();
 					buscaNotaFiscalChaveReferenciada();
 
@@ -666,6 +669,7 @@ namespace Principal
 					insereChaveReferenciada();
 					InsereNotaFiscalD();
 					buscaNotaFiscalC(int.Parse(txbCodigo.Text));
+					if (notaFiscalDFalhou) return;
 					buscaNotaFiscalD();
 					buscaNotaFiscalChaveReferenciada();
 
