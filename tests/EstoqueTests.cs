@@ -237,6 +237,84 @@ public class EstoqueTests : IClassFixture<SqlServerStandIn>
         Assert.Equal("2.000", Linha("select sum(case TipoMovimento when 'E' then Quantidade else -Quantidade end) from Estoque where CodProduto = 2", "EstoqueKit"));
     }
 
+    // A receipt of two items whose second item row is refused by the database.
+    [Fact]
+    public void EntradaComItemRecusadoNaoMexeNoEstoqueENaoLimpaATela()
+    {
+        BancoLoja.Cria(db, "EstoqueItemRecusado");
+        BancoLoja.Executa(db, "EstoqueItemRecusado", "update Parametros_tb set EntradaXML = 'N', PrecoPrazoVendas = 'N'; " +
+            "insert into Empresa (Razao, Cnpj) values ('EMPRESA LTDA', '11222333000181'); insert into Fornecedor (Nome, Inativo) values ('DISTRIBUIDORA ABC', 'N'); " +
+            "insert into Produto (Descricao, Ativo, Unidade, PermiteDecimal) values ('ARROZ 5KG', 'S', 'UN', 'N'), ('FEIJAO 1KG', 'S', 'UN', 'N'); " +
+            "insert into ProdutoPreco (CodProduto, CodEmp, PrecoVenda, PrecoCusto, PrecoVendaPrazo) values (1, 1, 25, 18, 25), (2, 1, 9, 6, 9); " +
+            "insert into ProdutoEstoque (CodProduto, CodEmp, EstoqueAtual) values (1, 1, 0), (2, 1, 0); " +
+            "create unique index EntradaD_uma_linha on EntradaD (CodigoEntradaC)");
+        parametros.CodEmpresa = 1;
+        parametros.usuario = "USUARIO";
+        using var mensagens = new Mensagens();
+        var form = (Form)Activator.CreateInstance(typeof(Conexao).Assembly.GetType("Principal.EntradaMercadoria"), false, "");
+        form.Show();
+        Caixa(form, "txbNumeroNota").Text = "555";
+        Caixa(form, "txbFornecedor").Text = "1";
+        Chama(form, "txbFornecedor_Leave", form, EventArgs.Empty);
+        foreach (string codigo in new[] { "1", "2" })
+        {
+            Caixa(form, "txbBuscaProduto").Text = codigo;
+            Chama(form, "txbBuscaProduto_KeyDown", form, new KeyEventArgs(Keys.Return));
+            Caixa(form, "txbQuantidade").Text = "3";
+            Chama(form, "txbQuantidade_Leave", form, EventArgs.Empty);
+            Caixa(form, "txbPrecoCusto").Text = "10,00";
+            Chama(form, "txbPrecoCusto_Leave", form, EventArgs.Empty);
+            Caixa(form, "txbPrecoVendaVista").Text = "15,00";
+            Chama(form, "txbNovoPrecoVenda_Leave", form, EventArgs.Empty);
+            Chama(form, "btnInserir_Click", form, EventArgs.Empty);
+        }
+        Chama(form, "salvarToolStripMenuItem_Click", form, EventArgs.Empty);
+
+        Assert.Contains(mensagens.Textos, t => t.Contains("UNIQUE"));
+        Assert.Equal("0", Linha("select count(*) from EntradaD", "EstoqueItemRecusado"));
+        Assert.Equal("0", Linha("select count(*) from Estoque", "EstoqueItemRecusado"));
+        Assert.Equal(2, Forms.Campo<DataGridView>(form, "dgvProduto").RowCount);
+        form.Dispose();
+    }
+
+    // A non-numeric quantity or total cost is reported, as a bad margin is, instead of escaping the handler.
+    [Fact]
+    public void CustoTotalComQuantidadeNaoNumericaAvisaSemErro()
+    {
+        BancoLoja.Cria(db, "EstoqueCustoTotal");
+        parametros.CodEmpresa = 1;
+        using var mensagens = new Mensagens();
+        var form = (Form)Activator.CreateInstance(typeof(Conexao).Assembly.GetType("Principal.EntradaMercadoria"), false, "");
+        form.Show();
+        Caixa(form, "txbQuantidade").Text = "4x";
+        Caixa(form, "txbCustoTotal").Text = "10,00";
+        Forms.Evento(form, "txbCustoTotal_Leave");
+        Forms.Evento(form, "txbQuantidade_Leave");
+        form.Dispose();
+
+        Assert.Equal(2, mensagens.Textos.Count);
+    }
+
+    // A production whose second ingredient movement is refused leaves no movement of that run.
+    [Fact]
+    public void ProducaoDeReceitaComSaidaRecusadaNaoBaixaNenhumIngrediente()
+    {
+        BancoLoja.Cria(db, "EstoqueReceita");
+        BancoLoja.Executa(db, "EstoqueReceita", "insert into ProdutoPreco (CodProduto, CodEmp, PrecoVenda, PrecoCusto) values (1, 1, 20, 0), (2, 1, 5, 2), (3, 1, 5, 1), (4, 1, 20, 0), (5, 1, 5, 3); " +
+            "insert into Receitac (CodEmp, CodProduto, Inativo, Quantidade) values (1, 1, 'N', 1), (1, 4, 'N', 1); " +
+            "insert into ReceitaD (CodReceitaC, CodProduto, Quantidade, CustoMP, CustoTotal, Percentual) values (1, 2, 2, 0, 0, 0), (1, 3, 1, 0, 0, 0), (2, 5, 1, 0, 0, 0), (2, 2, 1, 0, 0, 0); " +
+            "create unique index Estoque_um_movimento on Estoque (CodProduto, TipoMovimento)");
+        parametros.usuario = "USUARIO";
+        string movimentos = "select CodProduto, TipoMovimento, Quantidade from Estoque order by CodProduto";
+
+        Assert.Equal("OK", new Principal.Classes.Receita().produzReceita(1, 1, 1, "1", "0"));
+        Assert.Equal("1|E|1.000;2|S|2.000;3|S|1.000", Linha(movimentos, "EstoqueReceita"));
+
+        // Recipe 2 takes product 5 and then product 2, whose second out movement the index refuses.
+        Assert.Equal("Não foi possível retirar os produtos do estoque!", new Principal.Classes.Receita().produzReceita(2, 1, 1, "4", "0"));
+        Assert.Equal("1|E|1.000;2|S|2.000;3|S|1.000", Linha(movimentos, "EstoqueReceita"));
+    }
+
     private string Linha(string sql, string banco = "EstoqueEntrada")
     {
         using var c = new SqlConnection(db.ConnectionString(banco));

@@ -109,6 +109,47 @@ public class NFeTests : IClassFixture<SqlServerStandIn>
         Assert.Contains(chave, eml);
     }
 
+    // A note of two items whose second item row the database refuses keeps none of its items and
+    // is not sent; once the row is accepted, sending again stores both items under the same note.
+    [Fact]
+    public void NotaComItemRecusadoNaoGuardaItensNemEEnviada()
+    {
+        Cadastros(db, "LojaNFeItem");
+        BancoLoja.Executa(db, "LojaNFeItem", "update Empresa set SerieNFe = 4; create unique index NotaFiscalD_um_item on NotaFiscalD (CodNotaFiscalC)");
+        using var mensagens = new Mensagens();
+        using var dialogos = new Timer { Interval = 50 };
+        dialogos.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                if (f is ImpressaoDANFE || f is Principal.Aplicacoes.MensagemNotaEmitida) f.Close();
+        };
+        dialogos.Start();
+        using var nfe = new EmissaoNFE("");
+        nfe.Show();
+        PreencheNota(nfe);
+        Forms.Campo<TextBox>(nfe, "txbBuscaProduto").Text = "1";
+        Forms.Evento(nfe, "txbBuscaProduto_Leave");
+        Forms.Campo<TextBox>(nfe, "txbQuantidade").Text = "1";
+        Forms.Chama(nfe, "calculaQuantidade");
+        Forms.Evento(nfe, "btnInserir_Click_1");
+        Forms.Campo<TextBox>(nfe, "txbValorPagamento").Text = "2,50";
+        Forms.Evento(nfe, "btnInserirPagamento_Click");
+        Forms.Evento(nfe, "btnEnviar_Click");
+
+        Assert.Single(mensagens.Textos);
+        Assert.Contains("UNIQUE", mensagens.Textos[0]);
+        Assert.Equal("PENDENTE", BancoLoja.Valor(db, "LojaNFeItem", "select Status from NotaFiscalC"));
+        Assert.Equal(0, Convert.ToInt32(BancoLoja.Valor(db, "LojaNFeItem", "select count(*) from NotaFiscalD")));
+        Assert.Equal(2, Forms.Campo<DataGridView>(nfe, "dgvProduto").RowCount);
+
+        BancoLoja.Executa(db, "LojaNFeItem", "drop index NotaFiscalD_um_item on NotaFiscalD");
+        Forms.Evento(nfe, "btnEnviar_Click");
+
+        Assert.Equal("ENVIADA", BancoLoja.Valor(db, "LojaNFeItem", "select Status from NotaFiscalC"));
+        Assert.Equal(2, Convert.ToInt32(BancoLoja.Valor(db, "LojaNFeItem", "select count(*) from NotaFiscalD")));
+        Assert.Equal(1, Convert.ToInt32(BancoLoja.Valor(db, "LojaNFeItem", "select count(*) from NotaFiscalC")));
+    }
+
     [Fact]
     public void RecusaItemDeProdutoSemNCM()
     {
