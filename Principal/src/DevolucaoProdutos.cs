@@ -318,8 +318,8 @@ namespace Principal
                     if (txbCodCliente.Text != "")
                         buscaDadosCliente(int.Parse(txbCodCliente.Text));
 
-                    // Item rows show quantity as "N2" here, while a fresh load from a sale uses
-                    // "N3". Both formats parse back the same way.
+                    // Item rows show quantity as "N3", as a fresh load from a sale does, so the
+                    // three decimals of DevolucaoD reach the stock reversal on delete.
                     string buscaItens = "SELECT Iten, CodProduto, NomeProduto, Unidade, PrecoVenda, Quantidade, PrecoTotal " +
                         " FROM DevolucaoD WHERE CodigoDevolucaoC  = @Codigo";
                     SqlCommand cmd = new SqlCommand(buscaItens, conn.conectar());
@@ -334,7 +334,7 @@ namespace Principal
                         decimal precoUnit = decimal.Parse(rreg["PrecoVenda"].ToString());
                         dgvProduto.Rows.Add(Convert.ToInt32(rreg["Iten"]), Convert.ToInt32(rreg["CodProduto"]),
                            rreg["NomeProduto"].ToString(), rreg["Unidade"].ToString(),
-                           precoUnit.ToString("N2"), qtd.ToString("N2"), precototal.ToString("N2"));
+                           precoUnit.ToString("N2"), qtd.ToString("N3"), precototal.ToString("N2"));
 
                         dgvProduto.ClearSelection();
                         // Each added row refreshes the totals, so the footer always matches the
@@ -446,23 +446,25 @@ namespace Principal
         }
 
         /// <summary>
-        /// Writes one DevolucaoD row per grid row under codigovenda. The cell indices follow the
-        /// column order set in InitializeComponent: 0 item, 1 product code, 2 name, 3 unit, 4 unit
-        /// price, 5 quantity, 6 total, 7 cost. Reordering the columns would shift every value
+        /// Writes one DevolucaoD row per grid row under codigovenda, all in one transaction: on any
+        /// failure none is kept, the error is shown and it returns false. The cell indices follow
+        /// the column order set in InitializeComponent: 0 item, 1 product code, 2 name, 3 unit, 4
+        /// unit price, 5 quantity, 6 total, 7 cost. Reordering the columns would shift every value
         /// written.
         /// </summary>
-        public void InsereDevolucaoD()
+        public bool InsereDevolucaoD()
         {
 
             string InsereVenda = "insert into DevolucaoD(CodigoDevolucaoC, CodProduto, NomeProduto, Quantidade, PrecoVenda, Unidade, Iten, CodEmp, PrecoTotal, PrecoCusto) values (@CodigoDevolucaoC, @CodProduto, @NomeProduto, @Quantidade, @PrecoVenda, @Unidade, @Iten, @CodEmp, @PrecoTotal, @PrecoCusto)";
 
+            SqlTransaction transacao = null;
             try
             {
-                conn.conectar();
+                transacao = conn.conectar().BeginTransaction();
 
                 for (int i = 0; i < dgvProduto.RowCount; i++)
                 {
-                    SqlCommand comando = new SqlCommand(InsereVenda, conn.conectar());
+                    SqlCommand comando = new SqlCommand(InsereVenda, conn.conectar(), transacao);
 
                     // Each numeric cell holds formatted text such as "1.234,50". Dropping the dots
                     // and then turning the comma into a dot gives "1234.50", which the server
@@ -496,10 +498,14 @@ namespace Principal
                     comando.CommandText = InsereVenda;
                     comando.ExecuteNonQuery();
                 }
+                transacao.Commit();
+                return true;
             }
             catch (System.Exception erroOrigem)
             {
+                try { transacao?.Rollback(); } catch (Exception) { }
                 MessageBox.Show(erroOrigem.Message, "Erro");
+                return false;
             }
         }
 
@@ -670,8 +676,8 @@ namespace Principal
             precoreplace = precoreplace.Replace(".", "");
             precoreplace = precoreplace.Replace(",", ".");
 
-            // Reset here so that a failure before BuscaCodigoDevolucao does not reuse the code of
-            // the previous return.
+            // Reset here so that a failed header insert does not reuse the code of the previous
+            // return.
             this.codigovenda = 0;
 
             if (this.dgvProduto.RowCount >= 1)
@@ -700,15 +706,11 @@ namespace Principal
                         MessageBox.Show("Devolução maior que o valor total disponível em caixa!");
                         return;
                     }
-                    // Order matters here. The header is inserted first so that
-                    // BuscaCodigoDevolucao can read its code back as the highest Codigo in
-                    // DevolucaoC. The CaixaD row and every later insert are keyed by that code.
+                    // Order matters here. The header is inserted first and its code, read back
+                    // from that insert, keys the CaixaD row and every later insert. Without a
+                    // header nothing else is written.
                     this.insereDevolucaoC(preco, valorData, codigoempresa);
-
-                    // This must run right after insereDevolucaoC. Until it does, codigovenda is
-                    // still the 0 set above, and anything written with it would point at no
-                    // header.
-                    BuscaCodigoDevolucao();
+                    if (this.codigovenda == 0) return;
                     // This loads CodigoCaixa for the open till on this terminal. If several rows
                     // are open, the last one read wins.
                     this.VerificaCaixa();
@@ -732,8 +734,7 @@ namespace Principal
                 else if(aplOpcao.opcaoretornado == 2)
                 {
                     this.insereDevolucaoC(preco, valorData, codigoempresa);
-
-                    BuscaCodigoDevolucao();
+                    if (this.codigovenda == 0) return;
 
                     // The customer credit is written as a negative Valor, so "250.00" becomes
                     // "-250.00". That marks the row as money owed to the customer and not a
@@ -821,8 +822,9 @@ namespace Principal
                 }                
 
                 // Items and stock are written only after the header and the money rows exist. Both
-                // use codigovenda, so they must follow BuscaCodigoDevolucao.
-                this.InsereDevolucaoD();
+                // use codigovenda, so they must follow insereDevolucaoC. When an item fails the
+                // error has been shown, and stock and receipt do not follow.
+                if (!this.InsereDevolucaoD()) return;
                 this.InsereEstoque();
                 // The receipt prints before LimpaTela because it reads the grid, customer and
                 // totals straight from the screen.
@@ -837,8 +839,10 @@ namespace Principal
         }
 
         /// <summary>
-        /// Inserts the DevolucaoC header. FormaPagamento is left empty whichever payment option was
-        /// picked. preco must already be dot-decimal because it is concatenated into the SQL.
+        /// Inserts the DevolucaoC header and keeps the code the insert itself returns in
+        /// codigovenda and txbVenda; when the insert fails, codigovenda stays 0. FormaPagamento is
+        /// left empty whichever payment option was picked. preco must already be dot-decimal
+        /// because it is concatenated into the SQL.
         /// </summary>
         private void insereDevolucaoC(string preco, string datamovimento, int codigoempresa)
         {
@@ -860,9 +864,10 @@ namespace Principal
                     "(@CodCliente, @NomeCliente, " +
                     "'', '" + preco + "', " +
                     "'" + datamovimento + "', '" + codigoempresa.ToString() + "', @CodVendedor, @NomeVendedor, " +
-                    "getdate(), @Usuario, @CodVendaC, @CodAgenteVendedor)";
+                    "getdate(), @Usuario, @CodVendaC, @CodAgenteVendedor); select cast(scope_identity() as int)";
 
-                comando.ExecuteNonQuery();
+                this.codigovenda = Convert.ToInt32(comando.ExecuteScalar());
+                txbVenda.Text = this.codigovenda.ToString();
                 conn.desconectar();
             }
             catch (Exception err)
@@ -1052,7 +1057,8 @@ namespace Principal
             ev.Graphics.DrawString(parametros.empresa, Font9b, Brushes.Black, new Point(5, 25));
             ev.Graphics.DrawString("TERMINAL : " + txbTerminal.Text, Font9b, Brushes.Black, new Point(5, 40));
             ev.Graphics.DrawString("USUÁRIO : " + parametros.usuario, Font9b, Brushes.Black, new Point(5, 55));
-            ev.Graphics.DrawString("DEVOLUÇÃO : " + codigovenda.ToString(), Font9b, Brushes.Black, new Point(5, 70));
+            // A loaded return prints its own code; a new one the code it was just saved under.
+            ev.Graphics.DrawString("DEVOLUÇÃO : " + (txbCodigo.Text != "" ? txbCodigo.Text : codigovenda.ToString()), Font9b, Brushes.Black, new Point(5, 70));
             ev.Graphics.DrawString("DATA DA DEVOLUÇÃO: " + txbDataAtual.Text, Font9b, Brushes.Black, new Point(5, 85));
             ev.Graphics.DrawString("CLIENTE : " + txbNomeCliente.Text, Font9b, Brushes.Black, new Point(5, 100));
             ev.Graphics.DrawString("---------------------------PRODUTOS---------------------------", Font9b, Brushes.Black, new Point(5, 115));
@@ -1381,6 +1387,21 @@ namespace Principal
                     }
 
                     conn.desconectar();
+
+                    // A cash refund whose till has closed is offset in the till open now on this
+                    // terminal, so with none open nothing is deleted.
+                    if (codContaCredito == "" && caixaaberto.VerificaCaiuNoCaixa("CodDevolucaoC", txbCodigo.Text) && !caixaaberto.buscaStatusCaixa("CodDevolucaoC", txbCodigo.Text))
+                    {
+                        this.CodigoCaixa = null;
+                        VerificaCaixa();
+                        conn.desconectar();
+                        if (this.CodigoCaixa == null)
+                        {
+                            MessageBox.Show("Caixa fechado, abra o caixa para continuar!");
+                            return;
+                        }
+                    }
+
                     conn.conectar();
                     // The @Codigo parameter added above stays on the shared command. Every delete
                     // and insert below relies on it still being there.
@@ -1427,7 +1448,8 @@ namespace Principal
                                 preco5 = preco5.Replace(",", ".");
 
                                 // This loads CodigoCaixa for the current open till, which may
-                                // differ from the one that held the original refund.
+                                // differ from the one that held the original refund. One is open:
+                                // the check before the deletes made sure of it.
                                 VerificaCaixa();
 
                                 conn.desconectar();
