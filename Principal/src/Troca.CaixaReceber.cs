@@ -84,7 +84,11 @@ namespace Principal
                 return false;
             }
         }
-        public void InsereVendaD(int codigovenda)
+        /// <summary>
+        /// Writes the sale lines in one transaction: all of them or, on any failure, none, and
+        /// then it shows the error and returns false.
+        /// </summary>
+        public bool InsereVendaD(int codigovenda)
         {
             // Both totals are read from labels with the current culture; the sale total is the
             // divisor used for every line's prorating below.
@@ -93,14 +97,15 @@ namespace Principal
 
             conn.desconectar();
             string inserir = "insert into VendaD(CodigoVendaC, CodProduto, NomeProduto, Quantidade, PrecoVenda, Unidade, Iten, CodEmp, PrecoTotal, PrecoCusto, DescontoTotal) values (@CodigoVendaC, @CodProduto, @NomeProduto, @Quantidade, @PrecoVenda, @Unidade, @Iten, @CodEmp, @PrecoTotal, @PrecoCusto, @DescontoTotal)";
+            SqlTransaction transacao = null;
             try
             {
-                conn.conectar();
-                // Each row is inserted with its own command on one connection, with no
-                // transaction; a failure partway leaves the earlier rows already written.
+                transacao = conn.conectar().BeginTransaction();
+                // Each row is inserted with its own command on one connection, inside the
+                // transaction; a failure partway rolls the earlier rows back.
                 for (int i = 0; i < dgvProdutoVenda.RowCount; i++)
                 {
-                    SqlCommand comm = new SqlCommand(inserir, conn.conectar());
+                    SqlCommand comm = new SqlCommand(inserir, conn.conectar(), transacao);
                     String valorTotal = Convert.ToString(dgvProdutoVenda.Rows[i].Cells[6].Value);
                     // Turns "1.234,56" into "1234.56". The order matters: swapping the comma first
                     // would then strip the new decimal point too.
@@ -128,8 +133,7 @@ namespace Principal
                     // Share of the returned value charged to this line, in proportion to its
                     // weight in the sale total. Example: line 50.00, sale total 200.00, returned
                     // 80.00 gives 50 * 80 / 200 = 20.00. A zero sale total throws
-                    // DivideByZeroException, which the catch below turns into a message box after
-                    // earlier rows may already be inserted.
+                    // DivideByZeroException, which the catch below rolls back and reports.
                     decimal proporcao1 = (valorVenda * valorTotalDevolucao / valorTotalVenda);
                     decimal proporcao = decimal.Round(proporcao1, 2);
                     // Line total minus its unrounded share; rounding happens only afterwards, so
@@ -163,10 +167,14 @@ namespace Principal
                     comm.CommandText = inserir;
                     comm.ExecuteNonQuery();
                 }
+                transacao.Commit();
+                return true;
             }
             catch (Exception ex)
             {
+                try { transacao?.Rollback(); } catch (Exception) { }
                 MessageBox.Show(ex.Message, "Erro");
+                return false;
             }
         }
         /// <summary>

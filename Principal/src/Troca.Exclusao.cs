@@ -285,6 +285,21 @@ namespace Principal
                         }
 
                         conn.desconectar();
+
+                        // A cash refund whose register has closed is offset in the register open
+                        // now on this terminal, so with none open nothing is deleted.
+                        if (cd == "" && caixaaberto.buscaStatusCaixa("CodTrocaC", txbCodigo.Text) == false)
+                        {
+                            CodigoCaixa = null;
+                            VerificaCaixa();
+                            conn.desconectar();
+                            if (CodigoCaixa == null)
+                            {
+                                MessageBox.Show("Caixa fechado, abra o caixa para continuar!");
+                                return;
+                            }
+                        }
+
                         conn.conectar();
                         comando.Parameters.Clear();
                         comando.Parameters.AddWithValue("@CodTrocaC", txbCodigo.Text);
@@ -318,7 +333,8 @@ namespace Principal
                                 confres = confres.Replace(".", "");
                                 confres = confres.Replace(',', '.');
 
-                                // Called before CodigoCaixa is read for the insert below.
+                                // Called before CodigoCaixa is read for the insert below; the
+                                // check before the deletes made sure a register is open.
                                 VerificaCaixa();
 
                                 conn.desconectar();
@@ -340,6 +356,20 @@ namespace Principal
                     // its header, and then its receivables.
                     if (TipoTroca == "D")
                     {
+                        // The sale's entry in a register that has closed is offset in the register
+                        // open now on this terminal, so with none open nothing is deleted.
+                        if (caixaaberto.VerificaCaiuNoCaixa("CodVenda", CodVenda) == true && caixaaberto.buscaStatusCaixa("CodVenda", CodVenda) == false)
+                        {
+                            CodigoCaixa = null;
+                            VerificaCaixa();
+                            conn.desconectar();
+                            if (CodigoCaixa == null)
+                            {
+                                MessageBox.Show("Caixa fechado, abra o caixa para continuar!");
+                                return;
+                            }
+                        }
+
                         conn.desconectar();
                         conn.conectar();
                         comando.Parameters.Clear();

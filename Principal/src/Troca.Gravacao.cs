@@ -751,7 +751,9 @@ namespace Principal
                                     insereReceber(codigoVendaUltimo, codigotroca);
                                     VerificaCaixa();
                                     insereCaixa(codigoVendaUltimo);
-                                    InsereVendaD(codigoVendaUltimo);
+                                    // When a sale line fails the error has been shown, and the
+                                    // receipt, stock and clearing of the screen do not follow.
+                                    if (!InsereVendaD(codigoVendaUltimo)) return;
                                     // The receivables are reloaded into the grid before printing,
                                     // and the print is done before the stock movements are
                                     // written.
