@@ -329,7 +329,8 @@ namespace Principal
                         // consignment and quote codes come from grid columns 8 and 9.
                         fechaCondicional();
                         fechaOrcamento();
-                        InsereVendaD(desconto.ToString("N2"), codigovenda); // FUNÇÃO PARA INSERIR OS ITENS DA VENDA
+                        // When an item fails the error has been shown and the sale goes no further.
+                        if (!InsereVendaD(desconto.ToString("N2"), codigovenda)) return; // FUNÇÃO PARA INSERIR OS ITENS DA VENDA
                         // VERIFICA SE EXISTE NA LISTA AQUELE PRODUTO, DE MESMO ITEM DA VENDA. CASO EXISTA, JÁ INSERE UMA PRODUÇÃO COM A QUANTIDADE VENDIDA
                         if (parametrodinamico.buscaParametroDinamico("PRODUZIR_RECEITA_AUTOMATICAMENTE", parametros.CodEmpresa, "RECEITA", "PRODUZIR RECEITA AUTOMATICAMENTE QUANDO O PRODUTO SAIR POR VENDAS: S=SIM, N=NÃO PADRÃO: N", "N") == "S")
                         {
@@ -427,7 +428,7 @@ namespace Principal
                         comando.Parameters.Clear();
                         conn.desconectar();
                         if (formasPagamento.Count > 0) insereReceber(int.Parse(txbCodigo.Text), valores);
-                        InsereVendaD(desconto.ToString("N2"), int.Parse(txbCodigo.Text));
+                        if (!InsereVendaD(desconto.ToString("N2"), int.Parse(txbCodigo.Text))) return;
                         codigovenda = int.Parse(txbCodigo.Text);
                     }
                     else

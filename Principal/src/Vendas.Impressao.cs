@@ -33,7 +33,11 @@ namespace Principal
 {
     public partial class Vendas : Form
     {
-                public void InsereVendaD(string desconto_formapagamento, int codigoVendaC)
+        /// <summary>
+        /// Writes the sale's items in one transaction: all of them or, on any failure, none, and
+        /// then it shows the error and returns false.
+        /// </summary>
+        public bool InsereVendaD(string desconto_formapagamento, int codigoVendaC)
         {
             // calcula o desconto nos itens
             // busca numeros
@@ -47,18 +51,19 @@ namespace Principal
 
             string insert = "insert into VendaD(CodigoVendaC, CodProduto, NomeProduto, Quantidade, PrecoVenda, Unidade, Iten, CodEmp, PrecoTotal, PrecoCusto, DescontoTotal, CodVendedor) " +
                 "values (@CodigoVendaC, @CodProduto, @NomeProduto, @Quantidade, @PrecoVenda, @Unidade, @Iten, @CodEmp, @PrecoTotal, @PrecoCusto, @DescontoTotal, @CodVendedor)";
-            // All rows go into the same try. If one row fails, the rows already inserted stay and
-            // the rest are skipped, because no transaction is opened here.
+            // All rows go into the same try and the same transaction. If one row fails, the rows
+            // already inserted are rolled back and the rest are skipped.
+            SqlTransaction transacao = null;
             try
             {
-                conn.conectar();
+                transacao = conn.conectar().BeginTransaction();
 
                 for (int i = 0; i < dgvProduto.RowCount; i++)
                 {
                     // A new command is built for each row on the connection that conectar()
                     // returns. The insert runs once per grid row, and every row from 0 to RowCount
                     // - 1 is sent.
-                    SqlCommand cm = new SqlCommand(insert, conn.conectar());
+                    SqlCommand cm = new SqlCommand(insert, conn.conectar(), transacao);
 
                     string precoTotal = dgvProduto.Rows[i].Cells[6].Value.ToString();//precototal
                     // The grid shows values in the Brazilian format, with "." for thousands and
@@ -97,8 +102,8 @@ namespace Principal
                     // Spreads the payment-method discount over the items in proportion to each
                     // item's total: item share = item total × discount ÷ sale total. Example: sale
                     // total 200.00, discount 10.00, item total 50.00 gives 50 × 10 / 200 = 2.50. A
-                    // sale total of zero throws DivideByZeroException, which the catch below only
-                    // shows as a message.
+                    // sale total of zero throws DivideByZeroException, which the catch below rolls
+                    // back and reports.
                     decimal precoTotalDescontoFP = precoTotalItem * desconto / valorTotalVenda;
 
                     // Each share is rounded to two places on its own, so the shares can add up to
@@ -123,11 +128,14 @@ namespace Principal
                     cm.CommandText = insert;
                     cm.ExecuteNonQuery();
                 }
-
+                transacao.Commit();
+                return true;
             }
             catch (Exception erro)
             {
+                try { transacao?.Rollback(); } catch (Exception) { }
                 MessageBox.Show(erro.Message, "Erro");
+                return false;
             }
         }
 
