@@ -367,6 +367,165 @@ public class VendasTests : IClassFixture<SqlServerStandIn>
         Assert.Equal(0, Convert.ToInt32(Sql(cs, "select count(*) from ContaReceber where TipoPagamento = 'CRD'")));
     }
 
+    private static void Sim(Form f) => f.DialogResult = DialogResult.Yes;
+
+    [Fact]
+    public void TrocaComLinhaDeVendaQueFalhaNaoGravaLinhasNemEstoqueEFicaNaTela()
+    {
+        string cs = Banco("TrocaLinhaFalha");
+        Sql(cs, "insert into Cliente (Nome, Inativo, TipoCliente) values ('JOAO', 'N', 'NORMAL'); insert into CaixaC (CodEmp, data, Status, Terminal) values (1, getdate(), 'A', 1)");
+        parametros.CodEmpresa = 1;
+        parametros.usuario = "ADMIN";
+        using var r = new Responde(("FormaPagamentoVendas", f => { Chama(f, "btnAdicionar_Click", f, EventArgs.Empty); Chama(f, "btnConfirmar_Click", f, EventArgs.Empty); }));
+        using var troca = new Troca(1, "ADMIN", null, "");
+        troca.Show();
+        foreach (var (caixa, texto) in new[] { ("txbCodFornecedor", "1"), ("txbFornecedor", "JOAO"), ("txbCodVendedor", "1") })
+            Campo<Control>(troca, caixa).Text = texto;
+        Campo<DataGridView>(troca, "dgvProduto").Rows.Add("1", "10", "CAMISA", "UN", "30,00", "1,000", "30,00", "10,00");
+        var venda = Campo<DataGridView>(troca, "dgvProdutoVenda");
+        venda.Rows.Add("1", "11", "CALCA", "UN", "50,00", "1,000", "50,00", "20,00");
+        // A second line with a zero quantity fails after the first is written.
+        venda.Rows.Add("2", "12", "MEIA", "UN", "10,00", "0", "10,00", "5,00");
+        Chama(troca, "atualizaTotais");
+        Chama(troca, "gravaTroca");
+
+        Assert.Equal(0, Convert.ToInt32(Sql(cs, "select count(*) from VendaD")));
+        Assert.Equal(0, Convert.ToInt32(Sql(cs, "select count(*) from Estoque")));
+        Assert.Equal(2, venda.RowCount);
+    }
+
+    [Fact]
+    public void VendaComItemRecusadoPeloBancoNaoGravaItensEFicaNaTela()
+    {
+        string cs = Banco("VendaItemRecusado");
+        Sql(cs, "insert into Cliente (Nome, Inativo, TipoCliente) values ('JOAO DA SILVA', 'N', 'NORMAL'); insert into Vendedor (Nome, Inativo) values ('MARIA', 'N');" +
+                "insert into Produto (Descricao, Ativo, Unidade) values ('CAMISA', 'S', 'UN'); insert into ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda) values (1, 1, 20, 50);" +
+                "insert into CaixaC (CodEmp, data, Status, Terminal) values (1, getdate(), 'A', 1);" +
+                "insert into ParametroDinamico (CodEmp, Parametro, Grupo, Valor) values (1, 'UTILIZA_IMPRESSAO_VENDAS', 'VENDA', 'N')");
+        // The database takes one line per product of a sale, so the second line of the same product is refused.
+        Sql(cs, "create unique index VendaD_produto on VendaD (CodigoVendaC, CodProduto)");
+        parametros.CodEmpresa = 1;
+        parametros.usuario = "ADMIN";
+        using var r = new Responde(("FormaPagamentoVendas", f => { Chama(f, "btnAdicionar_Click", f, EventArgs.Empty); Chama(f, "btnConfirmar_Click", f, EventArgs.Empty); }));
+        using var venda = new Vendas(null, null);
+        venda.Show();
+        Campo<TextBox>(venda, "txbFornecedor").Text = "JOAO";
+        Chama(venda, "txbFornecedor_Leave", venda, EventArgs.Empty);
+        Campo<TextBox>(venda, "txbNomeVendedor").Text = "MARIA";
+        Chama(venda, "txbNomeVendedor_Leave", venda, EventArgs.Empty);
+        for (int i = 0; i < 2; i++)
+        {
+            Campo<TextBox>(venda, "txbBuscaProduto").Text = "1";
+            Chama(venda, "txbBuscaProduto_KeyDown", venda, new KeyEventArgs(Keys.Return));
+            Chama(venda, "btnInserir_Click", venda, EventArgs.Empty);
+        }
+        Chama(venda, "dinheiroToolStripMenuItem_Click", venda, EventArgs.Empty);
+
+        Assert.Equal(0, Convert.ToInt32(Sql(cs, "select count(*) from VendaD")));
+        Assert.Equal(2, Campo<DataGridView>(venda, "dgvProduto").RowCount);
+    }
+
+    [Fact]
+    public void DevolucaoGravadaTrazAQuantidadeComTresCasasEAExclusaoEstornaEssaQuantidade()
+    {
+        string cs = Banco("DevolucaoTresCasas");
+        Sql(cs, "insert into Cliente (Nome, Inativo, TipoCliente) values ('JOAO', 'N', 'NORMAL');" +
+                "insert into DevolucaoC (CodCliente, NomeCliente, TotalDevolucao, DataMovimento, CodEmp) values (1, 'JOAO', 3.75, getdate(), 1);" +
+                "insert into DevolucaoD (CodigoDevolucaoC, Iten, CodProduto, NomeProduto, Unidade, PrecoVenda, Quantidade, PrecoTotal) values (1, 1, 10, 'QUEIJO', 'KG', 30, 0.125, 3.75)");
+        parametros.CodEmpresa = 1;
+        parametros.usuario = "ADMIN";
+        using var r = new Responde(("MessageBoxForm", Sim));
+        using var dev = new DevolucaoProdutos(1, null);
+        Chama(dev, "DevolucaoProdutos_Load", dev, EventArgs.Empty);
+        Campo<TextBox>(dev, "txbCodigo").Text = "1";
+        Chama(dev, "BuscaDevolucao");
+        Assert.Equal("0,125", Campo<DataGridView>(dev, "dgvProduto").Rows[0].Cells[5].Value);
+        Chama(dev, "exluirToolStripMenuItem_Click", dev, EventArgs.Empty);
+
+        Assert.Equal(0.125m, Convert.ToDecimal(Sql(cs, "select Quantidade from Estoque where CodProduto = 10 and TipoMovimento = 'S'")));
+    }
+
+    [Fact]
+    public void DevolucaoReimpressaEmCupomMostraOCodigoDaDevolucaoCarregada()
+    {
+        string cs = Banco("DevolucaoReimpressao");
+        Sql(cs, "insert into Cliente (Nome, Inativo, TipoCliente) values ('JOAO', 'N', 'NORMAL');" +
+                "insert into DevolucaoC (CodCliente, NomeCliente, TotalDevolucao, DataMovimento, CodEmp) values (1, 'ANTES', 1, getdate(), 1), (1, 'CLIENTE REIMPRESSAO', 30, getdate(), 1);" +
+                "insert into DevolucaoD (CodigoDevolucaoC, Iten, CodProduto, NomeProduto, Unidade, PrecoVenda, Quantidade, PrecoTotal) values (2, 1, 10, 'CAMISA', 'UN', 30, 1, 30)");
+        string ini = Path.Combine(Environment.CurrentDirectory, "Parametros.ini");
+        File.AppendAllText(ini, "[IMPRESSORA]\r\nIMPRESSORA=PDF\r\n");
+        string pasta = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "PDF");
+        DateTime inicio = DateTime.Now.AddSeconds(-1);
+        parametros.CodEmpresa = 1;
+        using var r = new Responde(("ImpressaoVendas", f => f.Controls.OfType<Button>().First(b => b.Text == "Cupom").PerformClick()));
+        using var dev = new DevolucaoProdutos(1, null);
+        Chama(dev, "DevolucaoProdutos_Load", dev, EventArgs.Empty);
+        Campo<TextBox>(dev, "txbCodigo").Text = "2";
+        Chama(dev, "BuscaDevolucao");
+        Chama(dev, "imprimirToolStripMenuItem_Click", dev, EventArgs.Empty);
+
+        string cupom = null;
+        for (int i = 0; i < 60 && cupom == null; i++, Thread.Sleep(500))
+            cupom = (Directory.Exists(pasta) ? Directory.GetFiles(pasta, "*.pdf") : new string[0]).Where(f => File.GetLastWriteTime(f) >= inicio)
+                .Select(f => System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-raw \"" + f + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }).StandardOutput.ReadToEnd())
+                .FirstOrDefault(t => t.Contains("CLIENTE REIMPRESSAO"));
+        Assert.NotNull(cupom);
+        Assert.Matches(@"DEVOLUÇÃO\s*:\s*2\b", cupom);
+    }
+
+    [Fact]
+    public void DevolucaoNoCreditoGuardaItensEEstoqueNoCodigoDoProprioCabecalho()
+    {
+        string cs = Banco("DevolucaoCodigoProprio");
+        Sql(cs, "insert into Cliente (Nome, Inativo, TipoCliente) values ('JOAO DA SILVA', 'N', 'NORMAL')");
+        // Another terminal's return lands right after this one's header.
+        Sql(cs, "create trigger OutroTerminal on DevolucaoC after insert as insert into DevolucaoC (NomeCliente) values ('OUTRO TERMINAL')");
+        parametros.CodEmpresa = 1;
+        parametros.usuario = "ADMIN";
+        using var r = new Responde(("OpcaoTrocaDevolucao", f => f.Controls.OfType<Button>().First(b => b.Text.StartsWith("Crédito")).PerformClick()));
+        using var dev = new DevolucaoProdutos(1, null);
+        Chama(dev, "DevolucaoProdutos_Load", dev, EventArgs.Empty);
+        Campo<DataGridView>(dev, "dgvProduto").Rows.Add("1", "10", "CAMISA", "UN", "30,00", "1,000", "30,00", "10,00");
+        foreach (var (caixa, texto) in new[] { ("txbCodCliente", "1"), ("txbNomeCliente", "JOAO DA SILVA"), ("txbCodVendedor", "1"), ("txbValorTotalVenda", "30,00") })
+            Campo<Control>(dev, caixa).Text = texto;
+        Chama(dev, "gravaDevolucao");
+
+        Assert.Equal(1, Convert.ToInt32(Sql(cs, "select codigo from DevolucaoC where NomeCliente = 'JOAO DA SILVA'")));
+        Assert.Equal("1 1 1", Sql(cs, "select convert(varchar, (select CodDevolucaoC from ContaReceber)) + ' ' + convert(varchar, (select CodigoDevolucaoC from DevolucaoD)) + ' ' + convert(varchar, (select CodDevolucaoC from Estoque))"));
+    }
+
+    [Fact]
+    public void ExclusaoComCaixaDaDevolucaoOuDaTrocaFechadoPedeUmCaixaAbertoNoTerminal()
+    {
+        string cs = Banco("ExclusaoCaixaFechado");
+        Sql(cs, "insert into Cliente (Nome, Inativo, TipoCliente) values ('JOAO', 'N', 'NORMAL');" +
+                "insert into CaixaC (CodEmp, data, Status, Terminal) values (1, getdate(), 'F', 1);" +
+                "insert into DevolucaoC (CodCliente, NomeCliente, TotalDevolucao, DataMovimento, CodEmp) values (1, 'JOAO', 30, getdate(), 1);" +
+                "insert into DevolucaoD (CodigoDevolucaoC, Iten, CodProduto, NomeProduto, Unidade, PrecoVenda, Quantidade, PrecoTotal) values (1, 1, 10, 'CAMISA', 'UN', 30, 1, 30);" +
+                "insert into CaixaD (CodCaixaC, Tipo, DIN, Terminal, CodDevolucaoC) values (1, 'DEVOLUCAO', 30, 1, 1);" +
+                "insert into VendaC (CodCliente, NomeCliente, TotalVenda, CodEmp) values (1, 'JOAO', 20, 1); insert into TrocaC (CodCliente, NomeCliente, TipoTroca, CodVendaC, CodEmp) values (1, 'JOAO', 'D', 1, 1);" +
+                "insert into CaixaD (CodCaixaC, Tipo, DIN, Terminal, CodVenda) values (1, 'VENDA', 20, 1, 1)");
+        parametros.CodEmpresa = 1;
+        parametros.usuario = "ADMIN";
+        using var r = new Responde(("MessageBoxForm", Sim));
+        using var dev = new DevolucaoProdutos(1, null);
+        Chama(dev, "DevolucaoProdutos_Load", dev, EventArgs.Empty);
+        // The code of a register used earlier in the session, since closed.
+        dev.GetType().GetField("CodigoCaixa", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dev, "1");
+        Campo<TextBox>(dev, "txbCodigo").Text = "1";
+        Chama(dev, "BuscaDevolucao");
+        Chama(dev, "exluirToolStripMenuItem_Click", dev, EventArgs.Empty);
+        using var troca = new Troca(1, "ADMIN", null, "");
+        Chama(troca, "Troca_Load", troca, EventArgs.Empty);
+        Campo<TextBox>(troca, "txbCodigo").Text = "1";
+        Chama(troca, "exluirToolStripMenuItem_Click", troca, EventArgs.Empty);
+        Assert.Equal("1 1 1 0", Sql(cs, "select convert(varchar, (select count(*) from DevolucaoC)) + ' ' + convert(varchar, (select count(*) from TrocaC)) + ' ' + convert(varchar, (select count(*) from VendaC)) + ' ' + convert(varchar, (select count(*) from CaixaD where Tipo = 'ACRESCIMO'))"));
+
+        Sql(cs, "insert into CaixaC (CodEmp, data, Status, Terminal) values (1, getdate(), 'A', 1)");
+        Chama(dev, "exluirToolStripMenuItem_Click", dev, EventArgs.Empty);
+        Assert.Equal("0 2 30.00", Sql(cs, "select convert(varchar, (select count(*) from DevolucaoC)) + ' ' + convert(varchar, CodCaixaC) + ' ' + convert(varchar, DIN) from CaixaD where Tipo = 'ACRESCIMO'"));
+    }
+
     /// <summary>Answers each named dialog once when it opens and closes any other modal window.</summary>
     private sealed class Responde : IDisposable
     {
