@@ -17,6 +17,8 @@ public class CrmTests : IClassFixture<SqlServerStandIn>
         this.db = db;
         Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
         BancoLoja.Cria(db, "Crm");
+        // The rows are put in once for all the cases of the class.
+        if (System.Convert.ToInt32(BancoLoja.Valor(db, "Crm", "select count(*) from CRMEtapas")) == 0)
         BancoLoja.Executa(db, "Crm", "update Parametros_tb set AlteraPrecoUnitario = 'S', AlteraPrecoTotal = 'S', PrecoPrazoVendas = 'N'; " +
             "insert into CRMEtapas (Descricao) values ('REUNIAO'), ('PROPOSTA'), ('FOLLOW UP'), ('NEGOCIACAO'), ('FECHAMENTO'); " +
             "insert into Usuario (Usuario, Inativo) values ('USUARIO', 'N'); " +
@@ -73,5 +75,22 @@ public class CrmTests : IClassFixture<SqlServerStandIn>
             Assert.Equal(new[] { "LIGAR NA SEGUNDA NEGOCIACAO" }, Linhas(card, "dgvAnotacao", 1, 2));
             Assert.Equal("630,00", Forms.Campo<TextBox>(card, "txbTotalGeral").Text);
         }
+    }
+
+    [Fact]
+    public void CardNovoGuardaOsProdutosNoProprioCodigoMesmoComOutroCardGravadoJunto()
+    {
+        // Another user's card is written in the same instant as this one.
+        BancoLoja.Executa(db, "Crm", "CREATE TRIGGER OutroUsuario ON CRMC AFTER INSERT AS INSERT INTO CRMC (Descricao) SELECT 'OUTRO USUARIO' FROM inserted WHERE Descricao = 'CARD JUNTO'");
+        using (var card = new CRM.Card(0, "USUARIO", "NO"))
+        {
+            card.Show();
+            Forms.Campo<TextBox>(card, "txbDescricaoCard").Text = "CARD JUNTO";
+            Enter(card, "txbBuscaProduto", "1", "txbBuscaProduto_KeyDown");
+            Forms.Evento(card, "btnInserir_Click_1");
+            Forms.Evento(card, "salvarToolStripMenuItem_Click");
+        }
+
+        Assert.Equal(1, System.Convert.ToInt32(BancoLoja.Valor(db, "Crm", "select count(*) from CRMProdutos p join CRMC c on c.codigo = p.CodCRMC where c.Descricao = 'CARD JUNTO'")));
     }
 }

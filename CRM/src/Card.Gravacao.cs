@@ -193,7 +193,7 @@ namespace CRM
                         conn.conectar();
                         comando.Parameters.Clear();
                         comando.CommandText = "INSERT INTO CRMC(Descricao, DataHoraUltimaGravacao, UsuarioUltimaGravacao, DataPrevisaoFechamento, DataCriacao, Funil, TotalServico, TotalProduto, TotalGeral, UsuarioCard, Status, CodEmp, CodCliente, NomeCliente, Whats, Ligacao, Email, Telegram, EmailCliente, Telefone, Celular) " +
-                            "VALUES (@Descricao, getdate(), @UsuarioUltimaGravacao, @DataPrevisaoFechamento, getdate(), @Funil, @TotalServico, @TotalProduto, @TotalGeral, @UsuarioCard, @Status, @CodEmp, @CodCliente, @NomeCliente, @Whats, @Ligacao, @Email, @Telegram, @EmailCliente, @Telefone, @Celular)";
+                            "VALUES (@Descricao, getdate(), @UsuarioUltimaGravacao, @DataPrevisaoFechamento, getdate(), @Funil, @TotalServico, @TotalProduto, @TotalGeral, @UsuarioCard, @Status, @CodEmp, @CodCliente, @NomeCliente, @Whats, @Ligacao, @Email, @Telegram, @EmailCliente, @Telefone, @Celular); SELECT CAST(SCOPE_IDENTITY() AS INT)";
                         comando.Parameters.AddWithValue("@Descricao", txbDescricaoCard.Text);
                         comando.Parameters.AddWithValue("@UsuarioUltimaGravacao", parametros.usuarioCRM ?? "");
                         comando.Parameters.AddWithValue("@DataPrevisaoFechamento", dataprevfecha);
@@ -213,20 +213,18 @@ namespace CRM
                         comando.Parameters.AddWithValue("@EmailCliente", txbEmail.Text);
                         comando.Parameters.AddWithValue("@Telefone", txbTelefone.Text);
                         comando.Parameters.AddWithValue("@Celular", txbCelular.Text);
-                        comando.ExecuteNonQuery();
+                        // The code of this insert itself, so the child inserts below use it as
+                        // their foreign key.
+                        codigocrm = Convert.ToInt32(comando.ExecuteScalar());
                         conn.desconectar();
                     }
                     catch (Exception err)
                     {
-                        // If the insert fails, the method returns before the code lookup, so no
-                        // child rows are written for a card that was never created.
+                        // If the insert fails, the method returns here, so no child rows are
+                        // written for a card that was never created.
                         MessageBox.Show(err.Message);
                         return;
                     }
-
-                    // Must run before the child inserts, because they use codigocrm as their
-                    // foreign key.
-                    buscaCodigoCRM();
 
                     // A new card saved as CONCLUIDO gets its closing timestamp in a second
                     // statement after the insert. This update does not clear the parameters, but
