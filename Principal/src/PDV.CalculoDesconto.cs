@@ -717,8 +717,9 @@ namespace Principal
                     atualizaTotais();
                 }
             }
-            catch
+            catch (Exception erro)
             {
+                MessageBox.Show("Não foi possível calcular a bonificação, verifique: " + erro.Message);
             }
         }
 
