@@ -263,4 +263,53 @@ public class PdvTests : IClassFixture<SqlServerStandIn>
         Assert.Contains("Saldo Anterior: R$ 0,00", texto);
         Assert.Contains("Valor da Compra: R$ 100,00", texto);
     }
+
+    [Fact]
+    public void PagamentoComTicketInexistenteNaoFechaAVendaNemLancaNoTicket()
+    {
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+        string banco = Banco("TicketPdv");
+        Executar(banco, "INSERT INTO Empresa (Fantasia) VALUES ('LOJA'); INSERT INTO Parametros_tb (Versao) VALUES (220201);" +
+                        "INSERT INTO Cliente (Nome, TipoCliente) VALUES ('CONSUMIDOR', 'NORMAL'), ('JOAO', 'NORMAL');" +
+                        "INSERT INTO Produto (Descricao, Unidade, Ativo) VALUES ('ARROZ', 'UN', 'S');" +
+                        "INSERT INTO ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda) VALUES (1, 1, 15, 25);" +
+                        "INSERT INTO TicketC (CodCliente, CodEmp, NomeCliente, NumeroTicket, Saldo, Status) VALUES (2, 1, 'JOAO', 100, 50, 'A')");
+        parametros.CodEmpresa = 1;
+        parametros.usuario = "OPERADOR";
+        new AberturaCaixa(1, null).abreCaixa("3", 100m, "OPERADOR");
+        using var pdv = new PDV(false, null, null, false);
+        using var avisos = new Mensagens();
+        Forms.Evento(pdv, "PDV_Load");
+        Forms.Campo<TextBox>(pdv, "txbProduto").Text = "1";
+        Forms.Chama(pdv, "txbProduto_KeyDown", pdv, new KeyEventArgs(Keys.Return));
+        Forms.Campo<System.Collections.Generic.List<PagamentoPDV>>(pdv, "listaPagamento").Add(new PagamentoPDV { tipoPagamento = "TKT", valorPago = "25,00", troco = "0,00", trocoPagamentoMaior = "0,00", numeroTicket = "7", codCliente = "1", nomeCliente = "CONSUMIDOR", codContaPIX = "0", dataVencimento = DateTime.Today.ToShortDateString() });
+        using var semCupom = new System.Windows.Forms.Timer { Interval = 50, Enabled = true };
+        semCupom.Tick += (s, e) => Application.OpenForms.OfType<ImpressaoPDV>().ToList().ForEach(f => f.Close());
+        Forms.Chama(pdv, "gravaVendaPagamentos");
+
+        Assert.Single(avisos.Textos, t => t.Contains("ticket"));
+        Assert.Equal(0, Convert.ToInt32(Executar(banco, "SELECT count(*) FROM TicketD")));
+        Assert.Equal("P", Executar(banco, "SELECT Status FROM VendaC"));
+    }
+
+    [Fact]
+    public void BonificacaoComErroNoCadastroAvisaOOperador()
+    {
+        Thread.CurrentThread.CurrentCulture = new CultureInfo("pt-BR");
+        string banco = Banco("BonificacaoPdv");
+        Executar(banco, "INSERT INTO Empresa (Fantasia) VALUES ('LOJA'); INSERT INTO Parametros_tb (Versao) VALUES (220201);" +
+                        "INSERT INTO Produto (Descricao, Unidade, Ativo) VALUES ('ARROZ', 'UN', 'S');" +
+                        "INSERT INTO ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda) VALUES (1, 1, 15, 25);" +
+                        "INSERT INTO BonificacaoC (CodEmp, CodProduto, DataInicio, DataFim, Descricao, Inativo, Quantidade, Tipo) VALUES (1, 1, getdate() - 1, getdate() + 1, 'LEVE 2', 'N', 1, 'Leve X e ganhe Y');" +
+                        "INSERT INTO BonificacaoProduto (CodBonificacaoC, CodProduto) VALUES (1, 1)");
+        parametros.CodEmpresa = 1;
+        using var pdv = new PDV(false, null, null, false);
+        using var avisos = new Mensagens();
+        Forms.Evento(pdv, "PDV_Load");
+        Forms.Campo<TextBox>(pdv, "txbProduto").Text = "1";
+        Forms.Chama(pdv, "txbProduto_KeyDown", pdv, new KeyEventArgs(Keys.Return));
+        Forms.Chama(pdv, "calculaBonificacao", Forms.Campo<TextBox>(pdv, "txbVenda").Text);
+
+        Assert.Single(avisos.Textos, t => t.Contains("bonificação"));
+    }
 }

@@ -553,11 +553,11 @@ namespace Principal
 			                    conn.conectar();
 			                    executaComandoParametros("INSERT INTO ContaPagar(DataMovimento, DataVencimento, CodFornecedor, NomeFornecedor, Valor, Parcela, TotalParcela, Observacao, CodEmp, DataHoraUltimaGravacao, UsuarioUltimaGravacao, CodCentroCusto, CodPlanoContas, CodConta, NomeConta, DataPagamento, ValorPago) VALUES (@p0, @p0, @p1 , @p2 , @p3 , 1, 1, @p4, @p5, getdate(), @p6, @p7 , @p8 , @p9, @p10, @p0 , @p3)",
 			                                             data, codFornecedor, nomeFornecedor, valorPorcen, "TAXA DO PIX VENDA: " + codigovenda.ToString(), parametros.CodEmpresa.ToString(), parametros.usuario, codCentroCusto, codPlano, listaPagamento[a].codContaPIX, listaPagamento[a].nomeCliente);
+			                    // This is read on the payable insert's own connection, before it
+			                    // closes, so the debit entry links to this payable.
+			                    comando.CommandText = "SELECT CAST(@@IDENTITY AS INT)";
+			                    int idPagar = Convert.ToInt32(comando.ExecuteScalar());
 			                    conn.desconectar();
-
-			                    // This is read immediately after the payable insert so the debit
-			                    // entry links to it.
-			                    int idPagar = buscaCodigoPagar();
 
 			                    conn.desconectar();
 			                    conn.conectar();
@@ -653,12 +653,14 @@ namespace Principal
                             }
 	                    }
 
-	                    // The message does not stop the method. The TicketD insert below still
-	                    // runs with an empty CodTicketC.
+	                    // Without an active ticket the method stops before the TicketD row. The
+	                    // receivable and till rows above stay and the sale stays at 'P', as after
+	                    // a failed change.
 	                    if (idTicket == "")
 	                    {
 		                    MessageBox.Show("Não foi encontrado o ticket para lançamento, verifique com o suporte!");
-		                    
+		                    panelProcessando.Visible = false;
+		                    return;
 	                    }
 
 	                    conn.desconectar();
@@ -996,8 +998,8 @@ namespace Principal
                 
                
                panelProcessando.Visible = false;
-               // The screen is cleared only on the full path. Early returns leave the processing
-               // panel showing.
+               // The screen is cleared only on the full path. A return after a failed change
+               // leaves the processing panel showing.
                LimpaTela();
            }
             }
