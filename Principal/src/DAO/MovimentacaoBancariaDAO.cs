@@ -65,7 +65,8 @@ namespace Principal.DAO
                     "@DataMovimento, @DataVencimento, @Compensado, @Estornado, @DataCompensacao, @SaldoAntComp, @ValorMovimento, " +
                     "@CodFornecedor, @CodPlanoContas, @ProvenienteDeBaixa, @Cheque, @CodTipoConta, @TitulosBaixa)";
 
-                using (SqlCommand ins = new SqlCommand(comandoInsert, conn.conectar()))
+                int novoCodigo;
+                using (SqlCommand ins = new SqlCommand(comandoInsert + ";select isnull(SCOPE_IDENTITY(),0)", conn.conectar()))
                 {
                     ins.Parameters.AddWithValue("@CodConta", movimentacao.CodConta);
                     ins.Parameters.AddWithValue("@Historico", movimentacao.Historico);
@@ -89,28 +90,15 @@ namespace Principal.DAO
                     ins.Parameters.AddWithValue("@TitulosBaixa", movimentacao.TitulosBaixa);
                     ins.Parameters.AddWithValue("@CodPlanoContas", movimentacao.CodPlanoContas);
 
-                    ins.ExecuteNonQuery();
+                    // SCOPE_IDENTITY in the insert batch is this insert's own code, whatever other
+                    // sessions insert meanwhile.
+                    novoCodigo = Convert.ToInt32(ins.ExecuteScalar());
                 }
 
                 conn.desconectar();
 
                 // Retorno do código gerado
-                string comandoTexto = "select isnull(max(codigo),0) as Codigo from movimentacaobancaria";
-                SqlCommand cmd = new SqlCommand(comandoTexto, conn.conectar());
-                conn.conectar();
-                var rd = cmd.ExecuteReader();
-                if (rd.HasRows)
-                {
-                    while (rd.Read())
-                    {
-                        // Returns on the first row read, so the desconectar below is reached only
-                        // when the query yields no rows.
-                        return Convert.ToInt32(rd["Codigo"]);
-                    }
-                }
-
-                conn.desconectar();
-                return 0;
+                return novoCodigo;
             }
             catch
             {
