@@ -137,7 +137,7 @@ public class BaixaReceberTests : IClassFixture<SqlServerStandIn>
 
         Assert.Equal(80m, Convert.ToDecimal(Valor($"SELECT ValorPago FROM ContaReceber WHERE CodCliente = {cliente}")));
         Assert.Equal(80m, Convert.ToDecimal(Valor($"SELECT ValorBaixa FROM BaixaReceber WHERE CodContaBancaria = {conta}")));
-        Assert.Equal(80f, new Principal.Classes.MovimentacaoBancaria().SaldoConciliado(conta, ""), 2);
+        Assert.Equal(80m, new Principal.Classes.MovimentacaoBancaria().SaldoConciliado(conta, ""), 2);
         Assert.Equal(0, grid.Rows.Count);
     }
 
@@ -156,6 +156,6 @@ public class BaixaReceberTests : IClassFixture<SqlServerStandIn>
         Forms.Campo<TextBox>(form, "txbCodConta").Text = conta.ToString();
         ComDialogos("", null, () => Forms.Evento(form, "salvarToolStripMenuItem_Click"));
 
-        Assert.Equal(65f, new Principal.Classes.MovimentacaoBancaria().SaldoConciliado(conta, ""), 2);
+        Assert.Equal(65m, new Principal.Classes.MovimentacaoBancaria().SaldoConciliado(conta, ""), 2);
     }
 }

@@ -92,9 +92,9 @@ public class FinanceiroTests : IClassFixture<SqlServerStandIn>
 
         Assert.Equal(2, Convert.ToInt32(Escalar("SELECT count(*) FROM ContaReceber WHERE ValorPago is not null")));
         var banco = new Principal.Classes.MovimentacaoBancaria();
-        Assert.Equal(230f, banco.SaldoNaoConciliado(conta), 2);
-        Assert.Equal(150f, banco.SaldoConciliado(conta, ""), 2);
-        Assert.Equal(80f, banco.saldoCompensar(conta), 2);
+        Assert.Equal(230m, banco.SaldoNaoConciliado(conta), 2);
+        Assert.Equal(150m, banco.SaldoConciliado(conta, ""), 2);
+        Assert.Equal(80m, banco.saldoCompensar(conta), 2);
     }
 
     [Fact]

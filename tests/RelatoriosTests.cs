@@ -49,10 +49,23 @@ public class RelatoriosTests : IClassFixture<SqlServerStandIn>
             $"({conta}, 'C', 70, NULL, 'N', 'N'), ({conta}, 'D', 20, NULL, 'N', 'N')");
 
         var banco = new Principal.Classes.MovimentacaoBancaria();
-        Assert.Equal(750f, banco.SaldoConciliado(conta, ""), 2);
-        Assert.Equal(1000f, banco.SaldoConciliado(conta, Ontem), 2);
-        Assert.Equal(800f, banco.SaldoNaoConciliado(conta), 2);
-        Assert.Equal(50f, banco.saldoCompensar(conta), 2);
+        Assert.Equal(750m, banco.SaldoConciliado(conta, ""), 2);
+        Assert.Equal(1000m, banco.SaldoConciliado(conta, Ontem), 2);
+        Assert.Equal(800m, banco.SaldoNaoConciliado(conta), 2);
+        Assert.Equal(50m, banco.saldoCompensar(conta), 2);
+    }
+
+    [Fact]
+    public void SaldosDaContaNosMilhoesGuardamOsCentavos()
+    {
+        int conta = Conta("BANCO MILHOES");
+        Sql("INSERT INTO movimentacaobancaria (CodConta, TipoCreditoDebito, ValorMovimento, DataCompensacao, Compensado, estornado) VALUES " +
+            $"({conta}, 'C', 1234567.89, '{Ontem}', 'S', 'N'), ({conta}, 'C', 2345678.91, NULL, 'N', 'N'), ({conta}, 'D', 0.05, NULL, 'N', 'N')");
+
+        var banco = new Principal.Classes.MovimentacaoBancaria();
+        Assert.Equal(1234567.89m, banco.SaldoConciliado(conta, ""));
+        Assert.Equal(3580246.75m, banco.SaldoNaoConciliado(conta));
+        Assert.Equal(2345678.86m, banco.saldoCompensar(conta));
     }
 
     [Fact]

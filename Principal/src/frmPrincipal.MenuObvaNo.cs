@@ -143,9 +143,9 @@ namespace Principal
             List<contaBancaria> lista = new List<contaBancaria>();
             try
             {
-                float iConciliado = 0;
-                float iNaoConciliado = 0;
-                float iCompensar = 0;
+                decimal iConciliado = 0;
+                decimal iNaoConciliado = 0;
+                decimal iCompensar = 0;
                 int iCodigo = 0;
 
                 conn.desconectar();

@@ -27,9 +27,9 @@ namespace Principal
         public class contaBancaria
         {
             public int codigoConta { get; set; }
-            public float conciliado { get; set; }
-            public float naoconciliado { get; set; }
-            public float compensar { get; set; }
+            public decimal conciliado { get; set; }
+            public decimal naoconciliado { get; set; }
+            public decimal compensar { get; set; }
 
         }
         #endregion

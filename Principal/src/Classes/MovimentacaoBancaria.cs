@@ -27,7 +27,7 @@ namespace Principal.Classes {
         /// Pending balance of an account: the sum of uncleared, unreversed 'C' entries minus the
         /// sum of uncleared, unreversed 'D' entries. Example: C 500 and D 120 give 380.
         /// </summary>
-        public float saldoCompensar(int codigoconta)
+        public decimal saldoCompensar(int codigoconta)
         {
             comando.Connection = conn.conectar();
 
@@ -41,9 +41,9 @@ namespace Principal.Classes {
 
             ret.Read();
 
-            // float.Parse uses the current culture, so the decimal separator must match what SQL
+            // decimal.Parse uses the current culture, so the decimal separator must match what SQL
             // Server's value converts to as text.
-            float movimentacaoCredito = float.Parse(ret["Valor"].ToString());
+            decimal movimentacaoCredito = decimal.Parse(ret["Valor"].ToString());
 
             conn.desconectar();
 
@@ -53,7 +53,7 @@ namespace Principal.Classes {
             SqlDataReader ret1 = comando.ExecuteReader();
 
             ret1.Read();
-            float movimentacaoDebito = float.Parse(ret1["Valor"].ToString());
+            decimal movimentacaoDebito = decimal.Parse(ret1["Valor"].ToString());
 
             conn.desconectar();
 
@@ -64,7 +64,7 @@ namespace Principal.Classes {
         /// <summary>
         /// Balance over every unreversed entry, cleared or not: the 'C' sum minus the 'D' sum.
         /// </summary>
-        public float SaldoNaoConciliado(int codigoconta)
+        public decimal SaldoNaoConciliado(int codigoconta)
         {
             comando.Connection = conn.conectar();
 
@@ -76,7 +76,7 @@ namespace Principal.Classes {
 
             ret.Read();
 
-            float movimentacaoCredito = float.Parse(ret["Valor"].ToString());
+            decimal movimentacaoCredito = decimal.Parse(ret["Valor"].ToString());
 
             conn.desconectar();
 
@@ -86,7 +86,7 @@ namespace Principal.Classes {
             SqlDataReader ret1 = comando.ExecuteReader();
 
             ret1.Read();
-            float movimentacaoDebito = float.Parse(ret1["Valor"].ToString());
+            decimal movimentacaoDebito = decimal.Parse(ret1["Valor"].ToString());
 
             conn.desconectar();
 
@@ -97,9 +97,9 @@ namespace Principal.Classes {
         /// Cleared balance: the sum of cleared 'C' entries minus the sum of cleared 'D' entries,
         /// optionally cut off at a clearing date.
         /// </summary>
-        public float SaldoConciliado(int codigoconta, string dataSaldo)
+        public decimal SaldoConciliado(int codigoconta, string dataSaldo)
         {
-            return (float)SaldoConciliadoDecimal(codigoconta, dataSaldo);
+            return SaldoConciliadoDecimal(codigoconta, dataSaldo);
         }
 
         /// <summary>
