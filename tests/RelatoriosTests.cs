@@ -161,10 +161,39 @@ public class RelatoriosTests : IClassFixture<SqlServerStandIn>
     public void LucratividadeSeparaPecasMaoDeObraETerceirosComAMargemSobreOBruto()
     {
         Sql($"INSERT INTO OrdemServicoC (CodEmp, Status, DataFechamento) VALUES (1, 'F', '{Hoje}'), (1, 'A', '{Hoje}')");
-        Sql("INSERT INTO OrdemServicoP (CodOrdemServicoC, PrecoCusto, Quantidade, PrecoTotal, DescontoTotal) VALUES (1, 10, 2, 50, 0), (2, 10, 1, 25, 0)");
-        Sql("INSERT INTO OrdemServicoS (CodOrdemServicoC, PrecoTotal, DescontoTotal, CustoFornecedor) VALUES (1, 40, 4, 0), (1, 100, 0, 60)");
+        int os = Convert.ToInt32(BancoLoja.Valor(db, "Relatorios", "SELECT max(Codigo) FROM OrdemServicoC")) - 1;
+        Sql($"INSERT INTO OrdemServicoP (CodOrdemServicoC, PrecoCusto, Quantidade, PrecoTotal, DescontoTotal) VALUES ({os}, 10, 2, 50, 0), ({os + 1}, 10, 1, 25, 0)");
+        Sql($"INSERT INTO OrdemServicoS (CodOrdemServicoC, PrecoTotal, DescontoTotal, CustoFornecedor) VALUES ({os}, 40, 4, 0), ({os}, 100, 0, 60)");
         Sql("INSERT INTO Vendedor (Nome, Salario) VALUES ('TECNICO', 20)");
 
+        string parametrosDoRelatorio = Lucratividade();
+
+        // parts 50 - 20 = 30 (60 %); own labour 40 - 4 - salaries 20 = 16 (40 % of 40); outsourced 100 - 60 = 40 (40 %);
+        // all 30 + 16 + 40 = 86 over 190 = 45,26 %.
+        foreach (var esperado in new[] { "TotalLucroProduto: R$ 30,00", "PercentualLucroProduto: % 60,00", "LucroInterna: R$ 16,00", "PercentualLucroInterna: % 40,00",
+                                         "LucroExterna: R$ 40,00", "CustoGeral: R$ 100,00", "LucroGeral: R$ 86,00", "PercentualLucroGeral: % 45,26" })
+            Assert.Contains(esperado, parametrosDoRelatorio);
+    }
+
+    [Fact]
+    public void LucratividadeTiraODescontoDoServicoDeTerceiros()
+    {
+        // Company 6 keeps other tests' orders out.
+        Sql($"INSERT INTO OrdemServicoC (CodEmp, Status, DataFechamento) VALUES (6, 'F', '{Hoje}')");
+        int os = Convert.ToInt32(BancoLoja.Valor(db, "Relatorios", "SELECT max(Codigo) FROM OrdemServicoC"));
+        Sql($"INSERT INTO OrdemServicoS (CodOrdemServicoC, PrecoTotal, DescontoTotal, CustoFornecedor) VALUES ({os}, 100, 10, 60)");
+        parametros.CodEmpresa = 6;
+
+        string parametrosDoRelatorio = Lucratividade();
+
+        // outsourced 100 - 10 - 60 = 30 (30 %); net revenue 90.
+        foreach (var esperado in new[] { "LucroExterna: R$ 30,00", "PercentualLucroExterna: % 30,00", "DescontosGeral: R$ 10,00", "TotalLiquidoGeral: R$ 90,00" })
+            Assert.Contains(esperado, parametrosDoRelatorio);
+    }
+
+    /// <summary>Runs the profitability report for today and returns the parameters its viewer shows.</summary>
+    private static string Lucratividade()
+    {
         string parametrosDoRelatorio = null;
         using var timer = new System.Windows.Forms.Timer { Interval = 100 };
         timer.Tick += (s, e) =>
@@ -179,12 +208,7 @@ public class RelatoriosTests : IClassFixture<SqlServerStandIn>
         using var form = new Principal.Relatorios.RelLucratividadeProdutoServico();
         form.Show();
         using (new Mensagens()) Forms.Evento(form, "btnImprimir_Click");
-
-        // parts 50 - 20 = 30 (60 %); own labour 40 - 4 - salaries 20 = 16 (40 % of 40); outsourced 100 - 60 = 40 (40 %);
-        // all 30 + 16 + 40 = 86 over 190 = 45,26 %.
-        foreach (var esperado in new[] { "TotalLucroProduto: R$ 30,00", "PercentualLucroProduto: % 60,00", "LucroInterna: R$ 16,00", "PercentualLucroInterna: % 40,00",
-                                         "LucroExterna: R$ 40,00", "CustoGeral: R$ 100,00", "LucroGeral: R$ 86,00", "PercentualLucroGeral: % 45,26" })
-            Assert.Contains(esperado, parametrosDoRelatorio);
+        return parametrosDoRelatorio;
     }
 
     [Fact]

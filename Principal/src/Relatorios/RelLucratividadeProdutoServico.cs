@@ -168,12 +168,12 @@ namespace Principal.Relatorios
 
                 conn.desconectar();
                 decimal totalExterna = 0;
+                decimal descontoExterna = 0;
                 decimal custoTerceiroExterna = 0;
                 decimal lucroExterna = 0;
                 decimal percentualLucroExterna = 0;
-                // Outsourced services: profit is price less supplier cost. No discount is read for
-                // this group.
-                string query4 = "select isnull(sum(isnull(PrecoTotal,0)),0) PrecoTotal, isnull(sum(isnull(CustoFornecedor,0)),0) CustoFornecedor" +
+                // Outsourced services: profit is price less discount and supplier cost.
+                string query4 = "select isnull(sum(isnull(PrecoTotal,0)),0) PrecoTotal, isnull(sum(isnull(DescontoTotal,0)),0) DescontoTotal, isnull(sum(isnull(CustoFornecedor,0)),0) CustoFornecedor" +
                                 " from OrdemServicoS as p inner join OrdemServicoC as c on p.CodOrdemServicoC = c.Codigo" +
                                 " where c.status = 'F' " +
                                 " and c.DataFechamento between @dataInicio and @dataFim and p.CustoFornecedor > 0 and c.CodEmp = @codEmp";
@@ -186,8 +186,9 @@ namespace Principal.Relatorios
                 {
                     rw.Read();
                     totalExterna = decimal.Parse(rw["PrecoTotal"].ToString());
+                    descontoExterna = decimal.Parse(rw["DescontoTotal"].ToString());
                     custoTerceiroExterna = decimal.Parse(rw["CustoFornecedor"].ToString());
-                    lucroExterna = totalExterna - custoTerceiroExterna;
+                    lucroExterna = totalExterna - descontoExterna - custoTerceiroExterna;
                     if (lucroExterna > 0 && totalExterna > 0)
                         percentualLucroExterna = (lucroExterna / totalExterna) * 100;
                 }
@@ -199,13 +200,11 @@ namespace Principal.Relatorios
                 decimal custoGeral = 0;
                 decimal lucroGeral = 0;
                 decimal percentualLucroGeral = 0;
-                // Totals combine the three groups. Only parts and own labour add to the discount
-                // total, so outsourced price goes into net revenue as it stands. Cost is parts
-                // cost plus salaries plus supplier cost. Total profit equals the sum of the group
-                // profits.
+                // Totals combine the three groups, each net of its discount. Cost is parts cost plus
+                // salaries plus supplier cost. Total profit equals the sum of the group profits.
                 totalGeral = totalProduto + totalInterna + totalExterna;
-                descontoGeral = descontoProduto + descontoInterna;
-                totalLiquidoGeral = totalLiquidoProduto + totalLiquidoInterna + totalExterna;
+                descontoGeral = descontoProduto + descontoInterna + descontoExterna;
+                totalLiquidoGeral = totalLiquidoProduto + totalLiquidoInterna + totalExterna - descontoExterna;
                 custoGeral = custoProduto + salariosInterna + custoTerceiroExterna;
                 lucroGeral = lucroProduto + lucroInterna + lucroExterna;
                 // The overall margin also uses the gross total as its base and stays 0 when total
