@@ -75,4 +75,27 @@ public class IBPTTests : IClassFixture<SqlServerStandIn>, IClassFixture<ApiIBPTS
         Assert.Contains("Terminou a importação!", mensagens.Textos);
         Assert.Equal("BOLACHAS E BISCOITOS", BancoLoja.Valor(db, "IbptArquivo", "select Descricao from NCM where NCM = '19053100'"));
     }
+
+    [Fact]
+    public void ImportacaoPelaAPISemRespostaDoServicoNaoDaSucessoNemMarcaAData()
+    {
+        BancoLoja.Cria(db, "IbptForaDoAr");
+        BancoLoja.Executa(db, "IbptForaDoAr", "insert into Empresa (Razao, NomeReduzido, Estado, Inativo) values ('LOJA MATRIZ LTDA', 'MATRIZ', 'SP', 'N');" +
+            "insert into Produto (Descricao, NCM, Ativo) values ('REFRIGERANTE 2L', '22021000', 'S'), ('PAO DE FORMA', '19053100', 'S');" +
+            "update Parametros_tb set DataUltimaAtualizacaoIBPTax = '2020-01-01'");
+        Principal.parametros.CodEmpresa = 1;
+        var endereco = typeof(Principal.Classes.IBPT).GetField("ApiIBPT", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+        // Nothing listens on port 1, as when the network is down; port 99999 makes every call throw.
+        foreach (string servico in new[] { "http://127.0.0.1:1", "http://127.0.0.1:99999" })
+        {
+            endereco.SetValue(null, servico);
+            using var mensagens = new Mensagens();
+            using var importar = new Principal.ImportarIBPT(false);
+            importar.Show();
+            Forms.Evento(importar, "btnImportar_Click");
+
+            Assert.DoesNotContain("Importação realizada com sucesso!", mensagens.Textos);
+            Assert.Equal(new DateTime(2020, 1, 1), Convert.ToDateTime(BancoLoja.Valor(db, "IbptForaDoAr", "select DataUltimaAtualizacaoIBPTax from Parametros_tb")));
+        }
+    }
 }

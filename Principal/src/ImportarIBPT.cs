@@ -221,9 +221,9 @@ namespace Principal
 
         /// <summary>
         /// Refreshes rates from the service for every distinct code used by products, using the
-        /// company state. A failed response shows its message, stamps the last-update date and
-        /// stops the remaining codes. An exception for one code is shown and the loop moves on to
-        /// the next.
+        /// company state. A refused code shows its message, stamps the last-update date and stops
+        /// the remaining codes. No answer from the service, or an exception for a code, shows its
+        /// message and stops without stamping the date, so the next run tries again.
         /// </summary>
         public void importaIBPT()
         {
@@ -296,6 +296,8 @@ namespace Principal
                         else
                         {
                             MessageBox.Show(returnIBPT.Message);
+                            if (returnIBPT.StatusCode == 0)
+                                return;
 
                             conn.desconectar();
                             conn.conectar();
@@ -318,6 +320,7 @@ namespace Principal
                             erroIBPT = ex.InnerException.Message;
 
                         MessageBox.Show(erroIBPT);
+                        return;
                     }
                     progressBar1.Value = i + 1;
                 }
