@@ -142,6 +142,26 @@ public class BaixaReceberTests : IClassFixture<SqlServerStandIn>
     }
 
     [Fact]
+    public void BaixaEmDinheiroNoBancoSemGravarAMovimentacaoLancaNoCaixa()
+    {
+        // A database without the bank-movement table: the movement insert fails.
+        const string semBanco = "BaixaSemMovimento";
+        BancoLoja.Cria(db, semBanco);
+        File.AppendAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CAIXA]\r\nTerminal=1\r\n");
+        int cliente = Convert.ToInt32(BancoLoja.Valor(db, semBanco, "INSERT INTO Cliente (Nome, TipoCliente) VALUES ('CLIENTE FALHA', 'NORMAL'); SELECT max(Codigo) FROM Cliente"));
+        BancoLoja.Executa(db, semBanco, "INSERT INTO ContaBancaria (Descricao) VALUES ('BANCO FALHA'); INSERT INTO CaixaC (CodEmp, Terminal, Status, data) VALUES (1, 1, 'A', getdate()); DROP TABLE movimentacaobancaria");
+        BancoLoja.Executa(db, semBanco, $"INSERT INTO ContaReceber (CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, TipoPagamento, CodEmp) VALUES (1, 'VENDA', getdate(), getdate(), {cliente}, 'CLIENTE FALHA', 80, 1, 1, 'CRD', 1)");
+
+        using var form = new BaixaReceber(1, null);
+        var grid = Busca(form, cliente, "CLIENTE FALHA");
+        Marca(form, grid, 0);
+        ComDialogos("80,00", "BANCO FALHA", () => Forms.Evento(form, "dinheiroToolStripMenuItem_Click"));
+
+        Assert.Equal(80m, Convert.ToDecimal(BancoLoja.Valor(db, semBanco, "SELECT DIN FROM CaixaD WHERE Tipo = 'RECEBIMENTO'")));
+        Assert.Equal(1, Convert.ToInt32(BancoLoja.Valor(db, semBanco, "SELECT count(*) FROM BaixaReceber")));
+    }
+
+    [Fact]
     public void ContaReceberPagaNumaContaSemValorPagoDigitadoLancaOValorDoTituloNoBanco()
     {
         int conta = Convert.ToInt32(Valor("INSERT INTO ContaBancaria (Descricao) VALUES ('BANCO RECEBER'); SELECT max(Codigo) FROM ContaBancaria"));

@@ -104,8 +104,8 @@ namespace Principal
                         return;
                     }
 
-                    // An empty value marks the till path. It is set to "S" only when the bank
-                    // movement is attempted, and the till entries at the end are skipped then.
+                    // An empty value marks the till path. It is set to "S" only once the bank
+                    // movement is written, and the till entries at the end are skipped then.
                     baixanobanco = "";
 
                     string data = txbDataAtual.Text;
@@ -387,11 +387,13 @@ namespace Principal
                         {
                             try
                             {
-                                baixanobanco = "S";
-
                                 Classes.MovimentacaoBancaria conexao = new Classes.MovimentacaoBancaria();
 
                                 int codigomovimentacao = conexao.insereMovimentacaoBancaria(baixa.CodConta.ToString(), txbNomeCliente.Text, "-1", "1", "C", data, data, chrr, "N", data, DINFinal, "", "", "S", "", "1", codigoselecionado);
+                                // A failed insert returns 0; the amount then goes to the till below.
+                                if (codigomovimentacao == 0)
+                                    throw new Exception("Movimentação bancária não gravada, o valor vai para o caixa.");
+                                baixanobanco = "S";
                                 BuscaCodigoMovimentacaoBancaria();
                                 buscaCodigoCaixa();
                             }
@@ -412,7 +414,7 @@ namespace Principal
 
                     // A bank settlement writes BaixaReceber here with the account code. The till
                     // path writes its own row further down without one.
-                    if (baixa.CodConta != "")
+                    if (baixanobanco == "S")
                     {
                         conn.desconectar();
                         conn.conectar();
