@@ -500,6 +500,9 @@ namespace Principal
                     // criando records na CaixaC e CaixaD
                     // ------------------------------------
 
+                    // Either insert returns the card title's own code, linked to the settlement
+                    // record below.
+                    int codtituloreceberGerado;
                     if (baixacartaoautomatico == "S")
                     {
                         conn.desconectar();
@@ -508,7 +511,7 @@ namespace Principal
                         // The card receivable belongs to the card operator, not the customer, and
                         // carries the authorization, NSUs and brand from the TEF, or empty values
                         // if no TEF ran.
-                        comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, DataPagamento, ValorPago, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, AutorizacaoCartao, NSUHost, NSUPos, Bandeira) VALUES ('1','VENDA', getdate(), '" + vencimentoCRC + "', @codoperador, @nomeoperador, '" + strdinheiro + "', '1', '1', 'BAIXA RECEBER COM CARTÃO',  getdate(), '" + strdinheiro + "' ,'CRC','" + parametros.CodEmpresa.ToString() + "', '" + codigovenda.ToString() + "', getdate(), @usuario, @autorizacao, @nsuhost, @nsupos, @bandeira)";
+                        comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, DataPagamento, ValorPago, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, AutorizacaoCartao, NSUHost, NSUPos, Bandeira) VALUES ('1','VENDA', getdate(), '" + vencimentoCRC + "', @codoperador, @nomeoperador, '" + strdinheiro + "', '1', '1', 'BAIXA RECEBER COM CARTÃO',  getdate(), '" + strdinheiro + "' ,'CRC','" + parametros.CodEmpresa.ToString() + "', '" + codigovenda.ToString() + "', getdate(), @usuario, @autorizacao, @nsuhost, @nsupos, @bandeira); select cast(scope_identity() as int)";
                         comando.Parameters.AddWithValue("@codoperador", parametroTexto(baixa.CodOperadoCRC));
                         comando.Parameters.AddWithValue("@nomeoperador", nomeoperador);
                         comando.Parameters.AddWithValue("@usuario", parametroTexto(parametros.usuario));
@@ -516,7 +519,7 @@ namespace Principal
                         comando.Parameters.AddWithValue("@nsuhost", parametroTexto(nsuHost));
                         comando.Parameters.AddWithValue("@nsupos", parametroTexto(nsuTEF));
                         comando.Parameters.AddWithValue("@bandeira", parametroTexto(bandeiraTEF));
-                        comando.ExecuteNonQuery();
+                        codtituloreceberGerado = Convert.ToInt32(comando.ExecuteScalar());
                         conn.desconectar();
                     }
                     else
@@ -524,7 +527,7 @@ namespace Principal
                         conn.desconectar();
                         conn.conectar();
                         comando.Parameters.Clear();
-                        comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, AutorizacaoCartao, NSUHost, NSUPos, Bandeira) VALUES ('1','VENDA', getdate(), '" + vencimentoCRC + "', @codoperador, @nomeoperador, '" + strdinheiro + "', '1', '1', 'BAIXA RECEBER COM CARTÃO', 'CRC', '" + parametros.CodEmpresa.ToString() + "', '" + codigovenda.ToString() + "', getdate(), @usuario, @autorizacao, @nsuhost, @nsupos, @bandeira)";
+                        comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, AutorizacaoCartao, NSUHost, NSUPos, Bandeira) VALUES ('1','VENDA', getdate(), '" + vencimentoCRC + "', @codoperador, @nomeoperador, '" + strdinheiro + "', '1', '1', 'BAIXA RECEBER COM CARTÃO', 'CRC', '" + parametros.CodEmpresa.ToString() + "', '" + codigovenda.ToString() + "', getdate(), @usuario, @autorizacao, @nsuhost, @nsupos, @bandeira); select cast(scope_identity() as int)";
                         comando.Parameters.AddWithValue("@codoperador", parametroTexto(baixa.CodOperadoCRC));
                         comando.Parameters.AddWithValue("@nomeoperador", nomeoperador);
                         comando.Parameters.AddWithValue("@usuario", parametroTexto(parametros.usuario));
@@ -532,13 +535,10 @@ namespace Principal
                         comando.Parameters.AddWithValue("@nsuhost", parametroTexto(nsuHost));
                         comando.Parameters.AddWithValue("@nsupos", parametroTexto(nsuTEF));
                         comando.Parameters.AddWithValue("@bandeira", parametroTexto(bandeiraTEF));
-                        comando.ExecuteNonQuery();
+                        codtituloreceberGerado = Convert.ToInt32(comando.ExecuteScalar());
                         conn.desconectar();
                     }
 
-                    // The card title just inserted is read back here so its code can be linked to
-                    // the settlement record.
-                    int codtituloreceberGerado = buscaTituloCartaoGerado();
                     // caixa
                     conn.desconectar();
                     conn.conectar();
@@ -562,19 +562,15 @@ namespace Principal
                     // This record ties the register, the amounts, the settled titles and the
                     // generated card title together. Estornado starts as 'N'. It is the record
                     // that the receipt code reads back.
-                    comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa, TituloCartaoGerado, CodigoVendaTEF) values (getdate(), @codcaixa, '" + strdinheiro + "', 'CRC', '" + acrescimo + "', '" + desconto + "', @codcliente, @nomecliente, 'N', @titulos, @usuariobaixa, '" + codigoempresa.ToString() + "', getdate(), '" + codtituloreceberGerado.ToString() + "', @codigovendatef)";
+                    comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa, TituloCartaoGerado, CodigoVendaTEF) values (getdate(), @codcaixa, '" + strdinheiro + "', 'CRC', '" + acrescimo + "', '" + desconto + "', @codcliente, @nomecliente, 'N', @titulos, @usuariobaixa, '" + codigoempresa.ToString() + "', getdate(), '" + codtituloreceberGerado.ToString() + "', @codigovendatef); select cast(scope_identity() as int)";
                     comando.Parameters.AddWithValue("@codcaixa", parametroTexto(CodigoCaixa));
                     comando.Parameters.AddWithValue("@codcliente", txbCodCliente.Text);
                     comando.Parameters.AddWithValue("@nomecliente", txbNomeCliente.Text);
                     comando.Parameters.AddWithValue("@titulos", parametroTexto(codigoselecionado));
                     comando.Parameters.AddWithValue("@usuariobaixa", parametroTexto(baixa.usuarioBaixa));
                     comando.Parameters.AddWithValue("@codigovendatef", parametroTexto(terminaltef));
-                    comando.ExecuteNonQuery();
+                    codigobaixareceber = Convert.ToInt32(comando.ExecuteScalar());
                     conn.desconectar();
-
-                    // Loads codigobaixareceber for the record just inserted. The receipt printing
-                    // below depends on it.
-                    buscaCodigoBaixaReceber();
 
                     parametros.formapagamentopdv2 = "CRC";
                    

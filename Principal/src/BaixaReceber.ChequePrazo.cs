@@ -345,7 +345,7 @@ namespace Principal
                             this.conn.conectar();
                             // The cheque becomes a new receivable with TipoPagamento 'CHP', due on
                             // the "bom para" date and carrying the bank details from the dialog.
-                            this.comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CPFCNPJ, Agencia, Conta, NumeroCheque, NomeCheque, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, Troco) VALUES ('1','VENDA', getdate(), '" + bomPara + "', @CodCliente, @NomeCliente, '" + valorReal + "', '1', '1', 'BAIXA RECEBIMENTO', 'CHP', @CPFCHP, @AgenciaCHP, @ContaCHP, @NumeroChequeCHP, @NomeCHP, '" + this.codigoempresa + "', '" + this.codigovenda + "', getdate(), @UsuarioBaixa, 0)";
+                            this.comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CPFCNPJ, Agencia, Conta, NumeroCheque, NomeCheque, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, Troco) VALUES ('1','VENDA', getdate(), '" + bomPara + "', @CodCliente, @NomeCliente, '" + valorReal + "', '1', '1', 'BAIXA RECEBIMENTO', 'CHP', @CPFCHP, @AgenciaCHP, @ContaCHP, @NumeroChequeCHP, @NomeCHP, '" + this.codigoempresa + "', '" + this.codigovenda + "', getdate(), @UsuarioBaixa, 0); select cast(scope_identity() as int)";
                             this.comando.Parameters.Clear();
                             this.comando.Parameters.AddWithValue("@CodCliente", this.txbCodCliente.Text);
                             this.comando.Parameters.AddWithValue("@NomeCliente", this.txbNomeCliente.Text);
@@ -355,11 +355,8 @@ namespace Principal
                             this.comando.Parameters.AddWithValue("@NumeroChequeCHP", this.baixa.NumeroChequeCHP ?? "");
                             this.comando.Parameters.AddWithValue("@NomeCHP", this.baixa.NomeCHP ?? "");
                             this.comando.Parameters.AddWithValue("@UsuarioBaixa", this.baixa.usuarioBaixa ?? "");
-                            this.comando.ExecuteNonQuery();
+                            int codigocheque = Convert.ToInt32(this.comando.ExecuteScalar());
                             this.conn.desconectar();
-                            // This is called only after the cheque insert has completed. Its
-                            // result is stored as TituloCHPGerado in the settlement record.
-                            int codigocheque = this.buscaTituloCHVGerado();
                             string acrescimo = acrescimoValue.ToString();
                             acrescimo = acrescimo.Replace(".", "");
                             acrescimo = acrescimo.Replace(',', '.');
@@ -380,18 +377,14 @@ namespace Principal
                             this.comando.ExecuteNonQuery();
                             this.conn.desconectar();
                             this.conn.conectar();
-                            this.comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa, TituloCHPGerado) values (getdate(), @CodCaixaC, '" + valorReal + "', 'CHP', '" + acrescimo + "', '" + Desconto + "', @CodCliente, @NomeCliente, 'N', '" + this.codigoselecionado + "', @UsuarioBaixa, '" + this.codigoempresa + "', getdate(), '" + codigocheque + "')";
+                            this.comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa, TituloCHPGerado) values (getdate(), @CodCaixaC, '" + valorReal + "', 'CHP', '" + acrescimo + "', '" + Desconto + "', @CodCliente, @NomeCliente, 'N', '" + this.codigoselecionado + "', @UsuarioBaixa, '" + this.codigoempresa + "', getdate(), '" + codigocheque + "'); select cast(scope_identity() as int)";
                             this.comando.Parameters.Clear();
                             this.comando.Parameters.AddWithValue("@CodCaixaC", this.CodigoCaixa ?? "");
                             this.comando.Parameters.AddWithValue("@CodCliente", this.txbCodCliente.Text);
                             this.comando.Parameters.AddWithValue("@NomeCliente", this.txbNomeCliente.Text);
                             this.comando.Parameters.AddWithValue("@UsuarioBaixa", this.baixa.usuarioBaixa ?? "");
-                            this.comando.ExecuteNonQuery();
+                            codigobaixareceber = Convert.ToInt32(this.comando.ExecuteScalar());
                             this.conn.desconectar();
-                            // This must run before the receipt is printed, because impressaobaixa
-                            // takes codigobaixareceber.
-                            this.buscaCodigoBaixaReceber();
-
                             // The payment form is set to "CHP" before printing, so the receipt is
                             // made with that value.
                             parametros.formapagamentopdv2 = "CHP";

@@ -379,7 +379,7 @@ namespace Principal
                     // one row must have been settled, or the Remove call throws.
                     codigoselecionado = codigoselecionado.Remove(codigoselecionado.Length - 1);
 
-                    // The bank movement is inserted first. The movement and till codes are then
+                    // The bank movement is inserted first. Its code is kept and the till code
                     // reloaded so the BaixaReceber row below can refer to them.
                     if (this.baixa.CodConta != "")
                     {
@@ -394,7 +394,7 @@ namespace Principal
                                 if (codigomovimentacao == 0)
                                     throw new Exception("Movimentação bancária não gravada, o valor vai para o caixa.");
                                 baixanobanco = "S";
-                                BuscaCodigoMovimentacaoBancaria();
+                                codigomovimentacaobancaria = codigomovimentacao;
                                 buscaCodigoCaixa();
                             }
                             catch (Exception ex)
@@ -418,7 +418,7 @@ namespace Principal
                     {
                         conn.desconectar();
                         conn.conectar();
-                        comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, CodContaBancaria, DataBaixa) values (getdate(), @codCaixa, @valorBaixa, 'DIN', @acrescimo, @desconto, @codCliente, @nomeCliente, 'N', @titulos, @usuarioBaixa, '" + codigoempresa.ToString() + "', @codConta, getdate())";
+                        comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, CodContaBancaria, DataBaixa) values (getdate(), @codCaixa, @valorBaixa, 'DIN', @acrescimo, @desconto, @codCliente, @nomeCliente, 'N', @titulos, @usuarioBaixa, '" + codigoempresa.ToString() + "', @codConta, getdate()); select cast(scope_identity() as int)";
                         comando.Parameters.Clear();
                         comando.Parameters.AddWithValue("@codCaixa", CodigoCaixa ?? "");
                         comando.Parameters.AddWithValue("@valorBaixa", DINFinal);
@@ -429,7 +429,7 @@ namespace Principal
                         comando.Parameters.AddWithValue("@titulos", codigoselecionado);
                         comando.Parameters.AddWithValue("@usuarioBaixa", (object)baixa.usuarioBaixa ?? "");
                         comando.Parameters.AddWithValue("@codConta", (object)baixa.CodConta ?? "");
-                        comando.ExecuteNonQuery();
+                        codigobaixareceber = Convert.ToInt32(comando.ExecuteScalar());
                         conn.desconectar();
                     }
 
@@ -458,7 +458,7 @@ namespace Principal
                             conn.desconectar();
 
                             conn.conectar();
-                            comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa) values (getdate(), @codCaixa, @valorBaixa, 'DIN', @acrescimo, @desconto, @codCliente, @nomeCliente, 'N', @titulos, @usuarioBaixa, '" + codigoempresa.ToString() + "', getdate())";
+                            comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa) values (getdate(), @codCaixa, @valorBaixa, 'DIN', @acrescimo, @desconto, @codCliente, @nomeCliente, 'N', @titulos, @usuarioBaixa, '" + codigoempresa.ToString() + "', getdate()); select cast(scope_identity() as int)";
                             comando.Parameters.Clear();
                             comando.Parameters.AddWithValue("@codCaixa", CodigoCaixa ?? "");
                             comando.Parameters.AddWithValue("@valorBaixa", DINFinal);
@@ -468,7 +468,7 @@ namespace Principal
                             comando.Parameters.AddWithValue("@nomeCliente", txbNomeCliente.Text);
                             comando.Parameters.AddWithValue("@titulos", codigoselecionado);
                             comando.Parameters.AddWithValue("@usuarioBaixa", (object)baixa.usuarioBaixa ?? "");
-                            comando.ExecuteNonQuery();
+                            codigobaixareceber = Convert.ToInt32(comando.ExecuteScalar());
                             conn.desconectar();
                         }
                         catch (Exception ex)
@@ -477,10 +477,6 @@ namespace Principal
 
                         }
                     }
-
-                    // The new settlement code must be read before printing, because the receipt is
-                    // built from it.
-                    buscaCodigoBaixaReceber();
 
 
                     parametros.formapagamentopdv2 = "DIN";
@@ -817,11 +813,14 @@ namespace Principal
 
                 // With automatic cheque settlement on, the cheque title is inserted already paid
                 // today. Otherwise it stays open, carrying the cheque data for later settlement.
+                // Either insert returns the cheque title's own code, stored in TituloCHVGerado to
+                // link the settlement to its cheque.
+                int chtitGerado;
                 if (pdBaixaChequeVistaAutomatico == "S")
                 {
                     conn.desconectar();
                     conn.conectar();
-                    comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, DataPagamento, ValorPago, TipoPagamento, CPFCNPJ, Agencia, Conta, NumeroCheque, NomeCheque, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, Troco) VALUES ('1','VENDA', getdate(), getdate(), @codCliente, @nomeCliente, @valor, '1', '1', 'BAIXA RECEBER', getdate(), @valor, 'CHV', @cpf, @agencia, @conta, @numeroCheque, @nomeCheque , '" + codigoempresa.ToString() + "' , '" + codigovenda.ToString() + "', getdate(), @usuarioBaixa, 0)";
+                    comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, DataPagamento, ValorPago, TipoPagamento, CPFCNPJ, Agencia, Conta, NumeroCheque, NomeCheque, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, Troco) VALUES ('1','VENDA', getdate(), getdate(), @codCliente, @nomeCliente, @valor, '1', '1', 'BAIXA RECEBER', getdate(), @valor, 'CHV', @cpf, @agencia, @conta, @numeroCheque, @nomeCheque , '" + codigoempresa.ToString() + "' , '" + codigovenda.ToString() + "', getdate(), @usuarioBaixa, 0); select cast(scope_identity() as int)";
                     comando.Parameters.Clear();
                     comando.Parameters.AddWithValue("@codCliente", txbCodCliente.Text);
                     comando.Parameters.AddWithValue("@nomeCliente", txbNomeCliente.Text);
@@ -832,14 +831,14 @@ namespace Principal
                     comando.Parameters.AddWithValue("@numeroCheque", (object)baixa.NumeroChequeCHV ?? "");
                     comando.Parameters.AddWithValue("@nomeCheque", (object)baixa.NomeCHV ?? "");
                     comando.Parameters.AddWithValue("@usuarioBaixa", (object)baixa.usuarioBaixa ?? "");
-                    comando.ExecuteNonQuery();
+                    chtitGerado = Convert.ToInt32(comando.ExecuteScalar());
                     conn.desconectar();
                 }
                 else
                 {
                     conn.desconectar();
                     conn.conectar();
-                    comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CPFCNPJ, Agencia, Conta, NumeroCheque, NomeCheque, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, Troco) VALUES ('1','VENDA', getdate(), getdate(), @codCliente, @nomeCliente, @valor, '1', '1', 'BAIXA RECEBER','CHV', @cpf, @agencia, @conta, @numeroCheque, @nomeCheque , '" + codigoempresa.ToString() + "' , '" + codigovenda.ToString() + "', getdate(), @usuarioBaixa, 0)";
+                    comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CPFCNPJ, Agencia, Conta, NumeroCheque, NomeCheque, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, Troco) VALUES ('1','VENDA', getdate(), getdate(), @codCliente, @nomeCliente, @valor, '1', '1', 'BAIXA RECEBER','CHV', @cpf, @agencia, @conta, @numeroCheque, @nomeCheque , '" + codigoempresa.ToString() + "' , '" + codigovenda.ToString() + "', getdate(), @usuarioBaixa, 0); select cast(scope_identity() as int)";
                     comando.Parameters.Clear();
                     comando.Parameters.AddWithValue("@codCliente", txbCodCliente.Text);
                     comando.Parameters.AddWithValue("@nomeCliente", txbNomeCliente.Text);
@@ -850,14 +849,9 @@ namespace Principal
                     comando.Parameters.AddWithValue("@numeroCheque", (object)baixa.NumeroChequeCHV ?? "");
                     comando.Parameters.AddWithValue("@nomeCheque", (object)baixa.NomeCHV ?? "");
                     comando.Parameters.AddWithValue("@usuarioBaixa", (object)baixa.usuarioBaixa ?? "");
-                    comando.ExecuteNonQuery();
+                    chtitGerado = Convert.ToInt32(comando.ExecuteScalar());
                     conn.desconectar();
                 }
-
-                // This reads the code of the cheque title just inserted, so it must run right
-                // after that insert. The code is stored in TituloCHVGerado to link the settlement
-                // to its cheque.
-                int chtitGerado = buscaTituloCHVGerado();
 
                 // This drops the trailing comma of the title list. At least one row must have been
                 // settled.
@@ -888,7 +882,7 @@ namespace Principal
                 Descontofinal = Descontofinal.Replace(',', '.');
 
                 conn.conectar();
-                comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa, TituloCHVGerado) values (getdate(), @codCaixa, @valorBaixa, 'CHV', @acrescimo, @desconto, @codCliente, @nomeCliente, 'N', @titulos, @usuarioBaixa, '" + codigoempresa.ToString() + "', getdate(), '" + chtitGerado.ToString() + "')";
+                comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa, TituloCHVGerado) values (getdate(), @codCaixa, @valorBaixa, 'CHV', @acrescimo, @desconto, @codCliente, @nomeCliente, 'N', @titulos, @usuarioBaixa, '" + codigoempresa.ToString() + "', getdate(), '" + chtitGerado.ToString() + "'); select cast(scope_identity() as int)";
                 comando.Parameters.Clear();
                 comando.Parameters.AddWithValue("@codCaixa", CodigoCaixa ?? "");
                 comando.Parameters.AddWithValue("@valorBaixa", DINFinal);
@@ -898,11 +892,8 @@ namespace Principal
                 comando.Parameters.AddWithValue("@nomeCliente", txbNomeCliente.Text);
                 comando.Parameters.AddWithValue("@titulos", codigoselecionado);
                 comando.Parameters.AddWithValue("@usuarioBaixa", (object)baixa.usuarioBaixa ?? "");
-                comando.ExecuteNonQuery();
+                codigobaixareceber = Convert.ToInt32(comando.ExecuteScalar());
                 conn.desconectar();
-
-                // The settlement code is needed by the receipt printed next.
-                buscaCodigoBaixaReceber();
 
 
 

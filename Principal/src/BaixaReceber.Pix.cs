@@ -781,7 +781,7 @@ namespace Principal
                 comando.Parameters.Clear();
                 // The PIX receipt is stored as an already paid title under the PIX receiver code,
                 // with the credit date as both due and payment date.
-                comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, DataPagamento, ValorPago, NSUHost, NSUPos, Bandeira) VALUES ('1','VENDA', getdate(), @DataCredito, @CodCliente, @NomeCliente, @Valor, '1', '1', 'BAIXA RECEBER COM PIX', 'PIX', @CodEmp, @CodVendaC, getdate(), @Usuario, @DataCredito, @Valor, @NSUHost, @NSUPos, @Bandeira)";
+                comando.CommandText = "INSERT INTO ContaReceber(CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, Observacao, TipoPagamento, CodEmp, CodVendaC, DataHoraUltimaGravacao, UsuarioUltimaGravacao, DataPagamento, ValorPago, NSUHost, NSUPos, Bandeira) VALUES ('1','VENDA', getdate(), @DataCredito, @CodCliente, @NomeCliente, @Valor, '1', '1', 'BAIXA RECEBER COM PIX', 'PIX', @CodEmp, @CodVendaC, getdate(), @Usuario, @DataCredito, @Valor, @NSUHost, @NSUPos, @Bandeira); select cast(scope_identity() as int)";
                 comando.Parameters.AddWithValue("@DataCredito", DataCredito);
                 comando.Parameters.AddWithValue("@CodCliente", baixa.CodPix ?? "");
                 comando.Parameters.AddWithValue("@NomeCliente", nomeconta);
@@ -792,11 +792,8 @@ namespace Principal
                 comando.Parameters.AddWithValue("@NSUHost", nsuHost ?? "");
                 comando.Parameters.AddWithValue("@NSUPos", nsuTEF ?? "");
                 comando.Parameters.AddWithValue("@Bandeira", bandeira ?? "");
-                comando.ExecuteNonQuery();
+                int codigotitulopixgerado = Convert.ToInt32(comando.ExecuteScalar());
                 conn.desconectar();
-
-                //busca titulo gerado conta a receber para gerar movimentacao bancaria
-                int codigotitulopixgerado = buscaTituloPIXGerado();
 
                 // The bank movement is written only when this setting is 'S'. Its description
                 // carries the receiver name and the new title code.
@@ -847,7 +844,7 @@ namespace Principal
                 comando.Parameters.Clear();
                 // The settlement row keeps the terminal sale code so the card transaction can be
                 // traced from it.
-                comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa, TituloPIXGerado, CodigoVendaTEF) values (getdate(), @CodCaixaC, @ValorBaixa, 'PIX', @Acrescimo, @Desconto, @CodCliente, @NomeCliente, 'N', @Titulos, @UsuarioBaixa, @CodEmp, getdate(), @TituloPIXGerado, @CodigoVendaTEF)";
+                comando.CommandText = "insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa, TituloPIXGerado, CodigoVendaTEF) values (getdate(), @CodCaixaC, @ValorBaixa, 'PIX', @Acrescimo, @Desconto, @CodCliente, @NomeCliente, 'N', @Titulos, @UsuarioBaixa, @CodEmp, getdate(), @TituloPIXGerado, @CodigoVendaTEF); select cast(scope_identity() as int)";
                 comando.Parameters.AddWithValue("@CodCaixaC", CodigoCaixa ?? "");
                 comando.Parameters.AddWithValue("@ValorBaixa", valordigitado);
                 comando.Parameters.AddWithValue("@Acrescimo", vlracrescimo);
@@ -859,11 +856,8 @@ namespace Principal
                 comando.Parameters.AddWithValue("@CodEmp", codigoempresa.ToString());
                 comando.Parameters.AddWithValue("@TituloPIXGerado", codigotitulopixgerado.ToString());
                 comando.Parameters.AddWithValue("@CodigoVendaTEF", codigovendaTEF ?? "");
-                comando.ExecuteNonQuery();
+                codigobaixareceber = Convert.ToInt32(comando.ExecuteScalar());
                 conn.desconectar();
-
-                //busca codigo baixa receber
-                buscaCodigoBaixaReceber();
 
                 parametros.formapagamentopdv2 = "PIX";
 

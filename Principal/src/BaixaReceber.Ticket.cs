@@ -335,14 +335,9 @@ namespace Principal
                                             comando.Parameters.AddWithValue("@UsuarioBaixa", Convert.ToString(baixa.usuarioBaixa) ?? "");
                                             comando.Parameters.AddWithValue("@CodCaixaC", CodigoCaixa ?? "");
                                             comando.Parameters.AddWithValue("@Titulos", codigoselecionado ?? "");
-                                            comando.CommandText = ("insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa) values (getdate(), @CodCaixaC, '" + totalbaixadinheirostring + "', 'TKT', '" + acrescimoformatado + "', '" + descontoformatado + "', @CodCliente, @NomeCliente, 'N', @Titulos, @UsuarioBaixa, '" + codigoempresa.ToString() + "', getdate())");
-                                            comando.ExecuteNonQuery();
+                                            comando.CommandText = ("insert into BaixaReceber(DataHoraBaixa, CodCaixaC, ValorBaixa, FormaPagamento, Acrescimo, Desconto, CodCliente, NomeCliente, Estornado, Titulos, UsuarioBaixa, CodEmp, DataBaixa) values (getdate(), @CodCaixaC, '" + totalbaixadinheirostring + "', 'TKT', '" + acrescimoformatado + "', '" + descontoformatado + "', @CodCliente, @NomeCliente, 'N', @Titulos, @UsuarioBaixa, '" + codigoempresa.ToString() + "', getdate()); select cast(scope_identity() as int)");
+                                            codigobaixareceber = Convert.ToInt32(comando.ExecuteScalar());
                                             conn.desconectar();
-
-
-
-                                            buscaCodigoBaixaReceber();
-
 
 
                                             if (codigoTicket == "")
