@@ -173,10 +173,17 @@ namespace Principal.Relatorios
                 decimal lucroExterna = 0;
                 decimal percentualLucroExterna = 0;
                 // Outsourced services: profit is price less discount and supplier cost.
-                string query4 = "select isnull(sum(isnull(PrecoTotal,0)),0) PrecoTotal, isnull(sum(isnull(DescontoTotal,0)),0) DescontoTotal, isnull(sum(isnull(CustoFornecedor,0)),0) CustoFornecedor" +
+                string query4 = "select isnull(sum(isnull(PrecoTotal,0)),0) PrecoTotal, isnull(sum(isnull(CustoFornecedor,0)),0) CustoFornecedor" +
                                 " from OrdemServicoS as p inner join OrdemServicoC as c on p.CodOrdemServicoC = c.Codigo" +
                                 " where c.status = 'F' " +
                                 " and c.DataFechamento between @dataInicio and @dataFim and p.CustoFornecedor > 0 and c.CodEmp = @codEmp";
+                // The discount of the same lines.
+                SqlCommand commandDesconto = new SqlCommand("select isnull(sum(isnull(DescontoTotal,0)),0) from OrdemServicoS as p inner join OrdemServicoC as c on p.CodOrdemServicoC = c.Codigo" +
+                                " where c.status = 'F' and c.DataFechamento between @dataInicio and @dataFim and p.CustoFornecedor > 0 and c.CodEmp = @codEmp", conn.conectar());
+                commandDesconto.Parameters.AddWithValue("@dataInicio", dataInicio);
+                commandDesconto.Parameters.AddWithValue("@dataFim", dataFim);
+                commandDesconto.Parameters.AddWithValue("@codEmp", Principal.parametros.CodEmpresa.ToString());
+                descontoExterna = Convert.ToDecimal(commandDesconto.ExecuteScalar());
                 SqlCommand command4 = new SqlCommand(query4, conn.conectar());
                 command4.Parameters.AddWithValue("@dataInicio", dataInicio);
                 command4.Parameters.AddWithValue("@dataFim", dataFim);
@@ -186,7 +193,6 @@ namespace Principal.Relatorios
                 {
                     rw.Read();
                     totalExterna = decimal.Parse(rw["PrecoTotal"].ToString());
-                    descontoExterna = decimal.Parse(rw["DescontoTotal"].ToString());
                     custoTerceiroExterna = decimal.Parse(rw["CustoFornecedor"].ToString());
                     lucroExterna = totalExterna - descontoExterna - custoTerceiroExterna;
                     if (lucroExterna > 0 && totalExterna > 0)
