@@ -137,8 +137,28 @@ public class BaixaReceberTests : IClassFixture<SqlServerStandIn>
 
         Assert.Equal(80m, Convert.ToDecimal(Valor($"SELECT ValorPago FROM ContaReceber WHERE CodCliente = {cliente}")));
         Assert.Equal(80m, Convert.ToDecimal(Valor($"SELECT ValorBaixa FROM BaixaReceber WHERE CodContaBancaria = {conta}")));
-        Assert.Equal(80f, new Principal.Classes.MovimentacaoBancaria().SaldoConciliado(conta, ""), 2);
+        Assert.Equal(80m, new Principal.Classes.MovimentacaoBancaria().SaldoConciliado(conta, ""), 2);
         Assert.Equal(0, grid.Rows.Count);
+    }
+
+    [Fact]
+    public void BaixaEmDinheiroNoBancoSemGravarAMovimentacaoLancaNoCaixa()
+    {
+        // A database without the bank-movement table: the movement insert fails.
+        const string semBanco = "BaixaSemMovimento";
+        BancoLoja.Cria(db, semBanco);
+        File.AppendAllText(Path.Combine(Environment.CurrentDirectory, "Parametros.ini"), "[CAIXA]\r\nTerminal=1\r\n");
+        int cliente = Convert.ToInt32(BancoLoja.Valor(db, semBanco, "INSERT INTO Cliente (Nome, TipoCliente) VALUES ('CLIENTE FALHA', 'NORMAL'); SELECT max(Codigo) FROM Cliente"));
+        BancoLoja.Executa(db, semBanco, "INSERT INTO ContaBancaria (Descricao) VALUES ('BANCO FALHA'); INSERT INTO CaixaC (CodEmp, Terminal, Status, data) VALUES (1, 1, 'A', getdate()); DROP TABLE movimentacaobancaria");
+        BancoLoja.Executa(db, semBanco, $"INSERT INTO ContaReceber (CodTipoConta, NomeTipoConta, DataMovimento, DataVencimento, CodCliente, NomeCliente, Valor, Parcela, TotalParcela, TipoPagamento, CodEmp) VALUES (1, 'VENDA', getdate(), getdate(), {cliente}, 'CLIENTE FALHA', 80, 1, 1, 'CRD', 1)");
+
+        using var form = new BaixaReceber(1, null);
+        var grid = Busca(form, cliente, "CLIENTE FALHA");
+        Marca(form, grid, 0);
+        ComDialogos("80,00", "BANCO FALHA", () => Forms.Evento(form, "dinheiroToolStripMenuItem_Click"));
+
+        Assert.Equal(80m, Convert.ToDecimal(BancoLoja.Valor(db, semBanco, "SELECT DIN FROM CaixaD WHERE Tipo = 'RECEBIMENTO'")));
+        Assert.Equal(1, Convert.ToInt32(BancoLoja.Valor(db, semBanco, "SELECT count(*) FROM BaixaReceber")));
     }
 
     [Fact]
@@ -156,6 +176,6 @@ public class BaixaReceberTests : IClassFixture<SqlServerStandIn>
         Forms.Campo<TextBox>(form, "txbCodConta").Text = conta.ToString();
         ComDialogos("", null, () => Forms.Evento(form, "salvarToolStripMenuItem_Click"));
 
-        Assert.Equal(65f, new Principal.Classes.MovimentacaoBancaria().SaldoConciliado(conta, ""), 2);
+        Assert.Equal(65m, new Principal.Classes.MovimentacaoBancaria().SaldoConciliado(conta, ""), 2);
     }
 }
