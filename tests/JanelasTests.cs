@@ -129,6 +129,82 @@ public class JanelasTests : IClassFixture<SqlServerStandIn>
         finally { Control.CheckForIllegalCrossThreadCalls = false; }
     }
 
+    /// <summary>Opens the integration orders window and waits until its pending column shows <paramref name="linhas"/> orders.</summary>
+    private static DataGridView PedidosNaJanela(Principal.Aplicacoes.VendasIntegracao form, int linhas)
+    {
+        form.Show();
+        var pendentes = Forms.Campo<DataGridView>(form, "dgvPendente");
+        for (int i = 0; i < 100 && pendentes.Rows.Count < linhas; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+        return pendentes;
+    }
+
+    [Fact]
+    public void PedidoSemTaxaNaoParaOsSeguintes()
+    {
+        BancoLoja.Executa(db, Banco, "DELETE FROM VendaIntegracaoC; INSERT INTO VendaIntegracaoC (Plataforma, ID, Data, SubTotal, Entrega, Total, Cliente, Situacao, NumeroVenda, Tipo, CodEmp) VALUES " +
+            "('Ifood', 'N1', getdate(), 30, NULL, 30, 'CAIO', 'P', 21, 'RETIRADA', 1), ('Ifood', 'N2', getdate(), 40, 5, 45, 'DORA', 'P', 22, 'DELIVERY', 1)");
+        try
+        {
+            using var mensagens = new Mensagens();
+            using var form = new Principal.Aplicacoes.VendasIntegracao(1, "TESTE");
+            var pendentes = PedidosNaJanela(form, 2);
+            Assert.Equal(2, pendentes.Rows.Count);
+            Assert.Contains("Taxa: 0,00", pendentes.Rows[0].Cells[2].Value.ToString());
+            Assert.Empty(mensagens.Textos);
+            form.Close();
+            Forms.Campo<System.Threading.AutoResetEvent>(form, "novaConsulta").Set();
+        }
+        finally { BancoLoja.Executa(db, Banco, "DELETE FROM VendaIntegracaoC"); }
+    }
+
+    [Fact]
+    public void JanelaFechadaDuranteAConsultaEncerraSemErro()
+    {
+        BancoLoja.Executa(db, Banco, "DELETE FROM VendaIntegracaoC; INSERT INTO VendaIntegracaoC (Plataforma, ID, Data, SubTotal, Entrega, Total, Cliente, Situacao, NumeroVenda, Tipo, CodEmp) VALUES ('Ifood', 'F1', getdate(), 10, 0, 10, 'FABIO', 'C', 41, 'RETIRADA', 1), ('Ifood', 'F2', getdate(), 12, 0, 12, 'GIL', 'C', 42, 'RETIRADA', 1)");
+        try
+        {
+            using var mensagens = new Mensagens();
+            using var form = new Principal.Aplicacoes.VendasIntegracao(1, "TESTE");
+            // The window's own poll is left waiting; this one's end is watched.
+            typeof(Principal.Aplicacoes.VendasIntegracao).GetField("consultando", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, true);
+            form.Show();
+            // The window closes as the pass adds its first order.
+            Forms.Campo<DataGridView>(form, "dgvConfirmado").RowsAdded += (s, e) => form.BeginInvoke((MethodInvoker)form.Close);
+            var consulta = System.Threading.Tasks.Task.Run(() => Forms.Chama(form, "consultaVendas"));
+            for (int i = 0; i < 100 && !consulta.IsCompleted; i++) { Application.DoEvents(); System.Threading.Thread.Sleep(50); }
+            Assert.True(form.IsDisposed);
+            Assert.True(consulta.IsCompleted);
+            Assert.Empty(mensagens.Textos);
+        }
+        finally { BancoLoja.Executa(db, Banco, "DELETE FROM VendaIntegracaoC"); }
+    }
+
+    [Fact]
+    public void DuploCliqueDepoisDaAtualizacaoAbreOPedidoAtual()
+    {
+        BancoLoja.Executa(db, Banco, "DELETE FROM VendaIntegracaoC; INSERT INTO VendaIntegracaoC (Plataforma, ID, Data, SubTotal, Entrega, Total, Cliente, Situacao, NumeroVenda, Tipo, CodEmp) VALUES ('Ifood', 'D1', getdate(), 20, 0, 20, 'EVA', 'P', 31, 'RETIRADA', 1)");
+        db.CreateDatabase("BancoVendas");
+        string ini = Path.Combine(Environment.CurrentDirectory, "Parametros.ini");
+        File.WriteAllText(ini, File.ReadAllText(ini).Replace("[CONEXAO]\r\n", "[CONEXAO]\r\nServidorNuvem=127.0.0.1," + db.Port + "\r\n"));
+        try
+        {
+            using var form = new Principal.Aplicacoes.VendasIntegracao(1, "TESTE");
+            PedidosNaJanela(form, 1);
+            string aberto = null;
+            using var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var f in Application.OpenForms.OfType<Principal.Aplic_Busca.OpcoesIntegracao>().ToList()) { aberto = f.plataforma + " " + f.idproduto; f.Close(); }
+            };
+            timer.Start();
+            Forms.Evento(form, "dgvPendente_DoubleClick");
+            Assert.Equal("Ifood D1", aberto);
+            form.Close();
+            Forms.Campo<System.Threading.AutoResetEvent>(form, "novaConsulta").Set();
+        }
+        finally { BancoLoja.Executa(db, Banco, "DELETE FROM VendaIntegracaoC"); }
+    }
+
     /// <summary>The main window built without its Load, which would run the whole start.</summary>
     private static frmPrincipal PrincipalSemCarga()
     {

@@ -224,15 +224,13 @@ namespace Principal.Aplicacoes
                         while (dr.Read())
                         {
                             // The amounts are parsed from their text form under the current
-                            // culture. A NULL column gives an empty string and float.Parse throws,
-                            // which ends the pass at that row; the grids keep only the rows added
-                            // so far.
-                            float vlrsubtotal = float.Parse(dr["SubTotal"].ToString());
-                            float vlrentrega = float.Parse(dr["Entrega"].ToString());
+                            // culture. A NULL amount is shown as 0.
+                            float vlrsubtotal = dr["SubTotal"] == DBNull.Value ? 0 : float.Parse(dr["SubTotal"].ToString());
+                            float vlrentrega = dr["Entrega"] == DBNull.Value ? 0 : float.Parse(dr["Entrega"].ToString());
                             // N2 formats with two decimals and the culture's separators. For
                             // example, 1234.5 is shown as "1.234,50" under pt-BR and "1,234.50"
                             // under en-US.
-                            float vlrtotal = float.Parse(dr["Total"].ToString());
+                            float vlrtotal = dr["Total"] == DBNull.Value ? 0 : float.Parse(dr["Total"].ToString());
 
                             // Plataforma must match "Ifood", "AnotaAI", "UaiRango" or "AFV"
                             // exactly, case included. The same text goes into the hidden first
@@ -349,7 +347,10 @@ namespace Principal.Aplicacoes
                 }
                 catch (Exception ex)
                 {
+                    // A pass cut short by the window closing ends the loop without a message.
+                    if (verificatimer != 0 || IsDisposed) break;
                     MessageBox.Show(ex.Message);
+                    novaConsulta.WaitOne(30000);
                 }
             }
         }
@@ -567,7 +568,7 @@ namespace Principal.Aplicacoes
         }
 
         /// <summary>
-        /// Opens the actions for the selected order, passing its platform and ID together with the
+        /// Opens the actions for the current order, passing its platform and ID together with the
         /// current store-open flags and tokens. The poll is asked for a pass after the modal dialog
         /// closes.
         /// </summary>
@@ -577,7 +578,7 @@ namespace Principal.Aplicacoes
             {
                 int rowIndex = dgvPendente.CurrentRow.Index;
 
-                Aplic_Busca.OpcoesIntegracao opcao1 = new Aplic_Busca.OpcoesIntegracao(dgvPendente.SelectedRows[0].Cells[0].Value.ToString(), dgvPendente.SelectedRows[0].Cells[1].Value.ToString(), lojaifoodaberta, _ifoodToken, lojauairangoaberta, bearentokenuairango, lojaanotaaiaberta, _anotaAiToken, codigoempresa, usuario);
+                Aplic_Busca.OpcoesIntegracao opcao1 = new Aplic_Busca.OpcoesIntegracao(dgvPendente.Rows[rowIndex].Cells[0].Value.ToString(), dgvPendente.Rows[rowIndex].Cells[1].Value.ToString(), lojaifoodaberta, _ifoodToken, lojauairangoaberta, bearentokenuairango, lojaanotaaiaberta, _anotaAiToken, codigoempresa, usuario);
                 opcao1.ShowDialog();
                 buscaVendasAsync();
             }
@@ -590,7 +591,7 @@ namespace Principal.Aplicacoes
             {
                 int rowIndex = dgvConfirmado.CurrentRow.Index;
 
-                Aplic_Busca.OpcoesIntegracao opcao1 = new Aplic_Busca.OpcoesIntegracao(dgvConfirmado.SelectedRows[0].Cells[0].Value.ToString(), dgvConfirmado.SelectedRows[0].Cells[1].Value.ToString(), lojaifoodaberta, _ifoodToken, lojauairangoaberta, bearentokenuairango, lojaanotaaiaberta, _anotaAiToken,  codigoempresa, usuario);
+                Aplic_Busca.OpcoesIntegracao opcao1 = new Aplic_Busca.OpcoesIntegracao(dgvConfirmado.Rows[rowIndex].Cells[0].Value.ToString(), dgvConfirmado.Rows[rowIndex].Cells[1].Value.ToString(), lojaifoodaberta, _ifoodToken, lojauairangoaberta, bearentokenuairango, lojaanotaaiaberta, _anotaAiToken,  codigoempresa, usuario);
                 opcao1.ShowDialog();
                 buscaVendasAsync();
             }
@@ -602,7 +603,7 @@ namespace Principal.Aplicacoes
             {
                 int rowIndex = dgvEntrega.CurrentRow.Index;
 
-                Aplic_Busca.OpcoesIntegracao opcao1 = new Aplic_Busca.OpcoesIntegracao(dgvEntrega.SelectedRows[0].Cells[0].Value.ToString(), dgvEntrega.SelectedRows[0].Cells[1].Value.ToString(), lojaifoodaberta, _ifoodToken, lojauairangoaberta, bearentokenuairango, lojaanotaaiaberta, _anotaAiToken, codigoempresa, usuario);
+                Aplic_Busca.OpcoesIntegracao opcao1 = new Aplic_Busca.OpcoesIntegracao(dgvEntrega.Rows[rowIndex].Cells[0].Value.ToString(), dgvEntrega.Rows[rowIndex].Cells[1].Value.ToString(), lojaifoodaberta, _ifoodToken, lojauairangoaberta, bearentokenuairango, lojaanotaaiaberta, _anotaAiToken, codigoempresa, usuario);
                 opcao1.ShowDialog();
                 buscaVendasAsync();
             }
@@ -818,7 +819,7 @@ namespace Principal.Aplicacoes
             {
                 int rowIndex = dgvPreparacao.CurrentRow.Index;
 
-                Aplic_Busca.OpcoesIntegracao opcao1 = new Aplic_Busca.OpcoesIntegracao(dgvPreparacao.SelectedRows[0].Cells[0].Value.ToString(), dgvPreparacao.SelectedRows[0].Cells[1].Value.ToString(), lojaifoodaberta, _ifoodToken, lojauairangoaberta, bearentokenuairango, lojaanotaaiaberta, _anotaAiToken, codigoempresa, usuario);
+                Aplic_Busca.OpcoesIntegracao opcao1 = new Aplic_Busca.OpcoesIntegracao(dgvPreparacao.Rows[rowIndex].Cells[0].Value.ToString(), dgvPreparacao.Rows[rowIndex].Cells[1].Value.ToString(), lojaifoodaberta, _ifoodToken, lojauairangoaberta, bearentokenuairango, lojaanotaaiaberta, _anotaAiToken, codigoempresa, usuario);
                 opcao1.ShowDialog();
                 buscaVendasAsync();
             }
