@@ -205,6 +205,14 @@ public class JanelasTests : IClassFixture<SqlServerStandIn>
         finally { BancoLoja.Executa(db, Banco, "DELETE FROM VendaIntegracaoC"); }
     }
 
+    [Fact]
+    public void PedidoDePlataformaComDataInvalidaAvisaQuemGrava()
+    {
+        var venda = new Principal.Classes.Vendas();
+        Assert.ThrowsAny<FormatException>(() => venda.insereVendaIntegracaoC("AFV", "V1", "ontem", "10,00", "0,00", "10,00", "V1", "RETIRADA", "HUGO", "", "", "P", "", "", "", "", "", "", "", "IMEDIATA", "ontem", "", "1", 1, "1"));
+        Assert.Equal(0, Convert.ToInt32(BancoLoja.Valor(db, Banco, "SELECT count(*) FROM VendaIntegracaoC WHERE ID = 'V1'")));
+    }
+
     /// <summary>The main window built without its Load, which would run the whole start.</summary>
     private static frmPrincipal PrincipalSemCarga()
     {

@@ -629,7 +629,7 @@ namespace Principal.Classes
 
         /// <summary>
         /// Stores a delivery-platform order header once per platform and external ID. Repeated
-        /// calls for an order already stored do nothing, and insert errors are swallowed.
+        /// calls for an order already stored do nothing, and insert errors reach the caller.
         /// </summary>
         public void insereVendaIntegracaoC(string plataforma, string id, string data, string subtotal, string valorEntrega, string total, string iddisplay, string tipo, string cliente, string documentocliente, string telefonecliente, string situacao, string enderecoentrega, string complementoentrega, string bairroentrega, string cidadeentrega, string cepentrega, string estadoentrega, string referenciaentrega, string preparacao, string datahorapreparacao, string observacao, string codigoCliente, int codigoempresa, string codigoVendedor)
         {
@@ -682,8 +682,7 @@ namespace Principal.Classes
                         preparacao = "IMEDIATA";
 
                     // Both dates are parsed with the current culture and rewritten as yyyy-MM-dd
-                    // HH:mm:ss for SQL Server. An unparsable date throws inside the try block, so
-                    // the order is silently not stored.
+                    // HH:mm:ss for SQL Server. An unparsable date throws to the caller.
                     string datapreparacao = DateTime.Parse(datahorapreparacao).ToString("yyyy-MM-dd HH:mm:ss");
                     string datamovimentoPedido = Convert.ToDateTime(data.ToString()).ToString("yyyy-MM-dd HH:mm:ss");
 
@@ -720,7 +719,7 @@ namespace Principal.Classes
                 }
                 catch (Exception ex)
                 {
-
+                    throw;
                 }
             }
         }
@@ -777,7 +776,7 @@ namespace Principal.Classes
                 }
                 catch (Exception ex)
                 {
-
+                    throw;
                 }
             }
         }
@@ -844,7 +843,7 @@ namespace Principal.Classes
                 }
                 catch (Exception ex)
                 {
-
+                    throw;
                 }
             }
         }
