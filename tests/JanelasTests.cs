@@ -213,6 +213,17 @@ public class JanelasTests : IClassFixture<SqlServerStandIn>
         Assert.Equal(0, Convert.ToInt32(BancoLoja.Valor(db, Banco, "SELECT count(*) FROM VendaIntegracaoC WHERE ID = 'V1'")));
     }
 
+    [Fact]
+    public void CriticaDePagamentoDeOutroTipoNaoConta()
+    {
+        BancoLoja.Executa(db, Banco, "INSERT INTO Critica (Descricao, UsuarioLibera) VALUES ('PIX BLOQUEADO', 'S')");
+        int critica = Convert.ToInt32(BancoLoja.Valor(db, Banco, "SELECT Codigo FROM Critica WHERE Descricao = 'PIX BLOQUEADO'"));
+        BancoLoja.Executa(db, Banco, $"INSERT INTO CriticaPagamento (CodCritica, Inativo, Pagamento, Tipo) VALUES ({critica}, 'N', 'PIX', 'BLOQUEIO')");
+        var criticas = new Principal.Classes.CriticaVenda();
+        Assert.Equal(0, criticas.verificaPagamentoExiste("PIX", "INCENTIVO"));
+        Assert.Equal(critica, criticas.verificaPagamentoExiste("PIX", "BLOQUEIO"));
+    }
+
     /// <summary>The main window built without its Load, which would run the whole start.</summary>
     private static frmPrincipal PrincipalSemCarga()
     {

@@ -646,7 +646,8 @@ CREATE TABLE [CriticaFamilia] (
 CREATE TABLE [CriticaPagamento] (
     [CodCritica] int NULL,
     [Inativo] varchar(255) NULL,
-    [Pagamento] varchar(255) NULL
+    [Pagamento] varchar(255) NULL,
+    [Tipo] varchar(255) NULL
 );
 
 CREATE TABLE [CriticaProduto] (

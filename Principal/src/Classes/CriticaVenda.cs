@@ -271,19 +271,16 @@ namespace Principal.Classes
             }
         }
 
-        /// <summary>
-        /// Unlike the other existence checks, Tipo is not filtered here, so tipoincentivo has no
-        /// effect on the result.
-        /// </summary>
         public int verificaPagamentoExiste(string pagamento, string tipoincentivo)
         {
             comando.Connection = conn.conectar();
             conn.desconectar();
             conn.conectar();
             comando.CommandText = "select isnull(c.Codigo,0) as Codigo from CriticaPagamento as cli inner join Critica as c on cli.CodCritica = c.Codigo " +
-                                 " where Pagamento = @pagamento and Inativo = 'N'";
+                                 " where Pagamento = @pagamento and Inativo = 'N' and Tipo = @tipo";
             comando.Parameters.Clear();
             comando.Parameters.AddWithValue("@pagamento", pagamento ?? "");
+            comando.Parameters.AddWithValue("@tipo", tipoincentivo ?? "");
             using (SqlDataReader c = comando.ExecuteReader(CommandBehavior.CloseConnection))
             {
                 c.Read();
