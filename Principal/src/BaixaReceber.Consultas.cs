@@ -100,12 +100,6 @@ namespace Principal
             lblValorSelecionadoJuros.Text = valorselecionadocomjuros.ToString("N2");
         }
 
-        /// <summary>Code of the write-off just recorded, which the receipt is printed from.</summary>
-        private void buscaCodigoBaixaReceber()
-        {
-            codigobaixareceber = (int)buscaMaximo("select isnull(max(Codigo), 0) as Codigo from BaixaReceber", null, null);
-        }
-
         /// <summary>Open till of this terminal and company; CodigoCaixa keeps its value if none is open.</summary>
         private void buscaCodigoCaixa()
         {
@@ -117,40 +111,6 @@ namespace Principal
             while (dr.Read())
                 CodigoCaixa = dr["Codigo"].ToString();
             conn.desconectar();
-        }
-
-        /// <summary>Code of the bank movement just posted for a write-off to an account.</summary>
-        private void BuscaCodigoMovimentacaoBancaria()
-        {
-            codigomovimentacaobancaria = (int)buscaMaximo("select isnull(max(Codigo), 0) as Codigo from MovimentacaoBancaria", null, null);
-        }
-
-        /// <summary>The cheque title (CHV or CHP) just inserted for this customer.</summary>
-        private int buscaTituloCHVGerado()
-        {
-            return (int)buscaMaximo("select isnull(max(Codigo), 0) as Codigo from ContaReceber where TipoPagamento in ('CHV', 'CHP') and CodCliente = @CodCliente", "@CodCliente", txbCodCliente.Text);
-        }
-
-        /// <summary>The card title just inserted under the card operator.</summary>
-        private int buscaTituloCartaoGerado()
-        {
-            return (int)buscaMaximo("select isnull(max(Codigo), 0) as Codigo from ContaReceber where TipoPagamento = 'CRC' and CodCliente = @CodCliente", "@CodCliente", baixa.CodOperadoCRC ?? "");
-        }
-
-        /// <summary>The PIX title just inserted under the PIX receiver.</summary>
-        private int buscaTituloPIXGerado()
-        {
-            return (int)buscaMaximo("select isnull(max(Codigo), 0) as Codigo from ContaReceber where TipoPagamento = 'PIX' and CodCliente = @CodCliente", "@CodCliente", baixa.CodPix ?? "");
-        }
-
-        private long buscaMaximo(string sql, string parametro, string valor)
-        {
-            conn.desconectar();
-            SqlCommand cmd = new SqlCommand(sql, conn.conectar());
-            if (parametro != null) cmd.Parameters.AddWithValue(parametro, valor);
-            long codigo = Convert.ToInt64(cmd.ExecuteScalar());
-            conn.desconectar();
-            return codigo;
         }
     }
 }
