@@ -288,17 +288,8 @@ namespace Principal
 
                         // A cash refund whose register has closed is offset in the register open
                         // now on this terminal, so with none open nothing is deleted.
-                        if (cd == "" && caixaaberto.buscaStatusCaixa("CodTrocaC", txbCodigo.Text) == false)
-                        {
-                            CodigoCaixa = null;
-                            VerificaCaixa();
-                            conn.desconectar();
-                            if (CodigoCaixa == null)
-                            {
-                                MessageBox.Show("Caixa fechado, abra o caixa para continuar!");
-                                return;
-                            }
-                        }
+                        if (cd == "" && caixaaberto.buscaStatusCaixa("CodTrocaC", txbCodigo.Text) == false && !carregaCaixaAberto())
+                            return;
 
                         conn.conectar();
                         comando.Parameters.Clear();
@@ -358,17 +349,8 @@ namespace Principal
                     {
                         // The sale's entry in a register that has closed is offset in the register
                         // open now on this terminal, so with none open nothing is deleted.
-                        if (caixaaberto.VerificaCaiuNoCaixa("CodVenda", CodVenda) == true && caixaaberto.buscaStatusCaixa("CodVenda", CodVenda) == false)
-                        {
-                            CodigoCaixa = null;
-                            VerificaCaixa();
-                            conn.desconectar();
-                            if (CodigoCaixa == null)
-                            {
-                                MessageBox.Show("Caixa fechado, abra o caixa para continuar!");
-                                return;
-                            }
-                        }
+                        if (caixaaberto.VerificaCaiuNoCaixa("CodVenda", CodVenda) == true && caixaaberto.buscaStatusCaixa("CodVenda", CodVenda) == false && !carregaCaixaAberto())
+                            return;
 
                         conn.desconectar();
                         conn.conectar();
@@ -815,6 +797,20 @@ namespace Principal
         private void txbPrecoTotalVenda_Leave(object sender, EventArgs e)
         {
             calculaPrecoTotalVenda();
+        }
+
+        /// <summary>
+        /// Loads CodigoCaixa with the register open now on this terminal. With none open it says
+        /// so and returns false.
+        /// </summary>
+        private bool carregaCaixaAberto()
+        {
+            CodigoCaixa = null;
+            VerificaCaixa();
+            conn.desconectar();
+            if (CodigoCaixa != null) return true;
+            MessageBox.Show("Caixa fechado, abra o caixa para continuar!");
+            return false;
         }
     }
 }
