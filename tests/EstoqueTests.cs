@@ -29,6 +29,19 @@ public class EstoqueTests : IClassFixture<SqlServerStandIn>
     private static TextBox Caixa(object form, string nome) =>
         (TextBox)form.GetType().GetField(nome, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
 
+    // Types one goods-receipt item: product code, quantity, unit cost and new sale price, each field left in turn.
+    private static void DigitaItem(object form, string codigo, string quantidade, string custo, string venda)
+    {
+        Caixa(form, "txbBuscaProduto").Text = codigo;
+        Chama(form, "txbBuscaProduto_KeyDown", form, new KeyEventArgs(Keys.Return));
+        Caixa(form, "txbQuantidade").Text = quantidade;
+        Chama(form, "txbQuantidade_Leave", form, EventArgs.Empty);
+        Caixa(form, "txbPrecoCusto").Text = custo;
+        Chama(form, "txbPrecoCusto_Leave", form, EventArgs.Empty);
+        Caixa(form, "txbPrecoVendaVista").Text = venda;
+        Chama(form, "txbNovoPrecoVenda_Leave", form, EventArgs.Empty);
+    }
+
     private void Banco(string nome)
     {
         db.CreateDatabase(nome);
@@ -81,14 +94,7 @@ public class EstoqueTests : IClassFixture<SqlServerStandIn>
         Caixa(form, "txbNumeroNota").Text = "12345";
         Caixa(form, "txbFornecedor").Text = "1";
         Chama(form, "txbFornecedor_Leave", form, EventArgs.Empty);
-        Caixa(form, "txbBuscaProduto").Text = "1";
-        Chama(form, "txbBuscaProduto_KeyDown", form, new KeyEventArgs(Keys.Return));
-        Caixa(form, "txbQuantidade").Text = "12";
-        Chama(form, "txbQuantidade_Leave", form, EventArgs.Empty);
-        Caixa(form, "txbPrecoCusto").Text = "20,00";
-        Chama(form, "txbPrecoCusto_Leave", form, EventArgs.Empty);
-        Caixa(form, "txbPrecoVendaVista").Text = "28,00";
-        Chama(form, "txbNovoPrecoVenda_Leave", form, EventArgs.Empty);
+        DigitaItem(form, "1", "12", "20,00", "28,00");
         Assert.Equal("40,00", Caixa(form, "txbMargem").Text);
         Chama(form, "btnInserir_Click", form, EventArgs.Empty);
 
@@ -258,14 +264,7 @@ public class EstoqueTests : IClassFixture<SqlServerStandIn>
         Chama(form, "txbFornecedor_Leave", form, EventArgs.Empty);
         foreach (string codigo in new[] { "1", "2" })
         {
-            Caixa(form, "txbBuscaProduto").Text = codigo;
-            Chama(form, "txbBuscaProduto_KeyDown", form, new KeyEventArgs(Keys.Return));
-            Caixa(form, "txbQuantidade").Text = "3";
-            Chama(form, "txbQuantidade_Leave", form, EventArgs.Empty);
-            Caixa(form, "txbPrecoCusto").Text = "10,00";
-            Chama(form, "txbPrecoCusto_Leave", form, EventArgs.Empty);
-            Caixa(form, "txbPrecoVendaVista").Text = "15,00";
-            Chama(form, "txbNovoPrecoVenda_Leave", form, EventArgs.Empty);
+            DigitaItem(form, codigo, "3", "10,00", "15,00");
             Chama(form, "btnInserir_Click", form, EventArgs.Empty);
         }
         Chama(form, "salvarToolStripMenuItem_Click", form, EventArgs.Empty);

@@ -125,6 +125,24 @@ public class VendasTests : IClassFixture<SqlServerStandIn>
         }
     }
 
+    // A customer JOAO DA SILVA, a seller MARIA, product 1 CAMISA at 50,00, an open till on terminal 1, and sales printed by nobody.
+    private const string ClienteVendedorCamisaECaixa = "insert into Cliente (Nome, Inativo, TipoCliente) values ('JOAO DA SILVA', 'N', 'NORMAL'); insert into Vendedor (Nome, Inativo) values ('MARIA', 'N');" +
+        "insert into Produto (Descricao, Ativo, Unidade) values ('CAMISA', 'S', 'UN'); insert into ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda) values (1, 1, 20, 50);" +
+        "insert into CaixaC (CodEmp, data, Status, Terminal) values (1, getdate(), 'A', 1);" +
+        "insert into ParametroDinamico (CodEmp, Parametro, Grupo, Valor) values (1, 'UTILIZA_IMPRESSAO_VENDAS', 'VENDA', 'N')";
+
+    // The sales window, shown, with customer JOAO and seller MARIA typed and left.
+    private static Vendas AbreVendaDeJoaoComMaria()
+    {
+        var venda = new Vendas(null, null);
+        venda.Show();
+        Campo<TextBox>(venda, "txbFornecedor").Text = "JOAO";
+        Chama(venda, "txbFornecedor_Leave", venda, EventArgs.Empty);
+        Campo<TextBox>(venda, "txbNomeVendedor").Text = "MARIA";
+        Chama(venda, "txbNomeVendedor_Leave", venda, EventArgs.Empty);
+        return venda;
+    }
+
     private static object Sql(string cs, string sql)
     {
         using var c = new SqlConnection(cs);
@@ -136,10 +154,7 @@ public class VendasTests : IClassFixture<SqlServerStandIn>
     public void VendaComClienteVendedorEItemFechaNoCrediarioEmTresParcelas()
     {
         string cs = Banco("VendaCrediario");
-        Sql(cs, "insert into Cliente (Nome, Inativo, TipoCliente) values ('JOAO DA SILVA', 'N', 'NORMAL'); insert into Vendedor (Nome, Inativo) values ('MARIA', 'N');" +
-                "insert into Produto (Descricao, Ativo, Unidade) values ('CAMISA', 'S', 'UN'); insert into ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda) values (1, 1, 20, 50);" +
-                "insert into CaixaC (CodEmp, data, Status, Terminal) values (1, getdate(), 'A', 1);" +
-                "insert into ParametroDinamico (CodEmp, Parametro, Grupo, Valor) values (1, 'UTILIZA_IMPRESSAO_VENDAS', 'VENDA', 'N')");
+        Sql(cs, ClienteVendedorCamisaECaixa);
         parametros.CodEmpresa = 1;
         parametros.usuario = "ADMIN";
         using var r = new Responde(("FormaPagamentoVendas", f =>
@@ -149,12 +164,7 @@ public class VendasTests : IClassFixture<SqlServerStandIn>
             Chama(f, "btnAdicionar_Click", f, EventArgs.Empty);
             Chama(f, "btnConfirmar_Click", f, EventArgs.Empty);
         }));
-        using var venda = new Vendas(null, null);
-        venda.Show();
-        Campo<TextBox>(venda, "txbFornecedor").Text = "JOAO";
-        Chama(venda, "txbFornecedor_Leave", venda, EventArgs.Empty);
-        Campo<TextBox>(venda, "txbNomeVendedor").Text = "MARIA";
-        Chama(venda, "txbNomeVendedor_Leave", venda, EventArgs.Empty);
+        using var venda = AbreVendaDeJoaoComMaria();
         Campo<TextBox>(venda, "txbBuscaProduto").Text = "1";
         Chama(venda, "txbBuscaProduto_KeyDown", venda, new KeyEventArgs(Keys.Return));
         Campo<TextBox>(venda, "txbQuantidade").Text = "2";
@@ -174,20 +184,11 @@ public class VendasTests : IClassFixture<SqlServerStandIn>
     public void InserirDeNovoSemProdutoAvisaEVendaComAgenteSemClienteNaoGravaCredito()
     {
         string cs = Banco("VendaAgenteSemCliente");
-        Sql(cs, "insert into Cliente (Nome, Inativo, TipoCliente) values ('JOAO DA SILVA', 'N', 'NORMAL'); insert into Vendedor (Nome, Inativo) values ('MARIA', 'N');" +
-                "insert into AgenteVendedor (Nome, Inativo, Comissao) values ('PEDRO', 'N', 5);" +
-                "insert into Produto (Descricao, Ativo, Unidade) values ('CAMISA', 'S', 'UN'); insert into ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda) values (1, 1, 20, 50);" +
-                "insert into CaixaC (CodEmp, data, Status, Terminal) values (1, getdate(), 'A', 1);" +
-                "insert into ParametroDinamico (CodEmp, Parametro, Grupo, Valor) values (1, 'UTILIZA_IMPRESSAO_VENDAS', 'VENDA', 'N')");
+        Sql(cs, ClienteVendedorCamisaECaixa + "; insert into AgenteVendedor (Nome, Inativo, Comissao) values ('PEDRO', 'N', 5)");
         parametros.CodEmpresa = 1;
         parametros.usuario = "ADMIN";
         using var r = new Responde(("FormaPagamentoVendas", f => { Chama(f, "btnAdicionar_Click", f, EventArgs.Empty); Chama(f, "btnConfirmar_Click", f, EventArgs.Empty); }));
-        using var venda = new Vendas(null, null);
-        venda.Show();
-        Campo<TextBox>(venda, "txbFornecedor").Text = "JOAO";
-        Chama(venda, "txbFornecedor_Leave", venda, EventArgs.Empty);
-        Campo<TextBox>(venda, "txbNomeVendedor").Text = "MARIA";
-        Chama(venda, "txbNomeVendedor_Leave", venda, EventArgs.Empty);
+        using var venda = AbreVendaDeJoaoComMaria();
         Campo<TextBox>(venda, "txbNomeAgenteVendedor").Text = "PEDRO";
         Chama(venda, "txbNomeAgenteVendedor_Leave", venda, EventArgs.Empty);
         Campo<TextBox>(venda, "txbBuscaProduto").Text = "1";
@@ -398,21 +399,13 @@ public class VendasTests : IClassFixture<SqlServerStandIn>
     public void VendaComItemRecusadoPeloBancoNaoGravaItensEFicaNaTela()
     {
         string cs = Banco("VendaItemRecusado");
-        Sql(cs, "insert into Cliente (Nome, Inativo, TipoCliente) values ('JOAO DA SILVA', 'N', 'NORMAL'); insert into Vendedor (Nome, Inativo) values ('MARIA', 'N');" +
-                "insert into Produto (Descricao, Ativo, Unidade) values ('CAMISA', 'S', 'UN'); insert into ProdutoPreco (CodEmp, CodProduto, PrecoCusto, PrecoVenda) values (1, 1, 20, 50);" +
-                "insert into CaixaC (CodEmp, data, Status, Terminal) values (1, getdate(), 'A', 1);" +
-                "insert into ParametroDinamico (CodEmp, Parametro, Grupo, Valor) values (1, 'UTILIZA_IMPRESSAO_VENDAS', 'VENDA', 'N')");
+        Sql(cs, ClienteVendedorCamisaECaixa);
         // The database takes one line per product of a sale, so the second line of the same product is refused.
         Sql(cs, "create unique index VendaD_produto on VendaD (CodigoVendaC, CodProduto)");
         parametros.CodEmpresa = 1;
         parametros.usuario = "ADMIN";
         using var r = new Responde(("FormaPagamentoVendas", f => { Chama(f, "btnAdicionar_Click", f, EventArgs.Empty); Chama(f, "btnConfirmar_Click", f, EventArgs.Empty); }));
-        using var venda = new Vendas(null, null);
-        venda.Show();
-        Campo<TextBox>(venda, "txbFornecedor").Text = "JOAO";
-        Chama(venda, "txbFornecedor_Leave", venda, EventArgs.Empty);
-        Campo<TextBox>(venda, "txbNomeVendedor").Text = "MARIA";
-        Chama(venda, "txbNomeVendedor_Leave", venda, EventArgs.Empty);
+        using var venda = AbreVendaDeJoaoComMaria();
         for (int i = 0; i < 2; i++)
         {
             Campo<TextBox>(venda, "txbBuscaProduto").Text = "1";
